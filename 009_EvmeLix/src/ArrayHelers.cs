@@ -1,0 +1,27 @@
+using System;
+
+namespace EvmeLix
+{
+    /// <summary>
+    /// Расширения для LINQ
+    /// </summary>
+    public static class ArrayHelers
+    {
+        /// <summary>
+        /// Вырезает подмассив из основного массива
+        /// </summary>
+        /// <typeparam name="T">Тип данных в массиве</typeparam>
+        /// <param name="data">Сам массив</param>
+        /// <param name="index">Индекс первого элемента</param>
+        /// <param name="length">Длина подмассива</param>
+        /// <returns>Вырезанный подмассив</returns>
+        public static T[] SubArray<T>(this T[] data, int index, int length)
+        {
+            T[] result = new T[length];
+            // Throws ArgumentException when index + length runs past the end of data. A length of
+            // 0 gives an empty array.
+            Array.Copy(data, index, result, 0, length);
+            return result;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace GsmLink
+{
+    /// <summary>
+    /// Represents types of short messages.
+    /// </summary>
+    public enum MessageType
+    {
+        SmsDeliver = 0,
+        SmsSubmit,
+        Unknown,
+    }
+}

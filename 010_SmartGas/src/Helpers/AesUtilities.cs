@@ -1,0 +1,18 @@
+using EvmeLix.Symmetric;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Engines;
+using NLog;
+
+namespace SmartGas.Helpers
+{
+  public static class AesUtilities
+  {
+    /// <summary>
+    /// Each call returns a fresh AES block cipher, so callers never share engine state.
+    /// </summary>
+    public static IBlockCipher CreateEngine()
+    {
+      return new AesEngine();
+    }
+  }
+}

@@ -1,0 +1,15 @@
+using System.IO;
+using SmartGas.WinForms.MainModules.Archives;
+using SmartGas.WinForms.MainModules.Logs;
+using SmartGas.Archive;
+
+namespace SmartGas.Tests.Raports
+{
+    /// <summary>
+    /// Writes a report of the archive data to the stream.
+    /// </summary>
+    public interface IClientRaport
+    {
+        void Generate(ArchiveData[] Result, Stream stream);
+    }
+}

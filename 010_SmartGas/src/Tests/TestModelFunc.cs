@@ -1,0 +1,25 @@
+using EvmeLix;
+using SmartGas.DatagramLayer.Datagrams;
+using SmartGas.DataLink.Port;
+using System;
+
+namespace SmartGas.Tests
+{
+    /// <summary>
+    /// Test whose work is a delegate called with the shared meter object.
+    /// </summary>
+    public class TestModelFunc : TestModel
+    {        
+        private Func<SmartGasBase, TestResultCode> stepToDo;
+
+        public TestModelFunc(SmartGasBase sBase, int id, string name, string desc, TestConfiguration config, Func<SmartGasBase, TestResultCode> step) : base(sBase, id, name, desc, config)
+        {
+            this.stepToDo = step;
+        }
+
+        protected override TestResultCode Start()
+        {
+            return stepToDo.Invoke(_sg);
+        }
+    }
+}
