@@ -11,4 +11,11 @@ esac
 ensure_packages
 [ -f "$exe" ] || dotnet build Embedded.sln -c Release -nologo -v q -clp:NoSummary
 ensure_display
+if [ "$name" = UpdateProcess ] && [ -n "$1" ]; then
+  # The updater works from a subfolder of the application's folder that holds the new files:
+  # UPDATE_DIR, by default the folder "update" beside the application.
+  upd="${UPDATE_DIR:-$(dirname "$1")/update}"
+  [ -d "$upd" ] || { echo "no update folder $upd" >&2; exit 2; }
+  cp "$exe" "$upd/" && exe="$upd/UpdateProcess.exe"
+fi
 exec mono --debug "$exe" "$@"
