@@ -394,7 +394,7 @@ namespace EvmeLix.BluetoothSP
 
                 //wyślij informację o danych odebranych
                 OnDataReceived(new DataArg(arr));
-                OnDataChanged(new DataAllArg(arr, DataDirection.receiver));
+                OnDataChanged(new DataAllArg(arr, DataDirection.Received));
             }
 
             return n;
@@ -446,7 +446,7 @@ namespace EvmeLix.BluetoothSP
             OnDataSent(new DataArg(data));
             // The whole data array is reported, not just the offset/count slice, so a
             // partial-range write reports more bytes than were sent.
-            OnDataChanged(new DataAllArg(data, DataDirection.sender));
+            OnDataChanged(new DataAllArg(data, DataDirection.Sended));
         }
     }
 }

@@ -9,27 +9,6 @@ namespace EvmeLix
     public interface IFrame : IBaseFrame
     {
         /// <summary>
-        /// Pole CRC
-        /// </summary>
-        UInt16 CRC { get; }
-
-        /// <summary>
-        /// Pozystkaj pole StopByte
-        /// </summary>
-        byte StopByte { get; }
-
-        /// <summary>
-        /// Zwraca surową ramkę jako tablicę bajtów
-        /// </summary>
-        byte[] RawFrame { get; }
-    }
-
-    /// <summary>
-    /// Interfejs ramki bazowej systemu GazModem
-    /// </summary>
-    public interface IBaseFrame
-    {
-        /// <summary>
         /// Wire layout: start byte, length (2), receiver address (2), sender address (2), code,
         /// data, CRC (2, high byte first), stop byte; 11 bytes plus the data.
         /// </summary>
@@ -39,6 +18,27 @@ namespace EvmeLix
         UInt16 SenderAddress { get; set; }
         byte Code { get; }
         byte[] Data { get; }
+
+        /// <summary>
+        /// Pole CRC
+        /// </summary>
+        UInt16 CRC { get; }
+
+        /// <summary>
+        /// Pozystkaj pole StopByte
+        /// </summary>
+        byte StopByte { get; }
+    }
+
+    /// <summary>
+    /// Interfejs ramki bazowej systemu GazModem
+    /// </summary>
+    public interface IBaseFrame
+    {
+        /// <summary>
+        /// Zwraca surową ramkę jako tablicę bajtów
+        /// </summary>
+        byte[] RawFrame { get; }
     }
 
     /// <summary>

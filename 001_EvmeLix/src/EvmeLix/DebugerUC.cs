@@ -146,7 +146,7 @@ namespace EvmeLix
         {
             if (debugerActive)
                 lock (lockAllObj)
-                    allDataArg.Add(new DataAllArg(e.Data, e.TimeStamp, DataDirection.Transmitted));
+                    allDataArg.Add(new DataAllArg(e.Data, e.TimeStamp, DataDirection.Sended));
         }
 
         private void M_Device_DataReceived(object sender, DataArg e)

@@ -29,12 +29,12 @@ namespace SmartGas.DatagramLayer
         private void SetDataRead(byte[] data)
         {
             DataReceived?.Invoke(this, new DataArg(data));
-            DataChanged?.Invoke(this, new DataAllArg(data, DataDirection.Read));
+            DataChanged?.Invoke(this, new DataAllArg(data, DataDirection.Received));
         }
         private void SetDataWrite(byte[] data)
         {
             DataSended?.Invoke(this, new DataArg(data));
-            DataChanged?.Invoke(this, new DataAllArg(data, DataDirection.Write));
+            DataChanged?.Invoke(this, new DataAllArg(data, DataDirection.Sended));
         }
 
         public void ClearInBuffer()

@@ -1,6 +1,5 @@
 using EvmeLix.Model;
 using EvmeLix.Properties;
-using EvmeLix.Utils;
 using System;
 
 namespace EvmeLix.UI

@@ -2,7 +2,6 @@ using EvmeLix.BluetoothSP;
 using EvmeLix.ErrorCodes;
 using EvmeLix.Interfaces;
 using EvmeLix.Model;
-using EvmeLix.Utils;
 using EvmeLix.SerialPort;
 using EvmeLix.Factories;
 using EvmeLix.WinForms.UI;

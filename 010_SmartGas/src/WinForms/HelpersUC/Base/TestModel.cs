@@ -202,7 +202,7 @@ namespace SmartGas.WinForms.HelpersUC.Base
             {
                 lock (lockObj)
                 {
-                    DataTransmission.Add(new DataAllArg(e.Data, e.TimeStamp, DataDirection.TX));
+                    DataTransmission.Add(new DataAllArg(e.Data, e.TimeStamp, DataDirection.Sended));
                 }
             }
         }
@@ -214,7 +214,7 @@ namespace SmartGas.WinForms.HelpersUC.Base
             {
                 lock (lockObj)
                 {
-                    DataTransmission.Add(new DataAllArg(e.Data, e.TimeStamp, DataDirection.RX));
+                    DataTransmission.Add(new DataAllArg(e.Data, e.TimeStamp, DataDirection.Received));
                 }                
             }
         }
