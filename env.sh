@@ -25,3 +25,10 @@ ensure_display() {
     fi
   fi
 }
+
+# Mono opens a pty (socat link) as a serial port only with this LD_PRELOAD library (stubs/serial-shim).
+ensure_serial_shim() {
+  local so=stubs/serial-shim/libserialshim.so
+  [ -f "$so" ] || stubs/serial-shim/build.sh >/dev/null
+  export LD_PRELOAD="$PWD/$so${LD_PRELOAD:+:$LD_PRELOAD}"
+}

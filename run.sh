@@ -11,6 +11,7 @@ esac
 ensure_packages
 [ -f "$exe" ] || dotnet build Embedded.sln -c Release -nologo -v q -clp:NoSummary
 ensure_display
+ensure_serial_shim
 if [ "$name" = UpdateProcess ] && [ -n "$1" ]; then
   # The updater works from a subfolder of the application's folder that holds the new files:
   # UPDATE_DIR, by default the folder "update" beside the application.
