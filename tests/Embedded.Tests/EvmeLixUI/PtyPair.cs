@@ -1,6 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 
 namespace Embedded.Tests.EvmeLixUI
@@ -36,5 +40,37 @@ namespace Embedded.Tests.EvmeLixUI
         {
             try { socat.Kill(); socat.WaitForExit(2000); } catch (Exception) { }
         }
+    }
+
+    static class Peers
+    {
+        /// <summary>A device emulator on 127.0.0.1 that echoes what one client sends; log gets each
+        /// chunk and "&lt;closed&gt;" when the client goes.</summary>
+        public static TcpListener EchoServer(List<string> log)
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    using (var c = l.AcceptTcpClient())
+                    {
+                        var s = c.GetStream();
+                        var buf = new byte[256];
+                        int n;
+                        while ((n = s.Read(buf, 0, buf.Length)) > 0)
+                        {
+                            lock (log) log.Add(Encoding.ASCII.GetString(buf, 0, n));
+                            s.Write(buf, 0, n);
+                        }
+                    }
+                    lock (log) log.Add("<closed>");
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            return l;
+        }
+
     }
 }

@@ -66,37 +66,11 @@ namespace Embedded.Tests.EvmeLixUI
             Assert.False(comm.IsOpen);
         }
 
-        static TcpListener EchoServer(List<string> log)
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            new Thread(() =>
-            {
-                try
-                {
-                    using (var c = l.AcceptTcpClient())
-                    {
-                        var s = c.GetStream();
-                        var buf = new byte[256];
-                        int n;
-                        while ((n = s.Read(buf, 0, buf.Length)) > 0)
-                        {
-                            lock (log) log.Add(Encoding.ASCII.GetString(buf, 0, n));
-                            s.Write(buf, 0, n);
-                        }
-                    }
-                    lock (log) log.Add("<closed>");
-                }
-                catch (Exception) { }
-            }) { IsBackground = true }.Start();
-            return l;
-        }
-
         [Fact]
         public void ModemChannel_EntersPinDialsExchangesAndHangsUp()
         {
             var log = new List<string>();
-            var echo = EchoServer(log);
+            var echo = Peers.EchoServer(log);
             using (var pty = new PtyPair())
             using (var line = pty.OpenB(FileAccess.Read))
             using (var lineOut = pty.OpenB(FileAccess.Write))
