@@ -29,6 +29,10 @@ namespace SmartGas
       get {
         if (_loggerTarget == null) {
           _loggerTarget = new RenbeRa.Logger.LimitedMemoryTarget();
+          // Added to NLog's configuration, or no log event ever reaches LogWritten.
+          var cfg = NLog.LogManager.Configuration ?? new NLog.Config.LoggingConfiguration();
+          cfg.AddRuleForAllLevels(_loggerTarget);
+          NLog.LogManager.Configuration = cfg;
         }
         return _loggerTarget;
       }

@@ -1,5 +1,4 @@
 using EvmeLix.Model;
-using EvmeLix.Properties;
 
 namespace EvmeLix.UI
 {

@@ -1,5 +1,4 @@
 using EvmeLix.Model;
-using EvmeLix.Properties;
 using System;
 
 namespace EvmeLix.UI

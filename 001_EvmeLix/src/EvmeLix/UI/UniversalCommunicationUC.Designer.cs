@@ -1,6 +1,4 @@
 using EvmeLix.BluetoothSP;
-using EvmeLix.ErrorCodes;
-using EvmeLix.Interfaces;
 using EvmeLix.Model;
 using EvmeLix.SerialPort;
 using EvmeLix.Factories;

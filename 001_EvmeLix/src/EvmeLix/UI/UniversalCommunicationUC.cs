@@ -5,8 +5,6 @@ using System.Net.Sockets;
 using System.Net;
 
 using EvmeLix.BluetoothSP;
-using EvmeLix.ErrorCodes;
-using EvmeLix.Interfaces;
 using EvmeLix.Model;
 using EvmeLix.SerialPort;
 using EvmeLix.Factories;
