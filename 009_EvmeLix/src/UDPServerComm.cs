@@ -128,10 +128,11 @@ namespace EvmeLix
 
         public int Read(byte[] buffer, int offset, int count)
         {
-            // The assignment only replaces the local reference; the caller's buffer is never
-            // filled, only the length of the new data is returned.
-            buffer = Read();
-            return buffer.Length;
+            // A datagram longer than count is cut, as a datagram socket does.
+            byte[] data = Read();
+            int len = Math.Min(count, data.Length);
+            Array.Copy(data, 0, buffer, offset, len);
+            return len;
         }
 
         public void Write(byte[] data)
@@ -146,8 +147,7 @@ namespace EvmeLix
 
         public void Write(byte[] data, int offset, int count)
         {
-            // offset and count are ignored, so the whole array is sent.
-            Write(data);                    
+            Write(data.SubArray(offset, count));                    
         }
 
         #endregion

@@ -33,7 +33,7 @@ namespace EvmeLix
                         {
                             // Entries whose full path resolves outside baseDirectory, such as
                             // "..\x", are skipped and logged.
-                            if (!IsInsideDirectory(baseDirectory, baseDirectory + @"\" + theEntry.Name))
+                            if (!IsInsideDirectory(baseDirectory, Path.Combine(baseDirectory, theEntry.Name)))
                             {
                                 logger.Warn(@"Skipped zip entry outside base directory: " + theEntry.Name);
                                 continue;
@@ -43,7 +43,7 @@ namespace EvmeLix
                             {
                                 if (theEntry.Name != String.Empty)
                                 {
-                                    string fileName = baseDirectory + @"\" + theEntry.Name;
+                                    string fileName = Path.Combine(baseDirectory, theEntry.Name);
 
                                     // Existing files are never overwritten, and the entry's data
                                     // is simply skipped.
@@ -79,7 +79,7 @@ namespace EvmeLix
                             else if (theEntry.IsDirectory)
                             {
 
-                                string directoryName = baseDirectory + @"\" + theEntry.Name;
+                                string directoryName = Path.Combine(baseDirectory, theEntry.Name);
 
                                 if (!Directory.Exists(directoryName))
                                 {
@@ -120,7 +120,7 @@ namespace EvmeLix
 
                         while ((theEntry = strmInStream.GetNextEntry()) != null)
                         {
-                            if (!IsInsideDirectory(baseDirectory, baseDirectory + @"\" + theEntry.Name))
+                            if (!IsInsideDirectory(baseDirectory, Path.Combine(baseDirectory, theEntry.Name)))
                             {
                                 logger.Warn(@"Skipped zip entry outside base directory: " + theEntry.Name);
                                 continue;
@@ -130,7 +130,7 @@ namespace EvmeLix
                             {
                                 if (theEntry.Name != String.Empty)
                                 {
-                                    string fileName = baseDirectory + @"\" + theEntry.Name;
+                                    string fileName = Path.Combine(baseDirectory, theEntry.Name);
 
                                     if (!File.Exists(fileName))
                                     {
@@ -161,7 +161,7 @@ namespace EvmeLix
                             else if (theEntry.IsDirectory)
                             {
 
-                                string directoryName = baseDirectory + @"\" + theEntry.Name;
+                                string directoryName = Path.Combine(baseDirectory, theEntry.Name);
 
                                 if (!Directory.Exists(directoryName))
                                 {
@@ -186,7 +186,7 @@ namespace EvmeLix
         {
             // The separator is appended so that a sibling such as "C:\app2" does not match the
             // base "C:\app". The comparison ignores case, as Windows paths do.
-            string basePath = Path.GetFullPath(baseDirectory + @"\");
+            string basePath = Path.GetFullPath(baseDirectory + Path.DirectorySeparatorChar);
             string fullPath = Path.GetFullPath(path);
             return fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
         }
