@@ -26,9 +26,8 @@ namespace EGMTester
             {
                 using (BinaryWriter bw = new BinaryWriter(ms))
                 {
-                    // The type written here depends on T's Version property; Init reads back one
-                    // byte, so the two must match.
-                    bw.Write(CalibData.Version);
+                    // One version byte, the newest the struct supports, as Init reads back one byte.
+                    bw.Write(CalibData.Version.Last());
                     var tt = CalibData.GetRawData();
                     bw.Write((UInt16)tt.Length);
                     bw.Write(tt);

@@ -1,7 +1,5 @@
 using System;
 using System.Text;
-using LORROTEC.Suma.Commdrv.Gsm;
-using Utils;
 
 
 namespace EGMTester

@@ -1,6 +1,4 @@
 using DORRENIX;
-using ObraLix.DORRENIX.Modules;
-using ObraLix.Modules.Helps;
 
 namespace ObraLix {
     /// <summary>

@@ -8,8 +8,6 @@ using System.Linq;
 using System.Text;
 
 
-using DORRENIX.Helpers;
-using DORRENIX.Configuration.Controls;
 
 
 
@@ -53,7 +51,7 @@ namespace ObraLix
                     // The unboxing cast requires the boxed value to be exactly a ushort, otherwise
                     // it throws InvalidCastException.
                     var stateIN = (ushort)par.Value;
-                    extra = ((DORRENIX.StateIN)stateIN).ToString();
+                    extra = ((ObraLix.StateIN)stateIN).ToString();
                 }
                 else if (par.DPParam.Name == "Alarm0")
                 {

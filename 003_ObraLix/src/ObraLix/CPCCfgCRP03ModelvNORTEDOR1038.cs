@@ -1,7 +1,6 @@
 using System.Linq;
 using CRP03Configurator;
 using EvmeLix.GazModem;
-using EvmeLix.GazModem.Services;
 using System;
 using System.Collections.Generic;
 

@@ -1,10 +1,8 @@
 using System.Linq;
 using CRP03Configurator;
 using EvmeLix.GazModem;
-using EvmeLix.GazModem.Services;
 using System;
 using System.Collections.Generic;
-using GazModem;
 
 namespace ObraLix
 {

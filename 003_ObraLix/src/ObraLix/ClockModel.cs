@@ -1,12 +1,9 @@
 using System;
 using DORRENIX.Properties;
 using EvmeLix;
-using EvmeLix.Param;
 using EvmeLix.Factories;
 using EvmeLix.GazModem;
-using EvmeLix.DialogBoxs;
 using System.IO.Ports;
-using EvmeLix.ProgressDialogViews;
 
 namespace ObraLix
 {

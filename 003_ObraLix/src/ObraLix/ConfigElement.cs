@@ -32,7 +32,7 @@ namespace ObraLix
             }
         }
 
-        public ConfigElement(DPItem dp, string name, T value, IValidator<T> valid = null, string description = null)
+        public ConfigElement(DPItem dp, string name, T value = default(T), IValidator<T> valid = null, string description = null)
             : base(dp, name)
         {
             // The old value is set before Value, so the new element starts unchanged.

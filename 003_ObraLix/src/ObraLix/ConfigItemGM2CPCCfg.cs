@@ -9,7 +9,7 @@ namespace ObraLix
     /// Converter channel switches in one byte: bits 0 and 4 are internal and external for channel
     /// 1, bits 1 and 5 for channel 2, bits 6 and 7 enable channels 3 and 4.
     /// </summary>
-    public class ConfigItemGM2CPCCfg : ConfigElement<EvmeLix.ConfigCPC03>
+    public class ConfigItemGM2CPCCfg : ConfigElement<ObraLix.ConfigCPC03>
     {
         public virtual bool CPC01Enable
         {

@@ -24,9 +24,9 @@ namespace ObraLix
             SamplesNum = new ConfigElement<Byte>(GetDPByName("Liczba próbek"), GetDPByName("Liczba próbek").Name, 6);
         }
 
-        public override EvmeLix.ImgElement Image
+        public override ObraLix.ImgElement Image
         {
-            get { return EvmeLix.ImgElement.Configuration; }
+            get { return ObraLix.ImgElement.Configuration; }
         }
 
         public override string Name

@@ -2,12 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using EvmeLix;
-using EvmeLix.Common;
 using EvmeLix.Factories;
 using EvmeLix.GazModem;
-using ObraLix.Common.Helper;
-using ObraLix.Common.Services;
-using ObraLix.Common.Services.Interfaces;
 using ObraLix.Modules.Configuration.Base;
 
 namespace ObraLix

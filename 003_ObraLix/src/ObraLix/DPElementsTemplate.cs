@@ -11,7 +11,7 @@ namespace ObraLix
     /// </summary>
     public class DPElementsTemplate
     {
-        public DPElementsTemplate(string name, string devType, string dpVer, GazModem.DPVersion dp, List<DataToSend> vals)
+        public DPElementsTemplate(string name, string devType, string dpVer, EvmeLix.GazModem.DPVersion dp, List<DataToSend> vals)
         {
             DPTable = dp;
             Name = name;
@@ -28,7 +28,7 @@ namespace ObraLix
 
         public List<DataToSend> DPValues { get; private set; }
 
-        public GazModem.DPVersion DPTable { get; private set; }
+        public EvmeLix.GazModem.DPVersion DPTable { get; private set; }
 
         /// <summary>
         /// Decodes each raw value with the row whose Index equals its StartIdx; yields an empty

@@ -75,5 +75,15 @@ namespace ObraLix
 			}
 		}
 
+		/// <summary>
+		/// The text of the member's Description attribute, or the member's name when it has none.
+		/// </summary>
+		public static string GetDescription(this System.Enum value)
+		{
+			var field = value.GetType().GetField(value.ToString());
+			var attr = field == null ? null : (System.ComponentModel.DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(System.ComponentModel.DescriptionAttribute));
+			return attr != null ? attr.Description : value.ToString();
+		}
+
 	}
 }

@@ -101,21 +101,21 @@ namespace ObraLix
         /// Lists every readable and writable parameter, marked as selected when its Index appears
         /// among the saved ones.
         /// </summary>
-        public List<SelectConfigItem<GazModem.DPItem>> GetGasTablesRec(DeviceInfo09 info)
+        public List<SelectConfigItem<EvmeLix.GazModem.DPItem>> GetGasTablesRec(DeviceInfo09 info)
         {
             // Runs before the null check because GetGasLastIdxs handles a null plate itself.
             DPTable_Param[] lastIdxs = GetGasLastIdxs(info);
-            List<SelectConfigItem<GazModem.DPItem>> devList = new List<SelectConfigItem<GazModem.DPItem>>();
+            List<SelectConfigItem<EvmeLix.GazModem.DPItem>> devList = new List<SelectConfigItem<EvmeLix.GazModem.DPItem>>();
             if (info == null)
             {
                 return devList;
             }
             try
             {
-                GazModem.DPVersion devTab = tablesService.GetProperTable(info.DeviceType, info.DPTableVersion);
+                EvmeLix.GazModem.DPVersion devTab = tablesService.GetProperTable(info.DeviceType, info.DPTableVersion);
                 if (devTab != null)
                 {
-                    GazModem.DPItem[] items = new GazModem.DPItem[0];
+                    EvmeLix.GazModem.DPItem[] items = new EvmeLix.GazModem.DPItem[0];
 
                     items = devTab.DPItems.Where(p => p.CanBeRead && p.CanBeModified).ToArray();
                     if (items.Count() > 0)
@@ -126,7 +126,7 @@ namespace ObraLix
                             bool isbool = false;
                             if (itemGasBool != null)
                                 isbool = true;
-                            devList.Add(new SelectConfigItem<GazModem.DPItem>(item, isbool));
+                            devList.Add(new SelectConfigItem<EvmeLix.GazModem.DPItem>(item, isbool));
                         }
                     }
                 }

@@ -1,5 +1,6 @@
 using System;
 using DORRENIX.Properties;
+using ObraLix.Modules.Configuration;
 
 namespace ObraLix
 {

@@ -1,9 +1,6 @@
 using EvmeLix;
-using EvmeLix.DialogBoxs;
 using EvmeLix.Factories;
 using EvmeLix.GazModem;
-using EvmeLix.Param;
-using EvmeLix.ProgressDialogViews;
 using DORRENIX.Properties;
 using System;
 using System.IO.Ports;
@@ -32,7 +29,7 @@ namespace ObraLix
         /// <param name="name"></param>
         /// <param name="value"></param>
         /// <param name="valid"></param>
-        public ConfigElementDP(DPItem dp, DPItem[] allItems, string name, UInt16 value, IValidator<UInt16> valid = null)
+        public ConfigElementDP(DPItem dp, DPItem[] allItems, string name, UInt16 value = 0, IValidator<UInt16> valid = null)
             : base(dp, name,value,valid)
         {
             DPItems = allItems;
@@ -57,7 +54,7 @@ namespace ObraLix
     /// </summary>
     public class ConfigElementUnit : ConfigElement<float>
     {
-        public ConfigElementUnit(DPItem dp, ConfigElementDP item, string name, float value, IValidator<float> valid = null)
+        public ConfigElementUnit(DPItem dp, ConfigElementDP item, string name, float value = 0, IValidator<float> valid = null)
             : base(dp, name, value, valid)
         {
             itemDP = item;

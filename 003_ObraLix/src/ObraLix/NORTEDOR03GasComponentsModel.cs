@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using EvmeLix;
 using System.Collections.Generic;
 using System.ComponentModel;
-using EvmeLix.Attributes;
 using EvmeLix.GazModem;
 using Properties = DORRENIX.Properties;
 
@@ -636,7 +635,7 @@ namespace ObraLix
         {
             get
             {
-                // CFG2 is shown only for algorithms outside this list, Algorytm2 among them.
+                // CFG2 is shown only for algorithms outside this list, SGERG88 among them.
                 return Alg.Value != GasAlg.Fixed && Alg.Value != GasAlg.AGA8_92DC && Alg.Value != GasAlg.AGA8G1 && Alg.Value != GasAlg.AGA8G2 && Alg.Value != GasAlg.AGANX19 && Alg.Value != GasAlg.GERG91 && Alg.Value != GasAlg.PropanButan && Alg.Value != GasAlg.Azot && Alg.Value != GasAlg.Wodor && Alg.Value != GasAlg.Powietrze && Alg.Value != GasAlg.DwutlenekWegla;
             }
         }
@@ -716,7 +715,7 @@ namespace ObraLix
                         // Only components that are active and non-zero are saved.
                         elements.AddRange(GasComposition.ActiveNonZeroGasComponents);
                     }
-                    else if (Alg.Value == GasAlg.Algorytm2)
+                    else if (Alg.Value == GasAlg.SGERG88)
                     {
                         elements.Add(Cfg2);
                         if (Cfg2.Value == ObraLix.Cfg2.Parametrs)

@@ -7,7 +7,6 @@ namespace ObraLix
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Linq;
-    using DPElementsTemplate = EvmeLix.DPElementsTemplate;
 
     /// <summary>
     /// Settings model for the gas screen. Alg decides which Cfg2 modes are possible, which fields
@@ -82,18 +81,17 @@ namespace ObraLix
             this.kTLm = kTLimits;
             InitDataFields();
             this.algPossibilites = new Dictionary<GasAlg, Cfg2>();
-            this.algPossibilites.Add(GasAlg.SGERG88, Cfg2.GasComposition);
-            this.algPossibilites.Add(GasAlg.SGERG91, Cfg2.GasComposition);
-            this.algPossibilites.Add(GasAlg.AGA8_92DC, Cfg2.Parametrs);
-            this.algPossibilites.Add(GasAlg.Fixed, Cfg2.Parametrs);
-            this.algPossibilites.Add(GasAlg.PropanButan, Cfg2.Parametrs);
-            this.algPossibilites.Add(GasAlg.AGA8G1, Cfg2.Parametrs);
-            this.algPossibilites.Add(GasAlg.AGA8G2, Cfg2.Parametrs);
-            this.algPossibilites.Add(GasAlg.AGANX19, Cfg2.GasComposition);
-            this.algPossibilites.Add(GasAlg.GERG91, Cfg2.GasComposition);
-            this.algPossibilites.Add(GasAlg.Azot, Cfg2.GasComposition);
-            this.algPossibilites.Add(GasAlg.Powietrze, Cfg2.GasComposition);
-            this.algPossibilites.Add(GasAlg.DwutlenekWegla, Cfg2.GasComposition);
+            this.algPossibilites.Add(GasAlg.SGERG88, ObraLix.Cfg2.GasComposition);
+            this.algPossibilites.Add(GasAlg.AGA8_92DC, ObraLix.Cfg2.Parametrs);
+            this.algPossibilites.Add(GasAlg.Fixed, ObraLix.Cfg2.Parametrs);
+            this.algPossibilites.Add(GasAlg.PropanButan, ObraLix.Cfg2.Parametrs);
+            this.algPossibilites.Add(GasAlg.AGA8G1, ObraLix.Cfg2.Parametrs);
+            this.algPossibilites.Add(GasAlg.AGA8G2, ObraLix.Cfg2.Parametrs);
+            this.algPossibilites.Add(GasAlg.AGANX19, ObraLix.Cfg2.GasComposition);
+            this.algPossibilites.Add(GasAlg.GERG91, ObraLix.Cfg2.GasComposition);
+            this.algPossibilites.Add(GasAlg.Azot, ObraLix.Cfg2.GasComposition);
+            this.algPossibilites.Add(GasAlg.Powietrze, ObraLix.Cfg2.GasComposition);
+            this.algPossibilites.Add(GasAlg.DwutlenekWegla, ObraLix.Cfg2.GasComposition);
         }
 
         public bool CanShowT1

@@ -47,7 +47,7 @@ namespace ObraLix
         public ConfigElementDP Out2fParam { get; private set; }
         public ConfigElement<float> Out2fHz { get; private set; }
 
-        public NORTEDOR03OutputsModel2006(GMDeviceID devID, GazModem.DPItem[] dp)
+        public NORTEDOR03OutputsModel2006(GMDeviceID devID, EvmeLix.GazModem.DPItem[] dp)
             : base(devID, dp)
         {
 

@@ -2,12 +2,9 @@ using System;
 using System.Linq;
 using DORRENIX.Properties;
 using EvmeLix;
-using EvmeLix.Param;
 using EvmeLix.Factories;
 using EvmeLix.GazModem;
-using EvmeLix.DialogBoxs;
 using System.IO.Ports;
-using EvmeLix.ProgressDialogViews;
 
 namespace ObraLix
 {

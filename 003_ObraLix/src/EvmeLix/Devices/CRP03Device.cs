@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using EvmeLix.GazModem.Requests;
 using System.Timers;
 using EvmeLix;
 using EvmeLix.GazModem;
@@ -9,8 +8,6 @@ using System.Threading;
 using EvmeLix.Factories;
 using System.IO.Ports;
 using System.IO;
-using EvmeLix.Utility;
-using EvmeLix.GazModem.Utility;
 using System.Linq;
 using System.Diagnostics;
 
@@ -44,7 +41,7 @@ namespace EvmeLix.Devices
             while (true)
             {
                 var stRes = CheckFlashState();
-                if (stRes == FlashState.Ready)
+                if (stRes == FlashState.OK)
                     return true;
                 // The timeout is checked only after a state read, so the last read can land
                 // slightly past 26 seconds.
@@ -74,7 +71,7 @@ namespace EvmeLix.Devices
             GazModemResponse<FlashStateDataAnswer> gmResp = gmReq.GetResponse();
             if (gmResp != null && gmResp.Result == GMResult.Ok)
             {
-                if (gmResp.Answer != null && (gmResp.Answer.Result == FlashState.Ready || gmResp.Answer.Result == FlashState.Busy))
+                if (gmResp.Answer != null && (gmResp.Answer.Result == FlashState.OK || gmResp.Answer.Result == FlashState.Busy))
                     return true;
             }
             return false;
@@ -384,7 +381,7 @@ namespace EvmeLix.Devices
                 }
                 else
                 {
-                    sData.AddRange(EvmeLix.Utility.HexHelpers.GetStringToBytes(line));
+                    sData.AddRange(EvmeLix.HexHelpers.GetStringToBytes(line));
                 }
             }
             if (retVal.Count <= 0)
@@ -426,7 +423,7 @@ namespace EvmeLix.Devices
                 }
                 else
                 {
-                    sData.AddRange(EvmeLix.Utility.HexHelpers.GetStringToBytes(line));
+                    sData.AddRange(EvmeLix.HexHelpers.GetStringToBytes(line));
                 }
             }
             if (retVal.Count <= 0)

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Threading;
 using System.ComponentModel;
-using EvmeLix.Protocols;
 
 namespace EvmeLix.Devices
 {

@@ -1,5 +1,4 @@
 using System;
-using EvmeLix.Protocols;
 using System.IO;
 
 namespace EvmeLix.Devices

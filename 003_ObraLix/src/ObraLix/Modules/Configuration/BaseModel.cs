@@ -1,4 +1,3 @@
-using DORRENIX.Modules.Configuration.Base;
 using System.Linq;
 
 namespace ObraLix.Modules.Configuration {

@@ -1,5 +1,3 @@
-using DORRENIX.Modules.Configuration.Base;
-using DORRENIX.Modules.CRP03Lib.Base;
 
 namespace ObraLix.Modules.Configuration {
     /// <summary>

@@ -188,7 +188,7 @@ namespace ObraLix.Modules.Configuration.NORTEDOR_CRP
 
             QmStop = new ConfigElement<uint>(dpQmStop, dpQmStop.Name, 0);
             Vm = new ConfigElement<double>(GetDPByName("Vm_dbl"), "Vm", 0);
-            ImpLF = new ConfigElement<LFWeight>(GetDPByName("impLF"), Resources.WagaLF, LFWeight.Impulses1000);
+            ImpLF = new ConfigElement<LFWeight>(GetDPByName("impLF"), Resources.WagaLF, LFWeight.W_1);
             ImpHF = new ConfigElement<uint>(GetDPByName("impHF"), Resources.StałaGazomierza, 0);
 
             HfDl = new ConfigElement<double>(GetDPByName("eHFdl"), Resources.DolnyLimitBłęduHF, 0);
@@ -331,7 +331,7 @@ namespace ObraLix.Modules.Configuration.NORTEDOR_CRP
             : base(devID, dp) {
 
             Vm = new ConfigElement<ulong>(GetDPByName("Vm"), Resources.gc2, 0);
-            ImpLF = new ConfigElement<LFWeight>(GetDPByName("impLF"), Resources.WagaLF, LFWeight.Impulses1000);
+            ImpLF = new ConfigElement<LFWeight>(GetDPByName("impLF"), Resources.WagaLF, LFWeight.W_1);
             Qm = new ConfigElement<uint>(GetDPByName("Qm"), Resources.gc8, 0);
             Qmmin = new ConfigElement<uint>(GetDPByName("dlQm"), Resources.LimitQmmin, 0);
             Qmmax = new ConfigElement<uint>(GetDPByName("glQm"), Resources.LimitQmmax, 0);

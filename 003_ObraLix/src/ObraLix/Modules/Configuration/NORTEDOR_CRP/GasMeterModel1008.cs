@@ -1,6 +1,5 @@
 using EvmeLix;
 using EvmeLix.GazModem;
-using ObraLix.Models;
 using DORRENIX.Properties;
 
 namespace ObraLix.Modules.Configuration.NORTEDOR_CRP

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.ComponentModel;
 using EvmeLix.GazModem;
-using ObraLix.Models;
 using DORRENIX.Properties;
 
 namespace ObraLix.Modules.Configuration.NORTEDOR_CRP.GasComposition

@@ -1,5 +1,4 @@
 using EvmeLix.GazModem;
-using ObraLix.AlarmModel;
 using DORRENIX.Properties;
 
 namespace ObraLix.Modules.Configuration.NORTEDOR_CRP.PeekHour

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using EvmeLix;
 using EvmeLix.GazModem;
-using ObraLix.AlarmModel;
 using DORRENIX.Properties;
 
 namespace ObraLix.Modules.Configuration.NORTEDOR_CRP.PeekHour

@@ -1,7 +1,5 @@
 using EvmeLix;
 using EvmeLix.GazModem;
-using ObraLix.Models;
-using ObraLix.PeekHourModels;
 
 namespace ObraLix.Modules.Configuration.NORTEDOR_CRP.PeekHour
 {

@@ -1,6 +1,4 @@
 using EvmeLix.GazModem;
-using ObraLix.Models;
-using ObraLix.PeekHourModels;
 using DORRENIX.Properties;
 
 namespace ObraLix.Modules.Configuration.NORTEDOR_CRP.PeekHour

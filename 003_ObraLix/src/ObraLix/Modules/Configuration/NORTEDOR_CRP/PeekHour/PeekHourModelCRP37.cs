@@ -1,7 +1,5 @@
 using EvmeLix;
 using EvmeLix.GazModem;
-using ObraLix.Models;
-using ObraLix.PeekHourModels;
 using DORRENIX.Properties;
 
 namespace ObraLix.Modules.Configuration.NORTEDOR_CRP.PeekHour
