@@ -134,7 +134,7 @@ namespace EGMTester
                 resp = FirmwareFunction(eeUpgradeRetInfo.Programing, ll.ToArray());
                 if (resp != null && resp.AnswerResultCode == 0x00)
                 {
-                    using (IGazModemReader r = Factories.GazModemReaderWriterFactory.CreateGazModemReader(resp.AnswerSubData, 0))
+                    using (IGazModemReader r = EvmeLix.Factories.GazModemReaderWriterFactory.CreateGazModemReader(resp.AnswerSubData, 0))
                     {
                         return r.GetWordValue();
                     }

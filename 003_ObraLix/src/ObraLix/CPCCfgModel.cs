@@ -1,6 +1,7 @@
 namespace ObraLix {
     using EvmeLix.GazModem;
     using DORRENIX;
+    using Properties = DORRENIX.Properties;
 
     /// <summary>
     /// Klasa obsługująca parametry konfiguracyjne CPC

@@ -2,6 +2,7 @@ namespace ObraLix {
     using EvmeLix.GazModem;
     using CRP03Configurator;
     using DORRENIX;
+    using Properties = DORRENIX.Properties;
 
     /// <summary>
     /// Model konfiguracji wyjść dla VALTARIA GM2

@@ -46,7 +46,7 @@ namespace ObraLix
                         var dpRow = DPTable.DPTable.FirstOrDefault(d => d.Index == item.StartIdx);
                         // The reader starts at offset 0 because each DataToSend holds the bytes of
                         // a single parameter.
-                        using (IGazModemReader reader = Factories.GazModemReaderWriterFactory.CreateGazModemReader(item.RawData, 0))
+                        using (IGazModemReader reader = EvmeLix.Factories.GazModemReaderWriterFactory.CreateGazModemReader(item.RawData, 0))
                         {
                             object Value = reader.GetValue(dpRow.ValueCode);
                             retVal.Add(new DPVal(dpRow, Value, StatusVal.OK));

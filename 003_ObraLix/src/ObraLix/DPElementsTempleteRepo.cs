@@ -120,7 +120,7 @@ namespace ObraLix
                         var dpName = (item as XmlNode).Attributes["dp"].Value;
                         var dataString = (item as XmlNode).InnerText;
                         // A new writer per item, so RawData holds only that one parameter's bytes.
-                        using (IGazModemWriter writer = Factories.GazModemReaderWriterFactory.CreateGazModemWriter())
+                        using (IGazModemWriter writer = EvmeLix.Factories.GazModemReaderWriterFactory.CreateGazModemWriter())
                         {
                             var importProperItem = properTabPath.FirstOrDefault(d => d.Name == dpName);
                             if (importProperItem != null)
@@ -160,7 +160,7 @@ namespace ObraLix
                     {
                         var dpName = (item as XmlNode).Attributes["dp"].Value;
                         var dataString = (item as XmlNode).InnerText;
-                        using (IGazModemWriter writer = Factories.GazModemReaderWriterFactory.CreateGazModemWriter())
+                        using (IGazModemWriter writer = EvmeLix.Factories.GazModemReaderWriterFactory.CreateGazModemWriter())
                         {
                             var importProperItem = properTabPath.FirstOrDefault(d => d.Name == dpName);
                             if (importProperItem != null)
