@@ -11,7 +11,7 @@ namespace ObraLix
     /// </summary>
     public class DPElementsTemplate
     {
-        public DPElementsTemplate(string name, string devType, string dpVer, GazModem.DPVersion dp, List<DataToSend> vals)
+        public DPElementsTemplate(string name, string devType, string dpVer, EvmeLix.GazModem.DPVersion dp, List<DataToSend> vals)
         {
             DPTable = dp;
             Name = name;
@@ -28,7 +28,7 @@ namespace ObraLix
 
         public List<DataToSend> DPValues { get; private set; }
 
-        public GazModem.DPVersion DPTable { get; private set; }
+        public EvmeLix.GazModem.DPVersion DPTable { get; private set; }
 
         /// <summary>
         /// Decodes each raw value with the row whose Index equals its StartIdx; yields an empty
@@ -46,7 +46,7 @@ namespace ObraLix
                         var dpRow = DPTable.DPTable.FirstOrDefault(d => d.Index == item.StartIdx);
                         // The reader starts at offset 0 because each DataToSend holds the bytes of
                         // a single parameter.
-                        using (IGazModemReader reader = Factories.GazModemReaderWriterFactory.CreateGazModemReader(item.RawData, 0))
+                        using (IGazModemReader reader = EvmeLix.Factories.GazModemReaderWriterFactory.CreateGazModemReader(item.RawData, 0))
                         {
                             object Value = reader.GetValue(dpRow.ValueCode);
                             retVal.Add(new DPVal(dpRow, Value, StatusVal.OK));
