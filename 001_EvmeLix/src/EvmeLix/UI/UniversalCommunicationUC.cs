@@ -219,6 +219,7 @@ namespace EvmeLix.UI
       SetUIChanges();
 
       DoBindings();
+      tabControl1.SelectedIndexChanged += TabControl1_SelectedIndexChanged;
     }
 
     #region UI Chages
@@ -413,6 +414,15 @@ namespace EvmeLix.UI
       bnd.Parse += new ConvertEventHandler(Bnd_Parse);
 
       tabControl1.DataBindings.Add(bnd);
+    }
+
+    /// <summary>
+    /// TabControl has no SelectedTabChanged event, so the binding alone would write the mode only
+    /// on validation: a switch of tabs writes it at once.
+    /// </summary>
+    private void TabControl1_SelectedIndexChanged(object sender, EventArgs e)
+    {
+      bnd.WriteValue();
     }
 
     /// <summary>
