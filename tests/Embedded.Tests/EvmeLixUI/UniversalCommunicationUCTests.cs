@@ -33,6 +33,7 @@ namespace Embedded.Tests.EvmeLixUI
                 // The selected tab is the mode of the settings.
                 uc.Mode = CommunicationMode.Internet;
                 Assert.Equal(CommunicationMode.Internet, uc.GetSettings().Mode);
+                Assert.True(uc.Internet.ShowIP && uc.Internet.ShowPort && uc.Internet.ShowUDPTCP);
                 uc.Internet.IPAddress = "127.0.0.1";
                 uc.Internet.Port = port;
                 uc.Internet.IsTCP = true;

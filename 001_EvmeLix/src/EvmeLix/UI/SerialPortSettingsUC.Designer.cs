@@ -78,7 +78,7 @@ namespace EvmeLix.UI
             this.tableLayoutPanel1.Controls.Add(this.chkDTR, 1, 4);
             this.tableLayoutPanel1.Controls.Add(this.chkRTS, 3, 4);
             this.tableLayoutPanel1.Controls.Add(this.chkProtectPort, 1, 5);
-            this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.tableLayoutPanel1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
             this.tableLayoutPanel1.RowCount = 6;

@@ -122,9 +122,9 @@ namespace EvmeLix.UI
       this.internetSettingsUC1.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
       this.internetSettingsUC1.Name = "internetSettingsUC1";
       this.internetSettingsUC1.Port = 0;
-      this.internetSettingsUC1.ShowIP = false;
-      this.internetSettingsUC1.ShowPort = false;
-      this.internetSettingsUC1.ShowUDPTCP = false;
+      this.internetSettingsUC1.ShowIP = true;
+      this.internetSettingsUC1.ShowPort = true;
+      this.internetSettingsUC1.ShowUDPTCP = true;
       this.internetSettingsUC1.Size = new System.Drawing.Size(537, 109);
       this.internetSettingsUC1.TabIndex = 0;
       // 
