@@ -162,7 +162,25 @@ namespace EvmeLix
     [Serializable]
     public class ZDTable_Param : Param
     {
+        public ZDTable_Param() { }
+
+        public ZDTable_Param(UInt16 code, string description)
+        {
+            Index = code;
+            Description = description;
+            using (var gmWr = GazModemReaderWriterFactory.CreateGazModemWriter())
+            {
+                gmWr.WriteZTStringValue(description);
+                Data = gmWr.RawData;
+            }
+        }
+
         public string Description { get; private set; }
+
+        /// <summary>
+        /// Kod zdarzenia (indeks w tablicy ZD)
+        /// </summary>
+        public UInt16 Code { get { return Index; } }
 
         protected override void Init(IGazModemReader gmRd, IGMDataStorage device)
         {
@@ -221,7 +239,7 @@ namespace EvmeLix
     /// Wartość GM2: bajt statusu i wartość w formacie parametru DP
     /// </summary>
     [Serializable]
-    public class ValueItemGM2 : ValueItemGM1
+    public class ValueItemGM2 : ValueItemGM1, IDPValue
     {
         public ValueItemGM2() { }
 

@@ -9,7 +9,7 @@ namespace EvmeLix
     /// <summary>
     /// Odczyt pól danych protokołu GazModem (liczby little-endian, napisy zakończone zerem w cp1250)
     /// </summary>
-    public interface IGazModemReader
+    public interface IGazModemReader : IDisposable
     {
         Stream BaseStream { get; }
         byte GetByte();
@@ -56,6 +56,12 @@ namespace EvmeLix
         }
 
         public Stream BaseStream { get; private set; }
+
+        public void Dispose()
+        {
+            rd.Dispose();
+        }
+
         public byte GetByte() { return rd.ReadByte(); }
 
         public byte[] GetBytes(int count)
