@@ -6,7 +6,8 @@ source ./env.sh
 name="$1"; shift || true
 case "$name" in
   UpdateProcess) exe=013_UpdateProcess/bin/Release/net48/UpdateProcess.exe ;;
-  *) echo "usage: ./run.sh UpdateProcess [args]" >&2; exit 2 ;;
+  GazModemEmulator) exe=stubs/GazModemEmulator/bin/Release/net48/GazModemEmulator.exe ;;
+  *) echo "usage: ./run.sh UpdateProcess|GazModemEmulator [args]" >&2; exit 2 ;;
 esac
 ensure_packages
 [ -f "$exe" ] || dotnet build Embedded.sln -c Release -nologo -v q -clp:NoSummary

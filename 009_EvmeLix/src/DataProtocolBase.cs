@@ -142,8 +142,9 @@ namespace EvmeLix {
             System.Threading.ThreadPool.QueueUserWorkItem((w) =>
                 {
                     // Runs on the thread pool and disposes whichever timer tm1 points to at that
-                    // moment.
-                    tm1.Dispose();
+                    // moment; with no wait after connecting it can run before tm1 is assigned.
+                    if (tm1 != null)
+                        tm1.Dispose();
                     canSend.Set();
                 }
                 );
