@@ -9,7 +9,7 @@ using EvmeLix;
 using EvmeLix.Factories;
 using Xunit;
 
-namespace Embedded.Tests.EvmeLix
+namespace Embedded.Tests.EvmeLixTests
 {
     /// <summary>
     /// Socket channels, their wrappers and the request/answer engine against peers on 127.0.0.1.

@@ -6,7 +6,7 @@ using EvmeLix;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
-namespace Embedded.Tests.EvmeLix
+namespace Embedded.Tests.EvmeLixTests
 {
     /// <summary>
     /// Transmission report, preferences, and the zip/HTTP helpers on local files and a local server.

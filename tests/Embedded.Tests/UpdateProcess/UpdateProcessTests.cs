@@ -4,7 +4,7 @@ using System.IO;
 using System.Threading;
 using Xunit;
 
-namespace Embedded.Tests.UpdateProcess
+namespace Embedded.Tests.UpdateProcessTests
 {
     public class UpdateProcessTests
     {
