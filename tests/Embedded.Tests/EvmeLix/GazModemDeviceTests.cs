@@ -10,7 +10,7 @@ using EvmeLix.GazService;
 using GazModemEmulator;
 using Xunit;
 
-namespace Embedded.Tests.EvmeLix
+namespace Embedded.Tests.EvmeLixTests
 {
     /// <summary>
     /// GazModemProtocol, the GazModem-2 device, the values reader and GazServiceMaster against the

@@ -7,7 +7,7 @@ using EvmeLix.Factories;
 using EvmeLix.GazModem;
 using Xunit;
 
-namespace Embedded.Tests.EvmeLix
+namespace Embedded.Tests.EvmeLixTests
 {
     /// <summary>
     /// GazModem frames, reader/writer encodings and reply decoding, without a device.
