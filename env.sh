@@ -2,7 +2,7 @@
 export MONO_IOMAP=all
 packages="mono-devel libmono-system-windows-forms4.0-cil libmono-system-web-services4.0-cil
   libmono-system-data4.0-cil libmono-system-xml-linq4.0-cil libmono-system-configuration4.0-cil
-  libgdiplus xvfb xauth socat gcc libc6-dev"
+  libgdiplus xvfb xauth socat gcc libc6-dev x11-utils"
 
 ensure_packages() {
   local missing=""
@@ -24,4 +24,11 @@ ensure_display() {
       sleep 1
     fi
   fi
+}
+
+# stubs/ptyshim: lets Mono's SerialPort open a pty (see README, "Stand-ins"); LD_PRELOAD for all runs.
+ensure_ptyshim() {
+  local so="$PWD/stubs/ptyshim/libptyshim.so"
+  [ -f "$so" ] || gcc -shared -fPIC -o "$so" stubs/ptyshim/ptyshim.c -ldl
+  export LD_PRELOAD="$so"
 }

@@ -6,11 +6,14 @@ source ./env.sh
 name="$1"; shift || true
 case "$name" in
   UpdateProcess) exe=013_UpdateProcess/bin/Release/net48/UpdateProcess.exe ;;
-  *) echo "usage: ./run.sh UpdateProcess [args]" >&2; exit 2 ;;
+  PrineNex-03) exe=002_GalmeBex/bin/Release/net48/PrineNex-03.exe ;;
+  CmbEmulator) exe=stubs/CmbEmulator/bin/Release/net48/CmbEmulator.exe ;;
+  *) echo "usage: ./run.sh UpdateProcess|PrineNex-03|CmbEmulator [args]" >&2; exit 2 ;;
 esac
 ensure_packages
 [ -f "$exe" ] || dotnet build Embedded.sln -c Release -nologo -v q -clp:NoSummary
 ensure_display
+ensure_ptyshim
 if [ "$name" = UpdateProcess ] && [ -n "$1" ]; then
   # The updater works from a subfolder of the application's folder that holds the new files:
   # UPDATE_DIR, by default the folder "update" beside the application.

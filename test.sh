@@ -7,6 +7,7 @@ source ./env.sh
 ensure_packages
 dotnet build Embedded.sln -c Release -nologo -v q -clp:NoSummary
 ensure_display
+ensure_ptyshim
 runner="$(nuget_packages)/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 rm -f r.xml
 set +e

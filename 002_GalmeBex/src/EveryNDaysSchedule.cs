@@ -80,10 +80,7 @@ namespace GalmeBex
             }
             set
             {
-                // A single-digit value is written as one character followed by a zero byte; for
-                // example, month 3 is stored as "3",0. Reading it back then fails, and Date falls
-                // back to its default.
-                string val = value.ToString();
+                string val = value.ToString("00");
                 for (int i = 0; i < (int)bitsLength.year; i++)
                 {
                     if (i < val.Length) dataFrameSend[(int)bitStart.year + i] = (byte)val[i];
@@ -105,7 +102,7 @@ namespace GalmeBex
             }
             set
             {
-                string val = value.ToString();
+                string val = value.ToString("00");
                 for (int i = 0; i < (int)bitsLength.month; i++)
                 {
                     if (i < val.Length) dataFrameSend[(int)bitStart.month + i] = (byte)val[i];
@@ -127,7 +124,7 @@ namespace GalmeBex
             }
             set
             {
-                string val = value.ToString();
+                string val = value.ToString("00");
                 for (int i = 0; i < (int)bitsLength.day; i++)
                 {
                     if (i < val.Length) dataFrameSend[(int)bitStart.day + i] = (byte)val[i];

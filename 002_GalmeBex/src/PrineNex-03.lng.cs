@@ -2054,15 +2054,11 @@ namespace GalmeBex
                     }
                 }
 
-                /// <summary>
-                /// Always returns null and never reads the file, so callers receive null rather
-                /// than a string.
-                /// </summary>
                 public static string SError
                 {
                     get
                     {
-                        return (string)null;
+                        return lng.getText("LOWBOX", "TOOLSTRIP", "SERROR");
                     }
                 }
 

@@ -220,15 +220,12 @@ namespace GalmeBex
             }
             set
             {
-                // ToString gives no leading zero, so 5 becomes "5" followed by a zero byte, not
-                // "05". The getter cannot then parse it. Years from 2100 would need 3 digits and
-                // are truncated to 2, and years before 2000 give a minus sign.
-                RTC.Year = (value.Year - 2000).ToString();
-                RTC.Month = value.Month.ToString();
-                RTC.Day = value.Day.ToString();
-                RTC.Hour = value.Hour.ToString();
-                RTC.Minuts = value.Minute.ToString();
-                RTC.Second = value.Second.ToString();
+                RTC.Year = (value.Year - 2000).ToString("00");
+                RTC.Month = value.Month.ToString("00");
+                RTC.Day = value.Day.ToString("00");
+                RTC.Hour = value.Hour.ToString("00");
+                RTC.Minuts = value.Minute.ToString("00");
+                RTC.Second = value.Second.ToString("00");
             }
         }
 

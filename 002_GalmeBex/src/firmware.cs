@@ -23,7 +23,6 @@ namespace GalmeBex
             }
         }
         private static int maxPage = 0;
-        public static Form1 f1 = new Form1();
 
         private static bool isNewFirmware = false;
         public static bool IsNewFirmware
