@@ -78,6 +78,121 @@ namespace GalmeBex
             this.lblYearV = new System.Windows.Forms.Label();
             this.btnConnect = new System.Windows.Forms.Button();
             this.btnDisconnect = new System.Windows.Forms.Button();
+            this.menuReadSettings = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuSaveToFile = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuReadFromFile = new System.Windows.Forms.ToolStripMenuItem();
+            this.btnRead = new System.Windows.Forms.Button();
+            this.btnSend = new System.Windows.Forms.Button();
+            this.groupRSGaz = new System.Windows.Forms.GroupBox();
+            this.lblRSBaud = new System.Windows.Forms.Label();
+            this.cbRSBaud = new System.Windows.Forms.ComboBox();
+            this.lblRSTimeout = new System.Windows.Forms.Label();
+            this.tbRSTimeout = new System.Windows.Forms.TextBox();
+            this.lblRSPower = new System.Windows.Forms.Label();
+            this.cbRSPower = new System.Windows.Forms.ComboBox();
+            this.groupRR = new System.Windows.Forms.GroupBox();
+            this.lblRR1 = new System.Windows.Forms.Label();
+            this.tbRR1 = new System.Windows.Forms.TextBox();
+            this.lblRR2 = new System.Windows.Forms.Label();
+            this.tbRR2 = new System.Windows.Forms.TextBox();
+            this.lblRR3 = new System.Windows.Forms.Label();
+            this.tbRR3 = new System.Windows.Forms.TextBox();
+            this.lblRR4 = new System.Windows.Forms.Label();
+            this.tbRR4 = new System.Windows.Forms.TextBox();
+            this.lblRR5 = new System.Windows.Forms.Label();
+            this.tbRR5 = new System.Windows.Forms.TextBox();
+            this.groupRC = new System.Windows.Forms.GroupBox();
+            this.lblRCTimeout = new System.Windows.Forms.Label();
+            this.tbRCTimeout = new System.Windows.Forms.TextBox();
+            this.lblRCMode = new System.Windows.Forms.Label();
+            this.cbRCMode = new System.Windows.Forms.ComboBox();
+            this.lblRCPort = new System.Windows.Forms.Label();
+            this.tbRCPort = new System.Windows.Forms.TextBox();
+            this.lblRCAfter = new System.Windows.Forms.Label();
+            this.tbRCAfter = new System.Windows.Forms.TextBox();
+            this.lblRCCycle = new System.Windows.Forms.Label();
+            this.tbRCCycle = new System.Windows.Forms.TextBox();
+            this.groupTCMB = new System.Windows.Forms.GroupBox();
+            this.lblTMode = new System.Windows.Forms.Label();
+            this.cbTMode = new System.Windows.Forms.ComboBox();
+            this.lblCmbTime = new System.Windows.Forms.Label();
+            this.btnClock = new System.Windows.Forms.Button();
+            this.groupSIM = new System.Windows.Forms.GroupBox();
+            this.lblSim1 = new System.Windows.Forms.Label();
+            this.tbSim1 = new System.Windows.Forms.TextBox();
+            this.lblSim2 = new System.Windows.Forms.Label();
+            this.tbSim2 = new System.Windows.Forms.TextBox();
+            this.lblSim3 = new System.Windows.Forms.Label();
+            this.tbSim3 = new System.Windows.Forms.TextBox();
+            this.lblSim4 = new System.Windows.Forms.Label();
+            this.tbSim4 = new System.Windows.Forms.TextBox();
+            this.lblSim5 = new System.Windows.Forms.Label();
+            this.tbSim5 = new System.Windows.Forms.TextBox();
+            this.groupGsmSw = new System.Windows.Forms.GroupBox();
+            this.chkGsmSoft = new System.Windows.Forms.CheckBox();
+            this.chkGsmHard = new System.Windows.Forms.CheckBox();
+            this.groupActive = new System.Windows.Forms.GroupBox();
+            this.chkWeek = new System.Windows.Forms.CheckBox();
+            this.chkYear = new System.Windows.Forms.CheckBox();
+            this.chkExcl = new System.Windows.Forms.CheckBox();
+            this.chkWorkDay = new System.Windows.Forms.CheckBox();
+            this.chkFirstN = new System.Windows.Forms.CheckBox();
+            this.nudFirstN = new System.Windows.Forms.NumericUpDown();
+            this.chkEvery = new System.Windows.Forms.CheckBox();
+            this.nudEveryN = new System.Windows.Forms.NumericUpDown();
+            this.chkFreeDay = new System.Windows.Forms.CheckBox();
+            this.lblDaysFrom = new System.Windows.Forms.Label();
+            this.dtpEvery = new System.Windows.Forms.DateTimePicker();
+            this.tabHarm = new System.Windows.Forms.TabControl();
+            this.tpWeek = new System.Windows.Forms.TabPage();
+            this.tpYear = new System.Windows.Forms.TabPage();
+            this.tpFete = new System.Windows.Forms.TabPage();
+            this.tpHours = new System.Windows.Forms.TabPage();
+            this.gridWeek = new System.Windows.Forms.DataGridView();
+            this.gridYear = new System.Windows.Forms.DataGridView();
+            this.gridFete = new System.Windows.Forms.DataGridView();
+            this.gridHours = new System.Windows.Forms.DataGridView();
+            this.tabSms = new System.Windows.Forms.TabControl();
+            this.tpSmsConfig = new System.Windows.Forms.TabPage();
+            this.tpSmsText = new System.Windows.Forms.TabPage();
+            this.groupSmsTel = new System.Windows.Forms.GroupBox();
+            this.lblSmsTel1 = new System.Windows.Forms.Label();
+            this.tbSmsTel1 = new System.Windows.Forms.TextBox();
+            this.lblSmsTel2 = new System.Windows.Forms.Label();
+            this.tbSmsTel2 = new System.Windows.Forms.TextBox();
+            this.lblSmsTel3 = new System.Windows.Forms.Label();
+            this.tbSmsTel3 = new System.Windows.Forms.TextBox();
+            this.lblSmsTel4 = new System.Windows.Forms.Label();
+            this.tbSmsTel4 = new System.Windows.Forms.TextBox();
+            this.gridSmsFlags = new System.Windows.Forms.DataGridView();
+            this.groupInState = new System.Windows.Forms.GroupBox();
+            this.chkOnline = new System.Windows.Forms.CheckBox();
+            this.chkIN1 = new System.Windows.Forms.CheckBox();
+            this.chkIN2 = new System.Windows.Forms.CheckBox();
+            this.chkIN3 = new System.Windows.Forms.CheckBox();
+            this.chkIN4 = new System.Windows.Forms.CheckBox();
+            this.groupLegend = new System.Windows.Forms.GroupBox();
+            this.lblLegend = new System.Windows.Forms.Label();
+            this.lblSmsText0 = new System.Windows.Forms.Label();
+            this.tbSmsText0 = new System.Windows.Forms.TextBox();
+            this.lblSmsText1 = new System.Windows.Forms.Label();
+            this.tbSmsText1 = new System.Windows.Forms.TextBox();
+            this.lblSmsText2 = new System.Windows.Forms.Label();
+            this.tbSmsText2 = new System.Windows.Forms.TextBox();
+            this.lblSmsText3 = new System.Windows.Forms.Label();
+            this.tbSmsText3 = new System.Windows.Forms.TextBox();
+            this.lblSmsText4 = new System.Windows.Forms.Label();
+            this.tbSmsText4 = new System.Windows.Forms.TextBox();
+            this.lblSmsText5 = new System.Windows.Forms.Label();
+            this.tbSmsText5 = new System.Windows.Forms.TextBox();
+            this.lblSmsText6 = new System.Windows.Forms.Label();
+            this.tbSmsText6 = new System.Windows.Forms.TextBox();
+            this.lblSmsText7 = new System.Windows.Forms.Label();
+            this.tbSmsText7 = new System.Windows.Forms.TextBox();
+            this.lblSmsText8 = new System.Windows.Forms.Label();
+            this.tbSmsText8 = new System.Windows.Forms.TextBox();
+            this.lblSmsText9 = new System.Windows.Forms.Label();
+            this.tbSmsText9 = new System.Windows.Forms.TextBox();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.tsPC = new System.Windows.Forms.ToolStripStatusLabel();
             this.tsCMB = new System.Windows.Forms.ToolStripStatusLabel();
@@ -93,6 +208,24 @@ namespace GalmeBex
             this.groupCom.SuspendLayout();
             this.groupVerify.SuspendLayout();
             this.groupILab.SuspendLayout();
+            this.groupRSGaz.SuspendLayout();
+            this.groupRR.SuspendLayout();
+            this.groupRC.SuspendLayout();
+            this.groupTCMB.SuspendLayout();
+            this.groupSIM.SuspendLayout();
+            this.groupGsmSw.SuspendLayout();
+            this.groupActive.SuspendLayout();
+            this.tabHarm.SuspendLayout();
+            this.tpWeek.SuspendLayout();
+            this.tpYear.SuspendLayout();
+            this.tpFete.SuspendLayout();
+            this.tpHours.SuspendLayout();
+            this.tabSms.SuspendLayout();
+            this.tpSmsConfig.SuspendLayout();
+            this.tpSmsText.SuspendLayout();
+            this.groupSmsTel.SuspendLayout();
+            this.groupInState.SuspendLayout();
+            this.groupLegend.SuspendLayout();
             this.statusStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -109,6 +242,10 @@ namespace GalmeBex
             // 
             // menuMenu
             // 
+            this.menuMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuReadSettings,
+            this.menuSaveToFile,
+            this.menuReadFromFile});
             this.menuMenu.Name = "menuMenu";
             // 
             // menuSettings
@@ -154,6 +291,11 @@ namespace GalmeBex
             // 
             // tabSetting
             // 
+            this.tabSetting.Controls.Add(this.groupRSGaz);
+            this.tabSetting.Controls.Add(this.groupRR);
+            this.tabSetting.Controls.Add(this.groupRC);
+            this.tabSetting.Controls.Add(this.groupTCMB);
+            this.tabSetting.Controls.Add(this.groupSIM);
             this.tabSetting.Padding = new System.Windows.Forms.Padding(3);
             this.tabSetting.UseVisualStyleBackColor = true;
             this.tabSetting.Name = "tabSetting";
@@ -161,6 +303,9 @@ namespace GalmeBex
             // 
             // tabHarmonogram
             // 
+            this.tabHarmonogram.Controls.Add(this.groupGsmSw);
+            this.tabHarmonogram.Controls.Add(this.groupActive);
+            this.tabHarmonogram.Controls.Add(this.tabHarm);
             this.tabHarmonogram.Padding = new System.Windows.Forms.Padding(3);
             this.tabHarmonogram.UseVisualStyleBackColor = true;
             this.tabHarmonogram.Name = "tabHarmonogram";
@@ -168,6 +313,7 @@ namespace GalmeBex
             // 
             // tabSMS
             // 
+            this.tabSMS.Controls.Add(this.tabSms);
             this.tabSMS.Padding = new System.Windows.Forms.Padding(3);
             this.tabSMS.UseVisualStyleBackColor = true;
             this.tabSMS.Name = "tabSMS";
@@ -540,6 +686,1019 @@ namespace GalmeBex
             this.btnDisconnect.Size = new System.Drawing.Size(130, 26);
             this.btnDisconnect.TabIndex = 4;
             // 
+            // menuReadSettings
+            // 
+            this.menuReadSettings.Click += new System.EventHandler(this.menuReadSettings_Click);
+            this.menuReadSettings.Name = "menuReadSettings";
+            // 
+            // menuSaveToFile
+            // 
+            this.menuSaveToFile.Click += new System.EventHandler(this.menuSaveToFile_Click);
+            this.menuSaveToFile.Name = "menuSaveToFile";
+            // 
+            // menuReadFromFile
+            // 
+            this.menuReadFromFile.Click += new System.EventHandler(this.menuReadFromFile_Click);
+            this.menuReadFromFile.Name = "menuReadFromFile";
+            // 
+            // btnRead
+            // 
+            this.btnRead.UseVisualStyleBackColor = true;
+            this.btnRead.Click += new System.EventHandler(this.menuReadSettings_Click);
+            this.btnRead.Location = new System.Drawing.Point(8, 544);
+            this.btnRead.Name = "btnRead";
+            this.btnRead.Size = new System.Drawing.Size(140, 26);
+            this.btnRead.TabIndex = 2;
+            // 
+            // btnSend
+            // 
+            this.btnSend.UseVisualStyleBackColor = true;
+            this.btnSend.Click += new System.EventHandler(this.btnSend_Click);
+            this.btnSend.Location = new System.Drawing.Point(156, 544);
+            this.btnSend.Name = "btnSend";
+            this.btnSend.Size = new System.Drawing.Size(140, 26);
+            this.btnSend.TabIndex = 3;
+            // 
+            // groupRSGaz
+            // 
+            this.groupRSGaz.Controls.Add(this.lblRSBaud);
+            this.groupRSGaz.Controls.Add(this.cbRSBaud);
+            this.groupRSGaz.Controls.Add(this.lblRSTimeout);
+            this.groupRSGaz.Controls.Add(this.tbRSTimeout);
+            this.groupRSGaz.Controls.Add(this.lblRSPower);
+            this.groupRSGaz.Controls.Add(this.cbRSPower);
+            this.groupRSGaz.TabStop = false;
+            this.groupRSGaz.Location = new System.Drawing.Point(8, 8);
+            this.groupRSGaz.Name = "groupRSGaz";
+            this.groupRSGaz.Size = new System.Drawing.Size(370, 110);
+            this.groupRSGaz.TabIndex = 0;
+            // 
+            // lblRSBaud
+            // 
+            this.lblRSBaud.AutoSize = true;
+            this.lblRSBaud.Location = new System.Drawing.Point(10, 24);
+            this.lblRSBaud.Name = "lblRSBaud";
+            this.lblRSBaud.Size = new System.Drawing.Size(130, 13);
+            this.lblRSBaud.TabIndex = 0;
+            // 
+            // cbRSBaud
+            // 
+            this.cbRSBaud.FormattingEnabled = true;
+            this.cbRSBaud.Items.AddRange(new object[] {
+            "1200",
+            "2400",
+            "4800",
+            "9600",
+            "19200",
+            "38400"});
+            this.cbRSBaud.Location = new System.Drawing.Point(150, 20);
+            this.cbRSBaud.Name = "cbRSBaud";
+            this.cbRSBaud.Size = new System.Drawing.Size(120, 21);
+            this.cbRSBaud.TabIndex = 1;
+            // 
+            // lblRSTimeout
+            // 
+            this.lblRSTimeout.AutoSize = true;
+            this.lblRSTimeout.Location = new System.Drawing.Point(10, 52);
+            this.lblRSTimeout.Name = "lblRSTimeout";
+            this.lblRSTimeout.Size = new System.Drawing.Size(130, 13);
+            this.lblRSTimeout.TabIndex = 2;
+            // 
+            // tbRSTimeout
+            // 
+            this.tbRSTimeout.Location = new System.Drawing.Point(150, 48);
+            this.tbRSTimeout.Name = "tbRSTimeout";
+            this.tbRSTimeout.Size = new System.Drawing.Size(120, 20);
+            this.tbRSTimeout.TabIndex = 3;
+            // 
+            // lblRSPower
+            // 
+            this.lblRSPower.AutoSize = true;
+            this.lblRSPower.Location = new System.Drawing.Point(10, 80);
+            this.lblRSPower.Name = "lblRSPower";
+            this.lblRSPower.Size = new System.Drawing.Size(130, 13);
+            this.lblRSPower.TabIndex = 4;
+            // 
+            // cbRSPower
+            // 
+            this.cbRSPower.FormattingEnabled = true;
+            this.cbRSPower.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbRSPower.Location = new System.Drawing.Point(150, 76);
+            this.cbRSPower.Name = "cbRSPower";
+            this.cbRSPower.Size = new System.Drawing.Size(200, 21);
+            this.cbRSPower.TabIndex = 5;
+            // 
+            // groupRR
+            // 
+            this.groupRR.Controls.Add(this.lblRR1);
+            this.groupRR.Controls.Add(this.tbRR1);
+            this.groupRR.Controls.Add(this.lblRR2);
+            this.groupRR.Controls.Add(this.tbRR2);
+            this.groupRR.Controls.Add(this.lblRR3);
+            this.groupRR.Controls.Add(this.tbRR3);
+            this.groupRR.Controls.Add(this.lblRR4);
+            this.groupRR.Controls.Add(this.tbRR4);
+            this.groupRR.Controls.Add(this.lblRR5);
+            this.groupRR.Controls.Add(this.tbRR5);
+            this.groupRR.TabStop = false;
+            this.groupRR.Location = new System.Drawing.Point(8, 124);
+            this.groupRR.Name = "groupRR";
+            this.groupRR.Size = new System.Drawing.Size(370, 164);
+            this.groupRR.TabIndex = 1;
+            // 
+            // lblRR1
+            // 
+            this.lblRR1.AutoSize = true;
+            this.lblRR1.Location = new System.Drawing.Point(10, 24);
+            this.lblRR1.Name = "lblRR1";
+            this.lblRR1.Size = new System.Drawing.Size(130, 13);
+            this.lblRR1.TabIndex = 0;
+            // 
+            // tbRR1
+            // 
+            this.tbRR1.Location = new System.Drawing.Point(150, 20);
+            this.tbRR1.Name = "tbRR1";
+            this.tbRR1.Size = new System.Drawing.Size(200, 20);
+            this.tbRR1.TabIndex = 1;
+            // 
+            // lblRR2
+            // 
+            this.lblRR2.AutoSize = true;
+            this.lblRR2.Location = new System.Drawing.Point(10, 52);
+            this.lblRR2.Name = "lblRR2";
+            this.lblRR2.Size = new System.Drawing.Size(130, 13);
+            this.lblRR2.TabIndex = 2;
+            // 
+            // tbRR2
+            // 
+            this.tbRR2.Location = new System.Drawing.Point(150, 48);
+            this.tbRR2.Name = "tbRR2";
+            this.tbRR2.Size = new System.Drawing.Size(200, 20);
+            this.tbRR2.TabIndex = 3;
+            // 
+            // lblRR3
+            // 
+            this.lblRR3.AutoSize = true;
+            this.lblRR3.Location = new System.Drawing.Point(10, 80);
+            this.lblRR3.Name = "lblRR3";
+            this.lblRR3.Size = new System.Drawing.Size(130, 13);
+            this.lblRR3.TabIndex = 4;
+            // 
+            // tbRR3
+            // 
+            this.tbRR3.Location = new System.Drawing.Point(150, 76);
+            this.tbRR3.Name = "tbRR3";
+            this.tbRR3.Size = new System.Drawing.Size(200, 20);
+            this.tbRR3.TabIndex = 5;
+            // 
+            // lblRR4
+            // 
+            this.lblRR4.AutoSize = true;
+            this.lblRR4.Location = new System.Drawing.Point(10, 108);
+            this.lblRR4.Name = "lblRR4";
+            this.lblRR4.Size = new System.Drawing.Size(130, 13);
+            this.lblRR4.TabIndex = 6;
+            // 
+            // tbRR4
+            // 
+            this.tbRR4.Location = new System.Drawing.Point(150, 104);
+            this.tbRR4.Name = "tbRR4";
+            this.tbRR4.Size = new System.Drawing.Size(200, 20);
+            this.tbRR4.TabIndex = 7;
+            // 
+            // lblRR5
+            // 
+            this.lblRR5.AutoSize = true;
+            this.lblRR5.Location = new System.Drawing.Point(10, 136);
+            this.lblRR5.Name = "lblRR5";
+            this.lblRR5.Size = new System.Drawing.Size(130, 13);
+            this.lblRR5.TabIndex = 8;
+            // 
+            // tbRR5
+            // 
+            this.tbRR5.Location = new System.Drawing.Point(150, 132);
+            this.tbRR5.Name = "tbRR5";
+            this.tbRR5.Size = new System.Drawing.Size(200, 20);
+            this.tbRR5.TabIndex = 9;
+            // 
+            // groupRC
+            // 
+            this.groupRC.Controls.Add(this.lblRCTimeout);
+            this.groupRC.Controls.Add(this.tbRCTimeout);
+            this.groupRC.Controls.Add(this.lblRCMode);
+            this.groupRC.Controls.Add(this.cbRCMode);
+            this.groupRC.Controls.Add(this.lblRCPort);
+            this.groupRC.Controls.Add(this.tbRCPort);
+            this.groupRC.Controls.Add(this.lblRCAfter);
+            this.groupRC.Controls.Add(this.tbRCAfter);
+            this.groupRC.Controls.Add(this.lblRCCycle);
+            this.groupRC.Controls.Add(this.tbRCCycle);
+            this.groupRC.TabStop = false;
+            this.groupRC.Location = new System.Drawing.Point(8, 294);
+            this.groupRC.Name = "groupRC";
+            this.groupRC.Size = new System.Drawing.Size(370, 170);
+            this.groupRC.TabIndex = 2;
+            // 
+            // lblRCTimeout
+            // 
+            this.lblRCTimeout.AutoSize = true;
+            this.lblRCTimeout.Location = new System.Drawing.Point(10, 24);
+            this.lblRCTimeout.Name = "lblRCTimeout";
+            this.lblRCTimeout.Size = new System.Drawing.Size(180, 13);
+            this.lblRCTimeout.TabIndex = 0;
+            // 
+            // tbRCTimeout
+            // 
+            this.tbRCTimeout.Location = new System.Drawing.Point(200, 20);
+            this.tbRCTimeout.Name = "tbRCTimeout";
+            this.tbRCTimeout.Size = new System.Drawing.Size(80, 20);
+            this.tbRCTimeout.TabIndex = 1;
+            // 
+            // lblRCMode
+            // 
+            this.lblRCMode.AutoSize = true;
+            this.lblRCMode.Location = new System.Drawing.Point(10, 52);
+            this.lblRCMode.Name = "lblRCMode";
+            this.lblRCMode.Size = new System.Drawing.Size(180, 13);
+            this.lblRCMode.TabIndex = 2;
+            // 
+            // cbRCMode
+            // 
+            this.cbRCMode.FormattingEnabled = true;
+            this.cbRCMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbRCMode.Items.AddRange(new object[] {
+            "TCP",
+            "UDP"});
+            this.cbRCMode.Location = new System.Drawing.Point(200, 48);
+            this.cbRCMode.Name = "cbRCMode";
+            this.cbRCMode.Size = new System.Drawing.Size(80, 21);
+            this.cbRCMode.TabIndex = 3;
+            // 
+            // lblRCPort
+            // 
+            this.lblRCPort.AutoSize = true;
+            this.lblRCPort.Location = new System.Drawing.Point(10, 80);
+            this.lblRCPort.Name = "lblRCPort";
+            this.lblRCPort.Size = new System.Drawing.Size(180, 13);
+            this.lblRCPort.TabIndex = 4;
+            // 
+            // tbRCPort
+            // 
+            this.tbRCPort.Location = new System.Drawing.Point(200, 76);
+            this.tbRCPort.Name = "tbRCPort";
+            this.tbRCPort.Size = new System.Drawing.Size(80, 20);
+            this.tbRCPort.TabIndex = 5;
+            // 
+            // lblRCAfter
+            // 
+            this.lblRCAfter.AutoSize = true;
+            this.lblRCAfter.Location = new System.Drawing.Point(10, 108);
+            this.lblRCAfter.Name = "lblRCAfter";
+            this.lblRCAfter.Size = new System.Drawing.Size(180, 13);
+            this.lblRCAfter.TabIndex = 6;
+            // 
+            // tbRCAfter
+            // 
+            this.tbRCAfter.Location = new System.Drawing.Point(200, 104);
+            this.tbRCAfter.Name = "tbRCAfter";
+            this.tbRCAfter.Size = new System.Drawing.Size(80, 20);
+            this.tbRCAfter.TabIndex = 7;
+            // 
+            // lblRCCycle
+            // 
+            this.lblRCCycle.AutoSize = true;
+            this.lblRCCycle.Location = new System.Drawing.Point(10, 136);
+            this.lblRCCycle.Name = "lblRCCycle";
+            this.lblRCCycle.Size = new System.Drawing.Size(180, 13);
+            this.lblRCCycle.TabIndex = 8;
+            // 
+            // tbRCCycle
+            // 
+            this.tbRCCycle.Location = new System.Drawing.Point(200, 132);
+            this.tbRCCycle.Name = "tbRCCycle";
+            this.tbRCCycle.Size = new System.Drawing.Size(80, 20);
+            this.tbRCCycle.TabIndex = 9;
+            // 
+            // groupTCMB
+            // 
+            this.groupTCMB.Controls.Add(this.lblTMode);
+            this.groupTCMB.Controls.Add(this.cbTMode);
+            this.groupTCMB.Controls.Add(this.lblCmbTime);
+            this.groupTCMB.Controls.Add(this.btnClock);
+            this.groupTCMB.TabStop = false;
+            this.groupTCMB.Location = new System.Drawing.Point(386, 8);
+            this.groupTCMB.Name = "groupTCMB";
+            this.groupTCMB.Size = new System.Drawing.Size(378, 110);
+            this.groupTCMB.TabIndex = 3;
+            // 
+            // lblTMode
+            // 
+            this.lblTMode.AutoSize = true;
+            this.lblTMode.Location = new System.Drawing.Point(10, 24);
+            this.lblTMode.Name = "lblTMode";
+            this.lblTMode.Size = new System.Drawing.Size(130, 13);
+            this.lblTMode.TabIndex = 0;
+            // 
+            // cbTMode
+            // 
+            this.cbTMode.FormattingEnabled = true;
+            this.cbTMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbTMode.Location = new System.Drawing.Point(150, 20);
+            this.cbTMode.Name = "cbTMode";
+            this.cbTMode.Size = new System.Drawing.Size(210, 21);
+            this.cbTMode.TabIndex = 1;
+            // 
+            // lblCmbTime
+            // 
+            this.lblCmbTime.AutoSize = true;
+            this.lblCmbTime.Location = new System.Drawing.Point(10, 52);
+            this.lblCmbTime.Name = "lblCmbTime";
+            this.lblCmbTime.Size = new System.Drawing.Size(350, 13);
+            this.lblCmbTime.TabIndex = 2;
+            // 
+            // btnClock
+            // 
+            this.btnClock.UseVisualStyleBackColor = true;
+            this.btnClock.Click += new System.EventHandler(this.btnClock_Click);
+            this.btnClock.Location = new System.Drawing.Point(150, 74);
+            this.btnClock.Name = "btnClock";
+            this.btnClock.Size = new System.Drawing.Size(210, 26);
+            this.btnClock.TabIndex = 3;
+            // 
+            // groupSIM
+            // 
+            this.groupSIM.Controls.Add(this.lblSim1);
+            this.groupSIM.Controls.Add(this.tbSim1);
+            this.groupSIM.Controls.Add(this.lblSim2);
+            this.groupSIM.Controls.Add(this.tbSim2);
+            this.groupSIM.Controls.Add(this.lblSim3);
+            this.groupSIM.Controls.Add(this.tbSim3);
+            this.groupSIM.Controls.Add(this.lblSim4);
+            this.groupSIM.Controls.Add(this.tbSim4);
+            this.groupSIM.Controls.Add(this.lblSim5);
+            this.groupSIM.Controls.Add(this.tbSim5);
+            this.groupSIM.TabStop = false;
+            this.groupSIM.Location = new System.Drawing.Point(386, 124);
+            this.groupSIM.Name = "groupSIM";
+            this.groupSIM.Size = new System.Drawing.Size(378, 164);
+            this.groupSIM.TabIndex = 4;
+            // 
+            // lblSim1
+            // 
+            this.lblSim1.AutoSize = true;
+            this.lblSim1.Location = new System.Drawing.Point(10, 24);
+            this.lblSim1.Name = "lblSim1";
+            this.lblSim1.Size = new System.Drawing.Size(130, 13);
+            this.lblSim1.TabIndex = 0;
+            // 
+            // tbSim1
+            // 
+            this.tbSim1.Location = new System.Drawing.Point(150, 20);
+            this.tbSim1.Name = "tbSim1";
+            this.tbSim1.Size = new System.Drawing.Size(210, 20);
+            this.tbSim1.TabIndex = 1;
+            // 
+            // lblSim2
+            // 
+            this.lblSim2.AutoSize = true;
+            this.lblSim2.Location = new System.Drawing.Point(10, 52);
+            this.lblSim2.Name = "lblSim2";
+            this.lblSim2.Size = new System.Drawing.Size(130, 13);
+            this.lblSim2.TabIndex = 2;
+            // 
+            // tbSim2
+            // 
+            this.tbSim2.Location = new System.Drawing.Point(150, 48);
+            this.tbSim2.Name = "tbSim2";
+            this.tbSim2.Size = new System.Drawing.Size(210, 20);
+            this.tbSim2.TabIndex = 3;
+            // 
+            // lblSim3
+            // 
+            this.lblSim3.AutoSize = true;
+            this.lblSim3.Location = new System.Drawing.Point(10, 80);
+            this.lblSim3.Name = "lblSim3";
+            this.lblSim3.Size = new System.Drawing.Size(130, 13);
+            this.lblSim3.TabIndex = 4;
+            // 
+            // tbSim3
+            // 
+            this.tbSim3.Location = new System.Drawing.Point(150, 76);
+            this.tbSim3.Name = "tbSim3";
+            this.tbSim3.Size = new System.Drawing.Size(210, 20);
+            this.tbSim3.TabIndex = 5;
+            // 
+            // lblSim4
+            // 
+            this.lblSim4.AutoSize = true;
+            this.lblSim4.Location = new System.Drawing.Point(10, 108);
+            this.lblSim4.Name = "lblSim4";
+            this.lblSim4.Size = new System.Drawing.Size(130, 13);
+            this.lblSim4.TabIndex = 6;
+            // 
+            // tbSim4
+            // 
+            this.tbSim4.Location = new System.Drawing.Point(150, 104);
+            this.tbSim4.Name = "tbSim4";
+            this.tbSim4.Size = new System.Drawing.Size(210, 20);
+            this.tbSim4.TabIndex = 7;
+            // 
+            // lblSim5
+            // 
+            this.lblSim5.AutoSize = true;
+            this.lblSim5.Location = new System.Drawing.Point(10, 136);
+            this.lblSim5.Name = "lblSim5";
+            this.lblSim5.Size = new System.Drawing.Size(130, 13);
+            this.lblSim5.TabIndex = 8;
+            // 
+            // tbSim5
+            // 
+            this.tbSim5.Location = new System.Drawing.Point(150, 132);
+            this.tbSim5.Name = "tbSim5";
+            this.tbSim5.Size = new System.Drawing.Size(210, 20);
+            this.tbSim5.TabIndex = 9;
+            // 
+            // groupGsmSw
+            // 
+            this.groupGsmSw.Controls.Add(this.chkGsmSoft);
+            this.groupGsmSw.Controls.Add(this.chkGsmHard);
+            this.groupGsmSw.TabStop = false;
+            this.groupGsmSw.Location = new System.Drawing.Point(8, 8);
+            this.groupGsmSw.Name = "groupGsmSw";
+            this.groupGsmSw.Size = new System.Drawing.Size(250, 110);
+            this.groupGsmSw.TabIndex = 0;
+            // 
+            // chkGsmSoft
+            // 
+            this.chkGsmSoft.UseVisualStyleBackColor = true;
+            this.chkGsmSoft.Location = new System.Drawing.Point(10, 24);
+            this.chkGsmSoft.Name = "chkGsmSoft";
+            this.chkGsmSoft.Size = new System.Drawing.Size(230, 22);
+            this.chkGsmSoft.TabIndex = 0;
+            // 
+            // chkGsmHard
+            // 
+            this.chkGsmHard.UseVisualStyleBackColor = true;
+            this.chkGsmHard.Location = new System.Drawing.Point(10, 52);
+            this.chkGsmHard.Name = "chkGsmHard";
+            this.chkGsmHard.Size = new System.Drawing.Size(230, 22);
+            this.chkGsmHard.TabIndex = 1;
+            // 
+            // groupActive
+            // 
+            this.groupActive.Controls.Add(this.chkWeek);
+            this.groupActive.Controls.Add(this.chkYear);
+            this.groupActive.Controls.Add(this.chkExcl);
+            this.groupActive.Controls.Add(this.chkWorkDay);
+            this.groupActive.Controls.Add(this.chkFirstN);
+            this.groupActive.Controls.Add(this.nudFirstN);
+            this.groupActive.Controls.Add(this.chkEvery);
+            this.groupActive.Controls.Add(this.nudEveryN);
+            this.groupActive.Controls.Add(this.chkFreeDay);
+            this.groupActive.Controls.Add(this.lblDaysFrom);
+            this.groupActive.Controls.Add(this.dtpEvery);
+            this.groupActive.TabStop = false;
+            this.groupActive.Location = new System.Drawing.Point(266, 8);
+            this.groupActive.Name = "groupActive";
+            this.groupActive.Size = new System.Drawing.Size(498, 110);
+            this.groupActive.TabIndex = 1;
+            // 
+            // chkWeek
+            // 
+            this.chkWeek.UseVisualStyleBackColor = true;
+            this.chkWeek.Location = new System.Drawing.Point(10, 20);
+            this.chkWeek.Name = "chkWeek";
+            this.chkWeek.Size = new System.Drawing.Size(110, 22);
+            this.chkWeek.TabIndex = 0;
+            // 
+            // chkYear
+            // 
+            this.chkYear.UseVisualStyleBackColor = true;
+            this.chkYear.Location = new System.Drawing.Point(120, 20);
+            this.chkYear.Name = "chkYear";
+            this.chkYear.Size = new System.Drawing.Size(110, 22);
+            this.chkYear.TabIndex = 1;
+            // 
+            // chkExcl
+            // 
+            this.chkExcl.UseVisualStyleBackColor = true;
+            this.chkExcl.Location = new System.Drawing.Point(230, 20);
+            this.chkExcl.Name = "chkExcl";
+            this.chkExcl.Size = new System.Drawing.Size(120, 22);
+            this.chkExcl.TabIndex = 2;
+            // 
+            // chkWorkDay
+            // 
+            this.chkWorkDay.UseVisualStyleBackColor = true;
+            this.chkWorkDay.Location = new System.Drawing.Point(360, 20);
+            this.chkWorkDay.Name = "chkWorkDay";
+            this.chkWorkDay.Size = new System.Drawing.Size(130, 22);
+            this.chkWorkDay.TabIndex = 3;
+            // 
+            // chkFirstN
+            // 
+            this.chkFirstN.UseVisualStyleBackColor = true;
+            this.chkFirstN.Location = new System.Drawing.Point(10, 48);
+            this.chkFirstN.Name = "chkFirstN";
+            this.chkFirstN.Size = new System.Drawing.Size(200, 22);
+            this.chkFirstN.TabIndex = 4;
+            // 
+            // nudFirstN
+            // 
+            this.nudFirstN.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.nudFirstN.Maximum = new decimal(new int[] { 31, 0, 0, 0 });
+            this.nudFirstN.Value = new decimal(new int[] { 0, 0, 0, 0 });
+            this.nudFirstN.Location = new System.Drawing.Point(210, 48);
+            this.nudFirstN.Name = "nudFirstN";
+            this.nudFirstN.Size = new System.Drawing.Size(50, 20);
+            this.nudFirstN.TabIndex = 5;
+            // 
+            // chkEvery
+            // 
+            this.chkEvery.UseVisualStyleBackColor = true;
+            this.chkEvery.Location = new System.Drawing.Point(270, 48);
+            this.chkEvery.Name = "chkEvery";
+            this.chkEvery.Size = new System.Drawing.Size(80, 22);
+            this.chkEvery.TabIndex = 6;
+            // 
+            // nudEveryN
+            // 
+            this.nudEveryN.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.nudEveryN.Maximum = new decimal(new int[] { 99, 0, 0, 0 });
+            this.nudEveryN.Value = new decimal(new int[] { 0, 0, 0, 0 });
+            this.nudEveryN.Location = new System.Drawing.Point(350, 48);
+            this.nudEveryN.Name = "nudEveryN";
+            this.nudEveryN.Size = new System.Drawing.Size(50, 20);
+            this.nudEveryN.TabIndex = 7;
+            // 
+            // chkFreeDay
+            // 
+            this.chkFreeDay.UseVisualStyleBackColor = true;
+            this.chkFreeDay.Location = new System.Drawing.Point(10, 76);
+            this.chkFreeDay.Name = "chkFreeDay";
+            this.chkFreeDay.Size = new System.Drawing.Size(200, 22);
+            this.chkFreeDay.TabIndex = 8;
+            // 
+            // lblDaysFrom
+            // 
+            this.lblDaysFrom.AutoSize = true;
+            this.lblDaysFrom.Location = new System.Drawing.Point(270, 80);
+            this.lblDaysFrom.Name = "lblDaysFrom";
+            this.lblDaysFrom.Size = new System.Drawing.Size(70, 13);
+            this.lblDaysFrom.TabIndex = 9;
+            // 
+            // dtpEvery
+            // 
+            this.dtpEvery.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dtpEvery.Location = new System.Drawing.Point(350, 76);
+            this.dtpEvery.Name = "dtpEvery";
+            this.dtpEvery.Size = new System.Drawing.Size(130, 20);
+            this.dtpEvery.TabIndex = 10;
+            // 
+            // tabHarm
+            // 
+            this.tabHarm.Controls.Add(this.tpWeek);
+            this.tabHarm.Controls.Add(this.tpYear);
+            this.tabHarm.Controls.Add(this.tpFete);
+            this.tabHarm.Controls.Add(this.tpHours);
+            this.tabHarm.SelectedIndex = 0;
+            this.tabHarm.Location = new System.Drawing.Point(8, 124);
+            this.tabHarm.Name = "tabHarm";
+            this.tabHarm.Size = new System.Drawing.Size(756, 356);
+            this.tabHarm.TabIndex = 2;
+            // 
+            // tpWeek
+            // 
+            this.tpWeek.Controls.Add(this.gridWeek);
+            this.tpWeek.Padding = new System.Windows.Forms.Padding(3);
+            this.tpWeek.UseVisualStyleBackColor = true;
+            this.tpWeek.Name = "tpWeek";
+            this.tpWeek.Size = new System.Drawing.Size(740, 330);
+            // 
+            // tpYear
+            // 
+            this.tpYear.Controls.Add(this.gridYear);
+            this.tpYear.Padding = new System.Windows.Forms.Padding(3);
+            this.tpYear.UseVisualStyleBackColor = true;
+            this.tpYear.Name = "tpYear";
+            this.tpYear.Size = new System.Drawing.Size(740, 330);
+            // 
+            // tpFete
+            // 
+            this.tpFete.Controls.Add(this.gridFete);
+            this.tpFete.Padding = new System.Windows.Forms.Padding(3);
+            this.tpFete.UseVisualStyleBackColor = true;
+            this.tpFete.Name = "tpFete";
+            this.tpFete.Size = new System.Drawing.Size(740, 330);
+            // 
+            // tpHours
+            // 
+            this.tpHours.Controls.Add(this.gridHours);
+            this.tpHours.Padding = new System.Windows.Forms.Padding(3);
+            this.tpHours.UseVisualStyleBackColor = true;
+            this.tpHours.Name = "tpHours";
+            this.tpHours.Size = new System.Drawing.Size(740, 330);
+            // 
+            // gridWeek
+            // 
+            this.gridWeek.AllowUserToAddRows = false;
+            this.gridWeek.AllowUserToDeleteRows = false;
+            this.gridWeek.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.gridWeek.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridWeek.RowHeadersWidth = 90;
+            this.gridWeek.Name = "gridWeek";
+            this.gridWeek.Size = new System.Drawing.Size(740, 320);
+            this.gridWeek.TabIndex = 0;
+            // 
+            // gridYear
+            // 
+            this.gridYear.AllowUserToAddRows = false;
+            this.gridYear.AllowUserToDeleteRows = false;
+            this.gridYear.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.gridYear.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridYear.RowHeadersWidth = 90;
+            this.gridYear.Name = "gridYear";
+            this.gridYear.Size = new System.Drawing.Size(740, 320);
+            this.gridYear.TabIndex = 0;
+            // 
+            // gridFete
+            // 
+            this.gridFete.AllowUserToAddRows = false;
+            this.gridFete.AllowUserToDeleteRows = false;
+            this.gridFete.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.gridFete.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridFete.RowHeadersWidth = 90;
+            this.gridFete.Name = "gridFete";
+            this.gridFete.Size = new System.Drawing.Size(740, 320);
+            this.gridFete.TabIndex = 0;
+            // 
+            // gridHours
+            // 
+            this.gridHours.AllowUserToAddRows = false;
+            this.gridHours.AllowUserToDeleteRows = false;
+            this.gridHours.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.gridHours.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridHours.RowHeadersWidth = 90;
+            this.gridHours.Name = "gridHours";
+            this.gridHours.Size = new System.Drawing.Size(740, 320);
+            this.gridHours.TabIndex = 0;
+            // 
+            // tabSms
+            // 
+            this.tabSms.Controls.Add(this.tpSmsConfig);
+            this.tabSms.Controls.Add(this.tpSmsText);
+            this.tabSms.SelectedIndex = 0;
+            this.tabSms.Location = new System.Drawing.Point(8, 8);
+            this.tabSms.Name = "tabSms";
+            this.tabSms.Size = new System.Drawing.Size(756, 470);
+            this.tabSms.TabIndex = 0;
+            // 
+            // tpSmsConfig
+            // 
+            this.tpSmsConfig.Controls.Add(this.groupSmsTel);
+            this.tpSmsConfig.Controls.Add(this.gridSmsFlags);
+            this.tpSmsConfig.Controls.Add(this.groupInState);
+            this.tpSmsConfig.Controls.Add(this.groupLegend);
+            this.tpSmsConfig.Padding = new System.Windows.Forms.Padding(3);
+            this.tpSmsConfig.UseVisualStyleBackColor = true;
+            this.tpSmsConfig.Name = "tpSmsConfig";
+            this.tpSmsConfig.Size = new System.Drawing.Size(740, 330);
+            // 
+            // tpSmsText
+            // 
+            this.tpSmsText.Controls.Add(this.lblSmsText0);
+            this.tpSmsText.Controls.Add(this.tbSmsText0);
+            this.tpSmsText.Controls.Add(this.lblSmsText1);
+            this.tpSmsText.Controls.Add(this.tbSmsText1);
+            this.tpSmsText.Controls.Add(this.lblSmsText2);
+            this.tpSmsText.Controls.Add(this.tbSmsText2);
+            this.tpSmsText.Controls.Add(this.lblSmsText3);
+            this.tpSmsText.Controls.Add(this.tbSmsText3);
+            this.tpSmsText.Controls.Add(this.lblSmsText4);
+            this.tpSmsText.Controls.Add(this.tbSmsText4);
+            this.tpSmsText.Controls.Add(this.lblSmsText5);
+            this.tpSmsText.Controls.Add(this.tbSmsText5);
+            this.tpSmsText.Controls.Add(this.lblSmsText6);
+            this.tpSmsText.Controls.Add(this.tbSmsText6);
+            this.tpSmsText.Controls.Add(this.lblSmsText7);
+            this.tpSmsText.Controls.Add(this.tbSmsText7);
+            this.tpSmsText.Controls.Add(this.lblSmsText8);
+            this.tpSmsText.Controls.Add(this.tbSmsText8);
+            this.tpSmsText.Controls.Add(this.lblSmsText9);
+            this.tpSmsText.Controls.Add(this.tbSmsText9);
+            this.tpSmsText.Padding = new System.Windows.Forms.Padding(3);
+            this.tpSmsText.UseVisualStyleBackColor = true;
+            this.tpSmsText.Name = "tpSmsText";
+            this.tpSmsText.Size = new System.Drawing.Size(740, 330);
+            // 
+            // groupSmsTel
+            // 
+            this.groupSmsTel.Controls.Add(this.lblSmsTel1);
+            this.groupSmsTel.Controls.Add(this.tbSmsTel1);
+            this.groupSmsTel.Controls.Add(this.lblSmsTel2);
+            this.groupSmsTel.Controls.Add(this.tbSmsTel2);
+            this.groupSmsTel.Controls.Add(this.lblSmsTel3);
+            this.groupSmsTel.Controls.Add(this.tbSmsTel3);
+            this.groupSmsTel.Controls.Add(this.lblSmsTel4);
+            this.groupSmsTel.Controls.Add(this.tbSmsTel4);
+            this.groupSmsTel.TabStop = false;
+            this.groupSmsTel.Location = new System.Drawing.Point(8, 8);
+            this.groupSmsTel.Name = "groupSmsTel";
+            this.groupSmsTel.Size = new System.Drawing.Size(300, 150);
+            this.groupSmsTel.TabIndex = 0;
+            // 
+            // lblSmsTel1
+            // 
+            this.lblSmsTel1.AutoSize = true;
+            this.lblSmsTel1.Location = new System.Drawing.Point(10, 24);
+            this.lblSmsTel1.Name = "lblSmsTel1";
+            this.lblSmsTel1.Size = new System.Drawing.Size(80, 13);
+            this.lblSmsTel1.TabIndex = 0;
+            // 
+            // tbSmsTel1
+            // 
+            this.tbSmsTel1.Location = new System.Drawing.Point(100, 20);
+            this.tbSmsTel1.Name = "tbSmsTel1";
+            this.tbSmsTel1.Size = new System.Drawing.Size(180, 20);
+            this.tbSmsTel1.TabIndex = 1;
+            // 
+            // lblSmsTel2
+            // 
+            this.lblSmsTel2.AutoSize = true;
+            this.lblSmsTel2.Location = new System.Drawing.Point(10, 52);
+            this.lblSmsTel2.Name = "lblSmsTel2";
+            this.lblSmsTel2.Size = new System.Drawing.Size(80, 13);
+            this.lblSmsTel2.TabIndex = 2;
+            // 
+            // tbSmsTel2
+            // 
+            this.tbSmsTel2.Location = new System.Drawing.Point(100, 48);
+            this.tbSmsTel2.Name = "tbSmsTel2";
+            this.tbSmsTel2.Size = new System.Drawing.Size(180, 20);
+            this.tbSmsTel2.TabIndex = 3;
+            // 
+            // lblSmsTel3
+            // 
+            this.lblSmsTel3.AutoSize = true;
+            this.lblSmsTel3.Location = new System.Drawing.Point(10, 80);
+            this.lblSmsTel3.Name = "lblSmsTel3";
+            this.lblSmsTel3.Size = new System.Drawing.Size(80, 13);
+            this.lblSmsTel3.TabIndex = 4;
+            // 
+            // tbSmsTel3
+            // 
+            this.tbSmsTel3.Location = new System.Drawing.Point(100, 76);
+            this.tbSmsTel3.Name = "tbSmsTel3";
+            this.tbSmsTel3.Size = new System.Drawing.Size(180, 20);
+            this.tbSmsTel3.TabIndex = 5;
+            // 
+            // lblSmsTel4
+            // 
+            this.lblSmsTel4.AutoSize = true;
+            this.lblSmsTel4.Location = new System.Drawing.Point(10, 108);
+            this.lblSmsTel4.Name = "lblSmsTel4";
+            this.lblSmsTel4.Size = new System.Drawing.Size(80, 13);
+            this.lblSmsTel4.TabIndex = 6;
+            // 
+            // tbSmsTel4
+            // 
+            this.tbSmsTel4.Location = new System.Drawing.Point(100, 104);
+            this.tbSmsTel4.Name = "tbSmsTel4";
+            this.tbSmsTel4.Size = new System.Drawing.Size(180, 20);
+            this.tbSmsTel4.TabIndex = 7;
+            // 
+            // gridSmsFlags
+            // 
+            this.gridSmsFlags.AllowUserToAddRows = false;
+            this.gridSmsFlags.AllowUserToDeleteRows = false;
+            this.gridSmsFlags.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.gridSmsFlags.Dock = System.Windows.Forms.DockStyle.None;
+            this.gridSmsFlags.RowHeadersWidth = 90;
+            this.gridSmsFlags.Location = new System.Drawing.Point(316, 8);
+            this.gridSmsFlags.Name = "gridSmsFlags";
+            this.gridSmsFlags.Size = new System.Drawing.Size(420, 150);
+            this.gridSmsFlags.TabIndex = 1;
+            // 
+            // groupInState
+            // 
+            this.groupInState.Controls.Add(this.chkOnline);
+            this.groupInState.Controls.Add(this.chkIN1);
+            this.groupInState.Controls.Add(this.chkIN2);
+            this.groupInState.Controls.Add(this.chkIN3);
+            this.groupInState.Controls.Add(this.chkIN4);
+            this.groupInState.TabStop = false;
+            this.groupInState.Location = new System.Drawing.Point(8, 166);
+            this.groupInState.Name = "groupInState";
+            this.groupInState.Size = new System.Drawing.Size(728, 60);
+            this.groupInState.TabIndex = 2;
+            // 
+            // chkOnline
+            // 
+            this.chkOnline.UseVisualStyleBackColor = true;
+            this.chkOnline.Location = new System.Drawing.Point(10, 24);
+            this.chkOnline.Name = "chkOnline";
+            this.chkOnline.Size = new System.Drawing.Size(200, 22);
+            this.chkOnline.TabIndex = 0;
+            // 
+            // chkIN1
+            // 
+            this.chkIN1.UseVisualStyleBackColor = true;
+            this.chkIN1.Location = new System.Drawing.Point(220, 24);
+            this.chkIN1.Name = "chkIN1";
+            this.chkIN1.Size = new System.Drawing.Size(100, 22);
+            this.chkIN1.TabIndex = 1;
+            // 
+            // chkIN2
+            // 
+            this.chkIN2.UseVisualStyleBackColor = true;
+            this.chkIN2.Location = new System.Drawing.Point(330, 24);
+            this.chkIN2.Name = "chkIN2";
+            this.chkIN2.Size = new System.Drawing.Size(100, 22);
+            this.chkIN2.TabIndex = 2;
+            // 
+            // chkIN3
+            // 
+            this.chkIN3.UseVisualStyleBackColor = true;
+            this.chkIN3.Location = new System.Drawing.Point(440, 24);
+            this.chkIN3.Name = "chkIN3";
+            this.chkIN3.Size = new System.Drawing.Size(100, 22);
+            this.chkIN3.TabIndex = 3;
+            // 
+            // chkIN4
+            // 
+            this.chkIN4.UseVisualStyleBackColor = true;
+            this.chkIN4.Location = new System.Drawing.Point(550, 24);
+            this.chkIN4.Name = "chkIN4";
+            this.chkIN4.Size = new System.Drawing.Size(100, 22);
+            this.chkIN4.TabIndex = 4;
+            // 
+            // groupLegend
+            // 
+            this.groupLegend.Controls.Add(this.lblLegend);
+            this.groupLegend.TabStop = false;
+            this.groupLegend.Location = new System.Drawing.Point(8, 232);
+            this.groupLegend.Name = "groupLegend";
+            this.groupLegend.Size = new System.Drawing.Size(728, 80);
+            this.groupLegend.TabIndex = 3;
+            // 
+            // lblLegend
+            // 
+            this.lblLegend.AutoSize = true;
+            this.lblLegend.Location = new System.Drawing.Point(10, 20);
+            this.lblLegend.Name = "lblLegend";
+            this.lblLegend.Size = new System.Drawing.Size(700, 13);
+            this.lblLegend.TabIndex = 0;
+            // 
+            // lblSmsText0
+            // 
+            this.lblSmsText0.AutoSize = true;
+            this.lblSmsText0.Location = new System.Drawing.Point(10, 12);
+            this.lblSmsText0.Name = "lblSmsText0";
+            this.lblSmsText0.Size = new System.Drawing.Size(200, 13);
+            this.lblSmsText0.TabIndex = 0;
+            // 
+            // tbSmsText0
+            // 
+            this.tbSmsText0.Location = new System.Drawing.Point(220, 8);
+            this.tbSmsText0.Name = "tbSmsText0";
+            this.tbSmsText0.Size = new System.Drawing.Size(500, 20);
+            this.tbSmsText0.TabIndex = 1;
+            // 
+            // lblSmsText1
+            // 
+            this.lblSmsText1.AutoSize = true;
+            this.lblSmsText1.Location = new System.Drawing.Point(10, 46);
+            this.lblSmsText1.Name = "lblSmsText1";
+            this.lblSmsText1.Size = new System.Drawing.Size(200, 13);
+            this.lblSmsText1.TabIndex = 2;
+            // 
+            // tbSmsText1
+            // 
+            this.tbSmsText1.Location = new System.Drawing.Point(220, 42);
+            this.tbSmsText1.Name = "tbSmsText1";
+            this.tbSmsText1.Size = new System.Drawing.Size(500, 20);
+            this.tbSmsText1.TabIndex = 3;
+            // 
+            // lblSmsText2
+            // 
+            this.lblSmsText2.AutoSize = true;
+            this.lblSmsText2.Location = new System.Drawing.Point(10, 80);
+            this.lblSmsText2.Name = "lblSmsText2";
+            this.lblSmsText2.Size = new System.Drawing.Size(200, 13);
+            this.lblSmsText2.TabIndex = 4;
+            // 
+            // tbSmsText2
+            // 
+            this.tbSmsText2.Location = new System.Drawing.Point(220, 76);
+            this.tbSmsText2.Name = "tbSmsText2";
+            this.tbSmsText2.Size = new System.Drawing.Size(500, 20);
+            this.tbSmsText2.TabIndex = 5;
+            // 
+            // lblSmsText3
+            // 
+            this.lblSmsText3.AutoSize = true;
+            this.lblSmsText3.Location = new System.Drawing.Point(10, 114);
+            this.lblSmsText3.Name = "lblSmsText3";
+            this.lblSmsText3.Size = new System.Drawing.Size(200, 13);
+            this.lblSmsText3.TabIndex = 6;
+            // 
+            // tbSmsText3
+            // 
+            this.tbSmsText3.Location = new System.Drawing.Point(220, 110);
+            this.tbSmsText3.Name = "tbSmsText3";
+            this.tbSmsText3.Size = new System.Drawing.Size(500, 20);
+            this.tbSmsText3.TabIndex = 7;
+            // 
+            // lblSmsText4
+            // 
+            this.lblSmsText4.AutoSize = true;
+            this.lblSmsText4.Location = new System.Drawing.Point(10, 148);
+            this.lblSmsText4.Name = "lblSmsText4";
+            this.lblSmsText4.Size = new System.Drawing.Size(200, 13);
+            this.lblSmsText4.TabIndex = 8;
+            // 
+            // tbSmsText4
+            // 
+            this.tbSmsText4.Location = new System.Drawing.Point(220, 144);
+            this.tbSmsText4.Name = "tbSmsText4";
+            this.tbSmsText4.Size = new System.Drawing.Size(500, 20);
+            this.tbSmsText4.TabIndex = 9;
+            // 
+            // lblSmsText5
+            // 
+            this.lblSmsText5.AutoSize = true;
+            this.lblSmsText5.Location = new System.Drawing.Point(10, 182);
+            this.lblSmsText5.Name = "lblSmsText5";
+            this.lblSmsText5.Size = new System.Drawing.Size(200, 13);
+            this.lblSmsText5.TabIndex = 10;
+            // 
+            // tbSmsText5
+            // 
+            this.tbSmsText5.Location = new System.Drawing.Point(220, 178);
+            this.tbSmsText5.Name = "tbSmsText5";
+            this.tbSmsText5.Size = new System.Drawing.Size(500, 20);
+            this.tbSmsText5.TabIndex = 11;
+            // 
+            // lblSmsText6
+            // 
+            this.lblSmsText6.AutoSize = true;
+            this.lblSmsText6.Location = new System.Drawing.Point(10, 216);
+            this.lblSmsText6.Name = "lblSmsText6";
+            this.lblSmsText6.Size = new System.Drawing.Size(200, 13);
+            this.lblSmsText6.TabIndex = 12;
+            // 
+            // tbSmsText6
+            // 
+            this.tbSmsText6.Location = new System.Drawing.Point(220, 212);
+            this.tbSmsText6.Name = "tbSmsText6";
+            this.tbSmsText6.Size = new System.Drawing.Size(500, 20);
+            this.tbSmsText6.TabIndex = 13;
+            // 
+            // lblSmsText7
+            // 
+            this.lblSmsText7.AutoSize = true;
+            this.lblSmsText7.Location = new System.Drawing.Point(10, 250);
+            this.lblSmsText7.Name = "lblSmsText7";
+            this.lblSmsText7.Size = new System.Drawing.Size(200, 13);
+            this.lblSmsText7.TabIndex = 14;
+            // 
+            // tbSmsText7
+            // 
+            this.tbSmsText7.Location = new System.Drawing.Point(220, 246);
+            this.tbSmsText7.Name = "tbSmsText7";
+            this.tbSmsText7.Size = new System.Drawing.Size(500, 20);
+            this.tbSmsText7.TabIndex = 15;
+            // 
+            // lblSmsText8
+            // 
+            this.lblSmsText8.AutoSize = true;
+            this.lblSmsText8.Location = new System.Drawing.Point(10, 284);
+            this.lblSmsText8.Name = "lblSmsText8";
+            this.lblSmsText8.Size = new System.Drawing.Size(200, 13);
+            this.lblSmsText8.TabIndex = 16;
+            // 
+            // tbSmsText8
+            // 
+            this.tbSmsText8.Location = new System.Drawing.Point(220, 280);
+            this.tbSmsText8.Name = "tbSmsText8";
+            this.tbSmsText8.Size = new System.Drawing.Size(500, 20);
+            this.tbSmsText8.TabIndex = 17;
+            // 
+            // lblSmsText9
+            // 
+            this.lblSmsText9.AutoSize = true;
+            this.lblSmsText9.Location = new System.Drawing.Point(10, 318);
+            this.lblSmsText9.Name = "lblSmsText9";
+            this.lblSmsText9.Size = new System.Drawing.Size(200, 13);
+            this.lblSmsText9.TabIndex = 18;
+            // 
+            // tbSmsText9
+            // 
+            this.tbSmsText9.Location = new System.Drawing.Point(220, 314);
+            this.tbSmsText9.Name = "tbSmsText9";
+            this.tbSmsText9.Size = new System.Drawing.Size(500, 20);
+            this.tbSmsText9.TabIndex = 19;
+            // 
             // statusStrip1
             // 
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -549,7 +1708,7 @@ namespace GalmeBex
             this.statusStrip1.Location = new System.Drawing.Point(0, 540);
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.Size = new System.Drawing.Size(780, 22);
-            this.statusStrip1.TabIndex = 2;
+            this.statusStrip1.TabIndex = 4;
             // 
             // tsPC
             // 
@@ -567,9 +1726,11 @@ namespace GalmeBex
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(780, 562);
+            this.ClientSize = new System.Drawing.Size(780, 600);
             this.Controls.Add(this.menuStrip1);
             this.Controls.Add(this.tabControl1);
+            this.Controls.Add(this.btnRead);
+            this.Controls.Add(this.btnSend);
             this.Controls.Add(this.statusStrip1);
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "Form1";
@@ -577,6 +1738,40 @@ namespace GalmeBex
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
+            this.groupLegend.ResumeLayout(false);
+            this.groupLegend.PerformLayout();
+            this.groupInState.ResumeLayout(false);
+            this.groupInState.PerformLayout();
+            this.groupSmsTel.ResumeLayout(false);
+            this.groupSmsTel.PerformLayout();
+            this.tpSmsText.ResumeLayout(false);
+            this.tpSmsText.PerformLayout();
+            this.tpSmsConfig.ResumeLayout(false);
+            this.tpSmsConfig.PerformLayout();
+            this.tabSms.ResumeLayout(false);
+            this.tpHours.ResumeLayout(false);
+            this.tpHours.PerformLayout();
+            this.tpFete.ResumeLayout(false);
+            this.tpFete.PerformLayout();
+            this.tpYear.ResumeLayout(false);
+            this.tpYear.PerformLayout();
+            this.tpWeek.ResumeLayout(false);
+            this.tpWeek.PerformLayout();
+            this.tabHarm.ResumeLayout(false);
+            this.groupActive.ResumeLayout(false);
+            this.groupActive.PerformLayout();
+            this.groupGsmSw.ResumeLayout(false);
+            this.groupGsmSw.PerformLayout();
+            this.groupSIM.ResumeLayout(false);
+            this.groupSIM.PerformLayout();
+            this.groupTCMB.ResumeLayout(false);
+            this.groupTCMB.PerformLayout();
+            this.groupRC.ResumeLayout(false);
+            this.groupRC.PerformLayout();
+            this.groupRR.ResumeLayout(false);
+            this.groupRR.PerformLayout();
+            this.groupRSGaz.ResumeLayout(false);
+            this.groupRSGaz.PerformLayout();
             this.groupILab.ResumeLayout(false);
             this.groupILab.PerformLayout();
             this.groupVerify.ResumeLayout(false);
@@ -654,6 +1849,121 @@ namespace GalmeBex
         private System.Windows.Forms.Label lblYearV;
         private System.Windows.Forms.Button btnConnect;
         private System.Windows.Forms.Button btnDisconnect;
+        private System.Windows.Forms.ToolStripMenuItem menuReadSettings;
+        private System.Windows.Forms.ToolStripMenuItem menuSaveToFile;
+        private System.Windows.Forms.ToolStripMenuItem menuReadFromFile;
+        private System.Windows.Forms.Button btnRead;
+        private System.Windows.Forms.Button btnSend;
+        private System.Windows.Forms.GroupBox groupRSGaz;
+        private System.Windows.Forms.Label lblRSBaud;
+        private System.Windows.Forms.ComboBox cbRSBaud;
+        private System.Windows.Forms.Label lblRSTimeout;
+        private System.Windows.Forms.TextBox tbRSTimeout;
+        private System.Windows.Forms.Label lblRSPower;
+        private System.Windows.Forms.ComboBox cbRSPower;
+        private System.Windows.Forms.GroupBox groupRR;
+        private System.Windows.Forms.Label lblRR1;
+        private System.Windows.Forms.TextBox tbRR1;
+        private System.Windows.Forms.Label lblRR2;
+        private System.Windows.Forms.TextBox tbRR2;
+        private System.Windows.Forms.Label lblRR3;
+        private System.Windows.Forms.TextBox tbRR3;
+        private System.Windows.Forms.Label lblRR4;
+        private System.Windows.Forms.TextBox tbRR4;
+        private System.Windows.Forms.Label lblRR5;
+        private System.Windows.Forms.TextBox tbRR5;
+        private System.Windows.Forms.GroupBox groupRC;
+        private System.Windows.Forms.Label lblRCTimeout;
+        private System.Windows.Forms.TextBox tbRCTimeout;
+        private System.Windows.Forms.Label lblRCMode;
+        private System.Windows.Forms.ComboBox cbRCMode;
+        private System.Windows.Forms.Label lblRCPort;
+        private System.Windows.Forms.TextBox tbRCPort;
+        private System.Windows.Forms.Label lblRCAfter;
+        private System.Windows.Forms.TextBox tbRCAfter;
+        private System.Windows.Forms.Label lblRCCycle;
+        private System.Windows.Forms.TextBox tbRCCycle;
+        private System.Windows.Forms.GroupBox groupTCMB;
+        private System.Windows.Forms.Label lblTMode;
+        private System.Windows.Forms.ComboBox cbTMode;
+        private System.Windows.Forms.Label lblCmbTime;
+        private System.Windows.Forms.Button btnClock;
+        private System.Windows.Forms.GroupBox groupSIM;
+        private System.Windows.Forms.Label lblSim1;
+        private System.Windows.Forms.TextBox tbSim1;
+        private System.Windows.Forms.Label lblSim2;
+        private System.Windows.Forms.TextBox tbSim2;
+        private System.Windows.Forms.Label lblSim3;
+        private System.Windows.Forms.TextBox tbSim3;
+        private System.Windows.Forms.Label lblSim4;
+        private System.Windows.Forms.TextBox tbSim4;
+        private System.Windows.Forms.Label lblSim5;
+        private System.Windows.Forms.TextBox tbSim5;
+        private System.Windows.Forms.GroupBox groupGsmSw;
+        private System.Windows.Forms.CheckBox chkGsmSoft;
+        private System.Windows.Forms.CheckBox chkGsmHard;
+        private System.Windows.Forms.GroupBox groupActive;
+        private System.Windows.Forms.CheckBox chkWeek;
+        private System.Windows.Forms.CheckBox chkYear;
+        private System.Windows.Forms.CheckBox chkExcl;
+        private System.Windows.Forms.CheckBox chkWorkDay;
+        private System.Windows.Forms.CheckBox chkFirstN;
+        private System.Windows.Forms.NumericUpDown nudFirstN;
+        private System.Windows.Forms.CheckBox chkEvery;
+        private System.Windows.Forms.NumericUpDown nudEveryN;
+        private System.Windows.Forms.CheckBox chkFreeDay;
+        private System.Windows.Forms.Label lblDaysFrom;
+        private System.Windows.Forms.DateTimePicker dtpEvery;
+        private System.Windows.Forms.TabControl tabHarm;
+        private System.Windows.Forms.TabPage tpWeek;
+        private System.Windows.Forms.TabPage tpYear;
+        private System.Windows.Forms.TabPage tpFete;
+        private System.Windows.Forms.TabPage tpHours;
+        private System.Windows.Forms.DataGridView gridWeek;
+        private System.Windows.Forms.DataGridView gridYear;
+        private System.Windows.Forms.DataGridView gridFete;
+        private System.Windows.Forms.DataGridView gridHours;
+        private System.Windows.Forms.TabControl tabSms;
+        private System.Windows.Forms.TabPage tpSmsConfig;
+        private System.Windows.Forms.TabPage tpSmsText;
+        private System.Windows.Forms.GroupBox groupSmsTel;
+        private System.Windows.Forms.Label lblSmsTel1;
+        private System.Windows.Forms.TextBox tbSmsTel1;
+        private System.Windows.Forms.Label lblSmsTel2;
+        private System.Windows.Forms.TextBox tbSmsTel2;
+        private System.Windows.Forms.Label lblSmsTel3;
+        private System.Windows.Forms.TextBox tbSmsTel3;
+        private System.Windows.Forms.Label lblSmsTel4;
+        private System.Windows.Forms.TextBox tbSmsTel4;
+        private System.Windows.Forms.DataGridView gridSmsFlags;
+        private System.Windows.Forms.GroupBox groupInState;
+        private System.Windows.Forms.CheckBox chkOnline;
+        private System.Windows.Forms.CheckBox chkIN1;
+        private System.Windows.Forms.CheckBox chkIN2;
+        private System.Windows.Forms.CheckBox chkIN3;
+        private System.Windows.Forms.CheckBox chkIN4;
+        private System.Windows.Forms.GroupBox groupLegend;
+        private System.Windows.Forms.Label lblLegend;
+        private System.Windows.Forms.Label lblSmsText0;
+        private System.Windows.Forms.TextBox tbSmsText0;
+        private System.Windows.Forms.Label lblSmsText1;
+        private System.Windows.Forms.TextBox tbSmsText1;
+        private System.Windows.Forms.Label lblSmsText2;
+        private System.Windows.Forms.TextBox tbSmsText2;
+        private System.Windows.Forms.Label lblSmsText3;
+        private System.Windows.Forms.TextBox tbSmsText3;
+        private System.Windows.Forms.Label lblSmsText4;
+        private System.Windows.Forms.TextBox tbSmsText4;
+        private System.Windows.Forms.Label lblSmsText5;
+        private System.Windows.Forms.TextBox tbSmsText5;
+        private System.Windows.Forms.Label lblSmsText6;
+        private System.Windows.Forms.TextBox tbSmsText6;
+        private System.Windows.Forms.Label lblSmsText7;
+        private System.Windows.Forms.TextBox tbSmsText7;
+        private System.Windows.Forms.Label lblSmsText8;
+        private System.Windows.Forms.TextBox tbSmsText8;
+        private System.Windows.Forms.Label lblSmsText9;
+        private System.Windows.Forms.TextBox tbSmsText9;
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ToolStripStatusLabel tsPC;
         private System.Windows.Forms.ToolStripStatusLabel tsCMB;

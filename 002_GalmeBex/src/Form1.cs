@@ -17,6 +17,7 @@ namespace GalmeBex
             InitializeComponent();
             lng.Load();
             setTexts();
+            initSettings();
             cbBaud.SelectedItem = "9600";
             cbUser.SelectedIndex = 0;
             cbPort.Items.AddRange(System.IO.Ports.SerialPort.GetPortNames());

@@ -21,9 +21,45 @@ namespace CmbEmulator
         public readonly string[] Passwords = { "", "1234", "2222", "", "" };
         public string Version = "0.12.2";
 
+        private TimeSpan clockOffset = TimeSpan.Zero;
+        private byte clockMode = (byte)'1';
+
         public CmbDevice()
         {
             Frames["FVER"] = fver();
+            Frames["GSM1"] = fields(121, 0, "1111", 5, "internet", 26, "gprs", 37, "gprs", 48, "4001", 54, "60",
+                60, "+48600100201", 75, "+48600100202", 120, "1");
+            Frames["GSM2"] = fields(99, 0, "+48600200301", 15, "+48600200302", 75, "+48600999000", 90, "10", 94, "600");
+            Frames["RSG"] = fields(17, 0, "9600", 7, "8", 8, "1", 9, "0", 10, "1000", 16, "1");
+            Frames["RTC"] = new byte[19];
+            Frames["SLE"] = fields(9, 0, "100000010");
+            string week = "";
+            for (int d = 0; d < 7; d++)
+                for (int h = 0; h < 24; h++) week += d < 5 && h >= 8 && h < 16 ? '1' : '0';
+            Frames["WSL"] = fields(168, 0, week);
+            Frames["YSL"] = fields(120, 0, new string('0', 120));
+            Frames["FSL"] = fields(120, 0, "1" + new string('0', 119));
+            Frames["SFD"] = fields(27, 0, "05", 3, new string('0', 24));
+            Frames["SED"] = fields(36, 0, "24", 3, "01", 6, "15", 9, "07", 12, new string('0', 24));
+            Frames["SMSC"] = fields(16, 0, "F810F8100000C010");
+            string[] sms = { "IS1L", "IS2L", "IS3L", "IS4L", "IS1H", "IS2H", "IS3H", "IS4H", "SSMS", "MSMS" };
+            for (int i = 0; i < sms.Length; i++)
+                Frames[sms[i]] = fields(80, 0, sms[i] == "MSMS" ? "Reset" : "CMB-03 " + sms[i]);
+        }
+
+        /// <summary>A frame of the given length with texts at their offsets.</summary>
+        private static byte[] fields(int length, params object[] at)
+        {
+            byte[] f = new byte[length];
+            for (int i = 0; i < at.Length; i += 2) put(f, (int)at[i], (string)at[i + 1]);
+            return f;
+        }
+
+        private byte[] clock()
+        {
+            byte[] f = fields(19, 0, (DateTime.Now + clockOffset).ToString("yy-MM-dd HH:mm:ss "));
+            f[18] = clockMode;
+            return f;
         }
 
         private byte[] fver()
@@ -54,7 +90,9 @@ namespace CmbEmulator
         {
             lock (this)
             {
-                byte[] reply = answer(s, cmd, data);
+                byte[] reply;
+                try { reply = answer(s, cmd, data); }
+                catch { reply = null; }
                 return reply == null ? CmbFrame.Encode(CmbFrame.Error, new byte[0]) : CmbFrame.Encode(cmd, reply);
             }
         }
@@ -81,9 +119,18 @@ namespace CmbEmulator
             if (data.Length == 0)
             {
                 byte[] f;
+                if (cmd == "RTC") return clock();
                 return Frames.TryGetValue(cmd, out f) ? f : null;
             }
-            if (s.User == 0 || !Frames.ContainsKey(cmd)) return null;
+            if (s.User == 0 || cmd == "FVER" || !Frames.ContainsKey(cmd) || Frames[cmd].Length != data.Length) return null;
+            if (cmd == "RTC")
+            {
+                Func<int, int> n = i => int.Parse(Encoding.ASCII.GetString(data, i, 2));
+                DateTime t = new DateTime(2000 + n(0), n(3), n(6), n(9), n(12), n(15));
+                clockOffset = t - DateTime.Now;
+                clockMode = data[18];
+                return new byte[0];
+            }
             Frames[cmd] = data;
             return new byte[0];
         }
