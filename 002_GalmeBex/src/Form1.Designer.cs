@@ -193,6 +193,34 @@ namespace GalmeBex
             this.tbSmsText8 = new System.Windows.Forms.TextBox();
             this.lblSmsText9 = new System.Windows.Forms.Label();
             this.tbSmsText9 = new System.Windows.Forms.TextBox();
+            this.menuReset = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuChangePass = new System.Windows.Forms.ToolStripMenuItem();
+            this.btnAlarmsLast = new System.Windows.Forms.Button();
+            this.btnAlarmsNew = new System.Windows.Forms.Button();
+            this.btnAlarmsExport = new System.Windows.Forms.Button();
+            this.btnAlarmsErase = new System.Windows.Forms.Button();
+            this.lvAlarms = new System.Windows.Forms.ListView();
+            this.btnDiagRead = new System.Windows.Forms.Button();
+            this.chkDiagPoll = new System.Windows.Forms.CheckBox();
+            this.nudDiagInterval = new System.Windows.Forms.NumericUpDown();
+            this.lblDgl = new System.Windows.Forms.Label();
+            this.tbDiag = new System.Windows.Forms.TextBox();
+            this.groupAT = new System.Windows.Forms.GroupBox();
+            this.btnAtOn = new System.Windows.Forms.Button();
+            this.btnAtOff = new System.Windows.Forms.Button();
+            this.tbAtCmd = new System.Windows.Forms.TextBox();
+            this.btnAtSend = new System.Windows.Forms.Button();
+            this.tbAtOut = new System.Windows.Forms.TextBox();
+            this.groupUsers = new System.Windows.Forms.GroupBox();
+            this.chkUser1 = new System.Windows.Forms.CheckBox();
+            this.tbUPass1 = new System.Windows.Forms.TextBox();
+            this.chkUser2 = new System.Windows.Forms.CheckBox();
+            this.tbUPass2 = new System.Windows.Forms.TextBox();
+            this.chkUser3 = new System.Windows.Forms.CheckBox();
+            this.tbUPass3 = new System.Windows.Forms.TextBox();
+            this.chkUser4 = new System.Windows.Forms.CheckBox();
+            this.tbUPass4 = new System.Windows.Forms.TextBox();
+            this.btnPassChange = new System.Windows.Forms.Button();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.tsPC = new System.Windows.Forms.ToolStripStatusLabel();
             this.tsCMB = new System.Windows.Forms.ToolStripStatusLabel();
@@ -226,6 +254,8 @@ namespace GalmeBex
             this.groupSmsTel.SuspendLayout();
             this.groupInState.SuspendLayout();
             this.groupLegend.SuspendLayout();
+            this.groupAT.SuspendLayout();
+            this.groupUsers.SuspendLayout();
             this.statusStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -245,11 +275,14 @@ namespace GalmeBex
             this.menuMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuReadSettings,
             this.menuSaveToFile,
-            this.menuReadFromFile});
+            this.menuReadFromFile,
+            this.menuReset});
             this.menuMenu.Name = "menuMenu";
             // 
             // menuSettings
             // 
+            this.menuSettings.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.menuChangePass});
             this.menuSettings.Name = "menuSettings";
             // 
             // menuHelp
@@ -296,6 +329,7 @@ namespace GalmeBex
             this.tabSetting.Controls.Add(this.groupRC);
             this.tabSetting.Controls.Add(this.groupTCMB);
             this.tabSetting.Controls.Add(this.groupSIM);
+            this.tabSetting.Controls.Add(this.groupUsers);
             this.tabSetting.Padding = new System.Windows.Forms.Padding(3);
             this.tabSetting.UseVisualStyleBackColor = true;
             this.tabSetting.Name = "tabSetting";
@@ -321,6 +355,11 @@ namespace GalmeBex
             // 
             // tabAlarms
             // 
+            this.tabAlarms.Controls.Add(this.btnAlarmsLast);
+            this.tabAlarms.Controls.Add(this.btnAlarmsNew);
+            this.tabAlarms.Controls.Add(this.btnAlarmsExport);
+            this.tabAlarms.Controls.Add(this.btnAlarmsErase);
+            this.tabAlarms.Controls.Add(this.lvAlarms);
             this.tabAlarms.Padding = new System.Windows.Forms.Padding(3);
             this.tabAlarms.UseVisualStyleBackColor = true;
             this.tabAlarms.Name = "tabAlarms";
@@ -328,6 +367,12 @@ namespace GalmeBex
             // 
             // tabDiagnostic
             // 
+            this.tabDiagnostic.Controls.Add(this.btnDiagRead);
+            this.tabDiagnostic.Controls.Add(this.chkDiagPoll);
+            this.tabDiagnostic.Controls.Add(this.nudDiagInterval);
+            this.tabDiagnostic.Controls.Add(this.lblDgl);
+            this.tabDiagnostic.Controls.Add(this.tbDiag);
+            this.tabDiagnostic.Controls.Add(this.groupAT);
             this.tabDiagnostic.Padding = new System.Windows.Forms.Padding(3);
             this.tabDiagnostic.UseVisualStyleBackColor = true;
             this.tabDiagnostic.Name = "tabDiagnostic";
@@ -1699,6 +1744,260 @@ namespace GalmeBex
             this.tbSmsText9.Size = new System.Drawing.Size(500, 20);
             this.tbSmsText9.TabIndex = 19;
             // 
+            // menuReset
+            // 
+            this.menuReset.Click += new System.EventHandler(this.menuReset_Click);
+            this.menuReset.Name = "menuReset";
+            // 
+            // menuChangePass
+            // 
+            this.menuChangePass.Click += new System.EventHandler(this.menuChangePass_Click);
+            this.menuChangePass.Name = "menuChangePass";
+            // 
+            // btnAlarmsLast
+            // 
+            this.btnAlarmsLast.UseVisualStyleBackColor = true;
+            this.btnAlarmsLast.Click += new System.EventHandler(this.btnAlarmsLast_Click);
+            this.btnAlarmsLast.Location = new System.Drawing.Point(8, 8);
+            this.btnAlarmsLast.Name = "btnAlarmsLast";
+            this.btnAlarmsLast.Size = new System.Drawing.Size(150, 26);
+            this.btnAlarmsLast.TabIndex = 0;
+            // 
+            // btnAlarmsNew
+            // 
+            this.btnAlarmsNew.UseVisualStyleBackColor = true;
+            this.btnAlarmsNew.Click += new System.EventHandler(this.btnAlarmsNew_Click);
+            this.btnAlarmsNew.Location = new System.Drawing.Point(166, 8);
+            this.btnAlarmsNew.Name = "btnAlarmsNew";
+            this.btnAlarmsNew.Size = new System.Drawing.Size(150, 26);
+            this.btnAlarmsNew.TabIndex = 1;
+            // 
+            // btnAlarmsExport
+            // 
+            this.btnAlarmsExport.UseVisualStyleBackColor = true;
+            this.btnAlarmsExport.Click += new System.EventHandler(this.btnAlarmsExport_Click);
+            this.btnAlarmsExport.Location = new System.Drawing.Point(324, 8);
+            this.btnAlarmsExport.Name = "btnAlarmsExport";
+            this.btnAlarmsExport.Size = new System.Drawing.Size(150, 26);
+            this.btnAlarmsExport.TabIndex = 2;
+            // 
+            // btnAlarmsErase
+            // 
+            this.btnAlarmsErase.UseVisualStyleBackColor = true;
+            this.btnAlarmsErase.Click += new System.EventHandler(this.btnAlarmsErase_Click);
+            this.btnAlarmsErase.Location = new System.Drawing.Point(482, 8);
+            this.btnAlarmsErase.Name = "btnAlarmsErase";
+            this.btnAlarmsErase.Size = new System.Drawing.Size(150, 26);
+            this.btnAlarmsErase.TabIndex = 3;
+            // 
+            // lvAlarms
+            // 
+            this.lvAlarms.FullRowSelect = true;
+            this.lvAlarms.HideSelection = false;
+            this.lvAlarms.UseCompatibleStateImageBehavior = false;
+            this.lvAlarms.View = System.Windows.Forms.View.Details;
+            this.lvAlarms.Location = new System.Drawing.Point(8, 40);
+            this.lvAlarms.Name = "lvAlarms";
+            this.lvAlarms.Size = new System.Drawing.Size(756, 440);
+            this.lvAlarms.TabIndex = 4;
+            // 
+            // btnDiagRead
+            // 
+            this.btnDiagRead.UseVisualStyleBackColor = true;
+            this.btnDiagRead.Click += new System.EventHandler(this.btnDiagRead_Click);
+            this.btnDiagRead.Location = new System.Drawing.Point(8, 8);
+            this.btnDiagRead.Name = "btnDiagRead";
+            this.btnDiagRead.Size = new System.Drawing.Size(140, 26);
+            this.btnDiagRead.TabIndex = 0;
+            // 
+            // chkDiagPoll
+            // 
+            this.chkDiagPoll.UseVisualStyleBackColor = true;
+            this.chkDiagPoll.CheckedChanged += new System.EventHandler(this.chkDiagPoll_CheckedChanged);
+            this.chkDiagPoll.Location = new System.Drawing.Point(160, 10);
+            this.chkDiagPoll.Name = "chkDiagPoll";
+            this.chkDiagPoll.Size = new System.Drawing.Size(180, 22);
+            this.chkDiagPoll.TabIndex = 1;
+            // 
+            // nudDiagInterval
+            // 
+            this.nudDiagInterval.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.nudDiagInterval.Maximum = new decimal(new int[] { 600, 0, 0, 0 });
+            this.nudDiagInterval.Value = new decimal(new int[] { 5, 0, 0, 0 });
+            this.nudDiagInterval.Location = new System.Drawing.Point(340, 10);
+            this.nudDiagInterval.Name = "nudDiagInterval";
+            this.nudDiagInterval.Size = new System.Drawing.Size(60, 20);
+            this.nudDiagInterval.TabIndex = 2;
+            // 
+            // lblDgl
+            // 
+            this.lblDgl.AutoSize = true;
+            this.lblDgl.Location = new System.Drawing.Point(410, 14);
+            this.lblDgl.Name = "lblDgl";
+            this.lblDgl.Size = new System.Drawing.Size(350, 13);
+            this.lblDgl.TabIndex = 3;
+            // 
+            // tbDiag
+            // 
+            this.tbDiag.Multiline = true;
+            this.tbDiag.ReadOnly = true;
+            this.tbDiag.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.tbDiag.Location = new System.Drawing.Point(8, 40);
+            this.tbDiag.Name = "tbDiag";
+            this.tbDiag.Size = new System.Drawing.Size(370, 440);
+            this.tbDiag.TabIndex = 4;
+            // 
+            // groupAT
+            // 
+            this.groupAT.Controls.Add(this.btnAtOn);
+            this.groupAT.Controls.Add(this.btnAtOff);
+            this.groupAT.Controls.Add(this.tbAtCmd);
+            this.groupAT.Controls.Add(this.btnAtSend);
+            this.groupAT.Controls.Add(this.tbAtOut);
+            this.groupAT.TabStop = false;
+            this.groupAT.Location = new System.Drawing.Point(386, 40);
+            this.groupAT.Name = "groupAT";
+            this.groupAT.Size = new System.Drawing.Size(378, 440);
+            this.groupAT.TabIndex = 5;
+            // 
+            // btnAtOn
+            // 
+            this.btnAtOn.UseVisualStyleBackColor = true;
+            this.btnAtOn.Click += new System.EventHandler(this.btnAtOn_Click);
+            this.btnAtOn.Location = new System.Drawing.Point(10, 20);
+            this.btnAtOn.Name = "btnAtOn";
+            this.btnAtOn.Size = new System.Drawing.Size(170, 26);
+            this.btnAtOn.TabIndex = 0;
+            // 
+            // btnAtOff
+            // 
+            this.btnAtOff.UseVisualStyleBackColor = true;
+            this.btnAtOff.Click += new System.EventHandler(this.btnAtOff_Click);
+            this.btnAtOff.Location = new System.Drawing.Point(190, 20);
+            this.btnAtOff.Name = "btnAtOff";
+            this.btnAtOff.Size = new System.Drawing.Size(170, 26);
+            this.btnAtOff.TabIndex = 1;
+            // 
+            // tbAtCmd
+            // 
+            this.tbAtCmd.Location = new System.Drawing.Point(10, 56);
+            this.tbAtCmd.Name = "tbAtCmd";
+            this.tbAtCmd.Size = new System.Drawing.Size(260, 20);
+            this.tbAtCmd.TabIndex = 2;
+            // 
+            // btnAtSend
+            // 
+            this.btnAtSend.UseVisualStyleBackColor = true;
+            this.btnAtSend.Click += new System.EventHandler(this.btnAtSend_Click);
+            this.btnAtSend.Location = new System.Drawing.Point(280, 52);
+            this.btnAtSend.Name = "btnAtSend";
+            this.btnAtSend.Size = new System.Drawing.Size(88, 26);
+            this.btnAtSend.TabIndex = 3;
+            // 
+            // tbAtOut
+            // 
+            this.tbAtOut.Multiline = true;
+            this.tbAtOut.ReadOnly = true;
+            this.tbAtOut.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.tbAtOut.Location = new System.Drawing.Point(10, 86);
+            this.tbAtOut.Name = "tbAtOut";
+            this.tbAtOut.Size = new System.Drawing.Size(358, 344);
+            this.tbAtOut.TabIndex = 4;
+            // 
+            // groupUsers
+            // 
+            this.groupUsers.Controls.Add(this.chkUser1);
+            this.groupUsers.Controls.Add(this.tbUPass1);
+            this.groupUsers.Controls.Add(this.chkUser2);
+            this.groupUsers.Controls.Add(this.tbUPass2);
+            this.groupUsers.Controls.Add(this.chkUser3);
+            this.groupUsers.Controls.Add(this.tbUPass3);
+            this.groupUsers.Controls.Add(this.chkUser4);
+            this.groupUsers.Controls.Add(this.tbUPass4);
+            this.groupUsers.Controls.Add(this.btnPassChange);
+            this.groupUsers.TabStop = false;
+            this.groupUsers.Location = new System.Drawing.Point(386, 294);
+            this.groupUsers.Name = "groupUsers";
+            this.groupUsers.Size = new System.Drawing.Size(378, 170);
+            this.groupUsers.TabIndex = 5;
+            // 
+            // chkUser1
+            // 
+            this.chkUser1.UseVisualStyleBackColor = true;
+            this.chkUser1.Enabled = false;
+            this.chkUser1.Location = new System.Drawing.Point(10, 18);
+            this.chkUser1.Name = "chkUser1";
+            this.chkUser1.Size = new System.Drawing.Size(130, 22);
+            this.chkUser1.TabIndex = 0;
+            // 
+            // tbUPass1
+            // 
+            this.tbUPass1.PasswordChar = '*';
+            this.tbUPass1.Location = new System.Drawing.Point(150, 18);
+            this.tbUPass1.Name = "tbUPass1";
+            this.tbUPass1.Size = new System.Drawing.Size(210, 20);
+            this.tbUPass1.TabIndex = 1;
+            // 
+            // chkUser2
+            // 
+            this.chkUser2.UseVisualStyleBackColor = true;
+            this.chkUser2.Enabled = false;
+            this.chkUser2.Location = new System.Drawing.Point(10, 46);
+            this.chkUser2.Name = "chkUser2";
+            this.chkUser2.Size = new System.Drawing.Size(130, 22);
+            this.chkUser2.TabIndex = 2;
+            // 
+            // tbUPass2
+            // 
+            this.tbUPass2.PasswordChar = '*';
+            this.tbUPass2.Location = new System.Drawing.Point(150, 46);
+            this.tbUPass2.Name = "tbUPass2";
+            this.tbUPass2.Size = new System.Drawing.Size(210, 20);
+            this.tbUPass2.TabIndex = 3;
+            // 
+            // chkUser3
+            // 
+            this.chkUser3.UseVisualStyleBackColor = true;
+            this.chkUser3.Enabled = false;
+            this.chkUser3.Location = new System.Drawing.Point(10, 74);
+            this.chkUser3.Name = "chkUser3";
+            this.chkUser3.Size = new System.Drawing.Size(130, 22);
+            this.chkUser3.TabIndex = 4;
+            // 
+            // tbUPass3
+            // 
+            this.tbUPass3.PasswordChar = '*';
+            this.tbUPass3.Location = new System.Drawing.Point(150, 74);
+            this.tbUPass3.Name = "tbUPass3";
+            this.tbUPass3.Size = new System.Drawing.Size(210, 20);
+            this.tbUPass3.TabIndex = 5;
+            // 
+            // chkUser4
+            // 
+            this.chkUser4.UseVisualStyleBackColor = true;
+            this.chkUser4.Enabled = false;
+            this.chkUser4.Location = new System.Drawing.Point(10, 102);
+            this.chkUser4.Name = "chkUser4";
+            this.chkUser4.Size = new System.Drawing.Size(130, 22);
+            this.chkUser4.TabIndex = 6;
+            // 
+            // tbUPass4
+            // 
+            this.tbUPass4.PasswordChar = '*';
+            this.tbUPass4.Location = new System.Drawing.Point(150, 102);
+            this.tbUPass4.Name = "tbUPass4";
+            this.tbUPass4.Size = new System.Drawing.Size(210, 20);
+            this.tbUPass4.TabIndex = 7;
+            // 
+            // btnPassChange
+            // 
+            this.btnPassChange.UseVisualStyleBackColor = true;
+            this.btnPassChange.Click += new System.EventHandler(this.btnPassChange_Click);
+            this.btnPassChange.Location = new System.Drawing.Point(150, 132);
+            this.btnPassChange.Name = "btnPassChange";
+            this.btnPassChange.Size = new System.Drawing.Size(210, 26);
+            this.btnPassChange.TabIndex = 8;
+            // 
             // statusStrip1
             // 
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -1738,6 +2037,10 @@ namespace GalmeBex
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
+            this.groupUsers.ResumeLayout(false);
+            this.groupUsers.PerformLayout();
+            this.groupAT.ResumeLayout(false);
+            this.groupAT.PerformLayout();
             this.groupLegend.ResumeLayout(false);
             this.groupLegend.PerformLayout();
             this.groupInState.ResumeLayout(false);
@@ -1964,6 +2267,34 @@ namespace GalmeBex
         private System.Windows.Forms.TextBox tbSmsText8;
         private System.Windows.Forms.Label lblSmsText9;
         private System.Windows.Forms.TextBox tbSmsText9;
+        private System.Windows.Forms.ToolStripMenuItem menuReset;
+        private System.Windows.Forms.ToolStripMenuItem menuChangePass;
+        private System.Windows.Forms.Button btnAlarmsLast;
+        private System.Windows.Forms.Button btnAlarmsNew;
+        private System.Windows.Forms.Button btnAlarmsExport;
+        private System.Windows.Forms.Button btnAlarmsErase;
+        private System.Windows.Forms.ListView lvAlarms;
+        private System.Windows.Forms.Button btnDiagRead;
+        private System.Windows.Forms.CheckBox chkDiagPoll;
+        private System.Windows.Forms.NumericUpDown nudDiagInterval;
+        private System.Windows.Forms.Label lblDgl;
+        private System.Windows.Forms.TextBox tbDiag;
+        private System.Windows.Forms.GroupBox groupAT;
+        private System.Windows.Forms.Button btnAtOn;
+        private System.Windows.Forms.Button btnAtOff;
+        private System.Windows.Forms.TextBox tbAtCmd;
+        private System.Windows.Forms.Button btnAtSend;
+        private System.Windows.Forms.TextBox tbAtOut;
+        private System.Windows.Forms.GroupBox groupUsers;
+        private System.Windows.Forms.CheckBox chkUser1;
+        private System.Windows.Forms.TextBox tbUPass1;
+        private System.Windows.Forms.CheckBox chkUser2;
+        private System.Windows.Forms.TextBox tbUPass2;
+        private System.Windows.Forms.CheckBox chkUser3;
+        private System.Windows.Forms.TextBox tbUPass3;
+        private System.Windows.Forms.CheckBox chkUser4;
+        private System.Windows.Forms.TextBox tbUPass4;
+        private System.Windows.Forms.Button btnPassChange;
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ToolStripStatusLabel tsPC;
         private System.Windows.Forms.ToolStripStatusLabel tsCMB;

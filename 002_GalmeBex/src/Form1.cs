@@ -18,6 +18,7 @@ namespace GalmeBex
             lng.Load();
             setTexts();
             initSettings();
+            initDevice();
             cbBaud.SelectedItem = "9600";
             cbUser.SelectedIndex = 0;
             cbPort.Items.AddRange(System.IO.Ports.SerialPort.GetPortNames());
@@ -147,6 +148,7 @@ namespace GalmeBex
                     throw new Exception(lng.MessageBoxText.Errors.LoginError + "\n" + ex.Message);
                 }
                 FirmwareVer.DataFrame = link.Request(FirmwareVer.Command, new byte[0]);
+                showUsers();
             }
             catch
             {

@@ -21,6 +21,11 @@ namespace CmbEmulator
         public readonly string[] Passwords = { "", "1234", "2222", "", "" };
         public string Version = "0.12.2";
 
+        /// <summary>Event log, oldest first: 38-byte records as the device keeps them.</summary>
+        public readonly List<byte[]> Log = new List<byte[]>();
+        private uint logCounter;
+        private bool atMode;
+        public int Csq = 18;
         private TimeSpan clockOffset = TimeSpan.Zero;
         private byte clockMode = (byte)'1';
 
@@ -42,9 +47,67 @@ namespace CmbEmulator
             Frames["SFD"] = fields(27, 0, "05", 3, new string('0', 24));
             Frames["SED"] = fields(36, 0, "24", 3, "01", 6, "15", 9, "07", 12, new string('0', 24));
             Frames["SMSC"] = fields(16, 0, "F810F8100000C010");
+            string[] codes = { "L1", "H1", "L2", "H2", "LB", "CF" };
+            for (int i = 0; i < 20; i++)
+                AddEvent(codes[i % codes.Length], (i % 4 + 1).ToString(), "P" + i, new DateTime(2024, 5, 1, 8, 0, 0).AddHours(7 * i));
+            Frames["DIAG"] = diag();
             string[] sms = { "IS1L", "IS2L", "IS3L", "IS4L", "IS1H", "IS2H", "IS3H", "IS4H", "SSMS", "MSMS" };
             for (int i = 0; i < sms.Length; i++)
                 Frames[sms[i]] = fields(80, 0, sms[i] == "MSMS" ? "Reset" : "CMB-03 " + sms[i]);
+        }
+
+        /// <summary>Appends a record: counter (10 digits), date bytes, code, user, parameter.</summary>
+        public void AddEvent(string code, string user, string param, DateTime time)
+        {
+            byte[] r = fields(38, 0, (++logCounter).ToString("D10"), 16, code, 18, user, 19, param);
+            r[10] = (byte)(time.Year - 2000); r[11] = (byte)time.Month; r[12] = (byte)time.Day;
+            r[13] = (byte)time.Hour; r[14] = (byte)time.Minute; r[15] = (byte)time.Second;
+            Log.Add(r);
+        }
+
+        /// <summary>A page of 16 records, newest first, after the newest 'offset' pages; LOGEND ends the log.</summary>
+        private byte[] logPage(byte[] request)
+        {
+            int page = int.Parse(text(request, 0, 4)), count = int.Parse(text(request, 5, 4));
+            uint after = uint.Parse(text(request, 10, 9));
+            byte[] reply = new byte[count * 38];
+            for (int i = 0; i < count; i++)
+            {
+                int index = Log.Count - 1 - (page * count + i);
+                bool end = index < 0 || uint.Parse(Encoding.ASCII.GetString(Log[index], 0, 10)) <= after;
+                if (end) put(reply, i * 38, "LOGEND");
+                else Array.Copy(Log[index], 0, reply, i * 38, 38);
+                if (end) break;
+            }
+            return reply;
+        }
+
+        /// <summary>DIAG frame of structure version 5: voltages, temperature, battery, IP, CSQ, inputs, counters.</summary>
+        private byte[] diag()
+        {
+            byte[] d = new byte[186];
+            int[] words = { 100, 1200, 104, 300, 108, 1100, 112, 2400, 114, 2300, 116, 2600, 118, 2500, 120, 2048, 122, 900, 124, 23, 126, 3, 128, 1 };
+            for (int i = 0; i < words.Length; i += 2) { d[words[i]] = (byte)words[i + 1]; d[words[i] + 1] = (byte)(words[i + 1] >> 8); }
+            BitConverter.GetBytes(3600u).CopyTo(d, 135);
+            BitConverter.GetBytes(7u).CopyTo(d, 147);
+            BitConverter.GetBytes(42u).CopyTo(d, 151);
+            d[134] = 87;
+            put(d, 155, "10.1.2.3");
+            d[171] = (byte)Csq;
+            d[172] = 0x12;
+            BitConverter.GetBytes(123456u).CopyTo(d, 182);
+            return d;
+        }
+
+        private string at(string command)
+        {
+            switch (command.Trim().ToUpper())
+            {
+                case "AT": return "OK";
+                case "ATI": return "CMB-03 GSM module\r\nOK";
+                case "AT+CSQ": return "+CSQ: " + Csq + ",0\r\nOK";
+                default: return "ERROR";
+            }
         }
 
         /// <summary>A frame of the given length with texts at their offsets.</summary>
@@ -85,6 +148,13 @@ namespace CmbEmulator
             return Encoding.ASCII.GetString(d, offset, length).Split('\0')[0];
         }
 
+        private byte[] users()
+        {
+            byte[] u = new byte[15];
+            for (int i = 0; i < 3; i++) u[i] = (byte)(Passwords[i + 2] != "" ? 1 : 0);
+            return u;
+        }
+
         /// <summary>Answers one request frame; the reply is a whole encoded frame.</summary>
         public byte[] Handle(Session s, string cmd, byte[] data)
         {
@@ -93,12 +163,15 @@ namespace CmbEmulator
                 byte[] reply;
                 try { reply = answer(s, cmd, data); }
                 catch { reply = null; }
-                return reply == null ? CmbFrame.Encode(CmbFrame.Error, new byte[0]) : CmbFrame.Encode(cmd, reply);
+                if (reply == null) return CmbFrame.Encode(CmbFrame.Error, new byte[0]);
+                return CmbFrame.Encode(cmd == "LGP" ? "LOG\0OL" : cmd, reply);
             }
         }
 
         private byte[] answer(Session s, string cmd, byte[] data)
         {
+            if (cmd == "USER" && data.Length == 0 && s.User >= 0)
+                return users();
             if (cmd == "USER" && data.Length >= 11)
             {
                 int num = data[0] - '0';
@@ -106,9 +179,7 @@ namespace CmbEmulator
                 if (num == 0 && pass == "") s.User = 0;
                 else if (num >= 1 && num <= 4 && Passwords[num] != "" && Passwords[num] == pass) s.User = num;
                 else { s.User = -1; return null; }
-                byte[] users = new byte[15];
-                for (int i = 0; i < 3; i++) users[i] = (byte)(Passwords[i + 2] != "" ? 1 : 0);
-                return users;
+                return users();
             }
             if (s.User < 0) return null;
             if (cmd == "END")
@@ -116,13 +187,36 @@ namespace CmbEmulator
                 s.User = -1;
                 return new byte[0];
             }
+            if (cmd == "LGP") return logPage(data);
+            if (cmd == "DGL") return new byte[] { 5, 23, 0, 87, 1, (byte)Csq, 0 };
+            if (cmd == "AT") return atMode ? Encoding.ASCII.GetBytes(at(Encoding.ASCII.GetString(data))) : null;
+            if (s.User == 0 && (data.Length > 0 || cmd == "RSTL" || cmd == "RST")) return null;
+            switch (cmd)
+            {
+                case "ATM":
+                    atMode = data.Length == 1 && data[0] == '1';
+                    return new byte[0];
+                case "RSTL":
+                    Log.Clear();
+                    return new byte[0];
+                case "RST":
+                    s.User = -1;
+                    AddEvent("RS", "1", "", DateTime.Now + clockOffset);
+                    return new byte[0];
+                case "NUSR":
+                    if (s.User != 1 || data.Length != 58) return null;
+                    for (int i = 0; i < 4; i++)
+                        if (text(data, 11 * i, 10) != "") Passwords[i + 1] = text(data, 11 * i, 10);
+                    AddEvent("PW", "1", "", DateTime.Now + clockOffset);
+                    return new byte[0];
+            }
             if (data.Length == 0)
             {
                 byte[] f;
                 if (cmd == "RTC") return clock();
                 return Frames.TryGetValue(cmd, out f) ? f : null;
             }
-            if (s.User == 0 || cmd == "FVER" || !Frames.ContainsKey(cmd) || Frames[cmd].Length != data.Length) return null;
+            if (cmd == "FVER" || cmd == "DIAG" || !Frames.ContainsKey(cmd) || Frames[cmd].Length != data.Length) return null;
             if (cmd == "RTC")
             {
                 Func<int, int> n = i => int.Parse(Encoding.ASCII.GetString(data, i, 2));
@@ -132,6 +226,7 @@ namespace CmbEmulator
                 return new byte[0];
             }
             Frames[cmd] = data;
+            AddEvent("CF", s.User.ToString(), cmd, DateTime.Now + clockOffset);
             return new byte[0];
         }
     }
