@@ -23,5 +23,15 @@ namespace EvmeLix
             Array.Copy(data, index, result, 0, length);
             return result;
         }
+
+        /// <summary>
+        /// True when both arrays have the same length and equal elements.
+        /// </summary>
+        public static bool AreTheSame<T>(this T[] data, T[] other)
+        {
+            if (data == null || other == null)
+                return data == other;
+            return data.Length == other.Length && System.Linq.Enumerable.SequenceEqual(data, other);
+        }
     }
 }

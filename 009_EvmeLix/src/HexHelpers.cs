@@ -7,7 +7,7 @@ namespace EvmeLix
 {
     public static class HexHelpers
     {
-        public static byte[] GetStringToBytes(string value)
+        public static byte[] GetStringToBytes(this string value)
         {
             // Strict parse: throws on an odd length or on non-hex characters.
             var soap = SoapHexBinary.Parse(value);
@@ -21,7 +21,7 @@ namespace EvmeLix
             return BigInteger.Parse(value, NumberStyles.HexNumber).ToByteArray();
         }
 
-        public static string GetBytesToString(byte[] value)
+        public static string GetBytesToString(this byte[] value)
         {
             var soap = new SoapHexBinary(value);
             return soap.ToString();

@@ -8,7 +8,6 @@ using SmartGas.Layers.Objects.StdList.Helpers;
 using SmartGas.Objects;
 using SmartGas.WinForms.UI.Master;
 using SmartGasSender;
-using SmartGasSender.RequestLoaders;
 using SmartGas.Helpers;
 
 namespace SmartGas

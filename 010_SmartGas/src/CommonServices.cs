@@ -1,7 +1,6 @@
 using SmartGas.Archive;
 using SmartGas.WinForms.Client;
 using SmartGas.WinForms.MainModules.Configuration;
-using SmartGas.WinForms.MainModules.Monitoring;
 using SmartGasSender;
 using SmartGas.WinForms.MainModules;
 

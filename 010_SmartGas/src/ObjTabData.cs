@@ -19,7 +19,7 @@ namespace SmartGas
         readonly ObjectLayer response = new ObjectLayer(true);
         readonly ObjectLayer request = new ObjectLayer(false);
 
-        public ObjTabData(ushort id, bool isGet, TableOption[] selects, byte[] data, bool isResponse)
+        public ObjTabData(ushort id, bool isGet, TableOption[] selects, byte[] data, bool isResponse = false)
             : base(id, isGet, selects, isResponse)
         {
             Data = new ObjDataVar2B(data);

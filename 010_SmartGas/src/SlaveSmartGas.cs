@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SmartGas.Slave;
 using SmartGas;
 using SmartGas.Objects;
 using System.IO;
 using SmartGas.DatagramLayer;
 using SmartGas.Common;
 using NLog;
-using SmartGas.Data;
 using SmartGas.Helpers;
 using System.Timers;
 using SmartGas.DatagramLayer.Datagrams;

@@ -1,9 +1,7 @@
 using System;
-using SmartGas.Slave;
 using SmartGas.Objects;
 using SmartGas.DatagramLayer;
 using SmartGas.Common;
-using SmartGas.Security;
 using System.ComponentModel;
 using SmartGas.DatagramLayer.Datagrams;
 using System.Timers;

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.IO;
-using EvmeLix.Common;
 using SmartGas.Helpers;
 
 namespace SmartGas

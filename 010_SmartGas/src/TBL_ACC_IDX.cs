@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using SmartGas.Helpers;
-using EvmeLix.Common;
 using EvmeLix;
 using EnumType = System.Byte;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using EvmeLix;
-using EvmeLix.Common;
 using SmartGas.Helpers;
 
 namespace SmartGas

@@ -106,4 +106,12 @@ namespace SmartGas.Archive
             return colIndex;
         }
     }
+
+    public static class ObjTabReturnDataExtensions
+    {
+        public static int GetTimeColumnIndex(this List<Obj[]> sortedObj, int Id)
+        {
+            return ObjTabReturnData.GetTimeColumnIndex(sortedObj, Id);
+        }
+    }
 }

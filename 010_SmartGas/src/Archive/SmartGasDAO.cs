@@ -299,7 +299,7 @@ namespace SmartGas.Archive
                     {
                         ad.Format = "F1";
                     }
-                    else if (((objs[i] as ObjVal<SmartGasUnits>).Value) == SmartGasUnits.imp10m3 || ((objs[i] as ObjVal<SmartGasUnits>).Value) == SmartGasUnits.m3)
+                    else if (((objs[i] as ObjVal<SmartGasUnits>).Value) == SmartGasUnits.imp10m3 || ((objs[i] as ObjVal<SmartGasUnits>).Value) == SmartGasUnits.imp1m3)
                     {
                         ad.Format = "F0";
                     }

@@ -1,6 +1,5 @@
 using NLog;
 using SmartGas.Common;
-using SmartGas.Connection;
 using SmartGas.Objects;
 using System;
 using System.Collections.Generic;

@@ -1,9 +1,5 @@
 using SmartGas.Common;
-using SmartGas.Layers.Objects.Specials;
-using SmartGas.Logic;
-using SmartGas.Logic.Helpers;
 using SmartGas.Objects;
-using SmartGas.Com;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using ICSharpCode.SharpZipLib.Zip;
 using System.IO;
-using SmartGas.Objects.Groups;
 using SmartGas.Objects;
 using SmartGas.WinForms.UI.Master;
 

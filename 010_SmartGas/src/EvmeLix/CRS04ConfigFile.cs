@@ -4,7 +4,7 @@ using System.Linq;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Linq.Expressions;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using SmartGas;
 using SmartGas.Objects;
 using SmartGasSender;

@@ -5,7 +5,7 @@ using System.Text;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Linq.Expressions;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using SmartGas;
 using SmartGas.Helpers;
 using SmartGasSender;

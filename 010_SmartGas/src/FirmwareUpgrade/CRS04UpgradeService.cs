@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using SmartGas.Objects;
 using System.Net;
-using SmartGas.Client;
 using EvmeLix;
 
 namespace SmartGas.FirmwareUpgrade

@@ -9,7 +9,6 @@ using SmartGas.Objects;
 using SmartGasSender;
 using EvmeLix;
 using EvmeLix.GazModem;
-using SmartGas.Profiles;
 
 namespace SmartGas.FirmwareUpgrade
 { 

@@ -1,5 +1,4 @@
 using SmartGas.PacketLayer;
-using SmartGas.Packets;
 
 namespace SmartGas.FirmwareUpgrade
 {

@@ -1,4 +1,3 @@
-using EvmeLix.Symmetric;
 using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Crypto.Engines;
 using NLog;

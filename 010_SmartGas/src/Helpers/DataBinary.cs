@@ -83,7 +83,7 @@ namespace SmartGas.Helpers
             {
                 unitExp = -1;
             }
-            else if (unitsCnv.Value == SmartGasUnits.m3)
+            else if (unitsCnv.Value == SmartGasUnits.imp1m3)
             {
                 unitExp = 0;
             }
@@ -366,7 +366,7 @@ namespace SmartGas.Helpers
             {
                 exp = -1;
             }
-            else if (unitsCnv.Value == SmartGasUnits.m3)
+            else if (unitsCnv.Value == SmartGasUnits.imp1m3)
             {
                 exp = 0;
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using EvmeLix.Symmetric;
 using Org.BouncyCastle.Crypto.Engines;
 using Org.BouncyCastle.Crypto.Parameters;
 

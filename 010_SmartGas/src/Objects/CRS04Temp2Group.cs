@@ -544,7 +544,7 @@ namespace SmartGas.Objects
             // characters.
             LR_FIRMWARE_VERSION = new ObjVal<string>("",
                       (new ObjDefFunc("LR_FIRMWARE_VERSION", "Wersja oprogramowania prawnie istotnego urządzenia", true, false, ObjRequirement.R, "")), 1323, new AsciiDataBinary(Encoding.Default),
-                      validators: new MaxLengthValidator(20)
+                      valid: new MaxLengthValidator(20)
                       );
         }
 

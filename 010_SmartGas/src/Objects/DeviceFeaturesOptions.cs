@@ -54,6 +54,7 @@ namespace SmartGas.Objects
     [FlagsAttribute]
     public enum DeviceFeaturesReadoutOptions : byte
     {
+        NotPrepared = 0,
         /// <summary>
         /// Bit values match DeviceFeaturesOptions, so the low byte of that mask maps straight onto
         /// this one.

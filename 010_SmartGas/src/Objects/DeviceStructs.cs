@@ -162,7 +162,7 @@ namespace SmartGas.Objects
             T NewVal = this.EncodeDecode.Decode(putReq.ValueData);
             if (Validation != null)
             {
-                if (Validation.Validate(NewVal) == ObjStatus.SUCCESS)
+                if (Validation.Validate(NewVal) == (ushort)Validators.ValidationResult.Valid)
                 {
                     Value = NewVal;
                     return new ObjTab(Id, false, null, true, false);

@@ -31,8 +31,8 @@ namespace SmartGas.Objects
             EVENT_LINK = new ObjVal<EventLink>(EventLink.Forbidden, nameService, 268, new EnumDataBinary<EventLink>());
             EVENT_PHONE = new ObjVal<string>(String.Empty, nameService, 1295, new BCDPhoneNumber("48", true));
             EVENT_IP = new ObjVal<IPAddress>(IPAddress.Parse("0.0.0.0"), nameService, 1053, new IPDataBinary());
-            EVENT_UDP_PORT = new ObjVal<UInt16>(0, nameService, 533, new UInt16DataBinary(network: true));
-            EVENT_TCP_PORT = new ObjVal<UInt16>(0, nameService, 534, new UInt16DataBinary(network: true));
+            EVENT_UDP_PORT = new ObjVal<UInt16>(0, nameService, 533, new UInt16DataBinary(littleEndian: false));
+            EVENT_TCP_PORT = new ObjVal<UInt16>(0, nameService, 534, new UInt16DataBinary(littleEndian: false));
         }
     }
 }

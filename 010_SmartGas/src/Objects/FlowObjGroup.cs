@@ -42,7 +42,7 @@ namespace SmartGas.Objects
             TEMPORARY_FLOW_PERIOD_LATCHED = new ObjVal<float>(
                 0, nameDescService, 517, new FloatUInt16DataBinary(units, UnitsMode.Volume));
             TEMPORARY_FLOW_PERIOD_LATCHED_TIME_COMPRESSED = new ObjVal<ushort>(
-                0, nameDescService, 518, new UInt16DataBinary(network: true));
+                0, nameDescService, 518, new UInt16DataBinary(littleEndian: false));
             HOURLY_FLOW_PERIOD_LATCHED = new ObjVal<float>(
                 0, nameDescService, 519, new FloatUInt16DataBinary(units, UnitsMode.Volume), null, null, "[m³/h]");
             HOURLY_FLOW_PERIOD_LATCHED_TIME_COMPRESSED = new ObjVal<byte>(
@@ -50,11 +50,11 @@ namespace SmartGas.Objects
             TEMPORARY_FLOW_MONTHLY_LATCHED = new ObjVal<float>(
                 0, nameDescService, 520, new FloatUInt16DataBinary(units, UnitsMode.Volume));
             TEMPORARY_FLOW_MONTHLY_LATCHED_TIME_COMPRESSED = new ObjVal<ushort>(
-                0, nameDescService, 521, new UInt16DataBinary(network: true));
+                0, nameDescService, 521, new UInt16DataBinary(littleEndian: false));
             HOURLY_FLOW_MONTHLY_LATCHED = new ObjVal<float>(
                 0, nameDescService, 522, new FloatUInt16DataBinary(units, UnitsMode.Volume), null, null, "[m³/h]");
             HOURLY_FLOW_MONTHLY_LATCHED_TIME_COMPRESSED = new ObjVal<ushort>(
-                0, nameDescService, 523, new UInt16DataBinary(network: true));
+                0, nameDescService, 523, new UInt16DataBinary(littleEndian: false));
         }
     }
 }

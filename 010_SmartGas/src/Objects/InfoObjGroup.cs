@@ -76,7 +76,7 @@ namespace SmartGas.Objects
                     "", nameDescService, 1282, new AsciiDataBinary(Encoding.Default), null, null, "");
             STANDARD_PARAMETER_LIST_VERSION =
                 new ObjVal<ushort>(
-                    1, nameDescService, 512, new UInt16DataBinary(network: true), null, null, "");
+                    1, nameDescService, 512, new UInt16DataBinary(littleEndian: false), null, null, "");
         }
     }
 }

@@ -10,6 +10,7 @@ namespace SmartGas.Objects
     [FlagsAttribute]
     public enum ObjRequirement : int
     {
+        none = 0,
         [Description("wszystkie urządzenia, w tym rejestrator gazomierzowy")]
         R = 0x0001,
         [Description("sterowanie zaworem")]

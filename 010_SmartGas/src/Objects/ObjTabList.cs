@@ -208,7 +208,7 @@ namespace SmartGas.Objects
             get
             {
                 StringBuilder sb = new StringBuilder();
-                if (LastOperation == SmartGasFrameOperation.normal)
+                if (LastOperation == ObjErrorCode.OBJD_OK)
                 {
                     if (ObjSaved != null)
                     {
@@ -283,11 +283,11 @@ namespace SmartGas.Objects
                             if(Id == 1536)
                             {
                                 toAdd = SerializerHelpers.DeepClone<Obj>(o);
-                                toAdd.ExecuteResponse(obj[i][j], isMessIsGet: true);
+                                toAdd.ExecuteResponse(obj[i][j], saveNewValueAsDefault: true);
                             }
                             else
                             {
-                                o.ExecuteResponse(obj[i][j], isMessIsGet : true);
+                                o.ExecuteResponse(obj[i][j], saveNewValueAsDefault: true);
                                 toAdd = SerializerHelpers.DeepClone<Obj>(o);
                             }
                             rowList.Add(toAdd);

@@ -28,7 +28,31 @@ namespace SmartGas.Objects
             InitObj = rqst;
             // Runs the get-response path so the base class handles the frame as a received value,
             // which routes back into Init.
-            ExecuteResponse(request, isMessIsGet: true);
+            ExecuteResponse(request, saveNewValueAsDefault: true);
+        }
+
+        public override IObjBase PreapareGetRequest()
+        {
+            return new ObjMainNoData(true, Id);
+        }
+
+        /// <summary>
+        /// The held frame is sent as it is.
+        /// </summary>
+        public override IObjBase PreaparePutRequest()
+        {
+            return rqst;
+        }
+
+        protected override IObjBase PreapareGetResponse(IObjBase getReq)
+        {
+            return rqst;
+        }
+
+        protected override IObjBase PreaparePutResponse(IObjDataBase putReq)
+        {
+            rqst = putReq;
+            return new ObjMainNoData(false, Id);
         }
 
         protected override void Init(IObjDataBase getResponse)

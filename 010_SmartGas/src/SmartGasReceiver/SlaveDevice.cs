@@ -3,7 +3,6 @@ using SmartGas;
 using System.IO;
 using SmartGas.DatagramLayer.Datagrams;
 using SmartGas.PacketLayer;
-using SmartGas.Slave;
 using SmartGas.Helpers;
 using NLog;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using SmartGas.Layers.Objects.StdList.Helpers;
 using SmartGas.Objects;
 using System.Windows.Forms;
-using SmartGas.Objects.Forms;
 using SmartGas.DatagramLayer.Datagrams;
 using System.Windows.Forms.Design;
 using System.Reflection;

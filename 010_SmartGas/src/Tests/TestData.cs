@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SmartGas.WinForms.HelpersUC.Base;
 
 namespace SmartGas.Tests
 {

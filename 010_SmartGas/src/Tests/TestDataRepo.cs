@@ -3,6 +3,7 @@ using EvmeLix;
 using System.Linq;
 using System.IO;
 using System.Text;
+using SmartGas.WinForms.HelpersUC.Base;
 
 namespace SmartGas.Tests
 {

@@ -2,6 +2,7 @@ using EvmeLix;
 using System;
 using System.ComponentModel;
 using System.Linq;
+using SmartGas.WinForms.HelpersUC.Base;
 
 namespace SmartGas.Tests
 {

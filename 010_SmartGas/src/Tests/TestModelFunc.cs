@@ -1,7 +1,7 @@
 using EvmeLix;
 using SmartGas.DatagramLayer.Datagrams;
-using SmartGas.DataLink.Port;
 using System;
+using SmartGas.WinForms.HelpersUC.Base;
 
 namespace SmartGas.Tests
 {

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using SmartGas.WinForms.HelpersUC.Base;
 
 namespace SmartGas.Tests
 {

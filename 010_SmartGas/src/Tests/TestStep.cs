@@ -1,3 +1,4 @@
+using SmartGas.WinForms.HelpersUC.Base;
 namespace SmartGas.Tests
 {
     /// <summary>

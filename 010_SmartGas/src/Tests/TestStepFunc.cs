@@ -1,9 +1,9 @@
 using EvmeLix;
 using SmartGas.DatagramLayer;
 using SmartGas.DatagramLayer.Datagrams;
-using SmartGas.DataLink.Port;
 using SmartGas.Objects;
 using System;
+using SmartGas.WinForms.HelpersUC.Base;
 
 namespace SmartGas.Tests
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SmartGas.WinForms.HelpersUC.Base;
 
 namespace SmartGas.Tests
 {

@@ -1,8 +1,8 @@
 using EvmeLix;
 using NLog;
 using CyroLia.MultiInfoSMS.pl.plus.multiinfo.api1;
-using CyroLia.Common;
-using CyroLia.DatagramLayer.Datagrams;
+using SmartGas.Common;
+using SmartGas.DatagramLayer.Datagrams;
 using System;
 using System.Globalization;
 using System.IO;
@@ -122,7 +122,7 @@ namespace CyroLia.MultiInfoSMS
         {
             var h = DatagramReceived;
             if (h != null)
-                h(this, new DatagramSMSArgs(Dir.Input, datagram, time, phone));
+                h(this, new DatagramSMSArgs(Dir.Received, datagram, time, phone));
         }
 
         public void Dispose()

@@ -5,7 +5,7 @@ using System.Security.Cryptography.X509Certificates;
 
 using NLog;
 
-using CyroLia.DatagramLayer.Datagrams;
+using SmartGas.DatagramLayer.Datagrams;
 
 // Ustawianie polaczenia do multiinfo
 namespace CyroLia.MultiInfoSMS

@@ -7,8 +7,8 @@ using System.Threading;
 using NLog;
 
 using EvmeLix;
-using CyroLia.Common;
-using CyroLia.DatagramLayer.Datagrams;
+using SmartGas.Common;
+using SmartGas.DatagramLayer.Datagrams;
 
 // Odbior SMSow typu Binarnego
 namespace CyroLia.MultiInfoSMS
@@ -115,7 +115,7 @@ namespace CyroLia.MultiInfoSMS
         {
             var h = DatagramReceived;
             if (h != null)
-                h(this, new DatagramArgs(Dir.Input, datagram, DateTime.Now));
+                h(this, new DatagramArgs(Dir.Received, datagram, DateTime.Now));
         }
 
         public void Dispose()

@@ -5,8 +5,8 @@ using System;
 using NLog;
 
 using EvmeLix;
-using CyroLia.Common;
-using CyroLia.DatagramLayer.Datagrams;
+using SmartGas.Common;
+using SmartGas.DatagramLayer.Datagrams;
 
 // Wysyla datagramy w SMSach binarnych
 namespace CyroLia.MultiInfoSMS
@@ -42,7 +42,7 @@ namespace CyroLia.MultiInfoSMS
         {
             var h = DatagramSent;
             if (h != null)
-                h(this, new DatagramArgs(Dir.Output, datagram, DateTime.Now));
+                h(this, new DatagramArgs(Dir.Sent, datagram, DateTime.Now));
         }
 
         /// <summary>

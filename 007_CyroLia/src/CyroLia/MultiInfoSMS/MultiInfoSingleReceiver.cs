@@ -1,4 +1,4 @@
-using CyroLia.DatagramLayer.Datagrams;
+using SmartGas.DatagramLayer.Datagrams;
 using System;
 
 namespace CyroLia.MultiInfoSMS

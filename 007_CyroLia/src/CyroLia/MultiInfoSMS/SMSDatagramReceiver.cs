@@ -1,7 +1,7 @@
 using EvmeLix;
 using NLog;
-using CyroLia.Common;
-using CyroLia.DatagramLayer.Datagrams;
+using SmartGas.Common;
+using SmartGas.DatagramLayer.Datagrams;
 using System;
 using System.IO;
 
@@ -77,7 +77,7 @@ namespace CyroLia.MultiInfoSMS
         {
             var h = DatagramReceived;
             if (h != null)
-                h(this, new DatagramArgs(Dir.Input, datagram, time));
+                h(this, new DatagramArgs(Dir.Received, datagram, time));
         }
 
         public event EventHandler<DatagramArgs> DatagramReceived;

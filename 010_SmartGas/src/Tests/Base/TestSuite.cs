@@ -5,6 +5,7 @@ using SmartGas.Tests.DatagramTests;
 using EvmeLix;
 using System;
 using System.Linq;
+using WinU_SmartGas.Tests.Implementation;
 
 namespace SmartGas.Tests.Base
 {

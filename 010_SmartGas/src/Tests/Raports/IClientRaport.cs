@@ -1,6 +1,4 @@
 using System.IO;
-using SmartGas.WinForms.MainModules.Archives;
-using SmartGas.WinForms.MainModules.Logs;
 using SmartGas.Archive;
 
 namespace SmartGas.Tests.Raports

@@ -3,7 +3,6 @@ using System.Threading;
 using SmartGas.Tests;
 using EvmeLix;
 using SmartGas;
-using EvmeLix.Units;
 using NLog;
 
 using SmartGas;
@@ -11,7 +10,6 @@ using EvmeLix;
 using SmartGas.Objects;
 using SmartGas.DatagramLayer.Datagrams;
 using SmartGasSender;
-using SGSackProto;
 
 
 namespace SmartGas.WinForms.HelpersUC.Base

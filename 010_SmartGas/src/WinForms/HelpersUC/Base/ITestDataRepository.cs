@@ -1,3 +1,4 @@
+using SmartGas.Tests;
 namespace SmartGas.WinForms.HelpersUC.Base
 {
     /// <summary>

@@ -4,7 +4,6 @@ using SmartGas.Schedules;
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using SmartGas.Objects.Base;
 using EvmeLix;
 namespace SmartGas.WinForms.HelpersUC.Base
 {

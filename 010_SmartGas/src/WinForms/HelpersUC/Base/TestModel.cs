@@ -5,6 +5,7 @@ using System.Linq;
 using NLog;
 using SmartGas.Objects;
 using SmartGas.DatagramLayer.Datagrams;
+using SmartGas.Tests;
 
 namespace SmartGas.WinForms.HelpersUC.Base
 {

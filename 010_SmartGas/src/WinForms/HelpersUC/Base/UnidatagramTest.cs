@@ -1,7 +1,6 @@
 using SmartGas.Tests;
 using EvmeLix;
 using SmartGas;
-using EvmeLix.Units;
 using NLog;
 
 using SmartGas;
@@ -9,7 +8,6 @@ using EvmeLix;
 using SmartGas.Objects;
 using SmartGas.DatagramLayer.Datagrams;
 using SmartGasSender;
-using SGSackProto;
 
 
 namespace SmartGas.WinForms.HelpersUC.Base

@@ -1,8 +1,5 @@
 using System;
-using SmartGas.Extensions;
 using SmartGas.Properties;
-using SmartGas.Logic;
-using SmartGas.Layers.Config;
 
 namespace SmartGas.WinForms.UI.Schedules
 {

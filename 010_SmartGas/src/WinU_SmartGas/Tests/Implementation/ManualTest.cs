@@ -1,5 +1,6 @@
 using SmartGas;
 using SmartGas.Tests;
+using SmartGas.WinForms.HelpersUC.Base;
 
 namespace WinU_SmartGas.Tests.Implementation
 {

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-namespace CyroLia.Layers.Objects.StdList.Helpers
+namespace SmartGas.Layers.Objects.StdList.Helpers
 {
 	public class AccessLvlObj : PermissionObj,INotifyPropertyChanged
 	{
