@@ -221,10 +221,29 @@ namespace GalmeBex
             this.chkUser4 = new System.Windows.Forms.CheckBox();
             this.tbUPass4 = new System.Windows.Forms.TextBox();
             this.btnPassChange = new System.Windows.Forms.Button();
+            this.menuModem = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuAdvance = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuUpFirm = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuUpFirmGSM = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuUpGalmeBex = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuAutoUpdate = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuTransmitSniff = new System.Windows.Forms.ToolStripMenuItem();
+            this.lblModemInit = new System.Windows.Forms.Label();
+            this.tbModemInit = new System.Windows.Forms.TextBox();
+            this.groupAdrBook = new System.Windows.Forms.GroupBox();
+            this.gridAdrBook = new System.Windows.Forms.DataGridView();
+            this.btnAdrUse = new System.Windows.Forms.Button();
+            this.btnAdrSave = new System.Windows.Forms.Button();
+            this.groupAdvanced = new System.Windows.Forms.GroupBox();
+            this.lblDelayTCP = new System.Windows.Forms.Label();
+            this.nudDelayTCP = new System.Windows.Forms.NumericUpDown();
+            this.lblUpdateURL = new System.Windows.Forms.Label();
+            this.tbUpdateURL = new System.Windows.Forms.TextBox();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.tsPC = new System.Windows.Forms.ToolStripStatusLabel();
             this.tsCMB = new System.Windows.Forms.ToolStripStatusLabel();
             this.tsStatus = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tsProgress = new System.Windows.Forms.ToolStripProgressBar();
             this.menuStrip1.SuspendLayout();
             this.tabControl1.SuspendLayout();
             this.tabConnecting.SuspendLayout();
@@ -256,6 +275,8 @@ namespace GalmeBex
             this.groupLegend.SuspendLayout();
             this.groupAT.SuspendLayout();
             this.groupUsers.SuspendLayout();
+            this.groupAdrBook.SuspendLayout();
+            this.groupAdvanced.SuspendLayout();
             this.statusStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -282,13 +303,20 @@ namespace GalmeBex
             // menuSettings
             // 
             this.menuSettings.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menuChangePass});
+            this.menuChangePass,
+            this.menuModem,
+            this.menuAdvance,
+            this.menuUpFirm,
+            this.menuUpFirmGSM,
+            this.menuUpGalmeBex,
+            this.menuAutoUpdate});
             this.menuSettings.Name = "menuSettings";
             // 
             // menuHelp
             // 
             this.menuHelp.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menuAbout});
+            this.menuAbout,
+            this.menuTransmitSniff});
             this.menuHelp.Name = "menuHelp";
             // 
             // menuAbout
@@ -317,6 +345,8 @@ namespace GalmeBex
             this.tabConnecting.Controls.Add(this.groupILab);
             this.tabConnecting.Controls.Add(this.btnConnect);
             this.tabConnecting.Controls.Add(this.btnDisconnect);
+            this.tabConnecting.Controls.Add(this.groupAdrBook);
+            this.tabConnecting.Controls.Add(this.groupAdvanced);
             this.tabConnecting.Padding = new System.Windows.Forms.Padding(3);
             this.tabConnecting.UseVisualStyleBackColor = true;
             this.tabConnecting.Name = "tabConnecting";
@@ -399,6 +429,8 @@ namespace GalmeBex
             this.groupCom.Controls.Add(this.tbIP);
             this.groupCom.Controls.Add(this.lblIPPort);
             this.groupCom.Controls.Add(this.nudIPPort);
+            this.groupCom.Controls.Add(this.lblModemInit);
+            this.groupCom.Controls.Add(this.tbModemInit);
             this.groupCom.TabStop = false;
             this.groupCom.Location = new System.Drawing.Point(8, 8);
             this.groupCom.Name = "groupCom";
@@ -1998,12 +2030,149 @@ namespace GalmeBex
             this.btnPassChange.Size = new System.Drawing.Size(210, 26);
             this.btnPassChange.TabIndex = 8;
             // 
+            // menuModem
+            // 
+            this.menuModem.Click += new System.EventHandler(this.menuModem_Click);
+            this.menuModem.Name = "menuModem";
+            // 
+            // menuAdvance
+            // 
+            this.menuAdvance.Click += new System.EventHandler(this.menuAdvance_Click);
+            this.menuAdvance.Name = "menuAdvance";
+            // 
+            // menuUpFirm
+            // 
+            this.menuUpFirm.Click += new System.EventHandler(this.menuUpFirm_Click);
+            this.menuUpFirm.Name = "menuUpFirm";
+            // 
+            // menuUpFirmGSM
+            // 
+            this.menuUpFirmGSM.Click += new System.EventHandler(this.menuUpFirmGSM_Click);
+            this.menuUpFirmGSM.Name = "menuUpFirmGSM";
+            // 
+            // menuUpGalmeBex
+            // 
+            this.menuUpGalmeBex.Click += new System.EventHandler(this.menuUpGalmeBex_Click);
+            this.menuUpGalmeBex.Name = "menuUpGalmeBex";
+            // 
+            // menuAutoUpdate
+            // 
+            this.menuAutoUpdate.Click += new System.EventHandler(this.menuAutoUpdate_Click);
+            this.menuAutoUpdate.CheckOnClick = true;
+            this.menuAutoUpdate.Name = "menuAutoUpdate";
+            // 
+            // menuTransmitSniff
+            // 
+            this.menuTransmitSniff.Click += new System.EventHandler(this.menuTransmitSniff_Click);
+            this.menuTransmitSniff.Name = "menuTransmitSniff";
+            // 
+            // lblModemInit
+            // 
+            this.lblModemInit.AutoSize = true;
+            this.lblModemInit.Location = new System.Drawing.Point(10, 240);
+            this.lblModemInit.Name = "lblModemInit";
+            this.lblModemInit.Size = new System.Drawing.Size(150, 13);
+            this.lblModemInit.TabIndex = 19;
+            // 
+            // tbModemInit
+            // 
+            this.tbModemInit.Location = new System.Drawing.Point(170, 236);
+            this.tbModemInit.Name = "tbModemInit";
+            this.tbModemInit.Size = new System.Drawing.Size(190, 20);
+            this.tbModemInit.TabIndex = 20;
+            // 
+            // groupAdrBook
+            // 
+            this.groupAdrBook.Controls.Add(this.gridAdrBook);
+            this.groupAdrBook.Controls.Add(this.btnAdrUse);
+            this.groupAdrBook.Controls.Add(this.btnAdrSave);
+            this.groupAdrBook.TabStop = false;
+            this.groupAdrBook.Location = new System.Drawing.Point(8, 324);
+            this.groupAdrBook.Name = "groupAdrBook";
+            this.groupAdrBook.Size = new System.Drawing.Size(370, 156);
+            this.groupAdrBook.TabIndex = 5;
+            // 
+            // gridAdrBook
+            // 
+            this.gridAdrBook.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.gridAdrBook.MultiSelect = false;
+            this.gridAdrBook.RowHeadersWidth = 24;
+            this.gridAdrBook.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.gridAdrBook.Location = new System.Drawing.Point(8, 18);
+            this.gridAdrBook.Name = "gridAdrBook";
+            this.gridAdrBook.Size = new System.Drawing.Size(354, 100);
+            this.gridAdrBook.TabIndex = 0;
+            // 
+            // btnAdrUse
+            // 
+            this.btnAdrUse.UseVisualStyleBackColor = true;
+            this.btnAdrUse.Click += new System.EventHandler(this.btnAdrUse_Click);
+            this.btnAdrUse.Location = new System.Drawing.Point(8, 124);
+            this.btnAdrUse.Name = "btnAdrUse";
+            this.btnAdrUse.Size = new System.Drawing.Size(170, 26);
+            this.btnAdrUse.TabIndex = 1;
+            // 
+            // btnAdrSave
+            // 
+            this.btnAdrSave.UseVisualStyleBackColor = true;
+            this.btnAdrSave.Click += new System.EventHandler(this.btnAdrSave_Click);
+            this.btnAdrSave.Location = new System.Drawing.Point(192, 124);
+            this.btnAdrSave.Name = "btnAdrSave";
+            this.btnAdrSave.Size = new System.Drawing.Size(170, 26);
+            this.btnAdrSave.TabIndex = 2;
+            // 
+            // groupAdvanced
+            // 
+            this.groupAdvanced.Controls.Add(this.lblDelayTCP);
+            this.groupAdvanced.Controls.Add(this.nudDelayTCP);
+            this.groupAdvanced.Controls.Add(this.lblUpdateURL);
+            this.groupAdvanced.Controls.Add(this.tbUpdateURL);
+            this.groupAdvanced.TabStop = false;
+            this.groupAdvanced.Location = new System.Drawing.Point(386, 324);
+            this.groupAdvanced.Name = "groupAdvanced";
+            this.groupAdvanced.Size = new System.Drawing.Size(378, 156);
+            this.groupAdvanced.TabIndex = 6;
+            // 
+            // lblDelayTCP
+            // 
+            this.lblDelayTCP.AutoSize = true;
+            this.lblDelayTCP.Location = new System.Drawing.Point(10, 24);
+            this.lblDelayTCP.Name = "lblDelayTCP";
+            this.lblDelayTCP.Size = new System.Drawing.Size(150, 13);
+            this.lblDelayTCP.TabIndex = 0;
+            // 
+            // nudDelayTCP
+            // 
+            this.nudDelayTCP.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
+            this.nudDelayTCP.Maximum = new decimal(new int[] { 10000, 0, 0, 0 });
+            this.nudDelayTCP.Value = new decimal(new int[] { 0, 0, 0, 0 });
+            this.nudDelayTCP.Location = new System.Drawing.Point(170, 20);
+            this.nudDelayTCP.Name = "nudDelayTCP";
+            this.nudDelayTCP.Size = new System.Drawing.Size(80, 20);
+            this.nudDelayTCP.TabIndex = 1;
+            // 
+            // lblUpdateURL
+            // 
+            this.lblUpdateURL.AutoSize = true;
+            this.lblUpdateURL.Location = new System.Drawing.Point(10, 52);
+            this.lblUpdateURL.Name = "lblUpdateURL";
+            this.lblUpdateURL.Size = new System.Drawing.Size(150, 13);
+            this.lblUpdateURL.TabIndex = 2;
+            // 
+            // tbUpdateURL
+            // 
+            this.tbUpdateURL.Location = new System.Drawing.Point(10, 70);
+            this.tbUpdateURL.Name = "tbUpdateURL";
+            this.tbUpdateURL.Size = new System.Drawing.Size(356, 20);
+            this.tbUpdateURL.TabIndex = 3;
+            // 
             // statusStrip1
             // 
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsPC,
             this.tsCMB,
-            this.tsStatus});
+            this.tsStatus,
+            this.tsProgress});
             this.statusStrip1.Location = new System.Drawing.Point(0, 540);
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.Size = new System.Drawing.Size(780, 22);
@@ -2021,6 +2190,10 @@ namespace GalmeBex
             // 
             this.tsStatus.Name = "tsStatus";
             // 
+            // tsProgress
+            // 
+            this.tsProgress.Name = "tsProgress";
+            // 
             // Form1
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -2037,6 +2210,10 @@ namespace GalmeBex
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
+            this.groupAdvanced.ResumeLayout(false);
+            this.groupAdvanced.PerformLayout();
+            this.groupAdrBook.ResumeLayout(false);
+            this.groupAdrBook.PerformLayout();
             this.groupUsers.ResumeLayout(false);
             this.groupUsers.PerformLayout();
             this.groupAT.ResumeLayout(false);
@@ -2295,9 +2472,28 @@ namespace GalmeBex
         private System.Windows.Forms.CheckBox chkUser4;
         private System.Windows.Forms.TextBox tbUPass4;
         private System.Windows.Forms.Button btnPassChange;
+        private System.Windows.Forms.ToolStripMenuItem menuModem;
+        private System.Windows.Forms.ToolStripMenuItem menuAdvance;
+        private System.Windows.Forms.ToolStripMenuItem menuUpFirm;
+        private System.Windows.Forms.ToolStripMenuItem menuUpFirmGSM;
+        private System.Windows.Forms.ToolStripMenuItem menuUpGalmeBex;
+        private System.Windows.Forms.ToolStripMenuItem menuAutoUpdate;
+        private System.Windows.Forms.ToolStripMenuItem menuTransmitSniff;
+        private System.Windows.Forms.Label lblModemInit;
+        private System.Windows.Forms.TextBox tbModemInit;
+        private System.Windows.Forms.GroupBox groupAdrBook;
+        private System.Windows.Forms.DataGridView gridAdrBook;
+        private System.Windows.Forms.Button btnAdrUse;
+        private System.Windows.Forms.Button btnAdrSave;
+        private System.Windows.Forms.GroupBox groupAdvanced;
+        private System.Windows.Forms.Label lblDelayTCP;
+        private System.Windows.Forms.NumericUpDown nudDelayTCP;
+        private System.Windows.Forms.Label lblUpdateURL;
+        private System.Windows.Forms.TextBox tbUpdateURL;
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ToolStripStatusLabel tsPC;
         private System.Windows.Forms.ToolStripStatusLabel tsCMB;
         private System.Windows.Forms.ToolStripStatusLabel tsStatus;
+        private System.Windows.Forms.ToolStripProgressBar tsProgress;
     }
 }

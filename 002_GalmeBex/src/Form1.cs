@@ -10,7 +10,7 @@ namespace GalmeBex
     public partial class Form1 : Form
     {
         private CmbLink link;
-        private string modemInit = "ATZ";
+        private string modemInit;
 
         public Form1()
         {
@@ -19,6 +19,7 @@ namespace GalmeBex
             setTexts();
             initSettings();
             initDevice();
+            initUpgrade();
             cbBaud.SelectedItem = "9600";
             cbUser.SelectedIndex = 0;
             cbPort.Items.AddRange(System.IO.Ports.SerialPort.GetPortNames());
@@ -118,7 +119,9 @@ namespace GalmeBex
         /// </summary>
         public void Connect()
         {
+            applyAdvanced();
             link = new CmbLink();
+            link.Transmit += link_Transmit;
             link.TimeOut = (int)nudTimeout.Value * 1000;
             tsStatus.Text = lng.LOWBOX.TOOLSTRIP.Conning;
             try
@@ -200,11 +203,14 @@ namespace GalmeBex
         private void Form1_Shown(object sender, EventArgs e)
         {
             if (Program.autoConnect) run(Connect);
+            if (Properties.Settings.Default.AutoUpdate) checkUpdateAsk(true);
         }
 
         private void Form1_FormClosed(object sender, FormClosedEventArgs e)
         {
             try { Disconnect(); } catch { }
+            applyAdvanced();
+            Properties.Settings.Default.Save();
         }
 
         private void menuAbout_Click(object sender, EventArgs e)

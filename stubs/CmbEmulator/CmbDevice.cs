@@ -25,6 +25,9 @@ namespace CmbEmulator
         public readonly List<byte[]> Log = new List<byte[]>();
         private uint logCounter;
         private bool atMode;
+        /// <summary>Firmware half-pages (512 B) received by FWP, by number; applied at RST.</summary>
+        private readonly Dictionary<int, byte[]> halfPages = new Dictionary<int, byte[]>();
+        private int lastHalf = -1;
         public int Csq = 18;
         private TimeSpan clockOffset = TimeSpan.Zero;
         private byte clockMode = (byte)'1';
@@ -80,6 +83,54 @@ namespace CmbEmulator
                 if (end) break;
             }
             return reply;
+        }
+
+        /// <summary>Two half-pages numbered n, n+1 (XOR 0xA1), each numbering above the last one.</summary>
+        private byte[] firmwarePage(byte[] data)
+        {
+            if (data.Length != 1028) return null;
+            byte[] p = new byte[data.Length];
+            for (int i = 0; i < p.Length; i++) p[i] = (byte)(data[i] ^ 0xA1);
+            int n1 = p[0] | p[1] << 8, n2 = p[514] | p[515] << 8;
+            if (n1 % 2 != 0 || n2 != n1 + 1 || n1 <= lastHalf) return null;
+            byte[] h1 = new byte[512], h2 = new byte[512];
+            Array.Copy(p, 2, h1, 0, 512);
+            Array.Copy(p, 516, h2, 0, 512);
+            halfPages[n1] = h1;
+            halfPages[n2] = h2;
+            lastHalf = n2;
+            return new byte[0];
+        }
+
+        /// <summary>At restart: the version is the first 3 bytes at 0x10000 (half-page 74).</summary>
+        private void upgrade()
+        {
+            byte[] h;
+            if (halfPages.TryGetValue(74, out h))
+            {
+                Version = h[0] + "." + h[1] + "." + h[2];
+                Frames["FVER"] = fver();
+                AddEvent("FW", "1", Version, DateTime.Now + clockOffset);
+            }
+            halfPages.Clear();
+            lastHalf = -1;
+        }
+
+        /// <summary>
+        /// A CMB firmware file (.fvc) for tests and runs: TI-TXT with the version at 0x10000,
+        /// encoded by PrineNex-03's own codec (myLib.myDeCoder with myStrings.KeyCode) and its MD5.
+        /// </summary>
+        public static byte[] MakeFirmware(string version)
+        {
+            string[] v = version.Split('.');
+            string txt = "@5C00\n31 40 00 24 B2 40 80 5A 20 01 3F 40 00 00 3F 90\n01 00 0C 20\n@10000\n"
+                + int.Parse(v[0]).ToString("X2") + " " + int.Parse(v[1]).ToString("X2") + " " + int.Parse(v[2]).ToString("X2") + "\nq\n";
+            byte[] plain = Encoding.UTF8.GetBytes(txt);
+            byte[] coded = myLib.myDeCoder(plain, 0, plain.Length, myStrings.KeyCode);
+            byte[] file = new byte[coded.Length + 16];
+            coded.CopyTo(file, 0);
+            myLib.getMD5(plain).CopyTo(file, coded.Length);
+            return file;
         }
 
         /// <summary>DIAG frame of structure version 5: voltages, temperature, battery, IP, CSQ, inputs, counters.</summary>
@@ -199,8 +250,11 @@ namespace CmbEmulator
                 case "RSTL":
                     Log.Clear();
                     return new byte[0];
+                case "FWP":
+                    return firmwarePage(data);
                 case "RST":
                     s.User = -1;
+                    upgrade();
                     AddEvent("RS", "1", "", DateTime.Now + clockOffset);
                     return new byte[0];
                 case "NUSR":

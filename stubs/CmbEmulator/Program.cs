@@ -2,6 +2,7 @@
 // 127.0.0.1 (GPRS), over an AT-modem front on TCP (dial-up CSD), and, when socat is there, over
 // two ptys bridged to those ports: /tmp/ttyCMB0 (local cable) and /tmp/ttyMODEM0 (local modem).
 // Usage: mono CmbEmulator.exe [port (4001; UDP the same)] [modemPort (4002)]
+//        mono CmbEmulator.exe fvc VERSION FILE   (writes a firmware file, see CmbDevice.MakeFirmware)
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -160,6 +161,11 @@ namespace CmbEmulator
 
         public static void Main(string[] args)
         {
+            if (args.Length == 3 && args[0] == "fvc")
+            {
+                System.IO.File.WriteAllBytes(args[2], CmbDevice.MakeFirmware(args[1]));
+                return;
+            }
             int port = args.Length > 0 ? int.Parse(args[0]) : 4001;
             int modemPort = args.Length > 1 ? int.Parse(args[1]) : 4002;
             Emulator e = new Emulator(port, modemPort);

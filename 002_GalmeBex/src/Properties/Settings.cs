@@ -10,5 +10,41 @@ namespace GalmeBex.Properties
         {
             get { return defaultInstance; }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://ftp.updates.example/FTP_elektro/")]
+        public string UpdateURL
+        {
+            get { return ((string)(this["UpdateURL"])); }
+            set { this["UpdateURL"] = value; }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("ATZ")]
+        public string ModemInit
+        {
+            get { return ((string)(this["ModemInit"])); }
+            set { this["ModemInit"] = value; }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int DelayTCP
+        {
+            get { return ((int)(this["DelayTCP"])); }
+            set { this["DelayTCP"] = value; }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool AutoUpdate
+        {
+            get { return ((bool)(this["AutoUpdate"])); }
+            set { this["AutoUpdate"] = value; }
+        }
     }
 }
