@@ -2,7 +2,7 @@
 export MONO_IOMAP=all
 packages="mono-devel libmono-system-windows-forms4.0-cil libmono-system-web-services4.0-cil
   libmono-system-data4.0-cil libmono-system-xml-linq4.0-cil libmono-system-configuration4.0-cil
-  libgdiplus xvfb xauth socat gcc libc6-dev x11-utils"
+  libgdiplus xvfb xauth socat gcc libc6-dev"
 
 ensure_packages() {
   local missing=""
@@ -26,9 +26,9 @@ ensure_display() {
   fi
 }
 
-# stubs/ptyshim: lets Mono's SerialPort open a pty (see README, "Stand-ins"); LD_PRELOAD for all runs.
-ensure_ptyshim() {
-  local so="$PWD/stubs/ptyshim/libptyshim.so"
-  [ -f "$so" ] || gcc -shared -fPIC -o "$so" stubs/ptyshim/ptyshim.c -ldl
-  export LD_PRELOAD="$so"
+# Mono opens a pty (socat link) as a serial port only with this LD_PRELOAD library (stubs/serial-shim).
+ensure_serial_shim() {
+  local so=stubs/serial-shim/libserialshim.so
+  [ -f "$so" ] || stubs/serial-shim/build.sh >/dev/null
+  export LD_PRELOAD="$PWD/$so${LD_PRELOAD:+:$LD_PRELOAD}"
 }

@@ -1,6 +1,4 @@
 using EvmeLix.Model;
-using EvmeLix.Properties;
-using EvmeLix.Utils;
 using System;
 
 namespace EvmeLix.UI

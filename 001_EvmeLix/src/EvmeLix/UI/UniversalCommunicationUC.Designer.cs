@@ -1,8 +1,5 @@
 using EvmeLix.BluetoothSP;
-using EvmeLix.ErrorCodes;
-using EvmeLix.Interfaces;
 using EvmeLix.Model;
-using EvmeLix.Utils;
 using EvmeLix.SerialPort;
 using EvmeLix.Factories;
 using EvmeLix.WinForms.UI;

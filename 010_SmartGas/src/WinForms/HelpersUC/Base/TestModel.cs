@@ -5,6 +5,7 @@ using System.Linq;
 using NLog;
 using SmartGas.Objects;
 using SmartGas.DatagramLayer.Datagrams;
+using SmartGas.Tests;
 
 namespace SmartGas.WinForms.HelpersUC.Base
 {
@@ -202,7 +203,7 @@ namespace SmartGas.WinForms.HelpersUC.Base
             {
                 lock (lockObj)
                 {
-                    DataTransmission.Add(new DataAllArg(e.Data, e.TimeStamp, DataDirection.TX));
+                    DataTransmission.Add(new DataAllArg(e.Data, e.TimeStamp, DataDirection.Sended));
                 }
             }
         }
@@ -214,7 +215,7 @@ namespace SmartGas.WinForms.HelpersUC.Base
             {
                 lock (lockObj)
                 {
-                    DataTransmission.Add(new DataAllArg(e.Data, e.TimeStamp, DataDirection.RX));
+                    DataTransmission.Add(new DataAllArg(e.Data, e.TimeStamp, DataDirection.Received));
                 }                
             }
         }
