@@ -49,6 +49,7 @@ namespace Embedded.Tests.EvmeLixUI
                 Assert.Equal(38400, ((SerialPortSettings)serial.GetConfig()).Baud);
                 Assert.True(serial.Open());
                 serial.Close();
+                uc.SaveAllToXML(file);
 
                 // The modem channel takes the port of the modem tab, not the serial tab.
                 uc.Mode = CommunicationMode.Modem;
@@ -69,6 +70,7 @@ namespace Embedded.Tests.EvmeLixUI
             var saved = new UniversalCommunicationSettingsXML(file);
             Assert.Equal(CommunicationMode.Internet, saved.Mode);
             Assert.Equal(port, new InternetSettingsXML(file).Port);
+            Assert.Contains(">38400<", File.ReadAllText(file));
             using (var form = new Form())
             {
                 var uc = new UniversalCommunicationUC();
