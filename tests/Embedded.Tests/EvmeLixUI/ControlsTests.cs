@@ -72,6 +72,17 @@ namespace Embedded.Tests.EvmeLixUI
                 send.PerformClick();
                 Assert.True(Wait(() => { lock (log) return log.Contains("AT\r\n\x1A"); }, () => comm.Read()));
                 Assert.True(Wait(() => File.Exists(txtLog) && File.ReadAllText(txtLog).Contains("41 54 0D 0A 1A"), () => comm.Read()));
+
+                // A binary log holds the raw bytes of both directions.
+                var binLog = Path.ChangeExtension(txtLog, ".bin");
+                typeof(DebugerUC).GetField("isBinary", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dbg, true);
+                typeof(DebugerUC).GetField("logToFile", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dbg, binLog);
+                Find<CheckBox>(dbg, "chckHEX").Checked = true;
+                txt.Text = "A5";
+                send.PerformClick();
+                Assert.True(Wait(() => File.Exists(binLog) && File.ReadAllBytes(binLog).Length == 2, () => comm.Read()));
+                Assert.Equal(new byte[] { 0xA5, 0xA5 }, File.ReadAllBytes(binLog));
+                File.Delete(binLog);
                 dbg.Stop();
             }
             comm.Close();
