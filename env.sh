@@ -2,7 +2,7 @@
 export MONO_IOMAP=all
 packages="mono-devel libmono-system-windows-forms4.0-cil libmono-system-web-services4.0-cil
   libmono-system-data4.0-cil libmono-system-xml-linq4.0-cil libmono-system-configuration4.0-cil
-  libgdiplus xvfb xauth socat gcc libc6-dev"
+  libgdiplus xvfb xauth socat gcc libc6-dev python3-pyftpdlib"
 
 ensure_packages() {
   local missing=""

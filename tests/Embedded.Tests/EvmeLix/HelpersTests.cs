@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Threading;
 using EvmeLix;
@@ -98,6 +100,43 @@ namespace Embedded.Tests.EvmeLixTests
             File.Delete(dest);
             server.Join(3000);
             http.Stop();
+        }
+        [Fact]
+        public void Ftp_UploadsListsDownloadsAndDeletesOnLocalServer()
+        {
+            var root = Path.Combine(Path.GetTempPath(), "ftp-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            int port;
+            ChannelTests.Listen(out port).Stop();
+            var script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/ftp-server/ftp_server.py");
+            var srv = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{script}\" {port} \"{root}\" serwis haslo")
+            { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
+            try
+            {
+                Assert.True(ChannelTests.WaitFor(() => { try { new System.Net.Sockets.TcpClient("127.0.0.1", port).Close(); return true; } catch { return false; } }, 10000));
+                var cred = new NetworkCredential("serwis", "haslo");
+                var server = "ftp://127.0.0.1:" + port + "/";
+                var body = System.Text.Encoding.ASCII.GetBytes("konfiguracja");
+                Assert.Equal(FtpStatusCode.ClosingData, FTPHelpers.UploadFTPFile(server, "cts04", "sub", "/cfg.bin", new MemoryStream(body), cred));
+                Assert.Equal(body, File.ReadAllBytes(Path.Combine(root, "cts04", "sub", "cfg.bin")));
+                Assert.Equal(new[] { "cfg.bin" }, FTPHelpers.ListFtpDir(server + "cts04/sub/", cred).Select(Path.GetFileName));
+                long size;
+                Assert.Equal(FtpStatusCode.FileStatus, FTPHelpers.GetFileSize(server + "cts04/sub/cfg.bin", cred, out size));
+                Assert.Equal(body.Length, size);
+                DateTime time;
+                Assert.Equal(FtpStatusCode.FileStatus, FTPHelpers.GetFileDateTime(server + "cts04/sub/cfg.bin", cred, out time));
+                Assert.True(Math.Abs((time - DateTime.Now).TotalHours) < 24);
+                Assert.Equal(body, FTPHelpers.DownloadFTPFile(server + "cts04/sub/cfg.bin", cred));
+                Assert.Equal(FtpStatusCode.FileActionOK, FTPHelpers.DeleteFTPFile(server + "cts04/sub/cfg.bin", cred));
+                Assert.False(File.Exists(Path.Combine(root, "cts04", "sub", "cfg.bin")));
+                Assert.Null(FTPHelpers.DownloadFTPFile(server + "cts04/sub/cfg.bin", cred));
+            }
+            finally
+            {
+                srv.Kill();
+                srv.WaitForExit(3000);
+                Directory.Delete(root, true);
+            }
         }
     }
 }
