@@ -13,7 +13,11 @@ namespace EvmeLix
         FullDateTime,
         RecordedDateTime,
         DailyDateTime,
-        TimeAndDate
+        TimeAndDate,
+        /// <summary>
+        /// Data i czas w układzie pełnym (jak FullDateTime)
+        /// </summary>
+        Generic = FullDateTime
     }
 
     /// <summary>
@@ -157,39 +161,48 @@ namespace EvmeLix
     }
 
     /// <summary>
-    /// Opis zdarzenia z tablicy ZD
+    /// Opis zdarzenia z tablicy ZD: kod, opis i indeksy parametrów DP zapisywanych ze zdarzeniem
     /// </summary>
     [Serializable]
     public class ZDTable_Param : Param
     {
         public ZDTable_Param() { }
 
-        public ZDTable_Param(UInt16 code, string description)
+        public ZDTable_Param(UInt16 idx, byte code, string description, params UInt16[] parameters)
         {
-            Index = code;
+            Index = idx;
+            Code = code;
             Description = description;
+            Parameters = parameters;
             using (var gmWr = GazModemReaderWriterFactory.CreateGazModemWriter())
             {
+                gmWr.WriteByte(code);
                 gmWr.WriteZTStringValue(description);
+                gmWr.WriteByte(ParametersNum);
+                foreach (var p in parameters) gmWr.WriteWordValue(p);
                 Data = gmWr.RawData;
             }
         }
 
+        public byte Code { get; private set; }
+
         public string Description { get; private set; }
 
-        /// <summary>
-        /// Kod zdarzenia (indeks w tablicy ZD)
-        /// </summary>
-        public UInt16 Code { get { return Index; } }
+        public byte ParametersNum { get { return (byte)Parameters.Length; } }
+
+        public UInt16[] Parameters { get; private set; }
 
         protected override void Init(IGazModemReader gmRd, IGMDataStorage device)
         {
+            Code = gmRd.GetByte();
             Description = gmRd.GetASCIIZValue();
+            Parameters = new UInt16[gmRd.GetByte()];
+            for (int i = 0; i < Parameters.Length; i++) Parameters[i] = gmRd.GetWordValue();
         }
 
         public override string ToString()
         {
-            return String.Format("{0}) {1}", Index, Description);
+            return String.Format("{0}) {1}", Code, Description);
         }
     }
 

@@ -40,7 +40,7 @@ namespace EvmeLix
         void WriteBoolean(bool value);
         void WriteZTStringValue(string value);
         void WriteZTStrings(params string[] values);
-        void WriteDateTime(DateTime value, GMDateTime timeType);
+        void WriteDateTime(GMDateTime timeType, DateTime value);
         void WriteValue(GMDataType type, object value);
     }
 
@@ -167,7 +167,7 @@ namespace EvmeLix
             foreach (var s in values) WriteZTStringValue(s);
         }
 
-        public void WriteDateTime(DateTime value, GMDateTime timeType)
+        public void WriteDateTime(GMDateTime timeType, DateTime value)
         {
             wr.Write(RawDataFactory.GetData(value, timeType));
         }

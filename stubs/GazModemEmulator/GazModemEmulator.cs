@@ -50,7 +50,7 @@ namespace GazModemEmulator
             new DpRow("Alarm", "", 0, 0x10 | (byte)GMDataType.BOOL, false),
         };
         public List<ushort> KWDB = new List<ushort> { 0, 1, 2, 3, 4 };
-        public List<string> ZD = new List<string> { "*Otwarcie obudowy", "-Brak zasilania", "Zmiana konfiguracji" };
+        public List<ZDTable_Param> ZD = new List<ZDTable_Param> { new ZDTable_Param(0, 1, "*Otwarcie obudowy"), new ZDTable_Param(1, 2, "-Brak zasilania", 2), new ZDTable_Param(2, 5, "Zmiana konfiguracji", 0, 1) };
         public List<ushort> Momentary = new List<ushort> { 0, 1 };
         public TimeSpan ClockOffset = TimeSpan.Zero;
         /// <summary>Ramki odebrane (do podglądu)</summary>
@@ -184,7 +184,7 @@ namespace GazModemEmulator
                 case 0x01:
                     return Reply(req, ok, Table(req, DP, (w, r) => { w.WriteZTStrings(r.Name, r.Unit); w.WriteShortInt(r.Exp); w.WriteByte(r.Extra); }));
                 case 0x03:
-                    return Reply(req, ok, Table(req, ZD, (w, r) => w.WriteZTStringValue(r)));
+                    return Reply(req, ok, Table(req, ZD, (w, r) => w.WriteBytes(r.Data)));
                 case 0x05:
                     return Reply(req, ok, Table(req, KWDB, (w, r) => w.WriteWordValue(r)));
                 case 0x25:

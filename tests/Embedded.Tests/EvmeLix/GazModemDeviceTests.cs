@@ -56,7 +56,8 @@ namespace Embedded.Tests.EvmeLixTests
             var zd = new GazModemRequest<ZDParams>(dev.DataProtocol, 0x03, RawDataFactory.GetData(10, 1), 1).GetResponse();
             Assert.Equal(GMResult.Ok, zd.Result);
             Assert.Equal(new[] { "-Brak zasilania", "Zmiana konfiguracji" }, zd.Answer.Parameters.Select(p => p.Description));
-            Assert.Equal(2, zd.Answer.Parameters[1].Code);
+            Assert.Equal(new[] { 2, 5 }, zd.Answer.Parameters.Select(p => (int)p.Code));
+            Assert.Equal(new ushort[] { 0, 1 }, zd.Answer.Parameters[1].Parameters);
 
             var vals = new GazModemRequest<CurrentValuesGM2>(dev.DataProtocol, 0x0D, RawDataFactory.GetData(5, 0), 1) { Storage = dev }.GetResponse().Answer.Parameters;
             Assert.Equal(new object[] { 12345u, (short)2150, 101.3f, "Stacja 1", false }, vals.Select(v => v.Value));

@@ -78,7 +78,7 @@ namespace Embedded.Tests.EvmeLixTests
             using (var w = GazModemReaderWriterFactory.CreateGazModemWriter())
             {
                 foreach (var v in values) w.WriteValue(v.Key, v.Value);
-                foreach (GMDateTime dt in Enum.GetValues(typeof(GMDateTime))) w.WriteDateTime(t, dt);
+                foreach (var dt in new[] { GMDateTime.FullDateTime, GMDateTime.RecordedDateTime, GMDateTime.DailyDateTime, GMDateTime.TimeAndDate }) w.WriteDateTime(dt, t);
                 raw = w.RawData;
             }
             using (var r = GazModemReaderWriterFactory.CreateGazModemReader(raw))
@@ -140,7 +140,7 @@ namespace Embedded.Tests.EvmeLixTests
                 w.WriteDWordValue(40);
                 for (int rec = 0; rec < 2; rec++)
                 {
-                    w.WriteDateTime(t.AddMinutes(rec), GMDateTime.FullDateTime);
+                    w.WriteDateTime(GMDateTime.FullDateTime, t.AddMinutes(rec));
                     w.WriteByte(0); w.WriteDWordValue((uint)(100 + rec));
                     w.WriteByte(1); w.WriteValue(GMDataType.SHORT, (short)(-rec));
                 }
@@ -162,7 +162,7 @@ namespace Embedded.Tests.EvmeLixTests
                 Info = new DeviceInfo09(Plate("EMU", "EMU-GM2", "1", "2", "3")),
                 DP = new DPTable(Dp()),
                 KWDB = new KWDBTable(new[] { new KWDBTableParam(0, 1), new KWDBTableParam(1, 0) }),
-                ZD = new ZDTable(new[] { new ZDTable_Param(3, "*Otwarcie") }),
+                ZD = new ZDTable(new[] { new ZDTable_Param(0, 3, "*Otwarcie", 0, 1) }),
             };
             var file = Path.GetTempFileName();
             GMTables.Serialize(tables, file);
@@ -171,6 +171,7 @@ namespace Embedded.Tests.EvmeLixTests
             Assert.Equal("T", back.DP[1].Name);
             Assert.Equal(new ushort[] { 1, 0 }, back.KWDB.Parameters.Select(p => p.Position));
             Assert.Equal(3, back.ZD.Parameters[0].Code);
+            Assert.Equal(new ushort[] { 0, 1 }, back.ZD.Parameters[0].Parameters);
             // A file holding a type from another assembly is refused.
             using (var fs = File.Create(file))
                 new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(fs, new Uri("http://127.0.0.1/"));
