@@ -139,12 +139,49 @@ namespace EvmeLix
             SerialNumber = gmRd.GetASCIIZValue();
             DPTableVersion = gmRd.GetASCIIZValue();
             ZDTableVersion = gmRd.GetASCIIZValue();
+            InitExtra(gmRd);
             OtherInfo = gmRd.GetASCIIZValues();
+        }
+
+        /// <summary>
+        /// Pola między wersjami tablic a pozostałymi informacjami
+        /// </summary>
+        protected virtual void InitExtra(IGazModemReader gmRd)
+        {
         }
 
         public override string ToString()
         {
             return String.Format("{0} {1} {2}", Manufacturer, DeviceType, SerialNumber);
+        }
+    }
+
+    /// <summary>
+    /// Tabliczka znamionowa (funkcja 0x27): jak 0x09, a po wersjach tablic wersja KWDB i indeksy
+    /// ostatnich rekordów archiwów R, D, C, Z, ZM (dword)
+    /// </summary>
+    [Serializable]
+    public class DeviceInfo27 : DeviceInfo09
+    {
+        public DeviceInfo27(byte[] data, IGMDataStorage storage = null)
+            : base(data, storage)
+        { }
+
+        public string KWDBVersion { get; private set; }
+        public uint IndexR { get; private set; }
+        public uint IndexD { get; private set; }
+        public uint IndexC { get; private set; }
+        public uint IndexZ { get; private set; }
+        public uint IndexZM { get; private set; }
+
+        protected override void InitExtra(IGazModemReader gmRd)
+        {
+            KWDBVersion = gmRd.GetASCIIZValue();
+            IndexR = gmRd.GetDWordValue();
+            IndexD = gmRd.GetDWordValue();
+            IndexC = gmRd.GetDWordValue();
+            IndexZ = gmRd.GetDWordValue();
+            IndexZM = gmRd.GetDWordValue();
         }
     }
 
