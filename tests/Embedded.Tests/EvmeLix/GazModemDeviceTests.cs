@@ -63,6 +63,14 @@ namespace Embedded.Tests.EvmeLixTests
             Assert.Equal(new object[] { 12345u, (short)2150, 101.3f, "Stacja 1", false }, vals.Select(v => v.Value));
             Assert.Equal(21.5, (double)new DPItem(vals[1].DPParam).GetValue(vals[1].Value), 6);
 
+            // With session addressing each frame carries the next sender address and only the
+            // answer sent back to it is taken.
+            var ses = Protocol();
+            ses.SesIDActive = true;
+            ses.StartSA = 100;
+            Assert.Equal(101, ses.Send(FrameFactory.CreateFrame(1, 0x09), true).ReceiverAddress);
+            Assert.Equal(102, ses.Send(FrameFactory.CreateFrame(1, 0x09), true).ReceiverAddress);
+
             // Another address does not answer: null after the retries.
             Assert.Null(new GazModem2Device(Protocol(), 2).GetDeviceInfo09());
         }
