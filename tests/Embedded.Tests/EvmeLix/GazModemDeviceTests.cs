@@ -56,11 +56,20 @@ namespace Embedded.Tests.EvmeLixTests
             var zd = new GazModemRequest<ZDParams>(dev.DataProtocol, 0x03, RawDataFactory.GetData(10, 1), 1).GetResponse();
             Assert.Equal(GMResult.Ok, zd.Result);
             Assert.Equal(new[] { "-Brak zasilania", "Zmiana konfiguracji" }, zd.Answer.Parameters.Select(p => p.Description));
-            Assert.Equal(2, zd.Answer.Parameters[1].Code);
+            Assert.Equal(new[] { 2, 5 }, zd.Answer.Parameters.Select(p => (int)p.Code));
+            Assert.Equal(new ushort[] { 0, 1 }, zd.Answer.Parameters[1].Parameters);
 
             var vals = new GazModemRequest<CurrentValuesGM2>(dev.DataProtocol, 0x0D, RawDataFactory.GetData(5, 0), 1) { Storage = dev }.GetResponse().Answer.Parameters;
             Assert.Equal(new object[] { 12345u, (short)2150, 101.3f, "Stacja 1", false }, vals.Select(v => v.Value));
             Assert.Equal(21.5, (double)new DPItem(vals[1].DPParam).GetValue(vals[1].Value), 6);
+
+            // With session addressing each frame carries the next sender address and only the
+            // answer sent back to it is taken.
+            var ses = Protocol();
+            ses.SesIDActive = true;
+            ses.StartSA = 100;
+            Assert.Equal(101, ses.Send(FrameFactory.CreateFrame(1, 0x09), true).ReceiverAddress);
+            Assert.Equal(102, ses.Send(FrameFactory.CreateFrame(1, 0x09), true).ReceiverAddress);
 
             // Another address does not answer: null after the retries.
             Assert.Null(new GazModem2Device(Protocol(), 2).GetDeviceInfo09());
