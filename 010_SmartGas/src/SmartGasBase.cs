@@ -144,6 +144,10 @@ namespace SmartGas
 
     public void Connect(DatagramsCommunication lr, Func<bool> toDo = null)
     {
+      // The link's channel becomes the active connection, which is opened below.
+      if (lr.Comm != null) {
+        ActiveConnection = lr.Comm;
+      }
       DatagramReceiver = lr.DatagramReceiver;
       DatagramSender = lr.DatagramSender;
       // The receiver is optional. Every later use of DatagramReceiver checks for null, except
@@ -154,8 +158,8 @@ namespace SmartGas
       DatagramSender.DatagramSent += datagramSender_DatagramSent;
       FactoryDtg.DatagramCreationPolicy = lr.DatagramCreationPolicy;
       bool b = true;
-      // With no ActiveConnection there is no port to open, so b stays true and the link runs on
-      // the given sender and receiver alone.
+      // With no channel there is no port to open, so b stays true and the link runs on the given
+      // sender and receiver alone.
       if (comm != null) {
         b = comm.Open();
       }

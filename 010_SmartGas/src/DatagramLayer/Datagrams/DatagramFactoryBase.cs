@@ -31,7 +31,7 @@ namespace SmartGas.DatagramLayer.Datagrams
             // References start at 1. The meaning of the second argument is defined by
             // ReferenceDatagramNumber.
             this.RefGenerator = new ReferenceDatagramNumber(1, true);
-            AcknoledgePolicy = (byte)AckPolicy.NoAck;
+            AcknoledgePolicy = (byte)AckPolicy.NONE;
         }
 
         private bool m_OnlyMultidatagrams;
@@ -82,7 +82,7 @@ namespace SmartGas.DatagramLayer.Datagrams
         protected virtual bool IncludeAck(byte totalC, byte currN)
         {
             // OnlyLast requests an ack only on the final part.
-            if (AcknoledgePolicy == (byte)AckPolicy.OnlyLast)
+            if (AcknoledgePolicy == (byte)AckPolicy.Last)
             {
                 if (totalC == currN)
                     return true;
@@ -91,7 +91,7 @@ namespace SmartGas.DatagramLayer.Datagrams
             }
             // Any other policy value is used as a divisor. For example, with 3, parts 3 and 6 ask
             // for an ack, and the last part always does.
-            if (AcknoledgePolicy == (byte)AckPolicy.NoAck)
+            if (AcknoledgePolicy == (byte)AckPolicy.NONE)
                 return false;
             // A policy byte of 0 that is neither OnlyLast nor NoAck would cause a division by
             // zero.
@@ -116,7 +116,7 @@ namespace SmartGas.DatagramLayer.Datagrams
             // The strict < means data of exactly the reduced maximum size goes as a multidatagram.
             // Any ack policy other than NoAck forces a multidatagram, because only its header can
             // carry the ack flag.
-            return this.DatagramCreationPolicy == DatagramCreationPolicy.OnlyUnidatagramsWithoutHdr || ((OnlyMultidatagrams == false && dataToSend.Length < MaxDatagramSize) && AcknoledgePolicy == (byte)AckPolicy.NoAck);
+            return this.DatagramCreationPolicy == DatagramCreationPolicy.OnlyUnidatagramsWithoutHdr || ((OnlyMultidatagrams == false && dataToSend.Length < MaxDatagramSize) && AcknoledgePolicy == (byte)AckPolicy.NONE);
         }
  
         /// <summary>

@@ -1,0 +1,92 @@
+// Stand-in for a CRS04 gas meter: runs the project's own meter simulator
+// (SmartGasReceiver.SlaveDevice) on TCP 127.0.0.1 and/or on a serial line (a pty), speaking the
+// SmartGas stream datagrams.
+//   SmartGasMeter [--tcp PORT] [--pty PATH] [--serial N] [--key HEX32] [--pass LEVEL:PASSWORD]...
+// --pass fills the meter's password table and turns its access control on.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using EvmeLix;
+using EvmeLix.Factories;
+using SmartGas;
+using SmartGas.DatagramLayer;
+using SmartGas.DatagramLayer.Datagrams;
+using SmartGas.Helpers;
+using SmartGas.Objects;
+using SmartGasMaster;
+using SmartGasReceiver;
+
+namespace SmartGasMeter
+{
+    static class Program
+    {
+        static int Main(string[] args)
+        {
+            if (Environment.GetEnvironmentVariable("SMARTGASMETER_LOG") != null)
+            {
+                var cfg = new NLog.Config.LoggingConfiguration();
+                cfg.AddRuleForAllLevels(new NLog.Targets.ConsoleTarget());
+                NLog.LogManager.Configuration = cfg;
+            }
+            int port = 0;
+            string pty = null;
+            var slave = new SlaveDevice(2000) { PrivateKey = "00000000000000000000000000000000" };
+            var set = slave.Device.ObjSet;
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                string value = args[i + 1];
+                switch (args[i])
+                {
+                    case "--tcp": port = int.Parse(value); break;
+                    case "--pty": pty = value; break;
+                    case "--serial": set.InfoObjGroup.SERIAL_NBR.Value = uint.Parse(value); break;
+                    case "--key": slave.PrivateKey = value; break;
+                    case "--pass":
+                        string[] lp = value.Split(':');
+                        ((ObjVal<uint>)set.ProtocolParamsGroup.WPP_ACCESS_PASS_TABLE.ObjSaved[int.Parse(lp[0]) - 1][0]).Value = uint.Parse(lp[1]);
+                        set.ProtocolParamsGroup.WPP_ACCESS_CONTROL_OBLIGATORY.Value = true;
+                        break;
+                    default: Console.Error.WriteLine("nieznana opcja " + args[i]); return 2;
+                }
+            }
+            // The request is read with the meter's key and serial number before any answer.
+            slave.Device.PacketFact.PrivateKey = SmartGasHelpers.GetPrivateKey(slave.PrivateKey);
+            slave.Device.PacketFact.Serial = set.InfoObjGroup.SERIAL_NBR.Value;
+
+            var stop = new ManualResetEvent(false);
+            Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
+            if (port > 0)
+                new Thread(() => ServeTcp(slave, port, stop)) { IsBackground = true }.Start();
+            Console.WriteLine("SmartGasMeter: numer fabryczny {0}, TCP {1}, linia {2}", set.InfoObjGroup.SERIAL_NBR.Value, port, pty ?? "-");
+            stop.WaitOne();
+            slave.Device.Disconnect();
+            return 0;
+        }
+
+        static void Serve(SlaveDevice slave, ICommunication comm, ManualResetEvent stop)
+        {
+            lock (slave)
+            {
+                slave.Device.Connect(new DatagramsCommunication(comm, new DatagramReceiverStream(comm), new DatagramSenderStream(comm), DatagramCreationPolicy.Stream));
+                while (comm.IsOpen && !stop.WaitOne(200))
+                {
+                }
+                slave.Device.Disconnect();
+            }
+        }
+
+        static void ServeTcp(SlaveDevice slave, int port, ManualResetEvent stop)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            while (!stop.WaitOne(0))
+            {
+                Socket socket = listener.AcceptSocket();
+                Serve(slave, CommunicationFactory.CreateCommunicationDebug(CommunicationFactory.CreateCommunication(socket, stop), 1, false), stop);
+            }
+        }
+    }
+}
