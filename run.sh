@@ -9,7 +9,8 @@ case "$name" in
   PrineNex-03) exe=002_GalmeBex/bin/Release/net48/PrineNex-03.exe ;;
   GazModemEmulator) exe=stubs/GazModemEmulator/bin/Release/net48/GazModemEmulator.exe ;;
   CmbEmulator) exe=stubs/CmbEmulator/bin/Release/net48/CmbEmulator.exe ;;
-  *) echo "usage: ./run.sh UpdateProcess|PrineNex-03|GazModemEmulator|CmbEmulator [args]" >&2; exit 2 ;;
+  SmartGasMeter) exe=stubs/SmartGasMeter/bin/Release/net48/SmartGasMeter.exe ;;
+  *) echo "usage: ./run.sh UpdateProcess|PrineNex-03|GazModemEmulator|CmbEmulator|SmartGasMeter [args]" >&2; exit 2 ;;
 esac
 ensure_packages
 [ -f "$exe" ] || dotnet build Embedded.sln -c Release -nologo -v q -clp:NoSummary
