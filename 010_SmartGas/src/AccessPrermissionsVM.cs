@@ -134,7 +134,7 @@ namespace SmartGas
                     {
                         foreach (Obj item in ans)
                         {
-                            if (item.LastOperation == Obj.Operation.GET)
+                            if (item.InitObj != null && item.InitObj.Header.IsGet)
                             {
                                 var permit = ((item as ObjT).Selections[0] as TBL_ACC_IDX);
                                 // Enumerable.Range takes a start and a count, so StopIdx is used
@@ -179,7 +179,7 @@ namespace SmartGas
                     {
                         // Only GET answers for the permissions object are applied; other objects
                         // in the same answer are ignored.
-                        foreach (var item in ans.Where(z => (z.LastOperation == Obj.Operation.GET) && z.Id == sG.ObjSet.ProtocolParamsGroup.WPP_ACCESS_PERMISSIONS.Id))
+                        foreach (var item in ans.Where(z => (z.InitObj != null && z.InitObj.Header.IsGet) && z.Id == sG.ObjSet.ProtocolParamsGroup.WPP_ACCESS_PERMISSIONS.Id))
                         {
                             RefreshObjSave(item as ObjTabFixed, sG.ObjSet);
                         }

@@ -58,6 +58,8 @@ namespace SmartGasMeter
 
             var stop = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
+            if (pty != null)
+                new Thread(() => ServeSerial(slave, pty, stop)) { IsBackground = true }.Start();
             if (port > 0)
                 new Thread(() => ServeTcp(slave, port, stop)) { IsBackground = true }.Start();
             Console.WriteLine("SmartGasMeter: numer fabryczny {0}, TCP {1}, linia {2}", set.InfoObjGroup.SERIAL_NBR.Value, port, pty ?? "-");
@@ -87,6 +89,13 @@ namespace SmartGasMeter
                 Socket socket = listener.AcceptSocket();
                 Serve(slave, CommunicationFactory.CreateCommunicationDebug(CommunicationFactory.CreateCommunication(socket, stop), 1, false), stop);
             }
+        }
+
+        static void ServeSerial(SlaveDevice slave, string path, ManualResetEvent stop)
+        {
+            do
+                Serve(slave, CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = path, Baud = 115200 }, stop), stop);
+            while (!stop.WaitOne(500));
         }
     }
 }

@@ -7,7 +7,7 @@ namespace SmartGas.Archive
     /// </summary>
     public class ArchiveConfigItem
     {
-        public ArchiveConfigItem(bool isChecked, UInt16[] col)
+        public ArchiveConfigItem(bool isChecked, params UInt16[] col)
         {
             itemChecked = isChecked;
             columns = col;

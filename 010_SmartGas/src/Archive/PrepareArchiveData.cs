@@ -69,7 +69,7 @@ namespace SmartGas.Archive
 
                     // Only the last object's status is checked. The locks are re-entrant, and the
                     // nested SendRequest calls run on this same thread.
-                    if (value != null && (ObjErrorCode)value.LastOrDefault().LastOperation == ObjErrorCode.OBJD_ERR_OK)
+                    if (value != null && (ObjErrorCode)value.LastOrDefault().LastOperation == ObjErrorCode.OBJD_OK)
                     {
                         // An OK answer is handled only the first time, or when its first object's
                         // ValueStr differs from the previous one. Repeating the same answer does

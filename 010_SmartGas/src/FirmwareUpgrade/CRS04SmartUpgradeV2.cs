@@ -116,6 +116,7 @@ namespace SmartGas.FirmwareUpgrade
             sw.Start();
 
             bool firstLoop = true;
+            TimeSpan waitTime;
 
             do
             {
@@ -152,7 +153,7 @@ namespace SmartGas.FirmwareUpgrade
 
                 // The first pause uses WaitTimeConfirmCRC from the mode. Every later poll waits
                 // 200 ms.
-                TimeSpan waitTime = TimeSpan.FromMilliseconds(200);
+                waitTime = TimeSpan.FromMilliseconds(200);
                 if (firstLoop)
                 {
                     waitTime = fMode.WaitTimeConfirmCRC;
@@ -174,6 +175,7 @@ namespace SmartGas.FirmwareUpgrade
             sw.Start();
 
             bool firstLoop = true;
+            TimeSpan waitTime;
 
             do
             {
@@ -209,7 +211,7 @@ namespace SmartGas.FirmwareUpgrade
                 }
 
                 // The first pause uses WaitTimeClear. Every later poll waits 200 ms.
-                TimeSpan waitTime = TimeSpan.FromMilliseconds(200);
+                waitTime = TimeSpan.FromMilliseconds(200);
                 if (firstLoop)
                 {
                     waitTime = fMode.WaitTimeClear;

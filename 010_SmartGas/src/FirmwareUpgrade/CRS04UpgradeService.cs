@@ -237,8 +237,8 @@ namespace SmartGas.FirmwareUpgrade
                                     {
                                         // r[1] is the hardware version as IP address text. Its
                                         // last two bytes form the bootloader version, as above.
-                                        byte[] bytes = IPAddress.Parse(r[1].ValueStr).GetAddressBytes();
-                                        String newInfo = r[0].ValueStr + ":" + bytes[2] + "." + bytes[3];
+                                        byte[] newBytes = IPAddress.Parse(r[1].ValueStr).GetAddressBytes();
+                                        String newInfo = r[0].ValueStr + ":" + newBytes[2] + "." + newBytes[3];
 
                                         OnUpgradeCompleted(null, oldInfo, newInfo, true);
                                         return;

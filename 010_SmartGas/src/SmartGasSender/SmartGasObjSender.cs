@@ -64,6 +64,14 @@ namespace SmartGasSender
 
         public Obj[] GetResponse(params IObjBase[] rqst)
         {
+            return GetResponse(null, rqst);
+        }
+
+        /// <summary>
+        /// As GetResponse, handing each packet's answers to the callback as they arrive.
+        /// </summary>
+        public Obj[] GetResponse(Action<Obj[]> partAnswered, params IObjBase[] rqst)
+        {
             var result = new List<Obj>();
             int perPacket = Math.Max(1, (int)MaxRequestsPerPacket);
             for (int i = 0; i < rqst.Length; i += perPacket)
@@ -71,6 +79,7 @@ namespace SmartGasSender
                 Obj[] part = Exchange(rqst.Skip(i).Take(perPacket).ToArray());
                 if (part == null)
                     return null;
+                partAnswered?.Invoke(part);
                 result.AddRange(part);
             }
             return result.ToArray();

@@ -142,7 +142,7 @@ namespace SmartGas.WinForms.MainModules
                 //Odczytać crs04!
 
                 EvmeLix.Crs04FileService crs = new EvmeLix.Crs04FileService();
-                string data = crs.Read(fname).Data;
+                byte[] data = crs.Read(fname).Data;
 
                 reqs = EvmeLix.CRS04ConfigFile.GetReqests(data, sG.ObjSet);
             }
@@ -296,7 +296,7 @@ namespace SmartGas.WinForms.MainModules
                 //Odczytać crs04!
 
                 EvmeLix.Crs04FileService crs = new EvmeLix.Crs04FileService();
-                string data = crs.Read(fileName).Data;
+                byte[] data = crs.Read(fileName).Data;
 
                 reqs = EvmeLix.CRS04ConfigFile.GetReqests(data, sG.ObjSet);
             }
