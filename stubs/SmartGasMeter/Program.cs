@@ -94,7 +94,7 @@ namespace SmartGasMeter
         static void ServeSerial(SlaveDevice slave, string path, ManualResetEvent stop)
         {
             do
-                Serve(slave, CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = path, Baud = 115200 }, stop), stop);
+                Serve(slave, CommunicationFactory.CreateCommunicationDebug(CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = path, Baud = 115200 }, stop), 1, false), stop);
             while (!stop.WaitOne(500));
         }
     }

@@ -25,8 +25,11 @@ namespace Embedded.Tests.SmartGasTests
         const string Key = "000102030405060708090A0B0C0D0E0F";
         const uint Serial = 4321;
         readonly Process meter;
+        Process ptyMeter;
         readonly int port;
         SmartGasBase master;
+
+        Embedded.Tests.EvmeLixUI.PtyPair pty;
 
         public MeterLinkTests()
         {
@@ -40,7 +43,7 @@ namespace Embedded.Tests.SmartGasTests
             meter.StandardOutput.ReadLine();
         }
 
-        SmartGasBase Connect(bool encrypted = true, byte level = 0, uint pass = 0)
+        SmartGasBase Connect(bool encrypted = true, byte level = 0, uint pass = 0, ICommunication comm = null)
         {
             // The channel's reading BackgroundWorker would otherwise register with xunit's
             // synchronization context, which then waits for it before the test may end.
@@ -54,7 +57,7 @@ namespace Embedded.Tests.SmartGasTests
             master.PacketFact.AccessLevel = level;
             master.PacketFact.AccessPass = pass;
             master.TimeoutRetriesCfg.AckTimeout = TimeSpan.FromSeconds(5);
-            var comm = CommunicationFactory.CreateCommunicationDebug(CommunicationFactory.CreateCommunication("127.0.0.1", port, InternetConnectionType.TCP, master.StopEvent));
+            comm = comm ?? CommunicationFactory.CreateCommunicationDebug(CommunicationFactory.CreateCommunication("127.0.0.1", port, InternetConnectionType.TCP, master.StopEvent));
             master.Connect(new DatagramsCommunication(comm, new DatagramReceiverStream(comm), new DatagramSenderStream(comm), DatagramCreationPolicy.Stream));
             Assert.True(master.IsConnected);
             return master;
@@ -64,9 +67,15 @@ namespace Embedded.Tests.SmartGasTests
         {
             if (master != null)
                 master.Disconnect();
-            if (!meter.HasExited)
-                meter.Kill();
-            meter.Dispose();
+            foreach (var p in new[] { meter, ptyMeter })
+                if (p != null)
+                {
+                    if (!p.HasExited)
+                        p.Kill();
+                    p.Dispose();
+                }
+            if (pty != null)
+                pty.Dispose();
         }
 
         [Fact]
@@ -79,6 +88,60 @@ namespace Embedded.Tests.SmartGasTests
             Assert.Equal(new[] { info.SERIAL_NBR.Id, sg.ObjSet.ClockObjGroup.TIME_ZONE_OFFSET.Id }, answer.Select(o => o.Id));
             Assert.Equal(Serial, info.SERIAL_NBR.Value);
             Assert.Equal(ObjErrorCode.OBJD_OK, info.SERIAL_NBR.LastOperation);
+        }
+    
+        [Fact]
+        public void SerialLine_ReadsObjectsFromTheMeter()
+        {
+            pty = new Embedded.Tests.EvmeLixUI.PtyPair();
+            string exe = meter.StartInfo.Arguments.Split('"')[1];
+            ptyMeter = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --pty {pty.B} --serial {Serial} --key {Key}")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            ptyMeter.StandardOutput.ReadLine();
+            var sg = Connect(comm: CommunicationFactory.CreateCommunicationDebug(CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = pty.A, Baud = 115200 })));
+            Obj[] answer = sg.SmartGasSender.GetResponse(sg.ObjSet.InfoObjGroup.SERIAL_NBR.PreapareGetRequest());
+            Assert.NotNull(answer);
+            Assert.Equal(Serial, sg.ObjSet.InfoObjGroup.SERIAL_NBR.Value);
+        }
+
+        [Fact]
+        public void LargeAnswer_ComesInAcknowledgedDatagrams()
+        {
+            var sg = Connect();
+            var protocol = sg.ObjSet.ProtocolParamsGroup;
+            protocol.WDP_ARP.Value = (byte)AckPolicy.Every;
+            Assert.NotNull(sg.SmartGasSender.GetResponse(protocol.WDP_ARP.PreaparePutRequest()));
+            protocol.WPP_ACCESS_PERMISSIONS.Selections = new TableOption[] { new TBL_ACC_IDX(0, 99) };
+            Obj[] answer = sg.SmartGasSender.GetResponse(protocol.WPP_ACCESS_PERMISSIONS.PreapareGetRequest());
+            Assert.NotNull(answer);
+            Assert.Equal(ObjErrorCode.OBJD_OK, protocol.WPP_ACCESS_PERMISSIONS.LastOperation);
+            Assert.Equal(100, protocol.WPP_ACCESS_PERMISSIONS.ObjSaved.Count(r => r != null));
+            var received = sg.Datagrams.Where(d => d.Direction == Dir.Received && d.Datagram.Header.DTG != null).ToArray();
+            Assert.True(received.Length > 1);
+            Assert.All(received, d => Assert.True(d.Datagram.Header.DTG.AR));
+            Assert.Equal(received.Length, sg.Datagrams.Count(d => d.Direction == Dir.Sent && d.Datagram.IsAck));
+        }
+
+        [Fact]
+        public void Write_RefusedWithoutTheLevelsPassword()
+        {
+            var sg = Connect(level: 3, pass: 777);
+            var permissions = sg.ObjSet.ProtocolParamsGroup.WPP_ACCESS_PERMISSIONS;
+            var tz = sg.ObjSet.ClockObjGroup.TIME_ZONE_OFFSET;
+            var rows = SmartGasHelpers.CreatePrototypeTabObjects(permissions, tz.Id, tz.Id);
+            rows.Item1[0][1].ValueStr = "3";
+            permissions.Selections = rows.Item2;
+            permissions.ObjSaved = rows.Item1.ToList();
+            Assert.NotNull(sg.SmartGasSender.GetResponse(permissions.PreaparePutRequest()));
+            Assert.Equal(ObjErrorCode.OBJD_OK, permissions.LastOperation);
+
+            tz.Value = 4;
+            sg.PacketFact.AccessPass = 778;
+            sg.SmartGasSender.GetResponse(tz.PreaparePutRequest());
+            Assert.Equal(ObjErrorCode.OBJD_ERR_ACCPASS_ERROR, tz.LastOperation);
+            sg.PacketFact.AccessPass = 777;
+            sg.SmartGasSender.GetResponse(tz.PreaparePutRequest());
+            Assert.Equal(ObjErrorCode.OBJD_OK, tz.LastOperation);
         }
     }
 }
