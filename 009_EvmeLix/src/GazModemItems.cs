@@ -160,7 +160,7 @@ namespace EvmeLix.GazModem
         public Factories.GMDataType ValueCode { get { return DPParam.ValueCode; } }
         public bool CanBeRead { get { return DPParam.CanBeRead; } }
         public bool CanBeModified { get { return DPParam.CanBeModified; } }
-        public DPTable_ParamExtra ExtraByte { get { return DPParam.ExtraByte; } }
+        public string ExtraByte { get { return DPParam.ExtraByte.ToString(); } }
         public string Unit { get { return unitModel != null ? unitModel.Unit : DPParam.Unit; } }
         public string Format { get { return unitModel != null ? unitModel.Format : format; } }
 

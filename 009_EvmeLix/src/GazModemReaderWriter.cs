@@ -41,7 +41,7 @@ namespace EvmeLix
         void WriteZTStringValue(string value);
         void WriteZTStrings(params string[] values);
         void WriteDateTime(DateTime value, GMDateTime timeType);
-        void WriteValue(GMDataType type, object value);
+        void WriteValue(GMDataType type, object value, IFormatProvider provider = null);
     }
 
     class GazModemReader : IGazModemReader
@@ -172,25 +172,28 @@ namespace EvmeLix
             wr.Write(RawDataFactory.GetData(value, timeType));
         }
 
-        public void WriteValue(GMDataType type, object value)
+        /// <summary>
+        /// Text values are read in the given culture (e.g. "1,5" in pl-PL); null means the current one.
+        /// </summary>
+        public void WriteValue(GMDataType type, object value, IFormatProvider provider = null)
         {
             switch (type)
             {
-                case GMDataType.CHAR: wr.Write(Convert.ToSByte(value)); break;
-                case GMDataType.SHORT: wr.Write(Convert.ToInt16(value)); break;
-                case GMDataType.INT: wr.Write(Convert.ToInt32(value)); break;
+                case GMDataType.CHAR: wr.Write(Convert.ToSByte(value, provider)); break;
+                case GMDataType.SHORT: wr.Write(Convert.ToInt16(value, provider)); break;
+                case GMDataType.INT: wr.Write(Convert.ToInt32(value, provider)); break;
                 case GMDataType.UCHAR:
-                case GMDataType.MEAS_STATUS: wr.Write(Convert.ToByte(value)); break;
-                case GMDataType.USHORT: wr.Write(Convert.ToUInt16(value)); break;
-                case GMDataType.ULONG: wr.Write(Convert.ToUInt32(value)); break;
-                case GMDataType.FLOAT: wr.Write(Convert.ToSingle(value)); break;
-                case GMDataType.DOUBLE: wr.Write(Convert.ToDouble(value)); break;
-                case GMDataType.BOOL: WriteBoolean(Convert.ToBoolean(value)); break;
+                case GMDataType.MEAS_STATUS: wr.Write(Convert.ToByte(value, provider)); break;
+                case GMDataType.USHORT: wr.Write(Convert.ToUInt16(value, provider)); break;
+                case GMDataType.ULONG: wr.Write(Convert.ToUInt32(value, provider)); break;
+                case GMDataType.FLOAT: wr.Write(Convert.ToSingle(value, provider)); break;
+                case GMDataType.DOUBLE: wr.Write(Convert.ToDouble(value, provider)); break;
+                case GMDataType.BOOL: WriteBoolean(Convert.ToBoolean(value, provider)); break;
                 case GMDataType.STRING:
                 case GMDataType.BLOCKSTRING:
-                case GMDataType.TEXT: WriteZTStringValue(Convert.ToString(value)); break;
-                case GMDataType.LONG: wr.Write(Convert.ToInt64(value)); break;
-                case GMDataType.ULONGLONG: wr.Write(Convert.ToUInt64(value)); break;
+                case GMDataType.TEXT: WriteZTStringValue(Convert.ToString(value, provider)); break;
+                case GMDataType.LONG: wr.Write(Convert.ToInt64(value, provider)); break;
+                case GMDataType.ULONGLONG: wr.Write(Convert.ToUInt64(value, provider)); break;
                 case GMDataType.VECTOR_FLOAT:
                     {
                         var v = (float[])value;
