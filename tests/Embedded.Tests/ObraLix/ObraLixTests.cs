@@ -255,6 +255,40 @@ namespace Embedded.Tests.ObraLixTests
         }
 
         [Fact]
+        public void AlarmReport_WritesEventRowAndItsParameterRows()
+        {
+            var dp = new[] { Host.Dp(0, "p", GMDataType.FLOAT, unit: "kPa", format: "F1"), Host.Dp(1, "Vb", GMDataType.ULONG, unit: "m3") };
+            var tables = new Tables();
+            tables.Add("TEST-01", "24", dp);
+            var device = new GazModem2Device(null, 1) { DPTable = new DPTable(dp.Select(w => w.DPParam).ToArray()) };
+            var start = new DateTime(2026, 1, 2, 3, 4, 5);
+            byte[] raw;
+            using (var wr = GazModemReaderWriterFactory.CreateGazModemWriter())
+            {
+                wr.WriteDWordValue(5);
+                wr.WriteWordValue(1);
+                wr.WriteDateTime(start, GMDateTime.FullDateTime);
+                wr.WriteBytes(new byte[6]);                    // no stop time: the alarm lasts
+                wr.WriteByte(2);
+                wr.WriteWordValue(0); wr.WriteByte(0); wr.WriteValue(GMDataType.FLOAT, 101.5f);
+                wr.WriteWordValue(1); wr.WriteByte(1); wr.WriteValue(GMDataType.ULONG, 1200u);
+                raw = wr.RawData;
+            }
+            var ev = new EventGM3();
+            ev.Initialize(GazModemReaderWriterFactory.CreateGazModemReader(raw), 0, device);
+            ev.ZDParam = new ZDTable_Param(1, "-Brak zasilania");
+            var ms = new MemoryStream();
+
+            new AlarmsReportCSV(ms, null, tables).Generate(new[] { ev }, Host.Plate("TEST-01", "24"));
+
+            var lines = Encoding.GetEncoding(1250).GetString(ms.ToArray()).Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal("Indeks;Nazwa;Kod;Początek;Koniec;Lp.;Nazwa;Opis;Status;Wartość;Jednostka;Inne", lines[0]);
+            Assert.Equal("5;\"Brak zasilania\" (Ciągły);1;" + start + ";Trwa", lines[1]);
+            Assert.Equal(";;;;;1;\"p\";\"p opis\";0;\"" + 101.5.ToString("F1") + "\";\"kPa\";\"\"", lines[2]);
+            Assert.Equal(";;;;;2;\"Vb\";\"Vb opis\";1;\"1200\";\"m3\";\"\"", lines[3]);
+        }
+
+        [Fact]
         public void ParameterTemplate_IsSavedAndLoaded()
         {
             var tables = new Tables();
