@@ -6,8 +6,10 @@ source ./env.sh
 name="$1"; shift || true
 case "$name" in
   UpdateProcess) exe=013_UpdateProcess/bin/Release/net48/UpdateProcess.exe ;;
+  PrineNex-03) exe=002_GalmeBex/bin/Release/net48/PrineNex-03.exe ;;
   GazModemEmulator) exe=stubs/GazModemEmulator/bin/Release/net48/GazModemEmulator.exe ;;
-  *) echo "usage: ./run.sh UpdateProcess|GazModemEmulator [args]" >&2; exit 2 ;;
+  CmbEmulator) exe=stubs/CmbEmulator/bin/Release/net48/CmbEmulator.exe ;;
+  *) echo "usage: ./run.sh UpdateProcess|PrineNex-03|GazModemEmulator|CmbEmulator [args]" >&2; exit 2 ;;
 esac
 ensure_packages
 [ -f "$exe" ] || dotnet build Embedded.sln -c Release -nologo -v q -clp:NoSummary
