@@ -6,6 +6,7 @@
 // 0x09 plate, 0x48/0x49 read/set time, 0xB0 login (user, password). With a password set, the
 // writes first answer 0xB0 until a login succeeds (answer 0xE5). Unknown functions get 0x7E.
 // GazService frames (0x63, answered with 0xE3 and the same code) serve GazServiceMaster.
+// CRP-03 functions (0x6A, 0x68, 0x70, 0x79, the "---" tunnel close): CRP03Functions.cs.
 // Start: mono GazModemEmulator.exe [port=5020] [address=1]
 using System;
 using System.Collections.Generic;
@@ -36,7 +37,7 @@ namespace GazModemEmulator
         public GMDataType Type { get { return (GMDataType)(Extra & 0x0F); } }
     }
 
-    public class Emulator
+    public partial class Emulator
     {
         public ushort Address = 1;
         public string User = "SERVICE", Password = null;
@@ -119,6 +120,7 @@ namespace GazModemEmulator
                 while ((n = s.Read(tmp, 0, tmp.Length)) > 0)
                 {
                     buf.AddRange(tmp.Take(n));
+                    if (TextCommand(buf, s)) continue;
                     foreach (var st in settings)
                     {
                         foreach (var fw in GazModemHelpers.GetFramesWrapped(buf.ToArray(), st, uint.MaxValue))
@@ -219,7 +221,7 @@ namespace GazModemEmulator
                     authorized = rd.GetASCIIZValue() == User && rd.GetASCIIZValue() == Password;
                     return Reply(req, authorized ? (byte)0xE5 : (byte)0x7E, new byte[0]);
                 default:
-                    return Reply(req, 0x7E, new byte[0]);
+                    return CRP03(req) ?? Reply(req, 0x7E, new byte[0]);
             }
         }
 
