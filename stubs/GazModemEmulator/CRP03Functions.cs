@@ -50,8 +50,11 @@ namespace GazModemEmulator
                 case 0x79:
                     ServiceActions.Add(rd.GetWordValue());
                     return Reply(req, ok, new byte[0]);
+                case 0x6D:
+                    return Firmware(req);
                 case 0x6A:
                     {
+                        if (CPT04E) return Reply(req, ok, Calibration(rd));
                         string login = rd.GetASCIIZValue(), pass = rd.GetASCIIZValue();
                         byte fun = rd.GetByte();
                         bool logged = login == User && (Password == null || pass == Password);

@@ -6,7 +6,8 @@
 // 0x09 plate, 0x48/0x49 read/set time, 0xB0 login (user, password). With a password set, the
 // writes first answer 0xB0 until a login succeeds (answer 0xE5). Unknown functions get 0x7E.
 // GazService frames (0x63, answered with 0xE3 and the same code) serve GazServiceMaster.
-// CRP-03 functions (0x6A, 0x68, 0x70, 0x79, the "---" tunnel close): CRP03Functions.cs.
+// CRP-03 functions (0x6A, 0x68, 0x70, 0x79, the "---" tunnel close): CRP03Functions.cs; CPT-04 E
+// calibration (0x6A with CPT04E set) and firmware (0x6D): CPT04EFunctions.cs.
 // Start: mono GazModemEmulator.exe [port=5020] [address=1]
 using System;
 using System.Collections.Generic;
