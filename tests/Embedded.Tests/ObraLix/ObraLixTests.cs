@@ -225,8 +225,38 @@ namespace Embedded.Tests.ObraLixTests
             last.LastReadInfo = null;
             Assert.Null(ctrl.ActiveConfiguration);
 
-            Assert.Contains(new ConfigurationFinder().GetAvailableConfigs(), w => w.Item1.DeviceType == "CPT-04 E" && w.Item1.DPVersion == "26" && w.Item2 == typeof(CPT04EConfiguration26));
             Assert.True(new DefaultDPVersionComparer().Compare("9", "21") < 0);
+        }
+
+        [Fact]
+        public void ConfigurationFinder_ModelServesNewerCPT04E()
+        {
+            // The DP table the CPT-04 E pages bind to, learnt from the pages' own "no such
+            // parameter" errors, plus one item that no page covers.
+            var dp = new List<DPItem> { Host.Dp(0, "Extra", GMDataType.UCHAR) };
+            var id = new GMDeviceID("Producent", "CPT-04 E", "27", "1");
+            for (int i = 0; ; i++)
+            {
+                try { new CPT04EConfiguration26(id, dp.ToArray(), true); break; }
+                catch (Exception ex)
+                {
+                    var name = ex.Message.Substring("Brak parametru ".Length, ex.Message.Length - "Brak parametru  w tabeli DP urządzenia".Length);
+                    Assert.True(i < 200, ex.Message);
+                    dp.Add(Host.Dp((ushort)dp.Count, name, GMDataType.FLOAT));
+                }
+            }
+            var tables = new Tables();
+            tables.Add("CPT-04 E", "26", dp.ToArray());
+            tables.Add("CPT-04 E", "27", dp.ToArray());
+            var last = new LastRead { LastReadInfo = Host.Plate("CPT-04 E", "27") };
+
+            var ctrl = new ConfigurationController(last, tables, new Settings { VisualConfiguration = true, GetAllParamsConfig = true }, new ConfigurationFinder().GetAvailableConfigs());
+
+            var cfg = Assert.IsType<CPT04EConfiguration26>(ctrl.ActiveConfiguration.Item2);
+            Assert.Equal(7, cfg.Parts.Length);
+            var gasMeter = cfg.Parts.OfType<CPT04EGasMeterModel26>().Single();
+            Assert.Same(gasMeter.Qm_min, cfg.Parts.OfType<CPT04EStreamQModel26>().Single().QminR);
+            Assert.Equal(new[] { "Extra" }, cfg.Others.ItemsToRead.Select(w => w.Name));
         }
 
         [Fact]
