@@ -379,6 +379,10 @@ namespace Embedded.Tests.ObraLixTests
             Assert.Equal("yyyy-MM-dd HH:mm", mixed.TimeFormat);
             Assert.Equal(1u, mixed.FindFirstIndex());
             Assert.Equal(12u, mixed.FindLastIndex());
+
+            // By time: the indexes found for both ends, read in steps of two.
+            var byTime = mixed.GetData(new DateTime(2026, 1, 1, 2, 0, 0), new DateTime(2026, 1, 1, 5, 0, 0), new ushort[] { 1 }, 2).ToArray();
+            Assert.Equal(new uint[] { 2, 3, 4, 5 }, byTime.Select(w => w.SampleIdx).OrderBy(w => w));
         }
     }
 }
