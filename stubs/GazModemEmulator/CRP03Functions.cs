@@ -1,8 +1,8 @@
 // CRP-03 functions of the GazModem stand-in: service function 0x6A (measurement tunnel, upgrade
 // flash erase/state/write, restarts, data erase, user rights per DP, LF-encoder licence, battery
 // level, language flash), the old CRP-03's 0x68 tunnel, 0x70 flash erase/state and 0x79 service
-// action, and the "---" text that closes the tunnel (answered "OK"). The answers come from the
-// state below; writes change it.
+// action, and the "---" text that closes the tunnel (answered "OK"); after a restart it prints
+// BootText, as the bootloader does. The answers come from the state below; writes change it.
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Sockets;
@@ -25,6 +25,7 @@ namespace GazModemEmulator
         public List<ushort> Rights = new List<ushort> { 0x000F, 0x0003, 0x0001 };
         public ulong LFLicense;
         public byte BatteryPercent = 50;
+        public string BootText = "BOOT=1.00\r\nAPP=OK\r\n";
 
         static byte[] Service(byte fun, byte result, params byte[] data)
         {
@@ -60,7 +61,9 @@ namespace GazModemEmulator
                         bool logged = login == User && (Password == null || pass == Password);
                         if (!logged && fun != 0x09)
                             return Reply(req, ok, Service(fun, 0x02));
-                        return Reply(req, ok, ServiceFunction(fun, rd));
+                        var ans = Reply(req, ok, ServiceFunction(fun, rd));
+                        // After a restart the bootloader prints its state as "KEY=value" lines.
+                        return fun == 0x01 ? ans.Concat(Encoding.ASCII.GetBytes(BootText)).ToArray() : ans;
                     }
                 default:
                     return null;

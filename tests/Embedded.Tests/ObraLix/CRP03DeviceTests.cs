@@ -118,6 +118,8 @@ namespace Embedded.Tests.ObraLixTests
             DeviceInfo09 after = null;
             bool ok = false;
             dev.BootCompleted += (s, e) => boot = e;
+            var bootKeys = new List<string>();
+            dev.BootloadProgress += (s, e) => { lock (bootKeys) bootKeys.Add(e.Mnemonic + "=" + e.Value); };
             dev.Upgrade(new[] { new Page(0x8000, new byte[] { 9, 8 }), new Page(0x8002, new byte[] { 7 }) },
                 (ex, success, plate) => { ok = success; after = plate; done.Set(); },
                 (step, percent) => { lock (steps) if (!steps.Contains(step)) steps.Add(step); }, 10);
@@ -129,6 +131,7 @@ namespace Embedded.Tests.ObraLixTests
             Assert.Equal(new[] { UpgradeStep.FlashCleared, UpgradeStep.FirmwareSending, UpgradeStep.FirmwareSent, UpgradeStep.Restarted, UpgradeStep.Booted }, steps.ToArray());
             Assert.Equal(new uint[] { 0x8000, 0x8002 }, emu.Flash.Keys);
             Assert.Equal(1, emu.Restarts);
+            Assert.Equal(new[] { "BOOT=1.00", "APP=OK" }, bootKeys);
         }
 
         [Fact]

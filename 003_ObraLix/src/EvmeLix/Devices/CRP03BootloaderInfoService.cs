@@ -55,7 +55,9 @@ namespace EvmeLix.Devices
                 return;
             foreach (var c in Encoding.GetEncoding(1250).GetString(e.Data))
             {
-                if (c != '\r' && c != '\n')
+                // Line ends and other control characters (such as the bytes of a frame before
+                // the text) end the line.
+                if (c >= ' ')
                 {
                     line.Append(c);
                     continue;
