@@ -231,23 +231,12 @@ namespace Embedded.Tests.ObraLixTests
         [Fact]
         public void ConfigurationFinder_ModelServesNewerCPT04E()
         {
-            // The DP table the CPT-04 E pages bind to, learnt from the pages' own "no such
-            // parameter" errors, plus one item that no page covers.
-            var dp = new List<DPItem> { Host.Dp(0, "Extra", GMDataType.UCHAR) };
+            // The DP table the CPT-04 E pages bind to, plus one item that no page covers.
             var id = new GMDeviceID("Producent", "CPT-04 E", "27", "1");
-            for (int i = 0; ; i++)
-            {
-                try { new CPT04EConfiguration26(id, dp.ToArray(), true); break; }
-                catch (Exception ex)
-                {
-                    var name = ex.Message.Substring("Brak parametru ".Length, ex.Message.Length - "Brak parametru  w tabeli DP urządzenia".Length);
-                    Assert.True(i < 200, ex.Message);
-                    dp.Add(Host.Dp((ushort)dp.Count, name, GMDataType.FLOAT));
-                }
-            }
+            var dp = LearnTable(t => new CPT04EConfiguration26(id, t, true), Host.Dp(0, "Extra", GMDataType.UCHAR));
             var tables = new Tables();
-            tables.Add("CPT-04 E", "26", dp.ToArray());
-            tables.Add("CPT-04 E", "27", dp.ToArray());
+            tables.Add("CPT-04 E", "26", dp);
+            tables.Add("CPT-04 E", "27", dp);
             var last = new LastRead { LastReadInfo = Host.Plate("CPT-04 E", "27") };
 
             var ctrl = new ConfigurationController(last, tables, new Settings { VisualConfiguration = true, GetAllParamsConfig = true }, new ConfigurationFinder().GetAvailableConfigs());
@@ -257,6 +246,46 @@ namespace Embedded.Tests.ObraLixTests
             var gasMeter = cfg.Parts.OfType<CPT04EGasMeterModel26>().Single();
             Assert.Same(gasMeter.Qm_min, cfg.Parts.OfType<CPT04EStreamQModel26>().Single().QminR);
             Assert.Equal(new[] { "Extra" }, cfg.Others.ItemsToRead.Select(w => w.Name));
+        }
+
+        /// <summary>
+        /// A DP table holding every item a model binds to, learnt from the model's own "no such
+        /// parameter" errors; all items are writable floats.
+        /// </summary>
+        static DPItem[] LearnTable(Action<DPItem[]> build, params DPItem[] start)
+        {
+            var dp = new List<DPItem>(start);
+            for (int i = 0; ; i++)
+            {
+                try { build(dp.ToArray()); return dp.ToArray(); }
+                catch (Exception ex)
+                {
+                    Assert.True(i < 300 && ex.Message.StartsWith("Brak parametru "), ex.ToString());
+                    var name = ex.Message.Substring("Brak parametru ".Length, ex.Message.Length - "Brak parametru  w tabeli DP urządzenia".Length);
+                    dp.Add(Host.Dp((ushort)dp.Count, name, GMDataType.FLOAT));
+                }
+            }
+        }
+
+        [Fact]
+        public void GasComposition_AlgorithmSetsCompositionWhichIsSentOnlyWhenComplete()
+        {
+            var id = new GMDeviceID("Producent", "NORTEDOR-03", "24", "1");
+            var model = new NORTEDOR03GasComponentsModel(id, LearnTable(dp => new NORTEDOR03GasComponentsModel(id, dp)));
+            Assert.Equal(37, model.GasComposition.AllGasComponents.Length);
+
+            model.Alg.Value = GasAlg.Azot;
+
+            Assert.Equal(Cfg2.GasComposition, model.Cfg2.Value);
+            Assert.Equal(100f, model.GasComposition.Azot.Value);
+            Assert.Equal(new[] { "N2" }, model.GasComposition.ActiveNonZeroGasComponents.Select(w => w.Name));
+            Assert.True(model.GasComposition.CanSend);
+            Assert.Contains(model.GasComposition.Azot, model.ItemsToWrite);
+
+            // 110 percent in all: the composition is not sent.
+            model.GasComposition.Etan.Value = 10;
+            Assert.False(model.GasComposition.CanSend);
+            Assert.DoesNotContain(model.ItemsToWrite, w => w is GasComp);
         }
 
         [Fact]
