@@ -103,8 +103,8 @@ namespace CTS04Config.DeviceFunc
             if (e.PropertyName == "Authorization")
             {
                 CTS04AuthMode auth = Device.Authorization;
-                // Relies on enum order: None and any value below it count as unauthorised.
-                if (Device.Authorization <= CTS04AuthMode.None)
+                // Relies on enum order: Guest and any value below it count as unauthorised.
+                if (Device.Authorization <= CTS04AuthMode.Guest)
                 {
                     // Device events can be raised on a non-UI thread, so control changes are
                     // marshalled when needed.
@@ -123,8 +123,8 @@ namespace CTS04Config.DeviceFunc
             }
             if (e.PropertyName == "Mode")
             {
-                // Any mode other than Normal disables the profile, NTP, server and FTP buttons.
-                bool enbl = Device.Mode == CTS04AccessMode.Normal;
+                // Any mode other than Opto disables the profile, NTP, server and FTP buttons.
+                bool enbl = Device.Mode == CTS04AccessMode.Opto;
                 if (this.InvokeRequired)
                     this.Invoke(new Action<bool>(this.PnlEnabled), enbl);
                 else
@@ -133,7 +133,7 @@ namespace CTS04Config.DeviceFunc
         }
 
         /// <summary>
-        /// Buttons that are usable only in Normal access mode.
+        /// Buttons that are usable only in Opto access mode.
         /// </summary>
         private void PnlEnabled(bool enbl)
         {
@@ -307,6 +307,17 @@ namespace CTS04Config.DeviceFunc
                 }
             });
         }
+
+        // The profile runs, the server start, the FTP fetch and the NTP sync go on in the device
+        // after it answers, so their course is followed in the debug terminal.
+        private void btnProfile1_Click(object sender, EventArgs e) { this.ExecuteCommand(true, Device.ExecuteProfile, 1); }
+        private void btnProfile2_Click(object sender, EventArgs e) { this.ExecuteCommand(true, Device.ExecuteProfile, 2); }
+        private void btnProfile3_Click(object sender, EventArgs e) { this.ExecuteCommand(true, Device.ExecuteProfile, 3); }
+        private void btnStartServer_Click(object sender, EventArgs e) { this.ExecuteCommand(true, () => Device.StartServerMode()); }
+        private void btnGetCfgFirmwareFTP_Click(object sender, EventArgs e) { this.ExecuteCommand(true, () => Device.GetFTPConfigurationAndFirmware()); }
+        private void btnSynchronizeNTP_Click(object sender, EventArgs e) { this.ExecuteCommand(true, () => Device.SynchronizeWithNTP()); }
+        private void btnSensSMS1_Click(object sender, EventArgs e) { this.ExecuteCommand(false, Device.SendTestSMS, 1); }
+        private void btnSynch_Click(object sender, EventArgs e) { this.ExecuteCommand(false, () => Device.SynchronizeWithNewDevice()); }
 
         private void btnSetTime_Click(object sender, EventArgs e)
         {

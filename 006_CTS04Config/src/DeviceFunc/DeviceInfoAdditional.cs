@@ -354,9 +354,9 @@ namespace CTS04Config.DeviceFunc
             if (e.PropertyName == "Authorization")
             {
                 // False when there is no device, no channel or a closed channel. Without a device
-                // the mode falls back to USER.
+                // the mode falls back to Guest.
                 var commOpen = Device != null && ((IUpgradableDevice) Device).DataProtocol.CommunicationChannel != null && ((IUpgradableDevice) Device).DataProtocol.CommunicationChannel.IsOpen;
-                var mode = Device != null ? Device.Authorization : CTS04AuthMode.USER;
+                var mode = Device != null ? Device.Authorization : CTS04AuthMode.Guest;
                 if (InvokeRequired)
                 {
                     Invoke((Action<bool, CTS04AuthMode>) (ShowAuth), commOpen, mode);
@@ -434,9 +434,9 @@ namespace CTS04Config.DeviceFunc
         }
 
         /// <summary>
-        /// While the channel is open, visibility follows the login level. USER sees no data
-        /// buttons, CONTROL sees download only, and SERVICE and FACTORY see download and delete.
-        /// Only SERVICE and FACTORY see the transmission viewer. A closed channel hides all of
+        /// While the channel is open, visibility follows the login level. Guest sees no data
+        /// buttons, User sees download only, and Owner and Producer see download and delete.
+        /// Only Owner and Producer see the transmission viewer. A closed channel hides all of
         /// them. Enabled state is set separately in test1, so a button is usable only when both
         /// allow it.
         /// </summary>
@@ -448,8 +448,8 @@ namespace CTS04Config.DeviceFunc
                 return;
             if (commOpen)
             {
-                btnDebuger.Visible = auth == CTS04AuthMode.SERVICE || auth == CTS04AuthMode.FACTORY;
-                if (Device.Authorization == CTS04AuthMode.USER)
+                btnDebuger.Visible = auth == CTS04AuthMode.Owner || auth == CTS04AuthMode.Producer;
+                if (Device.Authorization == CTS04AuthMode.Guest)
                 {
                     btnGetUnsentData1.Visible = false;
                     btnGetUnsentData2.Visible = false;
@@ -459,7 +459,7 @@ namespace CTS04Config.DeviceFunc
                     btnRemData3.Visible = false;
                     return;
                 }
-                if (Device.Authorization == CTS04AuthMode.CONTROL)
+                if (Device.Authorization == CTS04AuthMode.User)
                 {
                     btnGetUnsentData1.Visible = true;
                     btnGetUnsentData2.Visible = true;
@@ -469,7 +469,7 @@ namespace CTS04Config.DeviceFunc
                     btnRemData3.Visible = false;
                     return;
                 }
-                if (Device.Authorization == CTS04AuthMode.SERVICE || Device.Authorization == CTS04AuthMode.FACTORY)
+                if (Device.Authorization == CTS04AuthMode.Owner || Device.Authorization == CTS04AuthMode.Producer)
                 {
                     btnGetUnsentData1.Visible = true;
                     btnGetUnsentData2.Visible = true;
@@ -715,8 +715,8 @@ namespace CTS04Config.DeviceFunc
                                                              // The first non-null info tab means the device
                                                              // answers again. The configured login level is then
                                                              // applied again with its stored password, except for
-                                                             // USER, which needs no login.
-                                                             if (AppConstants.Configuration.AuthMode != (int) CTS04AuthMode.USER)
+                                                             // Guest, which needs no login.
+                                                             if (AppConstants.Configuration.AuthMode != (int) CTS04AuthMode.Guest)
                                                                  dev.Login((CTS04AuthMode) AppConstants.Configuration.AuthMode, AppConstants.Configuration.GetPassword((CTS04AuthMode) AppConstants.Configuration.AuthMode));
                                                              break;
                                                          }

@@ -304,7 +304,7 @@ namespace CTS04Config.Firmware
                                             // With no authentication configured, an answer from
                                             // GetInfoTab is enough; otherwise the device is logged
                                             // in again with the configured mode and password.
-                                            if (AppConstants.Configuration.AuthMode == (int)CTS04AuthMode.None)
+                                            if (AppConstants.Configuration.AuthMode == (int)CTS04AuthMode.Guest)
                                                 break;
                                             cTS04Dev.Login((CTS04AuthMode)(int)AppConstants.Configuration.AuthMode, AppConstants.Configuration.GetPassword((CTS04AuthMode)AppConstants.Configuration.AuthMode));
                                             break;

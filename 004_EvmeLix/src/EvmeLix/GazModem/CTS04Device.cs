@@ -612,9 +612,9 @@ namespace EvmeLix.GazModem
 
             var res = DataProtocol.Send(req, true);
             // A reply counts as success only when its function code is the request code with the
-            // high bit set (108 + 0x80 = 236) and its first data byte echoes the sub-code sent. A
-            // null reply from Send is not checked here, unlike the CTS04SubCodes overload.
-            if (res.Code == CTS04FuncCode + 0x80)
+            // high bit set (108 + 0x80 = 236) and its first data byte echoes the sub-code sent. No
+            // reply counts as failure.
+            if (res != null && res.Code == CTS04FuncCode + 0x80)
                 if (res.Data.Length != 0 && res.Data[0] == subCode)
                 {
                     //Other functions
@@ -842,7 +842,7 @@ namespace EvmeLix.GazModem
             using (var writer = GazModemReaderWriterFactory.CreateGazModemWriter())
             {
                 writer.WriteBytes(data);
-                return ExecuteCommand(CTS04SubCodes.ReceiveFirmwareData, writer.RawData);
+                return ExecuteCommand(CTS04SubCodes.FlashUpgrade, writer.RawData);
             }
         }
 
@@ -1033,7 +1033,7 @@ namespace EvmeLix.GazModem
         /// <returns></returns>
         public bool RestoreDefaultCfg()
         {
-            return ExecuteCommand(CTS04SubCodes.RestoreDefaultCfg);
+            return ExecuteCommand(CTS04SubCodes.RestoreDefaultConfiguration);
         }
 
         /// <summary>
@@ -1059,7 +1059,7 @@ namespace EvmeLix.GazModem
         /// <returns></returns>
         public bool SendTestSMS(byte numID)
         {
-            return ExecuteCommand(CTS04SubCodes.SendTestSms, new byte[] { numID });
+            return ExecuteCommand(CTS04SubCodes.SendTestSMS, new byte[] { numID });
         }
 
         /// <summary>
@@ -1077,7 +1077,7 @@ namespace EvmeLix.GazModem
         /// <returns></returns>
         public bool EnterPrducerMode()
         {
-            return ExecuteCommand(CTS04SubCodes.EnterPrducerMode);
+            return ExecuteCommand(CTS04SubCodes.EnterProducerMode);
         }
         /// <summary>
         /// 150: Предназначен для переключения прибора в режим анализа потребления по истойнику Rs Gaz. В этом режиме прибор ведёт отсчёт запросов по источнику и каждые N(см конфигурацию регистр STE) минут записывает данные события.
@@ -1085,7 +1085,7 @@ namespace EvmeLix.GazModem
         /// <returns></returns>
         public bool TurnOnRsGazCurrentCheck()
         {
-            return ExecuteCommand(CTS04SubCodes.TurnOnRsGazCurrentCheck);
+            return ExecuteCommand(CTS04SubCodes.CheckRsGazCurrentOn);
         }
         /// <summary>
         /// 151: Предназначен для выхода из режима анализа потребления по истойнику Rs Gaz.
@@ -1093,7 +1093,7 @@ namespace EvmeLix.GazModem
         /// <returns></returns>
         public bool TurnOffRsGazCurrentCheck()
         {
-            return ExecuteCommand(CTS04SubCodes.TurnOffRsGazCurrentCheck);
+            return ExecuteCommand(CTS04SubCodes.CheckRsGazCurrentOff);
         }
         /// <summary>
         /// 129: Этот метод предоставляет возможность включить интерфейс RS - GAZ.
@@ -1117,7 +1117,7 @@ namespace EvmeLix.GazModem
         /// <returns></returns>
         public bool TurnOnGSM()
         {
-            return ExecuteCommand(CTS04SubCodes.TurnOnGSM);
+            return ExecuteCommand(CTS04SubCodes.TurnOnGsm);
         }
         /// <summary>
         /// 132: Этот метод предоставляет возможность выключить GSM интерфейс. Необходимо для снижения потребления прибора.
@@ -1125,7 +1125,7 @@ namespace EvmeLix.GazModem
         /// <returns></returns>
         public bool TurnOffGSM()
         {
-            return ExecuteCommand(CTS04SubCodes.TurnOffGSM);
+            return ExecuteCommand(CTS04SubCodes.TurnOffGsm);
         }
         /// <summary>
         /// 133: Этот метод предоставляет возможность включить светодиоды состояния интерфейса RS - GAZ, GSM и NC.
@@ -1133,7 +1133,7 @@ namespace EvmeLix.GazModem
         /// <returns></returns>
         public bool TurnOnLEDs()
         {
-            return ExecuteCommand(CTS04SubCodes.TurnOnLEDs);
+            return ExecuteCommand(CTS04SubCodes.TurnOnAllLEDs);
         }
         /// <summary>
         /// 134: Этот метод предоставляет возможность выключить светодиоды состояния интерфейса RS - GAZ, GSM и NC. Необходимо для снижения потребления прибора.
@@ -1141,7 +1141,7 @@ namespace EvmeLix.GazModem
         /// <returns></returns>
         public bool TurnOffLEDs()
         {
-            return ExecuteCommand(CTS04SubCodes.TurnOffLEDs);
+            return ExecuteCommand(CTS04SubCodes.TurnOffAllLEDs);
         }
 
         /// <summary>
@@ -1154,7 +1154,7 @@ namespace EvmeLix.GazModem
             using (var writer = GazModemReaderWriterFactory.CreateGazModemWriter())
             {
                 writer.WriteZTStrings(tab);
-                return ExecuteCommand(CTS04SubCodes.WriteDevicePlate, writer.RawData);
+                return ExecuteCommand(CTS04SubCodes.WriteTab, writer.RawData);
             }
         }
 
@@ -1423,7 +1423,7 @@ namespace EvmeLix.GazModem
         /// <returns></returns>
         public bool ResetConfigInRAM()
         {
-            return ExecuteCommand(CTS04SubCodes.ResetConfigInRAM);
+            return ExecuteCommand(CTS04SubCodes.ClearConfigInRAM);
         }
 
         /// <summary>
