@@ -131,9 +131,7 @@ namespace CTS04Config
         internal static string OpenSession(ICommunication comm, uint factoryNum, CTS04AuthMode mode, string password)
         {
             int timeout = 1000 * (AppConstants.Configuration.IsLocal ? AppConstants.Configuration.TimeoutLocal : AppConstants.Configuration.TimeoutRemote);
-            var gm = new GazModemProtocol(comm, timeout, 0, 1, new GazModemProtocolSettings(), 0);
-            var text = new DataProtocolStringBase(comm, (ushort)timeout, 1, 0, Encoding.ASCII.GetBytes("\r\n"));
-            var dev = new CTS04Device(gm, text, factoryNum, password);
+            var dev = CreateDevice(comm, factoryNum, password, timeout);
             AppConstants.DeviceNotification.ActiveDevice = dev;
             if (!comm.Open())
                 return Resources.BrakPołączenia;
@@ -149,6 +147,16 @@ namespace CTS04Config
             dev.GetDiagnosticInfo();
             dev.ReadActivePrograms();
             return null;
+        }
+
+        /// <summary>
+        /// The device on a channel: GazModem frames and the text commands share the channel.
+        /// </summary>
+        internal static ICTS04Device CreateDevice(ICommunication comm, uint factoryNum, string password, int timeoutMs)
+        {
+            var gm = new GazModemProtocol(comm, timeoutMs, 0, 1, new GazModemProtocolSettings(), 0);
+            var text = new DataProtocolStringBase(comm, (ushort)timeoutMs, 1, 0, Encoding.ASCII.GetBytes("\r\n"));
+            return new CTS04Device(gm, text, factoryNum, password);
         }
 
         /// <summary>

@@ -37,7 +37,8 @@ namespace CTS04Config
             this.cmbPort.DisplayMember = "Key";
             this.cmbPort.ValueMember = "Key";
             this.cmbPort.ColumnFilter.Add("Value");
-            this.cmbPort.DropDownStyle = ComboBoxStyle.DropDownList;
+            // A port missing from the list (e.g. a pty link such as /tmp/ttyCTS04) can be typed.
+            this.cmbPort.DropDownStyle = ComboBoxStyle.DropDown;
             this.cmbPort.MaxDropDownItems = 15;
             this.cmbPort.TabStop = false;
             this.toolTip1.SetToolTip(this.btnFindCfg, Properties.Resources.Odświeża_dostępne_porty_COM_i_wyszukuje_urządzenia_USB_firmy_COMMON_S_A_);
@@ -45,6 +46,8 @@ namespace CTS04Config
             // When the saved port is absent, FirstOrDefault yields a pair with a null key, which
             // matches no list entry.
             this.cmbPort.SelectedItem = (this.cmbPort.DataSource as KeyValuePair<string, string>[]).FirstOrDefault(w => w.Key == AppConstants.Configuration.Port);
+            if (this.cmbPort.SelectedItem == null || ((KeyValuePair<string, string>)this.cmbPort.SelectedItem).Key != AppConstants.Configuration.Port)
+                this.cmbPort.Text = AppConstants.Configuration.Port;
 
             var vals = new int[] { 9600, 14400, 19200, 38400, 57600, 115200 };
             this.cmbBaud.DataSource = vals;
@@ -90,7 +93,7 @@ namespace CTS04Config
             get
             {
                 if (this.cmbPort.SelectedItem == null)
-                    return null;
+                    return string.IsNullOrEmpty(this.cmbPort.Text) ? null : this.cmbPort.Text;
                 return ((KeyValuePair<string, string>)this.cmbPort.SelectedItem).Key;
             }
         }

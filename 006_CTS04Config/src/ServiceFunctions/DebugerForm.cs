@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Drawing;
 using CTS04Config.DeviceFunc;
 using CTS04Config.Firmware;
+using EvmeLix.Devices;
 
 namespace CTS04Config.ServiceFunctions
 {
