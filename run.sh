@@ -6,7 +6,9 @@ source ./env.sh
 name="$1"; shift || true
 case "$name" in
   UpdateProcess) exe=013_UpdateProcess/bin/Release/net48/UpdateProcess.exe ;;
-  *) echo "usage: ./run.sh UpdateProcess [args]" >&2; exit 2 ;;
+  CTS04Config) exe=006_CTS04Config/bin/Release/net48/CTS04Config.exe ;;
+  CTS04Emulator) exe=stubs/CTS04Emulator/bin/Release/net48/CTS04Emulator.exe ;;
+  *) echo "usage: ./run.sh UpdateProcess|CTS04Config|CTS04Emulator [args]" >&2; exit 2 ;;
 esac
 ensure_packages
 [ -f "$exe" ] || dotnet build Embedded.sln -c Release -nologo -v q -clp:NoSummary

@@ -7,7 +7,6 @@ using EvmeLix.GazModem;
 using System.Threading;
 using CTS04Config.Firmware;
 using EvmeLix.SerialPort;
-using EvmeLix.UI.SerialPort.Diagnostic;
 using EvmeLix.UI.CTS04;
 
 namespace CTS04Config

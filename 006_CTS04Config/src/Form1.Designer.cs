@@ -92,7 +92,7 @@ namespace CTS04Config
             // 
             this.serialConnection1.Location = new System.Drawing.Point(140, 4);
             this.serialConnection1.Name = "serialConnection1";
-            this.serialConnection1.Size = new System.Drawing.Size(233, 52);
+            this.serialConnection1.Size = new System.Drawing.Size(330, 60);
             this.serialConnection1.TabIndex = 2;
             // 
             // internetConnection1
@@ -105,7 +105,7 @@ namespace CTS04Config
             // cmbAuth
             // 
             this.cmbAuth.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbAuth.Location = new System.Drawing.Point(490, 8);
+            this.cmbAuth.Location = new System.Drawing.Point(540, 8);
             this.cmbAuth.Name = "cmbAuth";
             this.cmbAuth.Size = new System.Drawing.Size(140, 21);
             this.cmbAuth.TabIndex = 4;
@@ -113,7 +113,7 @@ namespace CTS04Config
             // 
             // txtPassword
             // 
-            this.txtPassword.Location = new System.Drawing.Point(490, 35);
+            this.txtPassword.Location = new System.Drawing.Point(540, 35);
             this.txtPassword.Name = "txtPassword";
             this.txtPassword.PasswordChar = '*';
             this.txtPassword.Size = new System.Drawing.Size(140, 20);
@@ -121,7 +121,7 @@ namespace CTS04Config
             // 
             // btnConnect
             // 
-            this.btnConnect.Location = new System.Drawing.Point(650, 6);
+            this.btnConnect.Location = new System.Drawing.Point(700, 6);
             this.btnConnect.Name = "btnConnect";
             this.btnConnect.Size = new System.Drawing.Size(120, 30);
             this.btnConnect.TabIndex = 6;
@@ -131,7 +131,7 @@ namespace CTS04Config
             // 
             // btnDisconnect
             // 
-            this.btnDisconnect.Location = new System.Drawing.Point(650, 42);
+            this.btnDisconnect.Location = new System.Drawing.Point(700, 42);
             this.btnDisconnect.Name = "btnDisconnect";
             this.btnDisconnect.Size = new System.Drawing.Size(120, 30);
             this.btnDisconnect.TabIndex = 7;

@@ -31,10 +31,14 @@ namespace CTS04Config
             Icon = System.Drawing.Icon.FromHandle(Resources.cts04.GetHicon());
             tabFunctions.Text = Resources.PodstawoweFunkcje;
             tabInfo.Text = Resources.InformacjeOUrządzeniu;
+            // Read before the list is bound: binding selects the first level and stores it.
+            var auth = (CTS04AuthMode)AppConstants.Configuration.AuthMode;
+            var local = AppConstants.Configuration.IsLocal;
             cmbAuth.DataSource = Enum.GetValues(typeof(CTS04AuthMode));
-            cmbAuth.SelectedItem = (CTS04AuthMode)AppConstants.Configuration.AuthMode;
-            rbLocal.Checked = AppConstants.Configuration.IsLocal;
-            rbRemote.Checked = !rbLocal.Checked;
+            cmbAuth.SelectedItem = auth;
+            rbLocal.Checked = local;
+            rbRemote.Checked = !local;
+            rbLocal_CheckedChanged(this, EventArgs.Empty);
             SetConnected(false);
             AppConstants.DeviceNotification.PropertyChanged += DeviceNotification_PropertyChanged;
         }
@@ -118,9 +122,8 @@ namespace CTS04Config
             }
             if (!internetConnection1.IsValid)
                 throw new Exception(internetConnection1.IsValidFirmware(internetConnection1.IPAddress));
-            if (internetConnection1.IsTCP || internetConnection1.IsCogWifi)
-                return new TcpClientComm(internetConnection1.IPAddress, internetConnection1.Port, null);
-            return new UdpClientComm(internetConnection1.IPAddress, internetConnection1.Port, null);
+            var type = internetConnection1.IsTCP || internetConnection1.IsCogWifi ? InternetConnectionType.TCP : InternetConnectionType.UDP;
+            return CommunicationFactory.CreateCommunication(internetConnection1.IPAddress, internetConnection1.Port, type, null);
         }
 
         /// <summary>

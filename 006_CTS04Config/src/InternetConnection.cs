@@ -29,7 +29,9 @@ namespace CTS04Config
             this.rbUDP.Checked = true;
 
             this.rbTCP.DataBindings.Add("Checked", AppConstants.Configuration, "IsTCP", false, DataSourceUpdateMode.OnPropertyChanged);
-            this.nmPort.DataBindings.Add("Text", AppConstants.Configuration, "IPPort", false, DataSourceUpdateMode.OnPropertyChanged);
+            // Bound to Value, which Port reads: under Mono a bound Text is shown but does not reach
+            // Value.
+            this.nmPort.DataBindings.Add("Value", AppConstants.Configuration, "IPPort", true, DataSourceUpdateMode.OnPropertyChanged);
 
             // The address is copied once and not bound. The lambda below writes it back only when
             // it validates, so the configuration keeps the last valid address.

@@ -337,18 +337,18 @@ namespace CTS04Emulator
         }
 
         /// <summary>
-        /// The clock answer: time (second, minute, hour, day, month, year-2000), the
-        /// summer/winter decrement byte and the RTC correction word.
+        /// The clock answer: time as minute, hour, day, month, year-2000 (the GazModem recorded
+        /// date-time), the summer/winter decrement byte and the RTC correction word.
         /// </summary>
         public static byte[] Time(DateTime t)
         {
-            return new byte[] { (byte)t.Second, (byte)t.Minute, (byte)t.Hour, (byte)t.Day, (byte)t.Month, (byte)(t.Year - 2000), 0 }
+            return new byte[] { (byte)t.Minute, (byte)t.Hour, (byte)t.Day, (byte)t.Month, (byte)(t.Year - 2000), 0 }
                 .Concat(BitConverter.GetBytes((short)0)).ToArray();
         }
 
         static DateTime? ParseTime(byte[] d)
         {
-            try { return new DateTime(2000 + d[5], d[4], d[3], d[2], d[1], d[0]); }
+            try { return new DateTime(2000 + d[4], d[3], d[2], d[1], d[0], 0); }
             catch (Exception) { return null; }
         }
 

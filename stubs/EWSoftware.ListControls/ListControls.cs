@@ -1,6 +1,7 @@
 // Stand-in for EWSoftware.ListControls, which NuGet does not serve: only the members that
 // CTS04Config's designers and code use, over the plain WinForms ComboBox and CheckedListBox.
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -10,8 +11,12 @@ namespace EWSoftware.ListControls
     /// Combo box with extra drop-down columns; here the columns named in ColumnFilter are added
     /// to each item's text in the list, and the box shows DisplayMember alone.
     /// </summary>
-    public class MultiColumnComboBox : ComboBox
+    public class MultiColumnComboBox : ComboBox, ISupportInitialize
     {
+        public void BeginInit() { }
+
+        public void EndInit() { }
+
         public StringCollection ColumnFilter { get; } = new StringCollection();
 
         public Font DropDownFont { get; set; }
@@ -33,8 +38,12 @@ namespace EWSoftware.ListControls
     /// <summary>
     /// List of check boxes with a title font; a CheckedListBox.
     /// </summary>
-    public class CheckBoxList : CheckedListBox
+    public class CheckBoxList : CheckedListBox, ISupportInitialize
     {
+        public void BeginInit() { }
+
+        public void EndInit() { }
+
         public Font TitleFont { get; set; }
 
         public BindingContext BindingMembersBindingContext { get; set; }

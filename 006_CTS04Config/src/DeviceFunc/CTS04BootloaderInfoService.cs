@@ -10,7 +10,7 @@ namespace CTS04Config.DeviceFunc
     /// Watches the text the device prints on its channel in debug mode and raises KeyValueFound
     /// for every line "KEY=value" or "KEY: value"; Keys lists the keys seen so far.
     /// </summary>
-    public class CTS04BootloaderInfoService : NotificationBase, IBootladerInfoService
+    public class CTS04BootloaderInfoService : NotificationBase, IDisposable
     {
         private readonly ICommunication channel;
         private readonly StringBuilder line = new StringBuilder();

@@ -623,6 +623,24 @@ namespace CTS04Config.DeviceFunc
         }
 
         /// <summary>
+        /// Opens the transmission preview (the debug terminal), one window at a time.
+        /// </summary>
+        private void btnDebuger_Click(object sender, EventArgs e)
+        {
+            foreach (Form frm in Application.OpenForms)
+            {
+                if (frm is DebugerForm)
+                {
+                    if (frm.WindowState == FormWindowState.Minimized)
+                        frm.WindowState = FormWindowState.Normal;
+                    frm.BringToFront();
+                    return;
+                }
+            }
+            new DebugerForm().Show(this);
+        }
+
+        /// <summary>
         /// Keeps a single diagnostics window. An open one is restored if minimized and brought to
         /// the front instead of a second one being opened.
         /// </summary>

@@ -705,13 +705,13 @@ namespace EvmeLix.GazModem
         public CTS04Time GetTime()
         {
             var recv = GetDataCommand(CTS04SubCodes.GetTime);
-            // The clock reply must be exactly 8 bytes: a date-time in the generic layout, one
-            // correction byte and a signed short.
+            // The clock reply must be exactly 8 bytes: a date-time in the recorded layout
+            // (minute to year, 5 bytes), one correction byte and a signed short.
             if (recv != null && recv.Length == 8)
             {
                 using (IGazModemReader reader = GazModemReaderWriterFactory.CreateGazModemReader(recv, 0x00))
                 {
-                    var dt = reader.GetDateTime(GMDateTime.Generic);
+                    var dt = reader.GetDateTime(GMDateTime.RecordedDateTime);
                     var decR = reader.GetByte();//SummerWinterDecrement
                     var sumW = reader.GetShortInt();//Корректировка кварца RTC
                     var resRes = new CTS04Time(dt.Value, decR, sumW);
@@ -732,7 +732,7 @@ namespace EvmeLix.GazModem
         {
             using (var writer = GazModemReaderWriterFactory.CreateGazModemWriter())
             {
-                writer.WriteDateTime(GMDateTime.Generic, timeToSet);
+                writer.WriteDateTime(GMDateTime.RecordedDateTime, timeToSet);
                 return ExecuteCommand(CTS04SubCodes.SetTime, writer.RawData);
             }
         }
