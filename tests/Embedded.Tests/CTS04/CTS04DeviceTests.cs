@@ -117,5 +117,28 @@ namespace Embedded.Tests.CTS04Tests
             Assert.False(dev.IsRsGazDataExists(3));
             Assert.Null(dev.GetAllUnreadRsGazData(3, 50));
         }
+    
+
+        [Fact]
+        public void TransparentChannel_ReachesTheGasMeterUntilProgramStop()
+        {
+            var meter = new GazModemEmulator.Emulator();
+            meter.Start();
+            try
+            {
+                emu.MeterEndpoint = "127.0.0.1:" + meter.Port;
+                Login();
+                Assert.True(dev.OpenChannelWithRsGaz());
+                var answer = dev.DataProtocol.Send(FrameFactory.CreateFrame(meter.Address, 9), true);
+                Assert.Equal(9 + 0x80, answer.Code);
+                Assert.Equal("EMU-GM2", new DeviceInfo09(answer.Data).DeviceType);
+                Assert.True(dev.CloseChannelWithRsGaz());
+                Assert.True(dev.ExecuteProfile(1));
+            }
+            finally
+            {
+                meter.Stop();
+            }
+        }
     }
 }
