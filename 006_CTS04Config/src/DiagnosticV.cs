@@ -247,6 +247,13 @@ namespace CTS04Config
 
         protected override void Dispose(bool disposing)
         {
+            // A closed panel leaves the application-wide notifier, or the next session's device
+            // would be handed to disposed controls.
+            if (disposing)
+            {
+                AppConstants.DeviceNotification.PropertyChanged -= DeviceNotification_PropertyChanged;
+                Device = null;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

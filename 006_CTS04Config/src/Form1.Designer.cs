@@ -28,6 +28,9 @@ namespace CTS04Config
         /// </summary>
         private void InitializeComponent()
         {
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.mnuService = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuBTS = new System.Windows.Forms.ToolStripMenuItem();
             this.pnlConnection = new System.Windows.Forms.Panel();
             this.rbLocal = new System.Windows.Forms.RadioButton();
             this.rbRemote = new System.Windows.Forms.RadioButton();
@@ -46,12 +49,35 @@ namespace CTS04Config
             this.cts04FunctionsUC1 = new CTS04Config.DeviceFunc.CTS04FunctionsUC();
             this.tabInfo = new System.Windows.Forms.TabPage();
             this.deviceInfoAdditional1 = new CTS04Config.DeviceFunc.DeviceInfoAdditional();
+            this.menuStrip1.SuspendLayout();
             this.pnlConnection.SuspendLayout();
             this.statusStrip1.SuspendLayout();
             this.tabControl1.SuspendLayout();
             this.tabFunctions.SuspendLayout();
             this.tabInfo.SuspendLayout();
             this.SuspendLayout();
+            // 
+            // menuStrip1
+            // 
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuService});
+            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new System.Drawing.Size(1000, 24);
+            this.menuStrip1.TabIndex = 3;
+            // 
+            // mnuService
+            // 
+            this.mnuService.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuBTS});
+            this.mnuService.Name = "mnuService";
+            this.mnuService.Text = "Serwis";
+            // 
+            // mnuBTS
+            // 
+            this.mnuBTS.Name = "mnuBTS";
+            this.mnuBTS.Text = "Blokada stacji BTS (GSM)...";
+            this.mnuBTS.Click += new System.EventHandler(this.mnuBTS_Click);
             // 
             // pnlConnection
             // 
@@ -211,9 +237,13 @@ namespace CTS04Config
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.pnlConnection);
+            this.Controls.Add(this.menuStrip1);
+            this.MainMenuStrip = this.menuStrip1;
             this.Name = "Form1";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "CTS04Config";
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
             this.pnlConnection.ResumeLayout(false);
             this.pnlConnection.PerformLayout();
             this.statusStrip1.ResumeLayout(false);
@@ -228,6 +258,9 @@ namespace CTS04Config
 
         #endregion
 
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem mnuService;
+        private System.Windows.Forms.ToolStripMenuItem mnuBTS;
         private System.Windows.Forms.Panel pnlConnection;
         private System.Windows.Forms.RadioButton rbLocal;
         private System.Windows.Forms.RadioButton rbRemote;

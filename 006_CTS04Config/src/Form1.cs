@@ -189,6 +189,29 @@ namespace CTS04Config
             SetConnected(false);
         }
 
+        /// <summary>
+        /// Switches the device to OPTO-GSM (the link then reaches its GSM modem) and opens the
+        /// BTS lock window with the stored SIM PIN.
+        /// </summary>
+        private void mnuBTS_Click(object sender, EventArgs e)
+        {
+            var dev = Device;
+            if (dev == null || !dev.DataProtocol.CommunicationChannel.IsOpen)
+            {
+                MessageBox.Show(this, Resources.BrakOtwartegoPołączeniaZUrządzeniem, Resources.Błąd, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            if (MessageBox.Show(this, Resources.NastąpiPrzełączenieWTrybOPTOGSM, mnuBTS.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
+                return;
+            if (!dev.SetOptoGsmMode())
+            {
+                MessageBox.Show(this, Resources.NieudanaPróbaPrzełączeniaWTrybOPTOGSM, Resources.Błąd, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            using (var frm = new ServiceFunctions.BTSCfgFrm(dev, AppConstants.Configuration.Pin))
+                frm.ShowDialog(this);
+        }
+
         private void btnDisconnect_Click(object sender, EventArgs e)
         {
             CloseSession(true);

@@ -4,7 +4,9 @@
 // (reply 236 = 108|0x80, first data byte the sub-code; a refusal is function 127). Its state is
 // kept in memory: access level and passwords, clock, the four configuration areas (RAM and flash),
 // unsent RS-GAZ2 data per profile, alarms and events. After the RS-GAZ transparent mode is opened
-// every other byte goes to a gas-meter emulator (option --meter), until PROGRAM_STOP.
+// every other byte goes to a gas-meter emulator (option --meter), until PROGRAM_STOP. In the
+// OPTO-GSM mode it answers as the GSM modem (AT commands: PIN, registration, cell scan and lock),
+// and in debug mode it prints key=value lines.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -92,6 +94,7 @@ namespace CTS04Emulator
                 var buf = new List<byte>();
                 var rd = new byte[4096];
                 TcpClient meter = null;
+                bool gsm = false;
                 try
                 {
                     while (running)
@@ -114,11 +117,26 @@ namespace CTS04Emulator
                             }
                             continue;
                         }
+                        if (gsm)
+                        {
+                            int end;
+                            while ((end = IndexOfCrLf(buf)) >= 0)
+                            {
+                                var line = Encoding.ASCII.GetString(buf.GetRange(0, end).ToArray()).Trim();
+                                buf.RemoveRange(0, end + 2);
+                                if (line == "PROGRAM_STOP") { gsm = false; Write(s, Encoding.ASCII.GetBytes("ACK!\r\n")); break; }
+                                Write(s, Encoding.ASCII.GetBytes(Modem(line)));
+                            }
+                            if (gsm) continue;
+                        }
                         byte[] answer;
                         bool openMeter;
-                        while (TakeRequest(buf, out answer, out openMeter))
+                        while (!gsm && TakeRequest(buf, out answer, out openMeter))
                         {
                             if (answer != null) Write(s, answer);
+                            if (answer != null && answer.Length > 8 && answer[7] == 236 && answer[8] == 0x8C) gsm = true;
+                            if (answer != null && answer.Length > 8 && answer[7] == 236 && answer[8] == 0x34)
+                                Write(s, Encoding.ASCII.GetBytes("DEBUG: ON\r\nVER=" + Plate[3] + "\r\nGSM=READY\r\n"));
                             if (openMeter && MeterEndpoint != null)
                             {
                                 var ep = MeterEndpoint.Split(':');
@@ -196,6 +214,41 @@ namespace CTS04Emulator
                 }
             }
             return true;
+        }
+
+        // --- the GSM modem behind the CTS04 in OPTO-GSM mode ---
+        public string Pin = "1234";
+        bool pinLocked = true;
+        public readonly List<string> CellLock = new List<string>();
+        public readonly string[] Cells = { "Operator:\"Orange PL\",MCC:260,MNC:03,Rxlev:41,Arfcn:81,Cellid:1234", "Operator:\"Plus\",MCC:260,MNC:01,Rxlev:35,Arfcn:62,Cellid:5678" };
+
+        /// <summary>
+        /// The answer of the modem to one AT command line.
+        /// </summary>
+        string Modem(string line)
+        {
+            var cmd = line.ToUpperInvariant();
+            string body = null;
+            lock (sync)
+            {
+                if (cmd == "AT" || cmd == "AT+CREG=2" || cmd == "AT+CENG=1,1") body = "";
+                else if (cmd == "AT+CPIN?") body = pinLocked ? "+CPIN: SIM PIN" : "+CPIN: READY";
+                else if (cmd.StartsWith("AT+CPIN=")) { if (cmd.Substring(8) != Pin) return "\r\nERROR\r\n"; pinLocked = false; body = ""; }
+                else if (cmd == "AT+CREG?") body = "+CREG: 2,1,\"0F2A\",\"" + Cells[0].Substring(Cells[0].Length - 4) + "\"";
+                else if (cmd == "AT+CNETSCAN=1") body = string.Join("\r\n", Cells);
+                else if (cmd == "AT*CELLLOCK?") body = "*CELLLOCK: " + (CellLock.Count == 0 ? "0" : "1," + CellLock.Count + "," + string.Join(",", CellLock));
+                else if (cmd == "AT*CELLLOCK=0") { CellLock.Clear(); body = ""; }
+                else if (cmd.StartsWith("AT*CELLLOCK=1,"))
+                {
+                    var f = cmd.Substring(14).Split(',');
+                    if (f.Length < 2 || int.Parse(f[0]) != f.Length - 1) return "\r\nERROR\r\n";
+                    CellLock.Clear(); CellLock.AddRange(f.Skip(1));
+                    body = "";
+                }
+                else if (cmd == "AT+CGMR") body = "Revision:1137B10SIM900M64_ST";
+            }
+            if (body == null) return "\r\nERROR\r\n";
+            return (body.Length > 0 ? "\r\n" + body + "\r\n" : "") + "\r\nOK\r\n";
         }
 
         static int IndexOfCrLf(List<byte> b)

@@ -1,6 +1,8 @@
 // Stand-in for EWSoftware.ListControls, which NuGet does not serve: only the members that
 // CTS04Config's designers and code use, over the plain WinForms ComboBox and CheckedListBox.
+using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -51,6 +53,14 @@ namespace EWSoftware.ListControls
         public CheckBoxList()
         {
             CheckOnClick = true;
+        }
+
+        /// <summary>
+        /// The ticked items, as a list that LINQ reads.
+        /// </summary>
+        public new List<object> CheckedItems
+        {
+            get { return base.CheckedItems.Cast<object>().ToList(); }
         }
     }
 }
