@@ -15,7 +15,7 @@ namespace Embedded.Tests.EvmeLixUI
             var log = new List<string>();
             var echo = Peers.EchoServer(log);
             int port = ((IPEndPoint)echo.LocalEndpoint).Port;
-            var bt = new EvmeLix.BluetoothSP.BluetoothSP("00:00:00:00:" + (port >> 8).ToString("X2") + ":" + (port & 0xFF).ToString("X2"), "1234", new ManualResetEvent(false));
+            var bt = new global::EvmeLix.BluetoothSP.BluetoothSP("00:00:00:00:" + (port >> 8).ToString("X2") + ":" + (port & 0xFF).ToString("X2"), "1234", new ManualResetEvent(false));
             var changed = new List<DataAllArg>();
             bt.DataChanged += (s, e) => changed.Add(e);
 
