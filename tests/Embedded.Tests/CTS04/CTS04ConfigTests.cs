@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using CTS04Config;
 using EvmeLix;
 using EvmeLix.Factories;
@@ -75,6 +77,70 @@ namespace Embedded.Tests.CTS04Tests
                 AppConstants.DeviceNotification.ActiveDevice = null;
                 socat.Kill();
                 emu.Stop();
+            }
+        }
+    
+
+        /// <summary>
+        /// Clicks the button and returns the caption of the message box the command shows (closed
+        /// from a timer, which the box's own loop runs).
+        /// </summary>
+        static string ClickAndReadBox(Button button)
+        {
+            string caption = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f.GetType().Name.Contains("MessageBox"))
+                        {
+                            caption = f.Text;
+                            f.Close();
+                            break;
+                        }
+                };
+                timer.Start();
+                button.PerformClick();
+                var until = DateTime.Now.AddSeconds(10);
+                while (caption == null && DateTime.Now < until)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+            }
+            return caption;
+        }
+
+        [Fact]
+        public void DeviceFunctions_ShowOkOrTheErrorBox()
+        {
+            var emu = new Emulator(0);
+            emu.Start();
+            var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
+            using (var form = new Form())
+            using (var uc = new CTS04Config.DeviceFunc.CTS04FunctionsUC())
+            {
+                try
+                {
+                    form.Controls.Add(uc);
+                    form.Show();
+                    Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.Owner, "2222"));
+                    Button btn(string name) => (Button)uc.Controls.Find(name, true).Single();
+                    Assert.Equal("OK", ClickAndReadBox(btn("btnProfile2")));
+                    Assert.Contains((byte)CTS04SubCodes.ExecuteProfile, emu.Commands);
+                    Assert.Equal("OK", ClickAndReadBox(btn("btnSensSMS1")));
+                    emu.Refused.Add((byte)CTS04SubCodes.SynchronizeWithNTP);
+                    Assert.Equal(CTS04Config.Properties.Resources.Błąd, ClickAndReadBox(btn("btnSynchronizeNTP")));
+                }
+                finally
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                        f.Close();
+                    AppConstants.DeviceNotification.ActiveDevice = null;
+                    comm.Close();
+                    emu.Stop();
+                }
             }
         }
     }
