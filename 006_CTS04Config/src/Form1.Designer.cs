@@ -49,6 +49,10 @@ namespace CTS04Config
             this.cts04FunctionsUC1 = new CTS04Config.DeviceFunc.CTS04FunctionsUC();
             this.tabInfo = new System.Windows.Forms.TabPage();
             this.deviceInfoAdditional1 = new CTS04Config.DeviceFunc.DeviceInfoAdditional();
+            this.tabFirmware = new System.Windows.Forms.TabPage();
+            this.firmwareV1 = new CTS04Config.Firmware.FirmwareV();
+            this.tabFtp = new System.Windows.Forms.TabPage();
+            this.ftpUC1 = new CTS04Config.FtpUC();
             this.menuStrip1.SuspendLayout();
             this.pnlConnection.SuspendLayout();
             this.statusStrip1.SuspendLayout();
@@ -194,6 +198,8 @@ namespace CTS04Config
             // 
             this.tabControl1.Controls.Add(this.tabFunctions);
             this.tabControl1.Controls.Add(this.tabInfo);
+            this.tabControl1.Controls.Add(this.tabFirmware);
+            this.tabControl1.Controls.Add(this.tabFtp);
             this.tabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabControl1.Location = new System.Drawing.Point(0, 96);
             this.tabControl1.Name = "tabControl1";
@@ -228,6 +234,36 @@ namespace CTS04Config
             this.deviceInfoAdditional1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.deviceInfoAdditional1.Name = "deviceInfoAdditional1";
             this.deviceInfoAdditional1.TabIndex = 0;
+            // 
+            // tabFirmware
+            // 
+            this.tabFirmware.Controls.Add(this.firmwareV1);
+            this.tabFirmware.Location = new System.Drawing.Point(4, 22);
+            this.tabFirmware.Name = "tabFirmware";
+            this.tabFirmware.Size = new System.Drawing.Size(992, 576);
+            this.tabFirmware.TabIndex = 2;
+            this.tabFirmware.Text = "Firmware";
+            // 
+            // firmwareV1
+            // 
+            this.firmwareV1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.firmwareV1.Name = "firmwareV1";
+            this.firmwareV1.TabIndex = 0;
+            // 
+            // tabFtp
+            // 
+            this.tabFtp.Controls.Add(this.ftpUC1);
+            this.tabFtp.Location = new System.Drawing.Point(4, 22);
+            this.tabFtp.Name = "tabFtp";
+            this.tabFtp.Size = new System.Drawing.Size(992, 576);
+            this.tabFtp.TabIndex = 3;
+            this.tabFtp.Text = "FTP";
+            // 
+            // ftpUC1
+            // 
+            this.ftpUC1.Location = new System.Drawing.Point(3, 3);
+            this.ftpUC1.Name = "ftpUC1";
+            this.ftpUC1.TabIndex = 0;
             // 
             // Form1
             // 
@@ -279,5 +315,9 @@ namespace CTS04Config
         private CTS04Config.DeviceFunc.CTS04FunctionsUC cts04FunctionsUC1;
         private System.Windows.Forms.TabPage tabInfo;
         private CTS04Config.DeviceFunc.DeviceInfoAdditional deviceInfoAdditional1;
+        private System.Windows.Forms.TabPage tabFirmware;
+        private CTS04Config.Firmware.FirmwareV firmwareV1;
+        private System.Windows.Forms.TabPage tabFtp;
+        private CTS04Config.FtpUC ftpUC1;
     }
 }

@@ -6,7 +6,8 @@
 // unsent RS-GAZ2 data per profile, alarms and events. After the RS-GAZ transparent mode is opened
 // every other byte goes to a gas-meter emulator (option --meter), until PROGRAM_STOP. In the
 // OPTO-GSM mode it answers as the GSM modem (AT commands: PIN, registration, cell scan and lock),
-// and in debug mode it prints key=value lines.
+// and in debug mode it prints key=value lines. Firmware pages are taken into a new image that
+// becomes the firmware (its version at 0x8000) when the upgrade command carries its CRC.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,7 +38,12 @@ namespace CTS04Emulator
         public readonly HashSet<byte> Refused = new HashSet<byte>();   // sub-codes answered 127
         public readonly HashSet<byte> Silent = new HashSet<byte>();    // sub-codes never answered
         public ushort ActivePrograms;
-        public string MeterEndpoint;                       // host:port of the gas meter behind
+        public string MeterEndpoint;
+        // firmware upgrade: pages for [0x8000, 0x26E00), bytes XOR-ed with 0xA1
+        public const int FirmwareStart = 0x8000, FirmwareEnd = 0x26E00;
+        const byte FirmwareXor = 0xA1;
+        byte[] newFirmware;
+        int newFirmwareTop;                       // host:port of the gas meter behind
         public readonly List<byte> Commands = new List<byte>();       // sub-codes received
 
         public CTS04Emulator(int port)
@@ -358,6 +364,27 @@ namespace CTS04Emulator
                         return BitConverter.GetBytes(prof);
                     }
                 case 0x37: for (int i = 0; i < 4; i++) Ram[i] = (byte[])Flash[i].Clone(); return empty;
+                case 0x05: newFirmware = new byte[FirmwareEnd]; newFirmwareTop = 0; return empty;
+                case 0x0D:
+                    {
+                        uint addr = BitConverter.ToUInt32(d, 0);
+                        ushort len = BitConverter.ToUInt16(d, 4);
+                        if (newFirmware == null || addr + len > FirmwareEnd || d.Length < 6 + len) return null;
+                        for (int i = 0; i < len; i++) newFirmware[addr + i] = (byte)(d[6 + i] ^ FirmwareXor);
+                        newFirmwareTop = Math.Max(newFirmwareTop, (int)(addr + len));
+                        return empty;
+                    }
+                case 0x06:
+                    {
+                        // The new firmware runs only when the CRC of the pages received matches;
+                        // the device then restarts with the version found at 0x8000.
+                        if (newFirmware == null || newFirmwareTop <= FirmwareStart) return null;
+                        if (Crc(newFirmware, FirmwareStart, newFirmwareTop - FirmwareStart) != BitConverter.ToUInt16(d, 0)) return null;
+                        Plate[3] = Encoding.ASCII.GetString(newFirmware, FirmwareStart, 16).TrimEnd('\0');
+                        newFirmware = null;
+                        Auth = 0;
+                        return empty;
+                    }
                 case 0x3A: return BitConverter.GetBytes((ushort)4321);
                 case 0x3C: return Encoding.ASCII.GetBytes("1137B10SIM900M64_ST");
                 case 0x8F: Alarms.Clear(); return empty;

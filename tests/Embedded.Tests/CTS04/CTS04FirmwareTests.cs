@@ -1,0 +1,189 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using CTS04Config;
+using CTS04Config.Firmware;
+using EvmeLix;
+using EvmeLix.Factories;
+using EvmeLix.GazModem;
+using ICSharpCode.SharpZipLib.Zip;
+using Xunit;
+using Emulator = CTS04Emulator.CTS04Emulator;
+
+namespace Embedded.Tests.CTS04Tests
+{
+    /// <summary>
+    /// Firmware packages: upgrade of the emulator, refusals, the folder update check, and the
+    /// FTP package for several devices.
+    /// </summary>
+    public class CTS04FirmwareTests : IDisposable
+    {
+        const string Password = "FIRMWARE_PACKAGE_PASSWORD";
+        readonly string dir = Path.Combine(Path.GetTempPath(), "cts04fw-" + Guid.NewGuid().ToString("N"));
+
+        public CTS04FirmwareTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>
+        /// A firmware package: a flash image from address 0 with the version at 0x8000, zipped
+        /// with the program's package password.
+        /// </summary>
+        string Package(string name, string version, int appBytes = 3000)
+        {
+            var image = new byte[CTS04DeviceHelper.VersionOffset + appBytes];
+            new Random(1).NextBytes(image);
+            Array.Clear(image, CTS04DeviceHelper.VersionOffset, 16);
+            Encoding.ASCII.GetBytes(version).CopyTo(image, CTS04DeviceHelper.VersionOffset);
+            var path = Path.Combine(dir, name);
+            using (var zip = new ZipOutputStream(File.Create(path)) { Password = Password })
+            {
+                zip.PutNextEntry(new ZipEntry("cts04.bin"));
+                zip.Write(image, 0, image.Length);
+            }
+            return path;
+        }
+
+        static Stream Entry(string path, out ZipFile zip)
+        {
+            zip = new ZipFile(path) { Password = Password };
+            return zip.GetInputStream(0);
+        }
+
+        [Fact]
+        public void Upgrade_SendsThePagesAndTheDeviceRestartsWithTheNewVersion_ABadImageIsRefused()
+        {
+            var emu = new Emulator(0);
+            emu.Start();
+            var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
+            try
+            {
+                var dev = Form1.CreateDevice(comm, 0, "", 1000);
+                Assert.True(comm.Open());
+                Assert.True(dev.Login(CTS04AuthMode.Owner, "2222"));
+                var download = new FirmwareDownload(dev, new MemoryPageCreator(), 980, 0x8000, 0x26E00, 0xA1);
+                string asked = null; Exception error = null; bool sent = false; int last = 0;
+                ZipFile zip;
+                using (var s = Entry(Package("fw.zip", "2.3.4"), out zip))
+                    download.SendFirmware(s, v => { asked = v; return true; }, (ex, ok) => { error = ex; sent = ok; }, (t, p) => last = p, null, true);
+                zip.Close();
+                Assert.Null(error);
+                Assert.True(sent);
+                Assert.Equal("2.3.4", asked);
+                Assert.Equal(100, last);
+                Assert.Equal("2.3.4", dev.GetInfoTab().FirmwareVer);
+
+                // An image without a version is refused before anything is sent.
+                var count = emu.Commands.Count;
+                download.SendFirmware(new MemoryStream(new byte[0x9000]), v => true, (ex, ok) => { error = ex; sent = ok; }, null, null, true);
+                Assert.NotNull(error);
+                Assert.False(sent);
+                Assert.Equal(count, emu.Commands.Count);
+            }
+            finally
+            {
+                comm.Close();
+                emu.Stop();
+            }
+        }
+
+        [Fact]
+        public void PackageFrames_RunOnTheDevice_ADamagedPageIsRefusedAtTheEnd()
+        {
+            var emu = new Emulator(0);
+            emu.Start();
+            var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
+            try
+            {
+                var dev = Form1.CreateDevice(comm, 0, "", 1000);
+                Assert.True(comm.Open());
+                Assert.True(dev.Login(CTS04AuthMode.Owner, "2222"));
+                var package = new CTS04Ftp().PreapareFirmwareFile(Package("fw.zip", "3.0.0"), Password);
+                var frames = GazModemHelpers.GetFramesWrapped(package, new GazModemProtocolSettings(), uint.MaxValue).Select(w => w.Frame).ToArray();
+                Assert.Equal((byte)CTS04SubCodes.ClearFlashForNewFirmware, frames.First().Data[0]);
+                Assert.Equal((byte)CTS04SubCodes.ExecuteFirmwareUpgrade, frames.Last().Data[0]);
+                Assert.Equal(package, CTS04DeviceHelper.GetAllFirmware(package));
+                Assert.Null(CTS04DeviceHelper.GetAllCfg(package));
+
+                // One byte of a page changed on the way: the CRC does not match and the device
+                // keeps its firmware.
+                var page = frames[1].Data.Skip(1).ToArray();
+                page[10] ^= 0xFF;
+                frames[1] = CTS04FrameFactory.CreateFrame(0, 108, (byte)CTS04SubCodes.FlashUpgrade, page);
+                var answers = frames.Select(f => dev.DataProtocol.Send(f, true)).ToArray();
+                Assert.All(answers.Take(answers.Length - 1), a => Assert.Equal(236, a.Code));
+                Assert.Equal(127, answers.Last().Code);
+                Assert.Equal("1.16.0", dev.GetInfoTab().FirmwareVer);
+
+                foreach (var f in GazModemHelpers.GetFramesWrapped(package, new GazModemProtocolSettings(), uint.MaxValue))
+                    Assert.Equal(236, dev.DataProtocol.Send(f.Frame, true).Code);
+                Assert.Equal("3.0.0", dev.GetInfoTab().FirmwareVer);
+            }
+            finally
+            {
+                comm.Close();
+                emu.Stop();
+            }
+        }
+
+        [Fact]
+        public void FolderCheck_FindsTheNewestPackageAndFetchesNewerOnes()
+        {
+            Package("a.zip", "1.9.0");
+            var path = Package("b.zip", "1.10.2");
+            File.WriteAllText(Path.Combine(dir, "c.zip"), "not a package");
+            var updates = Path.Combine(dir, "upd");
+            Directory.CreateDirectory(updates);
+            File.Move(Package("d.zip", "2.0.0"), Path.Combine(updates, "d.zip"));
+            File.Move(Package("e.zip", "1.0.0"), Path.Combine(updates, "e.zip"));
+
+            var checker = new FolderCTS04FirmwareChecker(dir, updates, Password);
+            Assert.Equal("1.10.2", checker.FindMostRecentVersion());
+            Assert.Equal(path, checker.GetFirmwarePath("1.10.2"));
+            Assert.True(checker.CompareVersions("1.16.0", "1.10.2") > 0);
+            bool? copied = null;
+            checker.CheckUpdates((ex, ok) => copied = ok);
+            Assert.True(copied);
+            Assert.Equal("2.0.0", checker.FindMostRecentVersion());
+            Assert.False(File.Exists(Path.Combine(dir, "e.zip")));
+        }
+
+        [Fact]
+        public void FtpPackage_IsUploadedForEachDevice()
+        {
+            var root = Path.Combine(dir, "ftp");
+            Directory.CreateDirectory(root);
+            int port;
+            var l = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0); l.Start(); port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+            var ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"-m pyftpdlib -i 127.0.0.1 -p {port} -w -d {root} -u cts -P cts04") { UseShellExecute = false, RedirectStandardError = true });
+            try
+            {
+                Thread.Sleep(1500);
+                var auth = new NetworkCredential("cts", "cts04");
+                var package = new CTS04Ftp().PreapareFirmwareFile(Package("fw.zip", "4.0.0"), Password);
+                foreach (var device in new[] { "12345678", "87654321" })
+                    using (var ms = new MemoryStream(package))
+                        FTPHelpers.UploadFTPFile("ftp://127.0.0.1:" + port, "/" + device, "/config.cts04", ms, auth);
+                foreach (var device in new[] { "12345678", "87654321" })
+                {
+                    var back = FTPHelpers.DownloadFTPFile($"ftp://127.0.0.1:{port}/{device}/config.cts04", auth);
+                    Assert.Equal(package, CTS04DeviceHelper.GetAllFirmware(back));
+                }
+            }
+            finally
+            {
+                ftp.Kill();
+            }
+        }
+    }
+}
