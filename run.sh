@@ -11,7 +11,9 @@ case "$name" in
   CTS04Config) exe=006_CTS04Config/bin/Release/net48/CTS04Config.exe ;;
   CTS04Emulator) exe=stubs/CTS04Emulator/bin/Release/net48/CTS04Emulator.exe ;;
   CmbEmulator) exe=stubs/CmbEmulator/bin/Release/net48/CmbEmulator.exe ;;
-  *) echo "usage: ./run.sh UpdateProcess|PrineNex-03|GazModemEmulator|CmbEmulator|CTS04Config|CTS04Emulator [args]" >&2; exit 2 ;;
+  ModemStandIn) exe=stubs/ModemStandIn/bin/Release/net48/ModemStandIn.exe ;;
+  SmartGasMeter) exe=stubs/SmartGasMeter/bin/Release/net48/SmartGasMeter.exe ;;
+  *) echo "usage: ./run.sh UpdateProcess|PrineNex-03|GazModemEmulator|CmbEmulator|ModemStandIn|SmartGasMeter|CTS04Config|CTS04Emulator [args]" >&2; exit 2 ;;
 esac
 ensure_packages
 [ -f "$exe" ] || dotnet build Embedded.sln -c Release -nologo -v q -clp:NoSummary

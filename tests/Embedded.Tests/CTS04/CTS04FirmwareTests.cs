@@ -165,7 +165,8 @@ namespace Embedded.Tests.CTS04Tests
             Directory.CreateDirectory(root);
             int port;
             var l = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0); l.Start(); port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-            var ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"-m pyftpdlib -i 127.0.0.1 -p {port} -w -d {root} -u cts -P cts04") { UseShellExecute = false, RedirectStandardError = true });
+            var script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/ftp-server/ftp_server.py");
+            var ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{script}\" {port} {root} cts cts04") { UseShellExecute = false, RedirectStandardError = true });
             try
             {
                 Thread.Sleep(1500);
