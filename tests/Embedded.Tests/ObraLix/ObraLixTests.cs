@@ -326,7 +326,7 @@ namespace Embedded.Tests.ObraLixTests
             {
                 wr.WriteDWordValue(5);
                 wr.WriteWordValue(1);
-                wr.WriteDateTime(start, GMDateTime.FullDateTime);
+                wr.WriteDateTime(GMDateTime.FullDateTime, start);
                 wr.WriteBytes(new byte[6]);                    // no stop time: the alarm lasts
                 wr.WriteByte(2);
                 wr.WriteWordValue(0); wr.WriteByte(0); wr.WriteValue(GMDataType.FLOAT, 101.5f);
@@ -335,7 +335,7 @@ namespace Embedded.Tests.ObraLixTests
             }
             var ev = new EventGM3();
             ev.Initialize(GazModemReaderWriterFactory.CreateGazModemReader(raw), 0, device);
-            ev.ZDParam = new ZDTable_Param(1, "-Brak zasilania");
+            ev.ZDParam = new ZDTable_Param(1, 1, "-Brak zasilania");
             var ms = new MemoryStream();
 
             new AlarmsReportCSV(ms, null, tables).Generate(new[] { ev }, Host.Plate("TEST-01", "24"));
