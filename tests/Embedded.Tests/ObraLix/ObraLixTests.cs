@@ -289,6 +289,27 @@ namespace Embedded.Tests.ObraLixTests
         }
 
         [Fact]
+        public void TemperaturePage_FormatSettingSetsDisplayUnitOfItsValues()
+        {
+            var id = new GMDeviceID("Producent", "NORTEDOR-03", "24", "1");
+            var page = new TemperatureTranscModel1045(id, LearnTable(dp => new TemperatureTranscModel1045(id, dp)));
+
+            page.FormatT.UnitIdx = CRP03Configurator.TemperatureUnits.Farenheit;
+            page.FormatT.FormatIdx = CRP03Configurator.Formats.Format2;
+
+            Assert.Equal("F", page.t.Unit);
+            Assert.Equal("F2", page.t.DPParam.Format);
+            Assert.Equal(68.0, (double)page.t.DPParam.GetValue(20f), 6);
+            Assert.Equal(20.0, (double)page.t.DPParam.SetValue(68.0), 6);
+            Assert.Equal("F", page.glt.Unit);
+            Assert.NotEqual("F", page.tamb.Unit);                    // ambient follows its own format
+
+            page.FormatT.UnitIdx = CRP03Configurator.TemperatureUnits.Celsius;
+            Assert.Equal("'C", page.t.Unit);
+            Assert.Equal(CRP03Configurator.Formats.Format2, page.FormatT.FormatIdx);
+        }
+
+        [Fact]
         public void ArchiveReport_WritesOneCsvRowPerSample()
         {
             var dp = new[] { Host.Dp(1, "Vm", GMDataType.ULONG, unit: "m3"), Host.Dp(2, "p", GMDataType.FLOAT, unit: "kPa", format: "F2") };
