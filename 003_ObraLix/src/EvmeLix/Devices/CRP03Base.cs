@@ -100,7 +100,7 @@ namespace EvmeLix.Devices
                 {
                     if (stopEv != null) stopEvnt = stopEv;
                     if (!ClearFirmwareFlash() || !AfterClearFlash())
-                        throw new Exception("Błąd kasowania pamięci");
+                        throw new Exception(DORRENIX.Properties.Resources.BłądKasowaniaPamięci2);
                     Progress(progress, UpgradeStep.FlashCleared, 0);
                     for (int i = 0; i < data.Length; i++)
                     {
@@ -110,7 +110,7 @@ namespace EvmeLix.Devices
                             return;
                         }
                         if (!WriteFlash(data[i].Address, data[i].Data))
-                            throw new Exception("Błąd programowania");
+                            throw new Exception(DORRENIX.Properties.Resources.BłądProgramowania);
                         Progress(progress, UpgradeStep.FirmwareSending, (i + 1) * 100 / data.Length);
                     }
                     Progress(progress, UpgradeStep.FirmwareSent, 100);
@@ -146,7 +146,7 @@ namespace EvmeLix.Devices
         void RestartAndWait(Action<Exception, bool, DeviceInfo09> completed, Action<UpgradeStep, int> progress, int waitForDeviceSecs)
         {
             if (!Restart())
-                throw new Exception("Błąd resetu");
+                throw new Exception(DORRENIX.Properties.Resources.BłądResetu);
             Progress(progress, UpgradeStep.Restarted, 0);
             var st = Stopwatch.StartNew();
             while (st.Elapsed.TotalSeconds < waitForDeviceSecs)
