@@ -889,7 +889,7 @@ namespace DORRENIX.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Parzystość.
+        ///   Looks up a localized string similar to Parzysta.
         /// </summary>
         internal static string Even {
             get {
@@ -1537,7 +1537,7 @@ namespace DORRENIX.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Nieparzystość.
+        ///   Looks up a localized string similar to Nieparzysta.
         /// </summary>
         internal static string Odd {
             get {
