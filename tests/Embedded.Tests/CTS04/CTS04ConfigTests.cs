@@ -138,6 +138,10 @@ namespace Embedded.Tests.CTS04Tests
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
                         f.Close();
                     AppConstants.DeviceNotification.ActiveDevice = null;
+                    // The control stays subscribed to the program-wide notification after it is
+                    // disposed; later tests must not reach it.
+                    typeof(NotificationBase).GetField("PropertyChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .SetValue(AppConstants.DeviceNotification, null);
                     comm.Close();
                     emu.Stop();
                 }
