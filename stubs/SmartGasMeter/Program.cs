@@ -1,8 +1,9 @@
 // Stand-in for a CRS04 gas meter: runs the project's own meter simulator
 // (SmartGasReceiver.SlaveDevice) on TCP 127.0.0.1 and/or on a serial line (a pty), speaking the
 // SmartGas stream datagrams.
-//   SmartGasMeter [--tcp PORT] [--pty PATH] [--serial N] [--key HEX32] [--pass LEVEL:PASSWORD]...
-// --pass fills the meter's password table and turns its access control on.
+//   SmartGasMeter [--tcp PORT] [--pty PATH] [--data DAYS] [--serial N] [--key HEX32] [--pass LEVEL:PASSWORD]...
+// --pass fills the meter's password table and turns its access control on; --data fills its alarms,
+// events and archives for the last DAYS days with the project's SlaveDataCreator.
 using System;
 using System.Globalization;
 using System.IO;
@@ -31,7 +32,8 @@ namespace SmartGasMeter
                 cfg.AddRuleForAllLevels(new NLog.Targets.ConsoleTarget());
                 NLog.LogManager.Configuration = cfg;
             }
-            int port = 0;
+            int port = 0, days = 0;
+            uint? serial = null;
             string pty = null;
             var slave = new SlaveDevice(2000) { PrivateKey = "00000000000000000000000000000000" };
             var set = slave.Device.ObjSet;
@@ -41,8 +43,9 @@ namespace SmartGasMeter
                 switch (args[i])
                 {
                     case "--tcp": port = int.Parse(value); break;
+                    case "--data": days = int.Parse(value); break;
                     case "--pty": pty = value; break;
-                    case "--serial": set.InfoObjGroup.SERIAL_NBR.Value = uint.Parse(value); break;
+                    case "--serial": serial = uint.Parse(value); break;
                     case "--key": slave.PrivateKey = value; break;
                     case "--pass":
                         string[] lp = value.Split(':');
@@ -52,6 +55,19 @@ namespace SmartGasMeter
                     default: Console.Error.WriteLine("nieznana opcja " + args[i]); return 2;
                 }
             }
+            if (days > 0)
+            {
+                var creator = new SmartGasSlave.SlaveDataCreator(set);
+                var now = DateTime.Now;
+                // Hourly records from midnight, latched daily at 6:00 (the gas day's start).
+                creator.GenerateGeneralInfo();
+                creator.GenerateAlarms(now.AddDays(-days), now, 20);
+                creator.GenerateEvents(now.AddDays(-days), now, 20);
+                creator.GenerateFakeArchiveData(DateTime.Today.AddDays(-days), now, 6, 1, 60, null);
+                set.ClockObjGroup.CLOCK.Value = now;
+            }
+            if (serial.HasValue)
+                set.InfoObjGroup.SERIAL_NBR.Value = serial.Value;
             // The request is read with the meter's key and serial number before any answer.
             slave.Device.PacketFact.PrivateKey = SmartGasHelpers.GetPrivateKey(slave.PrivateKey);
             slave.Device.PacketFact.Serial = set.InfoObjGroup.SERIAL_NBR.Value;

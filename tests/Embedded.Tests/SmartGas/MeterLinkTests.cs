@@ -20,30 +20,30 @@ namespace Embedded.Tests.SmartGasTests
     /// The master (SmartGasBase) talking to the meter stand-in stubs/SmartGasMeter, which runs the
     /// project's own simulator SlaveDevice.
     /// </summary>
-    public sealed class MeterLinkTests : IDisposable
+    public abstract class MeterFixture : IDisposable
     {
-        const string Key = "000102030405060708090A0B0C0D0E0F";
-        const uint Serial = 4321;
-        readonly Process meter;
-        Process ptyMeter;
+        protected const string Key = "000102030405060708090A0B0C0D0E0F";
+        protected const uint Serial = 4321;
+        protected readonly Process meter;
+        protected Process ptyMeter;
         readonly int port;
         SmartGasBase master;
 
-        Embedded.Tests.EvmeLixUI.PtyPair pty;
+        internal Embedded.Tests.EvmeLixUI.PtyPair pty;
 
-        public MeterLinkTests()
+        protected MeterFixture(string extraArgs)
         {
             var l = new TcpListener(System.Net.IPAddress.Loopback, 0);
             l.Start();
             port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SmartGasMeter/bin/Release/net48/SmartGasMeter.exe"));
-            meter = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --tcp {port} --serial {Serial} --key {Key} --pass 3:777")
+            meter = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --tcp {port} --serial {Serial} --key {Key} --pass 3:777 " + extraArgs)
             { UseShellExecute = false, RedirectStandardOutput = true });
             meter.StandardOutput.ReadLine();
         }
 
-        SmartGasBase Connect(bool encrypted = true, byte level = 0, uint pass = 0, ICommunication comm = null)
+        protected SmartGasBase Connect(bool encrypted = true, byte level = 0, uint pass = 0, ICommunication comm = null)
         {
             // The channel's reading BackgroundWorker would otherwise register with xunit's
             // synchronization context, which then waits for it before the test may end.
@@ -76,6 +76,14 @@ namespace Embedded.Tests.SmartGasTests
                 }
             if (pty != null)
                 pty.Dispose();
+        }
+
+    }
+
+    public class MeterLinkTests : MeterFixture
+    {
+        public MeterLinkTests() : base("")
+        {
         }
 
         [Fact]
@@ -142,6 +150,49 @@ namespace Embedded.Tests.SmartGasTests
             sg.PacketFact.AccessPass = 777;
             sg.SmartGasSender.GetResponse(tz.PreaparePutRequest());
             Assert.Equal(ObjErrorCode.OBJD_OK, tz.LastOperation);
+        }
+        }
+
+    /// <summary>
+    /// The same link to a meter whose alarms, events and archives hold two days of data.
+    /// </summary>
+    public class MeterDataTests : MeterFixture
+    {
+        public MeterDataTests() : base("--data 3")
+        {
+        }
+
+        [Fact]
+        public void AlarmsAndPeriodicArchive_ReadThroughTheViewModels()
+        {
+            var sg = Connect();
+            var alarms = new SmartGas.AlarmsVM(sg) { ItemsToGet = 10, Step = 5 };
+            alarms.Get(false);
+            Assert.NotNull(alarms.Source);
+            Assert.Equal(20, alarms.Source.Length);
+
+            // One record a gas day (from 6:00), each with its hourly growths.
+            var archive = new SmartGas.Archive.SmartGasPeriodicArchiveReceiver(sg).GetData(DateTime.Now.AddDays(-4), DateTime.Now, new SmartGas.Archive.ReadDataConfiguration());
+            Assert.InRange(archive.Length, 3, 4);
+            Assert.All(archive, a => Assert.NotNull(a.Volume));
+            Assert.True(archive.Zip(archive.Skip(1), (a, b) => a.Volume <= b.Volume).All(x => x));
+        }
+
+        [Fact]
+        public void Schedule_WrittenAndReadBack()
+        {
+            var sg = Connect();
+            var vm = new SmartGas.WinForms.MainModules.SchedulesVM(sg) { From = 0, To = 3 };
+            Assert.NotNull(vm.Get());
+            Assert.Equal(4, vm.Schedules.Length);
+            vm.Schedules[2].Hour = 7;
+            vm.Schedules[2].Minute = 30;
+            Assert.All(vm.Send(), a => Assert.Equal(ObjErrorCode.OBJD_OK, a.LastOperation));
+
+            var again = new SmartGas.WinForms.MainModules.SchedulesVM(sg) { From = 2, To = 2 };
+            again.Get();
+            Assert.Equal(7, again.Schedules[0].Hour);
+            Assert.Equal(30, again.Schedules[0].Minute);
         }
     }
 }
