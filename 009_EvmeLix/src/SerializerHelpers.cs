@@ -24,13 +24,23 @@ namespace EvmeLix
         public static void Serialize(object obj, string path)
         {
             using (FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write))
-                new BinaryFormatter().Serialize(fs, obj);
+                Serialize(obj, fs);
+        }
+
+        public static void Serialize(object obj, Stream stream)
+        {
+            new BinaryFormatter().Serialize(stream, obj);
         }
 
         public static object Deserialize(string path)
         {
             using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
-                return new BinaryFormatter().Deserialize(fs);
+                return Deserialize(fs);
+        }
+
+        public static object Deserialize(Stream stream)
+        {
+            return new BinaryFormatter().Deserialize(stream);
         }
     }
 }

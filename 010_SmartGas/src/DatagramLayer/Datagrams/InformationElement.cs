@@ -66,7 +66,7 @@ namespace SmartGas.DatagramLayer.Datagrams
         }
 
         public byte REF { get; private set; }
-        public bool AR { get; private set; }
+        public bool AR { get; set; }
         public byte TC { get; private set; }
         public byte NR { get; private set; }
 
@@ -109,8 +109,8 @@ namespace SmartGas.DatagramLayer.Datagrams
             CRC16 = SmartGasHelpers.CalculateCRC16(data);
         }
 
-        public byte DataLength { get; private set; }
-        public ushort CRC16 { get; private set; }
+        public byte DataLength { get; set; }
+        public ushort CRC16 { get; set; }
 
         public override byte IE_I { get { return 0x01; } }
         public override byte IE_L { get { return 3; } }

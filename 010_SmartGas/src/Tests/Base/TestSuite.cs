@@ -88,11 +88,11 @@ namespace SmartGas.Tests.Base
                         new ITestElement[] 
                         {
                             new PutTestCheckErrorCode(new Tuple<Obj, string, ObjErrorCode>[] {
-                                new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "OK value text", ObjErrorCode.OBJD_ERR_NONE),
-                                new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "too long text, too long text, too long text, too long text,too long text, too long text, too long text, too long text", ObjErrorCode.ERR_LEN),
-                                new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "", ObjErrorCode.OBJD_ERR_NONE),
-                                new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "01234567890123456789012345678901", ObjErrorCode.OBJD_ERR_NONE),
-                                new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "012345678901234567890123456789012", ObjErrorCode.ERR_LEN)
+                                new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "OK value text", ObjErrorCode.OBJD_OK),
+                                new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "too long text, too long text, too long text, too long text,too long text, too long text, too long text, too long text", ObjErrorCode.OBJD_ERR_WRONG_SIZE),
+                                new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "", ObjErrorCode.OBJD_OK),
+                                new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "01234567890123456789012345678901", ObjErrorCode.OBJD_OK),
+                                new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "012345678901234567890123456789012", ObjErrorCode.OBJD_ERR_WRONG_SIZE)
                                 }, _sG, 1, "Test poprawności przyjmowanych wartości obiektu CLIENT_ID", "Sprawdzenie poprawności przyjomowanie dopuszczalnych wartości dla obiektu CLIENT_ID"),
                             new ARTest(_sG, 2, "AR Test", "Test sprawdzający czy urządzenie odpowie zgodnie z protokołem na brakujący datagram", true, multidgrCfg),
                             new ARTest(_sG, 3, "AR Test 2", "Test sprawdzający czy urządzenie odpowie zgodnie z protokołem na brakujący datagram", false, multidgrCfg),
@@ -131,16 +131,16 @@ namespace SmartGas.Tests.Base
                         new ITestElement[]
                        {
                            new PutTestCheckErrorCode(new[] {
-                               new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "Jan Kowalski", ObjErrorCode.OBJD_ERR_NONE)
+                               new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "Jan Kowalski", ObjErrorCode.OBJD_OK)
                                }, _sG, 14, "Test ustawiania wartości obiektu CLIENT_ID", "Sprawdzenie czy ustawiona wartość w obiektach jest poprawna"),
                            new PutTestCheckErrorCode(new[] {
-                               new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.GAS_METER_SERIAL_NBR, "01234567890123456789", ObjErrorCode.OBJD_ERR_NONE)
+                               new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.GAS_METER_SERIAL_NBR, "01234567890123456789", ObjErrorCode.OBJD_OK)
                                }, _sG, 15, "Test ustawiania wartości obiektu GAS_METER_SERIAL_NBR", "Sprawdzenie czy ustawiona wartość w obiektach jest poprawna"),
                            new PutTestCheckErrorCode(new[] {
-                               new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "01234567890123456789012345678901", ObjErrorCode.OBJD_ERR_NONE) //max length
+                               new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "01234567890123456789012345678901", ObjErrorCode.OBJD_OK) //max length
                                }, _sG, 16, "Test ustawiania wartości obiektu CLIENT_ID o maksymalnej długości", "Sprawdzenie czy można ustawić maksymalną długość obiektu"),
                            new PutTestCheckErrorCode(new[] {
-                               new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "012345678901234567890123456789012", ObjErrorCode.ERR_LEN) //bad length
+                               new Tuple<Obj,string,ObjErrorCode> (_sG.ObjSet.InfoObjGroup.CLIENT_ID, "012345678901234567890123456789012", ObjErrorCode.OBJD_ERR_WRONG_SIZE) //bad length
                                }, _sG, 17, "Test ustawiania wartości obiektu CLIENT_ID przekraczjącego maksymalną długości", "Sprawdzenie czy można ustawić większą od maksymalnej długość obiektu"),
                            new TestModelFunc(_sG, 18, "Test ustawienia daty < 1999r", "Sprawdzenie czy urządzenie zachowa się poprawnie przy ustawieniu daty starszej niż 1999r.", null, oldDateSetTest.OldDateTest),
 
