@@ -151,7 +151,40 @@ namespace Embedded.Tests.SmartGasTests
             sg.SmartGasSender.GetResponse(tz.PreaparePutRequest());
             Assert.Equal(ObjErrorCode.OBJD_OK, tz.LastOperation);
         }
+
+        [Fact]
+        public void AccessPermissionsAndConfiguration_WrittenAndReadBackThroughTheViewModels()
+        {
+            var sg = Connect();
+            var permissions = new SmartGas.AccessPrermissionsVM(sg);
+            var tz = permissions.AccessLvls.First(a => a.Id == sg.ObjSet.ClockObjGroup.TIME_ZONE_OFFSET.Id);
+            tz.IsChecked = true;
+            tz.WriteLvl = 2;
+            permissions.Send();
+            var again = new SmartGas.AccessPrermissionsVM(sg);
+            var tzAgain = again.AccessLvls.First(a => a.Id == tz.Id);
+            tzAgain.IsChecked = true;
+            again.Get();
+            Assert.Equal(2, tzAgain.WriteLvl);
+            Assert.Equal(0, tzAgain.ReadLvl);
+
+            var config = new SmartGas.WinForms.MainModules.Configuration.ConfigurationVM(sg);
+            Obj[] read = config.Get();
+            Assert.NotNull(read);
+            Assert.NotEmpty(read);
+            // Archives the meter has not latched yet answer that they are not initialised.
+            Assert.All(read, o => Assert.Equal(o is ILatched ? ObjErrorCode.OBJD_ERR_NOT_INITIALISED : ObjErrorCode.OBJD_OK, o.LastOperation));
+            var changed = config.Model.Objects.OfType<ObjVal<byte>>().First(o => o.CanWrite);
+            changed.Value = (byte)(changed.Value + 1);
+            Assert.Equal(1, config.CountElementsToSend());
+            config.Send();
+            Assert.Equal(0, config.CountElementsToSend());
+            byte sent = changed.Value;
+            changed.Value = 0;
+            config.Get();
+            Assert.Equal(sent, changed.Value);
         }
+    }
 
     /// <summary>
     /// The same link to a meter whose alarms, events and archives hold two days of data.
