@@ -8,10 +8,12 @@ case "$name" in
   UpdateProcess) exe=013_UpdateProcess/bin/Release/net48/UpdateProcess.exe ;;
   PrineNex-03) exe=002_GalmeBex/bin/Release/net48/PrineNex-03.exe ;;
   GazModemEmulator) exe=stubs/GazModemEmulator/bin/Release/net48/GazModemEmulator.exe ;;
+  CTS04Config) exe=006_CTS04Config/bin/Release/net48/CTS04Config.exe ;;
+  CTS04Emulator) exe=stubs/CTS04Emulator/bin/Release/net48/CTS04Emulator.exe ;;
   CmbEmulator) exe=stubs/CmbEmulator/bin/Release/net48/CmbEmulator.exe ;;
   ModemStandIn) exe=stubs/ModemStandIn/bin/Release/net48/ModemStandIn.exe ;;
   SmartGasMeter) exe=stubs/SmartGasMeter/bin/Release/net48/SmartGasMeter.exe ;;
-  *) echo "usage: ./run.sh UpdateProcess|PrineNex-03|GazModemEmulator|CmbEmulator|ModemStandIn|SmartGasMeter [args]" >&2; exit 2 ;;
+  *) echo "usage: ./run.sh UpdateProcess|PrineNex-03|GazModemEmulator|CmbEmulator|ModemStandIn|SmartGasMeter|CTS04Config|CTS04Emulator [args]" >&2; exit 2 ;;
 esac
 ensure_packages
 [ -f "$exe" ] || dotnet build Embedded.sln -c Release -nologo -v q -clp:NoSummary

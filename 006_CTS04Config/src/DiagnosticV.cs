@@ -7,7 +7,6 @@ using EvmeLix.GazModem;
 using System.Threading;
 using CTS04Config.Firmware;
 using EvmeLix.SerialPort;
-using EvmeLix.UI.SerialPort.Diagnostic;
 using EvmeLix.UI.CTS04;
 
 namespace CTS04Config
@@ -248,6 +247,13 @@ namespace CTS04Config
 
         protected override void Dispose(bool disposing)
         {
+            // A closed panel leaves the application-wide notifier, or the next session's device
+            // would be handed to disposed controls.
+            if (disposing)
+            {
+                AppConstants.DeviceNotification.PropertyChanged -= DeviceNotification_PropertyChanged;
+                Device = null;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
