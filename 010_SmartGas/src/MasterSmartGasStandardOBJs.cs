@@ -63,3 +63,37 @@ namespace SmartGas
         private static NLog.Logger logger = NLog.LogManager.GetCurrentClassLogger();
     }
 }
+
+namespace SmartGas
+{
+    /// <summary>
+    /// Decodes the objects of one packet for viewing: each is read into a copy of the set's object
+    /// with its id (or into an ObjTst), so the set itself keeps its values.
+    /// </summary>
+    public class MasterSmartGas : MasterSmartGasStandardOBJs
+    {
+        readonly bool copyObjects;
+
+        public MasterSmartGas(ObjectLayer layer, StdObjSet set, bool isSlave, bool copyObjects)
+            : base(layer, set)
+        {
+            IsSlave = isSlave;
+            this.copyObjects = copyObjects;
+        }
+
+        public bool IsSlave { get; private set; }
+
+        public new Obj GetObj(IObjBase objBase)
+        {
+            Obj obj = base.GetObj(objBase);
+            if (obj is ObjTst)
+                return obj;
+            if (copyObjects)
+                obj = EvmeLix.SerializerHelpers.DeepClone(obj);
+            // A request without a body (a get) carries no value to show.
+            if (objBase is IObjDataBase || objBase is IObjError)
+                obj.ExecuteResponse(objBase, false);
+            return obj;
+        }
+    }
+}

@@ -26,6 +26,7 @@ namespace Embedded.Tests.SmartGasTests
         protected const uint Serial = 4321;
         protected readonly Process meter;
         protected Process ptyMeter;
+        SynchronizationContext context;
         readonly int port;
         SmartGasBase master;
 
@@ -47,6 +48,7 @@ namespace Embedded.Tests.SmartGasTests
         {
             // The channel's reading BackgroundWorker would otherwise register with xunit's
             // synchronization context, which then waits for it before the test may end.
+            context = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(null);
             master = new SmartGasBase();
             master.PacketFact.PrivateKey = SmartGasHelpers.GetPrivateKey(Key);
@@ -76,6 +78,8 @@ namespace Embedded.Tests.SmartGasTests
                 }
             if (pty != null)
                 pty.Dispose();
+            if (context != null)
+                SynchronizationContext.SetSynchronizationContext(context);
         }
 
     }
