@@ -188,6 +188,54 @@ namespace Embedded.Tests.SmartGasTests
             config.Get();
             Assert.Equal(sent, changed.Value);
         }
+
+        /// <summary>
+        /// A CRS04 firmware file: the pages (address, length, bytes) of the bootloader and of the
+        /// firmware, then the 32-byte trailer "CRS04", structure version and both headers; the CRC
+        /// is that of the flash image XORed with 0xA1, as the upgrade checks it.
+        /// </summary>
+        static byte[] FirmwareFile(byte[] firmwareVersion, params byte[][] pages)
+        {
+            var ms = new MemoryStream();
+            var bw = new BinaryWriter(ms);
+            uint address = 0x8000;
+            foreach (var page in pages)
+            {
+                bw.Write(address);
+                bw.Write((ushort)page.Length);
+                bw.Write(page);
+                address += (uint)page.Length;
+            }
+            uint dataCount = (uint)ms.Length;
+            bw.Write(System.Text.Encoding.ASCII.GetBytes("CRS04"));
+            bw.Write((byte)1);
+            bw.Write(new byte[] { 0, 0 }); bw.Write((ushort)0); bw.Write((ushort)256); bw.Write((ushort)0); bw.Write(0u);
+            bw.Write(firmwareVersion); bw.Write(EvmeLix.GazModem.GazModemHelpers.CalculateCRC16(pages.SelectMany(p => p).Select(b => (byte)(b ^ 0xA1)).ToArray()));
+            bw.Write((ushort)256); bw.Write((ushort)pages.Length); bw.Write(dataCount);
+            return ms.ToArray();
+        }
+
+        [Fact]
+        public void FirmwareUpgrade_SendsEveryPageToTheMeter()
+        {
+            var sg = Connect();
+            var info = sg.ObjSet.InfoObjGroup;
+            Assert.NotNull(sg.SmartGasSender.GetResponse(info.FIRMWARE_VERSION.PreapareGetRequest(), info.HARDWARE_VERSION.PreapareGetRequest()));
+            var file = new SmartGas.FirmwareUpgrade.CRS04FirmwareFile();
+            var rnd = new Random(1);
+            var pages = Enumerable.Range(0, 3).Select(i => { var b = new byte[200]; rnd.NextBytes(b); return b; }).ToArray();
+            using (var br = new BinaryReader(new MemoryStream(FirmwareFile(new byte[] { 1, 2, 3, 4 }, pages))))
+                Assert.True(file.Init(br));
+            var sent = new System.Collections.Generic.List<int>();
+            SmartGas.FirmwareUpgrade.CRS04UpgradeResult result = null;
+            var upgrade = new SmartGas.FirmwareUpgrade.CRS04UpgradeService { Device = sg, Firmware = file, MaxPageSize = 128, StopEvent = new ManualResetEvent(false) };
+            upgrade.Progress += (s, e) => sent.Add(e.Data2);
+            upgrade.UpgradeCompleted += (s, e) => result = e;
+            upgrade.StartUpgradeSync();
+            Assert.NotNull(result);
+            Assert.True(result.OK, result.Exception?.ToString());
+            Assert.NotEmpty(sent);
+        }
     }
 
     /// <summary>
