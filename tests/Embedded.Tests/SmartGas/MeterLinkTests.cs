@@ -257,8 +257,14 @@ namespace Embedded.Tests.SmartGasTests
             Assert.Equal(20, alarms.Source.Length);
 
             // One record a gas day (from 6:00), each with its hourly growths.
-            var archive = new SmartGas.Archive.SmartGasPeriodicArchiveReceiver(sg).GetData(DateTime.Now.AddDays(-4), DateTime.Now, new SmartGas.Archive.ReadDataConfiguration());
+            var vm = new SmartGas.WinForms.Client.ArchiveVM(new SmartGas.Archive.SmartGasPeriodicArchiveReceiver(sg), new SmartGas.Archive.ReadDataConfiguration(), true)
+            { StartTime = DateTime.Now.AddDays(-4), StopTime = DateTime.Now };
+            vm.Get();
+            var archive = vm.ArchiveData;
             Assert.InRange(archive.Length, 3, 4);
+            var csv = new MemoryStream();
+            vm.GenerateRaport(csv, SmartGas.WinForms.Client.ArchivesRaportMode.Simple);
+            Assert.Equal(archive.Length + 1, System.Text.Encoding.UTF8.GetString(csv.ToArray()).Trim().Split('\n').Length);
             Assert.All(archive, a => Assert.NotNull(a.Volume));
             Assert.True(archive.Zip(archive.Skip(1), (a, b) => a.Volume <= b.Volume).All(x => x));
         }
