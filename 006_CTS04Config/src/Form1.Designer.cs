@@ -31,6 +31,7 @@ namespace CTS04Config
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.mnuService = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuBTS = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuDataAnalyzer = new System.Windows.Forms.ToolStripMenuItem();
             this.pnlConnection = new System.Windows.Forms.Panel();
             this.rbLocal = new System.Windows.Forms.RadioButton();
             this.rbRemote = new System.Windows.Forms.RadioButton();
@@ -73,7 +74,8 @@ namespace CTS04Config
             // mnuService
             // 
             this.mnuService.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuBTS});
+            this.mnuBTS,
+            this.mnuDataAnalyzer});
             this.mnuService.Name = "mnuService";
             this.mnuService.Text = "Serwis";
             // 
@@ -82,6 +84,12 @@ namespace CTS04Config
             this.mnuBTS.Name = "mnuBTS";
             this.mnuBTS.Text = "Blokada stacji BTS (GSM)...";
             this.mnuBTS.Click += new System.EventHandler(this.mnuBTS_Click);
+            // 
+            // mnuDataAnalyzer
+            // 
+            this.mnuDataAnalyzer.Name = "mnuDataAnalyzer";
+            this.mnuDataAnalyzer.Text = "Analiza danych RS-GAZ2 (.bin)...";
+            this.mnuDataAnalyzer.Click += new System.EventHandler(this.mnuDataAnalyzer_Click);
             // 
             // pnlConnection
             // 
@@ -297,6 +305,7 @@ namespace CTS04Config
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem mnuService;
         private System.Windows.Forms.ToolStripMenuItem mnuBTS;
+        private System.Windows.Forms.ToolStripMenuItem mnuDataAnalyzer;
         private System.Windows.Forms.Panel pnlConnection;
         private System.Windows.Forms.RadioButton rbLocal;
         private System.Windows.Forms.RadioButton rbRemote;

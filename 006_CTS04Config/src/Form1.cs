@@ -212,6 +212,11 @@ namespace CTS04Config
                 frm.ShowDialog(this);
         }
 
+        private void mnuDataAnalyzer_Click(object sender, EventArgs e)
+        {
+            new ServiceFunctions.DataAnalyzerFrm().Show(this);
+        }
+
         private void btnDisconnect_Click(object sender, EventArgs e)
         {
             CloseSession(true);

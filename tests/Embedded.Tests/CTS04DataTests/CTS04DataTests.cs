@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+using CTS04Config.ServiceFunctions;
+using CTS04DataAnalyzer;
+using EvmeLix;
+using EvmeLix.Factories;
+using EvmeLix.GazModem;
+using Xunit;
+
+namespace Embedded.Tests.CTS04DataTests
+{
+    /// <summary>
+    /// The RS-GAZ2 dump analyzer (005) in its CTS04Config window, on dumps made of real GazModem
+    /// exchanges with the gas-meter emulator.
+    /// </summary>
+    public class CTS04DataTests
+    {
+        /// <summary>
+        /// Requests and replies of a reading session with the GazModem emulator, as the CTS04 logs
+        /// them, followed by a CTS04 plate reply.
+        /// </summary>
+        static byte[] RecordSession()
+        {
+            var meter = new GazModemEmulator.Emulator();
+            meter.Start();
+            var dump = new List<byte>();
+            try
+            {
+                using (var tcp = new TcpClient("127.0.0.1", meter.Port))
+                {
+                    var s = tcp.GetStream();
+                    s.ReadTimeout = 3000;
+                    var requests = new[] { Tuple.Create((byte)0x09, new byte[0]), Tuple.Create((byte)0x01, RawDataFactory.GetData(5, 0)),
+                        Tuple.Create((byte)0x05, RawDataFactory.GetData(5, 0)), Tuple.Create((byte)0x03, RawDataFactory.GetData(3, 0)),
+                        Tuple.Create((byte)0x0D, RawDataFactory.GetData(5, 0)), Tuple.Create((byte)0x48, new byte[0]) };
+                    foreach (var r in requests)
+                    {
+                        var req = FrameFactory.CreateFrame(meter.Address, r.Item1, r.Item2, 0).RawFrame;
+                        s.Write(req, 0, req.Length);
+                        dump.AddRange(req);
+                        var buf = new List<byte>();
+                        var tmp = new byte[4096];
+                        while (GazModemHelpers.GetFramesWrapped(buf.ToArray(), new GazModemProtocolSettings(), 1).Length == 0)
+                            buf.AddRange(tmp.Take(s.Read(tmp, 0, tmp.Length)));
+                        dump.AddRange(buf);
+                    }
+                }
+            }
+            finally
+            {
+                meter.Stop();
+            }
+            using (var w = GazModemReaderWriterFactory.CreateGazModemWriter())
+            {
+                w.WriteByte((byte)CTS04SubCodes.GetInfoTab);
+                w.WriteZTStrings("COMMON S.A.", "CTS-04", "12345678", "1.16.0", "16");
+                dump.AddRange(FrameFactory.CreateFrame(0, 236, w.RawData, 1).RawFrame);
+            }
+            return dump.ToArray();
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        static Dictionary<string, string> PagesText(Control page)
+        {
+            return page.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>()
+                .ToDictionary(p => p.Text, p => p.Controls[0] is RichTextBox ? p.Controls[0].Text : ((Array)((DataGridView)p.Controls[0]).DataSource).Length.ToString());
+        }
+
+        static DataAnalyzerFrm Open(byte[] dump)
+        {
+            var path = Path.Combine(Path.GetTempPath(), "cts04data-RsGaz2Data_1_test.bin");
+            File.WriteAllBytes(path, dump);
+            var frm = new DataAnalyzerFrm();
+            frm.Show();
+            frm.LoadBin(new CTS04Bin(path, false));
+            File.Delete(path);
+            Application.DoEvents();
+            return frm;
+        }
+
+        [Fact]
+        public void DownloadedDump_ShowsFramesTablesAndPlates()
+        {
+            var emu = new CTS04Emulator.CTS04Emulator(0);
+            emu.Start();
+            byte[] downloaded;
+            try
+            {
+                emu.Unsent[1].Clear();
+                emu.Unsent[1].AddRange(RecordSession());
+                var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
+                var dev = CTS04Config.Form1.CreateDevice(comm, 0, "", 1000);
+                Assert.True(comm.Open());
+                Assert.Equal(ConfigMode.OPTO, dev.EnterConfigMode());
+                Assert.True(dev.Login(CTS04AuthMode.Owner, "2222"));
+                downloaded = dev.GetAllUnreadRsGazData(1, 980);
+                comm.Close();
+            }
+            finally
+            {
+                emu.Stop();
+            }
+
+            using (var frm = Open(downloaded))
+            {
+                var grid = Find<DataGridView>(frm, "dataGridView1");
+                Assert.Equal(13, grid.Rows.Count);
+                var first = (FrameWrapper)grid.Rows[0].DataBoundItem;
+                Assert.Equal(new object[] { 1, "Zapytanie", "09" }, new object[] { first.Index, first.FrameMode, first.FrameCode });
+                Assert.Equal("Nierozpoznane bajty: 0", Find<Label>(frm, "lblNotAnalyzedData").Text);
+
+                var gm = PagesText(Find<TabPage>(frm, "tpGMData"));
+                Assert.Contains("Numer fabryczny: 00001", gm["Tabliczka urządzenia (F=0x09)"]);
+                Assert.Equal("5", gm["Tablica DP GM2 (F=0x01)"]);
+                Assert.Equal("5", gm["Tablica KWDB GM2 (F=0x05)"]);
+                Assert.Equal("3", gm["Tablica ZD GM2 (F=0x03)"]);
+                // current values are decoded through the KWDB and DP tables of the same dump
+                Assert.Contains("Vb = 12345", gm["Dane bieżące GM2 (F=0x0D)"]);
+                Assert.Contains("Stacja 1", gm["Dane bieżące GM2 (F=0x0D)"]);
+                Assert.True(gm.ContainsKey("Czas urządzenia GM2 (F=0x48)"));
+                Assert.Equal(3, frm.Controls.OfType<DataCTS04UC>().Single().DataStor.ZDTable.Parameters.Length);
+
+                var cts04 = PagesText(Find<TabPage>(frm, "tpCTS04"));
+                Assert.Equal(new[] { "Tabliczka CTS04" }, cts04.Keys.ToArray());
+                Assert.Contains("Numer fabryczny: 12345678", cts04["Tabliczka CTS04"]);
+            }
+        }
+
+        [Fact]
+        public void DamagedFrame_IsShownAsUnrecognisedRange()
+        {
+            var a = FrameFactory.CreateFrame(1, 0x48, new byte[0], 0).RawFrame;
+            var bad = FrameFactory.CreateFrame(0, 0xC8, RawDataFactory.GetData(new DateTime(2024, 5, 6, 7, 8, 9), GMDateTime.FullDateTime), 1).RawFrame;
+            bad[bad.Length - 3] ^= 0xFF;
+            var b = FrameFactory.CreateFrame(1, 0x09, new byte[0], 0).RawFrame;
+            var dump = a.Concat(bad).Concat(b).Concat(new byte[] { 0x68, 0x00 }).ToArray();
+
+            using (var frm = Open(dump))
+            {
+                var uc = frm.Controls.OfType<DataCTS04UC>().Single();
+                Assert.Equal(2, Find<DataGridView>(frm, "dataGridView1").Rows.Count);
+                Assert.Equal(string.Format("Nierozpoznane bajty: {0}", bad.Length + 2), Find<Label>(frm, "lblNotAnalyzedData").Text);
+                var ranges = uc.FindNotRecognizedRanges(GazModemHelpers.GetFramesWrapped(dump, new GazModemProtocolSettings(), uint.MaxValue), dump.Length);
+                Assert.Equal(new[] { Tuple.Create(a.Length, bad.Length), Tuple.Create(dump.Length - 2, 2) }, ranges.Select(r => Tuple.Create(r.StartIdx, r.Length)));
+                // the damaged reply is no time frame, so no time tab appears
+                Assert.False(PagesText(Find<TabPage>(frm, "tpGMData")).ContainsKey("Czas urządzenia GM2 (F=0x48)"));
+            }
+        }
+    }
+}
