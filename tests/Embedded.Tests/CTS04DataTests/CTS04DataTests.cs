@@ -22,9 +22,9 @@ namespace Embedded.Tests.CTS04DataTests
     {
         /// <summary>
         /// Requests and replies of a reading session with the GazModem emulator, as the CTS04 logs
-        /// them, followed by a CTS04 plate reply.
+        /// them, followed by the CTS04 replies with its plate and with the given alarm records.
         /// </summary>
-        static byte[] RecordSession()
+        static byte[] RecordSession(params byte[][] alarms)
         {
             var meter = new GazModemEmulator.Emulator();
             meter.Start();
@@ -61,6 +61,8 @@ namespace Embedded.Tests.CTS04DataTests
                 w.WriteZTStrings("COMMON S.A.", "CTS-04", "12345678", "1.16.0", "16");
                 dump.AddRange(FrameFactory.CreateFrame(0, 236, w.RawData, 1).RawFrame);
             }
+            var al = new byte[] { (byte)CTS04SubCodes.GetAlarms }.Concat(BitConverter.GetBytes(0u)).Concat(BitConverter.GetBytes((ushort)alarms.Length));
+            dump.AddRange(FrameFactory.CreateFrame(0, 236, al.Concat(alarms.SelectMany(a => a)).ToArray(), 1).RawFrame);
             return dump.ToArray();
         }
 
@@ -96,7 +98,7 @@ namespace Embedded.Tests.CTS04DataTests
             try
             {
                 emu.Unsent[1].Clear();
-                emu.Unsent[1].AddRange(RecordSession());
+                emu.Unsent[1].AddRange(RecordSession(emu.Alarms[0], emu.Alarms[1]));
                 var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
                 var dev = CTS04Config.Form1.CreateDevice(comm, 0, "", 1000);
                 Assert.True(comm.Open());
@@ -113,7 +115,7 @@ namespace Embedded.Tests.CTS04DataTests
             using (var frm = Open(downloaded))
             {
                 var grid = Find<DataGridView>(frm, "dataGridView1");
-                Assert.Equal(13, grid.Rows.Count);
+                Assert.Equal(14, grid.Rows.Count);
                 var first = (FrameWrapper)grid.Rows[0].DataBoundItem;
                 Assert.Equal(new object[] { 1, "Zapytanie", "09" }, new object[] { first.Index, first.FrameMode, first.FrameCode });
                 Assert.Equal("Nierozpoznane bajty: 0", Find<Label>(frm, "lblNotAnalyzedData").Text);
@@ -130,8 +132,12 @@ namespace Embedded.Tests.CTS04DataTests
                 Assert.Equal(3, frm.Controls.OfType<DataCTS04UC>().Single().DataStor.ZDTable.Parameters.Length);
 
                 var cts04 = PagesText(Find<TabPage>(frm, "tpCTS04"));
-                Assert.Equal(new[] { "Tabliczka CTS04" }, cts04.Keys.ToArray());
+                Assert.Equal(new[] { "Tabliczka CTS04", "Alarmy i zdarzenia CTS04" }, cts04.Keys.ToArray());
                 Assert.Contains("Numer fabryczny: 12345678", cts04["Tabliczka CTS04"]);
+                var alarmLines = cts04["Alarmy i zdarzenia CTS04"].Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.Equal(2, alarmLines.Length);
+                Assert.StartsWith("Alarm 1: ", alarmLines[1]);
+                Assert.Contains("Kod:101", alarmLines[1]);
             }
         }
 
