@@ -77,13 +77,13 @@ namespace Embedded.Tests.CTS04DataTests
                 .ToDictionary(p => p.Text, p => p.Controls[0] is RichTextBox ? p.Controls[0].Text : ((Array)((DataGridView)p.Controls[0]).DataSource).Length.ToString());
         }
 
-        static DataAnalyzerFrm Open(byte[] dump)
+        static DataAnalyzerFrm Open(byte[] dump, bool isPlum = false)
         {
             var path = Path.Combine(Path.GetTempPath(), "cts04data-RsGaz2Data_1_test.bin");
             File.WriteAllBytes(path, dump);
             var frm = new DataAnalyzerFrm();
             frm.Show();
-            frm.LoadBin(new CTS04Bin(path, false));
+            frm.LoadBin(new CTS04Bin(path, isPlum));
             File.Delete(path);
             Application.DoEvents();
             return frm;
@@ -159,6 +159,18 @@ namespace Embedded.Tests.CTS04DataTests
                 Assert.Equal(new[] { Tuple.Create(a.Length, bad.Length), Tuple.Create(dump.Length - 2, 2) }, ranges.Select(r => Tuple.Create(r.StartIdx, r.Length)));
                 // the damaged reply is no time frame, so no time tab appears
                 Assert.False(PagesText(Find<TabPage>(frm, "tpGMData")).ContainsKey("Czas urządzenia GM2 (F=0x48)"));
+            }
+        }
+
+        [Fact]
+        public void PlumDevice_ReadsMomentaryIndexesWithoutStartIndex()
+        {
+            var dump = FrameFactory.CreateFrame(0, 0xA5, new byte[] { 2, 5, 0, 7, 0 }, 1).RawFrame;
+            using (var frm = Open(dump, true))
+            {
+                var ds = frm.Controls.OfType<DataCTS04UC>().Single().DataStor;
+                Assert.Equal(new ushort[] { 5, 7 }, ds.MomentaryRecordedDPTableParamIndexes.Select(m => m.DPTablePramIndex));
+                Assert.True(PagesText(Find<TabPage>(frm, "tpGMData")).ContainsKey("by PLUM Indeksy DP danych rejestrwanych chwilowo GM3 (F=0x25)"));
             }
         }
     }
