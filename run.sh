@@ -10,7 +10,8 @@ case "$name" in
   GazModemEmulator) exe=stubs/GazModemEmulator/bin/Release/net48/GazModemEmulator.exe ;;
   CmbEmulator) exe=stubs/CmbEmulator/bin/Release/net48/CmbEmulator.exe ;;
   SmartGasMeter) exe=stubs/SmartGasMeter/bin/Release/net48/SmartGasMeter.exe ;;
-  *) echo "usage: ./run.sh UpdateProcess|PrineNex-03|GazModemEmulator|CmbEmulator|SmartGasMeter [args]" >&2; exit 2 ;;
+  SmartGasMaster) exe=011_SmartGas/bin/Release/net48/SmartGasMaster.exe ;;
+  *) echo "usage: ./run.sh UpdateProcess|PrineNex-03|GazModemEmulator|CmbEmulator|SmartGasMeter|SmartGasMaster [args]" >&2; exit 2 ;;
 esac
 ensure_packages
 [ -f "$exe" ] || dotnet build Embedded.sln -c Release -nologo -v q -clp:NoSummary

@@ -10,20 +10,25 @@ namespace SmartGas
     public class BusyService : NotificationBase, IDisposable
     {
         public bool IsBusy { get; private set; }
-        public object BusyView { get; private set; }
+        public object Control { get; private set; }
+
+        public event EventHandler Started;
+        public event EventHandler Stopped;
 
         public void StartBusy(object busyView)
         {
-            BusyView = busyView;
+            Control = busyView;
             IsBusy = true;
             OnPropertyChanged("IsBusy");
+            Started?.Invoke(this, EventArgs.Empty);
         }
 
         public void StopBusy()
         {
-            BusyView = null;
+            Control = null;
             IsBusy = false;
             OnPropertyChanged("IsBusy");
+            Stopped?.Invoke(this, EventArgs.Empty);
         }
 
         public void Dispose()

@@ -312,11 +312,12 @@ namespace SmartGasSender
                 treeView1.Nodes.AddRange(pages);
             }
 
-            if (sg.IsConnected)
+            if (sg.IsConnected && treeView1.Nodes.Count > 1)
             {
-                // This assumes at least two top-level nodes, with the second having at least two
-                // children. Assigning SelectedNode raises AfterSelect, which opens that page.
-                treeView1.SelectedNode = treeView1.Nodes[1].Nodes[1];
+                // The second module of the second top-level node, or that node itself when it has
+                // fewer. Assigning SelectedNode raises AfterSelect, which opens that page.
+                var second = treeView1.Nodes[1];
+                treeView1.SelectedNode = second.Nodes.Count > 1 ? second.Nodes[1] : second;
             }
             else
             {

@@ -80,6 +80,12 @@ namespace SmartGas.Objects
             Value = val;
         }
 
+        /// <summary>
+        /// Raised with PropertyChanged("Value"): Mono's data binding listens to this event only.
+        /// </summary>
+        [field: NonSerialized]
+        public event EventHandler ValueChanged;
+
         public virtual T Value 
         {
             get 
@@ -93,6 +99,7 @@ namespace SmartGas.Objects
                 m_Value = value;
 
                 OnPropertyChanged("Value");
+                ValueChanged?.Invoke(this, EventArgs.Empty);
                 OnPropertyChanged("ValueStr");
                 OnPropertyChanged("RawValue");
                 OnPropertyChanged("HasChanged");

@@ -19,6 +19,7 @@ namespace SmartGas.Objects
         /// </summary>
         [LocalizableDescription("off")] eeMagneticSensor_ChoiceGasmeter_Off, // off
         [LocalizableDescription("auto")] eeMagneticSensor_ChoiceGasmeter_ParseFromGasmeterSerial, // Parse
+        MagneticSensor_GasMeterRemoved,
     }
 
 }

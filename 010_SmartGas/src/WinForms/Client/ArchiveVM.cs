@@ -109,7 +109,7 @@ namespace SmartGas.WinForms.Client
             IClientRaport raport = null;
             if (mode == ArchivesRaportMode.Full)
                 raport = new FullCsvArchiveRaport();
-            else if(mode == ArchivesRaportMode.Standard)
+            else if(mode == ArchivesRaportMode.Simple)
                 raport = new StandardCsvArchiveRaport();
 
             if (raport != null)

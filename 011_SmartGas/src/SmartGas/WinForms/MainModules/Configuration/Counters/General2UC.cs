@@ -435,12 +435,12 @@ namespace SmartGas.WinForms.MainModules.Configuration.Counters
                         {
                             MessageBox.Show(this, Resources.BrakOdpowiedziUrządzenia);
                         }
-                        else if (answer.Any(z => z.LastOperation != ObjErrorCode.NO_ERROR))
+                        else if (answer.Any(z => z.LastOperation != ObjErrorCode.OBJD_OK))
                         {
                             var report = new StringBuilder();
                             foreach (var obj in answer)
                             {
-                                if (obj.LastOperation != ObjErrorCode.NO_ERROR)
+                                if (obj.LastOperation != ObjErrorCode.OBJD_OK)
                                 {
                                     // Each failed object is listed as its id in three hex digits,
                                     // its name and its error code. For example, id 42 appears as
