@@ -20,27 +20,30 @@ namespace Embedded.Tests.SmartGasTests
     /// The master (SmartGasBase) talking to the meter stand-in stubs/SmartGasMeter, which runs the
     /// project's own simulator SlaveDevice.
     /// </summary>
-    public sealed class MeterLinkTests : IDisposable
+    public abstract class MeterFixture : IDisposable
     {
-        const string Key = "000102030405060708090A0B0C0D0E0F";
-        const uint Serial = 4321;
-        readonly Process meter;
+        protected const string Key = "000102030405060708090A0B0C0D0E0F";
+        protected const uint Serial = 4321;
+        protected readonly Process meter;
+        protected Process ptyMeter;
         readonly int port;
         SmartGasBase master;
 
-        public MeterLinkTests()
+        internal Embedded.Tests.EvmeLixUI.PtyPair pty;
+
+        protected MeterFixture(string extraArgs)
         {
             var l = new TcpListener(System.Net.IPAddress.Loopback, 0);
             l.Start();
             port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SmartGasMeter/bin/Release/net48/SmartGasMeter.exe"));
-            meter = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --tcp {port} --serial {Serial} --key {Key} --pass 3:777")
+            meter = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --tcp {port} --serial {Serial} --key {Key} --pass 3:777 " + extraArgs)
             { UseShellExecute = false, RedirectStandardOutput = true });
             meter.StandardOutput.ReadLine();
         }
 
-        SmartGasBase Connect(bool encrypted = true, byte level = 0, uint pass = 0)
+        protected SmartGasBase Connect(bool encrypted = true, byte level = 0, uint pass = 0, ICommunication comm = null)
         {
             // The channel's reading BackgroundWorker would otherwise register with xunit's
             // synchronization context, which then waits for it before the test may end.
@@ -54,7 +57,7 @@ namespace Embedded.Tests.SmartGasTests
             master.PacketFact.AccessLevel = level;
             master.PacketFact.AccessPass = pass;
             master.TimeoutRetriesCfg.AckTimeout = TimeSpan.FromSeconds(5);
-            var comm = CommunicationFactory.CreateCommunicationDebug(CommunicationFactory.CreateCommunication("127.0.0.1", port, InternetConnectionType.TCP, master.StopEvent));
+            comm = comm ?? CommunicationFactory.CreateCommunicationDebug(CommunicationFactory.CreateCommunication("127.0.0.1", port, InternetConnectionType.TCP, master.StopEvent));
             master.Connect(new DatagramsCommunication(comm, new DatagramReceiverStream(comm), new DatagramSenderStream(comm), DatagramCreationPolicy.Stream));
             Assert.True(master.IsConnected);
             return master;
@@ -64,9 +67,23 @@ namespace Embedded.Tests.SmartGasTests
         {
             if (master != null)
                 master.Disconnect();
-            if (!meter.HasExited)
-                meter.Kill();
-            meter.Dispose();
+            foreach (var p in new[] { meter, ptyMeter })
+                if (p != null)
+                {
+                    if (!p.HasExited)
+                        p.Kill();
+                    p.Dispose();
+                }
+            if (pty != null)
+                pty.Dispose();
+        }
+
+    }
+
+    public class MeterLinkTests : MeterFixture
+    {
+        public MeterLinkTests() : base("")
+        {
         }
 
         [Fact]
@@ -79,6 +96,103 @@ namespace Embedded.Tests.SmartGasTests
             Assert.Equal(new[] { info.SERIAL_NBR.Id, sg.ObjSet.ClockObjGroup.TIME_ZONE_OFFSET.Id }, answer.Select(o => o.Id));
             Assert.Equal(Serial, info.SERIAL_NBR.Value);
             Assert.Equal(ObjErrorCode.OBJD_OK, info.SERIAL_NBR.LastOperation);
+        }
+    
+        [Fact]
+        public void SerialLine_ReadsObjectsFromTheMeter()
+        {
+            pty = new Embedded.Tests.EvmeLixUI.PtyPair();
+            string exe = meter.StartInfo.Arguments.Split('"')[1];
+            ptyMeter = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --pty {pty.B} --serial {Serial} --key {Key}")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            ptyMeter.StandardOutput.ReadLine();
+            var sg = Connect(comm: CommunicationFactory.CreateCommunicationDebug(CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = pty.A, Baud = 115200 })));
+            Obj[] answer = sg.SmartGasSender.GetResponse(sg.ObjSet.InfoObjGroup.SERIAL_NBR.PreapareGetRequest());
+            Assert.NotNull(answer);
+            Assert.Equal(Serial, sg.ObjSet.InfoObjGroup.SERIAL_NBR.Value);
+        }
+
+        [Fact]
+        public void LargeAnswer_ComesInAcknowledgedDatagrams()
+        {
+            var sg = Connect();
+            var protocol = sg.ObjSet.ProtocolParamsGroup;
+            protocol.WDP_ARP.Value = (byte)AckPolicy.Every;
+            Assert.NotNull(sg.SmartGasSender.GetResponse(protocol.WDP_ARP.PreaparePutRequest()));
+            protocol.WPP_ACCESS_PERMISSIONS.Selections = new TableOption[] { new TBL_ACC_IDX(0, 99) };
+            Obj[] answer = sg.SmartGasSender.GetResponse(protocol.WPP_ACCESS_PERMISSIONS.PreapareGetRequest());
+            Assert.NotNull(answer);
+            Assert.Equal(ObjErrorCode.OBJD_OK, protocol.WPP_ACCESS_PERMISSIONS.LastOperation);
+            Assert.Equal(100, protocol.WPP_ACCESS_PERMISSIONS.ObjSaved.Count(r => r != null));
+            var received = sg.Datagrams.Where(d => d.Direction == Dir.Received && d.Datagram.Header.DTG != null).ToArray();
+            Assert.True(received.Length > 1);
+            Assert.All(received, d => Assert.True(d.Datagram.Header.DTG.AR));
+            Assert.Equal(received.Length, sg.Datagrams.Count(d => d.Direction == Dir.Sent && d.Datagram.IsAck));
+        }
+
+        [Fact]
+        public void Write_RefusedWithoutTheLevelsPassword()
+        {
+            var sg = Connect(level: 3, pass: 777);
+            var permissions = sg.ObjSet.ProtocolParamsGroup.WPP_ACCESS_PERMISSIONS;
+            var tz = sg.ObjSet.ClockObjGroup.TIME_ZONE_OFFSET;
+            var rows = SmartGasHelpers.CreatePrototypeTabObjects(permissions, tz.Id, tz.Id);
+            rows.Item1[0][1].ValueStr = "3";
+            permissions.Selections = rows.Item2;
+            permissions.ObjSaved = rows.Item1.ToList();
+            Assert.NotNull(sg.SmartGasSender.GetResponse(permissions.PreaparePutRequest()));
+            Assert.Equal(ObjErrorCode.OBJD_OK, permissions.LastOperation);
+
+            tz.Value = 4;
+            sg.PacketFact.AccessPass = 778;
+            sg.SmartGasSender.GetResponse(tz.PreaparePutRequest());
+            Assert.Equal(ObjErrorCode.OBJD_ERR_ACCPASS_ERROR, tz.LastOperation);
+            sg.PacketFact.AccessPass = 777;
+            sg.SmartGasSender.GetResponse(tz.PreaparePutRequest());
+            Assert.Equal(ObjErrorCode.OBJD_OK, tz.LastOperation);
+        }
+        }
+
+    /// <summary>
+    /// The same link to a meter whose alarms, events and archives hold two days of data.
+    /// </summary>
+    public class MeterDataTests : MeterFixture
+    {
+        public MeterDataTests() : base("--data 3")
+        {
+        }
+
+        [Fact]
+        public void AlarmsAndPeriodicArchive_ReadThroughTheViewModels()
+        {
+            var sg = Connect();
+            var alarms = new SmartGas.AlarmsVM(sg) { ItemsToGet = 10, Step = 5 };
+            alarms.Get(false);
+            Assert.NotNull(alarms.Source);
+            Assert.Equal(20, alarms.Source.Length);
+
+            // One record a gas day (from 6:00), each with its hourly growths.
+            var archive = new SmartGas.Archive.SmartGasPeriodicArchiveReceiver(sg).GetData(DateTime.Now.AddDays(-4), DateTime.Now, new SmartGas.Archive.ReadDataConfiguration());
+            Assert.InRange(archive.Length, 3, 4);
+            Assert.All(archive, a => Assert.NotNull(a.Volume));
+            Assert.True(archive.Zip(archive.Skip(1), (a, b) => a.Volume <= b.Volume).All(x => x));
+        }
+
+        [Fact]
+        public void Schedule_WrittenAndReadBack()
+        {
+            var sg = Connect();
+            var vm = new SmartGas.WinForms.MainModules.SchedulesVM(sg) { From = 0, To = 3 };
+            Assert.NotNull(vm.Get());
+            Assert.Equal(4, vm.Schedules.Length);
+            vm.Schedules[2].Hour = 7;
+            vm.Schedules[2].Minute = 30;
+            Assert.All(vm.Send(), a => Assert.Equal(ObjErrorCode.OBJD_OK, a.LastOperation));
+
+            var again = new SmartGas.WinForms.MainModules.SchedulesVM(sg) { From = 2, To = 2 };
+            again.Get();
+            Assert.Equal(7, again.Schedules[0].Hour);
+            Assert.Equal(30, again.Schedules[0].Minute);
         }
     }
 }
