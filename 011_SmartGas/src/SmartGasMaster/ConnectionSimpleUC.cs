@@ -124,6 +124,8 @@ namespace SmartGasMaster
                 {
                     NLog.LogManager.GetCurrentClassLogger().Error(ex);
                 }
+                if (!IsHandleCreated)
+                    return;
                 BeginInvoke(new MethodInvoker(() =>
                 {
                     ShowState();

@@ -17,9 +17,10 @@ namespace Embedded.Tests.SmartGasMasterTests
     {
         const string Key = "000102030405060708090A0B0C0D0E0F";
         const uint Serial = 4321;
-        readonly Process meter;
+        Process meter;
         readonly int port;
         readonly MainForm form;
+        readonly EvmeLixUI.PtyPair line = new EvmeLixUI.PtyPair();
 
         public SmartGasMasterTests()
         {
@@ -27,13 +28,23 @@ namespace Embedded.Tests.SmartGasMasterTests
             l.Start();
             port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SmartGasMeter/bin/Release/net48/SmartGasMeter.exe"));
-            meter = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --tcp {port} --serial {Serial} --key {Key}")
-            { UseShellExecute = false, RedirectStandardOutput = true });
-            meter.StandardOutput.ReadLine();
             SynchronizationContext.SetSynchronizationContext(null);
             form = new MainForm();
             form.Show();
+        }
+
+        /// <summary>
+        /// The meter serves one link at a time: TCP, or the serial line (it holds that one open).
+        /// </summary>
+        void StartMeter(bool serialLine)
+        {
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SmartGasMeter/bin/Release/net48/SmartGasMeter.exe"));
+            string link = serialLine ? "--pty " + line.A : "--tcp " + port;
+            meter = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {link} --serial {Serial} --key {Key}")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            meter.StandardOutput.ReadLine();
+            // The meter announces itself before its listener is up.
+            Assert.True(serialLine || Wait(() => System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(e => e.Port == port), 5000));
         }
 
         public void Dispose()
@@ -41,9 +52,10 @@ namespace Embedded.Tests.SmartGasMasterTests
             if (!form.IsDisposed)
                 form.Close();
             form.Dispose();
-            if (!meter.HasExited)
+            if (meter != null && !meter.HasExited)
                 meter.Kill();
-            meter.Dispose();
+            meter?.Dispose();
+            line.Dispose();
         }
 
         static T Find<T>(Control root, string name) where T : Control
@@ -64,9 +76,11 @@ namespace Embedded.Tests.SmartGasMasterTests
             return true;
         }
 
-        void Connect()
+        void Connect(bool serialLine = false)
         {
-            Find<RadioButton>(form, "rbTcp").Checked = true;
+            StartMeter(serialLine);
+            Find<RadioButton>(form, serialLine ? "rbSerial" : "rbTcp").Checked = true;
+            Find<TextBox>(form, "txtPort").Text = line.B;
             Find<TextBox>(form, "txtAddress").Text = "127.0.0.1:" + port;
             Find<TextBox>(form, "txtSerialNbr").Text = Serial.ToString();
             Find<TextBox>(form, "txtKey").Text = Key;
@@ -74,8 +88,10 @@ namespace Embedded.Tests.SmartGasMasterTests
             Assert.True(Wait(() => Find<Button>(form, "btnConnect").Text == "Rozłącz"));
         }
 
-        [Fact]
-        public void StartsOnConnectionPage_ConnectsOverTcp_FillsHeaderAndShowsTraffic_EndsSession()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void StartsOnConnectionPage_ConnectsOverTcpOrSerialLine_FillsHeaderAndShowsTraffic_EndsSession(bool serialLine)
         {
             var tree = Find<TreeView>(form, "treeView1");
             Assert.Equal("Połączenie", tree.Nodes[0].Text);
@@ -84,7 +100,7 @@ namespace Embedded.Tests.SmartGasMasterTests
             var toolbar = Find<ToolStrip>(form, "toolStrip1");
             toolbar.Items["toolStripButton3"].PerformClick();
 
-            Connect();
+            Connect(serialLine);
             Assert.True(Wait(() => Find<TextBox>(form, "txtSerial").Text == Serial.ToString()));
             Assert.Equal("0.0.0.0", Find<TextBox>(form, "txtFirmware").Text);
             Assert.NotEqual("", Find<Label>(form, "lblDeviceTime").Text);
@@ -97,6 +113,27 @@ namespace Embedded.Tests.SmartGasMasterTests
 
             toolbar.Items["tsTerminate"].PerformClick();
             Assert.True(Wait(() => form.IsDisposed));
+        }
+    
+        [Fact]
+        public void CyclicSender_SendsTheRequestEveryIntervalAndCountsUntilStopped()
+        {
+            Connect();
+            var sg = (SmartGas.SmartGasBase)typeof(MainForm).GetField("sg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+            var cyclic = new SmartGas.WinForms.HelpersUC.Others.CyclicSender();
+            form.Controls.Add(cyclic);
+            cyclic.Init(sg);
+            Find<TextBox>(cyclic, "txtCyclic").Text = EvmeLix.HexHelpers.GetBytesToString(sg.ObjSet.InfoObjGroup.SERIAL_NBR.PreapareGetRequest().GetBinary());
+            Find<NumericUpDown>(cyclic, "nmCyclic").Value = 50;
+            Find<CheckBox>(cyclic, "chckWait4Ans").Checked = true;
+            int before = sg.Packets.Count;
+            Find<Button>(cyclic, "btnStartCyclic").PerformClick();
+            Assert.True(Wait(() => int.Parse(Find<Label>(cyclic, "lblCount").Text) >= 3));
+            Find<Button>(cyclic, "btnStopCycklic").PerformClick();
+            Assert.True(Wait(() => Find<Button>(cyclic, "btnStartCyclic").Visible));
+            // Each cycle is one request and its answer.
+            Assert.True(sg.Packets.Count - before >= 6);
+            Assert.Equal(Serial, sg.ObjSet.InfoObjGroup.SERIAL_NBR.Value);
         }
     }
 }
