@@ -85,7 +85,8 @@ namespace Embedded.Tests.SmartGasMasterTests
             Find<TextBox>(form, "txtSerialNbr").Text = Serial.ToString();
             Find<TextBox>(form, "txtKey").Text = Key;
             Find<Button>(form, "btnConnect").PerformClick();
-            Assert.True(Wait(() => Find<Button>(form, "btnConnect").Text == "Rozłącz"));
+            // Connected, the header shows the meter's name plate.
+            Assert.True(Wait(() => Find<TextBox>(form, "txtSerial").Text == Serial.ToString()));
         }
 
         [Theory]
@@ -101,7 +102,6 @@ namespace Embedded.Tests.SmartGasMasterTests
             toolbar.Items["toolStripButton3"].PerformClick();
 
             Connect(serialLine);
-            Assert.True(Wait(() => Find<TextBox>(form, "txtSerial").Text == Serial.ToString()));
             Assert.Equal("0.0.0.0", Find<TextBox>(form, "txtFirmware").Text);
             Assert.NotEqual("", Find<Label>(form, "lblDeviceTime").Text);
             Assert.True(Wait(() => Find<RichTextBox>(form, "rchData").Text.Contains("RX:")));
@@ -134,6 +134,33 @@ namespace Embedded.Tests.SmartGasMasterTests
             // Each cycle is one request and its answer.
             Assert.True(sg.Packets.Count - before >= 6);
             Assert.Equal(Serial, sg.ObjSet.InfoObjGroup.SERIAL_NBR.Value);
+        }
+    
+        [Fact]
+        public void Configuration_ReadsEditsWritesAndReadsBackTheDeviceConfiguration()
+        {
+            Connect();
+            var sg = (SmartGas.SmartGasBase)typeof(MainForm).GetField("sg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+            // After connecting the configuration group opens.
+            var panel = Find<SplitContainer>(form, "splitContainer2").Panel2;
+            Assert.True(Wait(() => panel.Controls[0] is SmartGas.WinForms.MainModules.Configuration.ConfigurationUC));
+            var page = panel.Controls[0];
+            var tools = Find<ToolStrip>(page, "toolStrip1");
+            Func<string, bool> run = name =>
+            {
+                tools.Items[name].PerformClick();
+                return Wait(() => tools.Items[name].Enabled);
+            };
+            Assert.True(run("tsbGet"));
+            var ftp = Find<TextBox>(page, "txtFTP");
+            var server = ((SmartGas.Objects.CRS04ObjSet)sg.ObjSet).CRS04TempGroup.FTP_SERVER;
+            ftp.Text = "ftp.test";
+            Assert.Equal("ftp.test", server.Value);
+            Assert.True(run("tsbSend"));
+            Assert.Equal("", Find<ToolStrip>(page, "toolStrip1").Items["tslInfo"].Text);
+            server.Value = "";
+            Assert.True(run("tsbGet"));
+            Assert.Equal("ftp.test", ftp.Text);
         }
     }
 }

@@ -994,6 +994,15 @@ namespace SmartGas.WinForms.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to Moduł konfiguracji urządzenia.
+        /// </summary>
+        public static string ModułKonfiguracjiUrządzenia {
+            get {
+                return ResourceManager.GetString("ModułKonfiguracjiUrządzenia", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Moduł narzędzi pomocniczych.
         /// </summary>
         public static string ModułNarzędziPomocniczych {

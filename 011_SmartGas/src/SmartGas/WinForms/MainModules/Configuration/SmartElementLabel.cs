@@ -3,16 +3,14 @@ using SmartGas.Objects;
 namespace SmartGas.WinForms.MainModules.Configuration
 {
     /// <summary>
-    /// The label of one device object (see SmartElementLabelComposite). With showUnit the object's
-    /// unit follows the text.
+    /// The label of one device object (see SmartElementLabelComposite).
     /// </summary>
     public class SmartElementLabel : SmartElementLabelComposite
     {
-        public void Init(Obj obj, SmartGasBase sgbase, bool readOnly, bool showUnit)
+        public void Init(Obj obj, SmartGasBase sgbase, bool readOnly, bool forceChangeVisible = false)
         {
+            ForceChangedVisible = forceChangeVisible;
             Init(new[] { obj }, sgbase, readOnly);
-            if (showUnit && !string.IsNullOrEmpty(obj.Unit))
-                Text += " [" + obj.Unit + "]";
         }
     }
 }

@@ -13,7 +13,8 @@ namespace SmartGas.WinForms.MainModules.Configuration
     /// The label of a value on a page, built from one or more device objects: its tooltip names the
     /// objects with their description and last operation, it is drawn red when the last operation
     /// failed and bold when a value was changed and not yet written, and its context menu reads the
-    /// objects from the device, writes them (unless read only) or restores the read value.
+    /// objects from the device, writes them (unless read only), restores the read value or (where
+    /// ForceChangedVisible) marks them to be written anyway.
     /// </summary>
     public class SmartElementLabelComposite : Label
     {
@@ -23,21 +24,26 @@ namespace SmartGas.WinForms.MainModules.Configuration
         private readonly ToolStripMenuItem miRead = new ToolStripMenuItem("Odczytaj");
         private readonly ToolStripMenuItem miWrite = new ToolStripMenuItem("Zapisz");
         private readonly ToolStripMenuItem miRestore = new ToolStripMenuItem("Przywróć");
+        private readonly ToolStripMenuItem miForce = new ToolStripMenuItem("Wymuś zapis") { CheckOnClick = true };
 
         public SmartElementLabelComposite()
         {
-            ForceChangedVisible = true;
             ContextMenuStrip = new ContextMenuStrip();
-            ContextMenuStrip.Items.AddRange(new ToolStripItem[] { miRead, miWrite, miRestore });
+            ContextMenuStrip.Items.AddRange(new ToolStripItem[] { miRead, miWrite, miRestore, miForce });
+            ContextMenuStrip.Opening += (s, e) => { miForce.Visible = ForceChangedVisible && !readOnlyObjs; miForce.Checked = objs.Any(o => o.ForceHasChanged); };
+            miForce.Click += (s, e) => { foreach (var o in objs) o.ForceHasChanged = miForce.Checked; };
             miRead.Click += (s, e) => Send(objs.Where(o => o.CanRead).Select(o => o.PreapareGetRequest()).ToArray());
             miWrite.Click += (s, e) => Send(objs.Where(o => o.CanWrite).Select(o => o.PreaparePutRequest()).ToArray());
             miRestore.Click += (s, e) => { foreach (var o in objs) o.RestoreValue(); };
         }
 
+        private bool readOnlyObjs;
+
         /// <summary>
-        /// When false the label does not mark changed values (bold).
+        /// Shows the action that marks the objects changed, so that they are written even with an
+        /// unchanged value.
         /// </summary>
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         public bool ForceChangedVisible { get; set; }
 
         public void Init(Obj[] objects, SmartGasBase sgbase, bool readOnly)
@@ -45,6 +51,7 @@ namespace SmartGas.WinForms.MainModules.Configuration
             Detach();
             objs = objects;
             sg = sgbase;
+            readOnlyObjs = readOnly;
             miWrite.Visible = !readOnly;
             foreach (var o in objs)
                 o.PropertyChanged += Obj_PropertyChanged;
@@ -97,7 +104,7 @@ namespace SmartGas.WinForms.MainModules.Configuration
             toolTip.SetToolTip(this, sb.ToString());
             bool failed = objs.Any(o => o.LastOperation != ObjErrorCode.OBJD_OK);
             ForeColor = failed ? Color.Red : SystemColors.ControlText;
-            bool changed = ForceChangedVisible && objs.Any(o => o.HasChanged);
+            bool changed = objs.Any(o => o.HasChanged);
             if (Font.Bold != changed)
                 Font = new Font(Font, changed ? FontStyle.Bold : FontStyle.Regular);
         }

@@ -1,4 +1,5 @@
 using System;
+using CyroLia.WinForms.HelpersUC.Base;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Forms;

@@ -1,0 +1,147 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using CTS04Config;
+using EvmeLix;
+using EvmeLix.Factories;
+using EvmeLix.GazModem;
+using EvmeLix.SerialPort;
+using Xunit;
+using Emulator = CTS04Emulator.CTS04Emulator;
+
+namespace Embedded.Tests.CTS04Tests
+{
+    /// <summary>
+    /// The CTS04Config program: start, and a session as Form1 opens it against the emulator.
+    /// </summary>
+    public class CTS04ConfigTests
+    {
+        [Fact]
+        public void Program_StartsAndKeepsRunning()
+        {
+            var exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CTS04Config.exe");
+            var psi = new ProcessStartInfo("mono", "\"" + exe + "\"") { UseShellExecute = false, RedirectStandardError = true };
+            using (var p = Process.Start(psi))
+            {
+                var exited = p.WaitForExit(6000);
+                if (!exited) p.Kill();
+                Assert.False(exited, p.StandardError.ReadToEnd());
+            }
+        }
+
+        [Fact]
+        public void Session_OverTcp_LogsInAndReadsThePlate_WrongPasswordGivesAMessage()
+        {
+            var emu = new Emulator(0);
+            emu.Start();
+            try
+            {
+                var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
+                Assert.NotNull(Form1.OpenSession(comm, 0, CTS04AuthMode.User, "bad"));
+                comm.Close();
+                comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
+                Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.User, "1111"));
+                var dev = AppConstants.DeviceNotification.ActiveDevice;
+                Assert.Equal("CTS-04", dev.InfoTab.DeviceName);
+                Assert.Equal(CTS04AuthMode.User, dev.Authorization);
+                Assert.NotNull(dev.LastReadTime);
+                comm.Close();
+            }
+            finally
+            {
+                AppConstants.DeviceNotification.ActiveDevice = null;
+                emu.Stop();
+            }
+        }
+
+        [Fact]
+        public void Session_OverPtySerialLink_ReadsThePlate()
+        {
+            var emu = new Emulator(0);
+            emu.Start();
+            var link = "/tmp/ttyCTS04-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var socat = Process.Start(new ProcessStartInfo("socat", $"pty,link={link},raw,echo=0 tcp:127.0.0.1:{emu.Port}") { UseShellExecute = false });
+            try
+            {
+                for (int i = 0; i < 50 && !File.Exists(link); i++) Thread.Sleep(100);
+                var comm = CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = link, Baud = 9600 });
+                Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.Guest, ""));
+                Assert.Equal("12345678", AppConstants.DeviceNotification.ActiveDevice.InfoTab.FactoryNum);
+                comm.Close();
+            }
+            finally
+            {
+                AppConstants.DeviceNotification.ActiveDevice = null;
+                socat.Kill();
+                emu.Stop();
+            }
+        }
+    
+
+        /// <summary>
+        /// Clicks the button and returns the caption of the message box the command shows (closed
+        /// from a timer, which the box's own loop runs).
+        /// </summary>
+        static string ClickAndReadBox(Button button)
+        {
+            string caption = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f.GetType().Name.Contains("MessageBox"))
+                        {
+                            caption = f.Text;
+                            f.Close();
+                            break;
+                        }
+                };
+                timer.Start();
+                button.PerformClick();
+                var until = DateTime.Now.AddSeconds(10);
+                while (caption == null && DateTime.Now < until)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+            }
+            return caption;
+        }
+
+        [Fact]
+        public void DeviceFunctions_ShowOkOrTheErrorBox()
+        {
+            var emu = new Emulator(0);
+            emu.Start();
+            var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
+            using (var form = new Form())
+            using (var uc = new CTS04Config.DeviceFunc.CTS04FunctionsUC())
+            {
+                try
+                {
+                    form.Controls.Add(uc);
+                    form.Show();
+                    Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.Owner, "2222"));
+                    Button btn(string name) => (Button)uc.Controls.Find(name, true).Single();
+                    Assert.Equal("OK", ClickAndReadBox(btn("btnProfile2")));
+                    Assert.Contains((byte)CTS04SubCodes.ExecuteProfile, emu.Commands);
+                    Assert.Equal("OK", ClickAndReadBox(btn("btnSensSMS1")));
+                    emu.Refused.Add((byte)CTS04SubCodes.SynchronizeWithNTP);
+                    Assert.Equal(CTS04Config.Properties.Resources.Błąd, ClickAndReadBox(btn("btnSynchronizeNTP")));
+                }
+                finally
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                        f.Close();
+                    AppConstants.DeviceNotification.ActiveDevice = null;
+                    comm.Close();
+                    emu.Stop();
+                }
+            }
+        }
+    }
+}
