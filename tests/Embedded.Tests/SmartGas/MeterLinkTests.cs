@@ -26,6 +26,7 @@ namespace Embedded.Tests.SmartGasTests
         protected const uint Serial = 4321;
         protected readonly Process meter;
         protected Process ptyMeter;
+        SynchronizationContext context;
         readonly int port;
         SmartGasBase master;
 
@@ -47,6 +48,7 @@ namespace Embedded.Tests.SmartGasTests
         {
             // The channel's reading BackgroundWorker would otherwise register with xunit's
             // synchronization context, which then waits for it before the test may end.
+            context = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(null);
             master = new SmartGasBase();
             master.PacketFact.PrivateKey = SmartGasHelpers.GetPrivateKey(Key);
@@ -76,6 +78,8 @@ namespace Embedded.Tests.SmartGasTests
                 }
             if (pty != null)
                 pty.Dispose();
+            if (context != null)
+                SynchronizationContext.SetSynchronizationContext(context);
         }
 
     }
@@ -151,7 +155,88 @@ namespace Embedded.Tests.SmartGasTests
             sg.SmartGasSender.GetResponse(tz.PreaparePutRequest());
             Assert.Equal(ObjErrorCode.OBJD_OK, tz.LastOperation);
         }
+
+        [Fact]
+        public void AccessPermissionsAndConfiguration_WrittenAndReadBackThroughTheViewModels()
+        {
+            var sg = Connect();
+            var permissions = new SmartGas.AccessPrermissionsVM(sg);
+            var tz = permissions.AccessLvls.First(a => a.Id == sg.ObjSet.ClockObjGroup.TIME_ZONE_OFFSET.Id);
+            tz.IsChecked = true;
+            tz.WriteLvl = 2;
+            permissions.Send();
+            var again = new SmartGas.AccessPrermissionsVM(sg);
+            var tzAgain = again.AccessLvls.First(a => a.Id == tz.Id);
+            tzAgain.IsChecked = true;
+            again.Get();
+            Assert.Equal(2, tzAgain.WriteLvl);
+            Assert.Equal(0, tzAgain.ReadLvl);
+
+            var config = new SmartGas.WinForms.MainModules.Configuration.ConfigurationVM(sg);
+            Obj[] read = config.Get();
+            Assert.NotNull(read);
+            Assert.NotEmpty(read);
+            // Archives the meter has not latched yet answer that they are not initialised.
+            Assert.All(read, o => Assert.Equal(o is ILatched ? ObjErrorCode.OBJD_ERR_NOT_INITIALISED : ObjErrorCode.OBJD_OK, o.LastOperation));
+            var changed = config.Model.Objects.OfType<ObjVal<byte>>().First(o => o.CanWrite);
+            changed.Value = (byte)(changed.Value + 1);
+            Assert.Equal(1, config.CountElementsToSend());
+            config.Send();
+            Assert.Equal(0, config.CountElementsToSend());
+            byte sent = changed.Value;
+            changed.Value = 0;
+            config.Get();
+            Assert.Equal(sent, changed.Value);
         }
+
+        /// <summary>
+        /// A CRS04 firmware file: the pages (address, length, bytes) of the bootloader and of the
+        /// firmware, then the 32-byte trailer "CRS04", structure version and both headers; the CRC
+        /// is that of the flash image XORed with 0xA1, as the upgrade checks it.
+        /// </summary>
+        static byte[] FirmwareFile(byte[] firmwareVersion, params byte[][] pages)
+        {
+            var ms = new MemoryStream();
+            var bw = new BinaryWriter(ms);
+            uint address = 0x8000;
+            foreach (var page in pages)
+            {
+                bw.Write(address);
+                bw.Write((ushort)page.Length);
+                bw.Write(page);
+                address += (uint)page.Length;
+            }
+            uint dataCount = (uint)ms.Length;
+            bw.Write(System.Text.Encoding.ASCII.GetBytes("CRS04"));
+            bw.Write((byte)1);
+            bw.Write(new byte[] { 0, 0 }); bw.Write((ushort)0); bw.Write((ushort)256); bw.Write((ushort)0); bw.Write(0u);
+            bw.Write(firmwareVersion); bw.Write(EvmeLix.GazModem.GazModemHelpers.CalculateCRC16(pages.SelectMany(p => p).Select(b => (byte)(b ^ 0xA1)).ToArray()));
+            bw.Write((ushort)256); bw.Write((ushort)pages.Length); bw.Write(dataCount);
+            return ms.ToArray();
+        }
+
+        [Fact]
+        public void FirmwareUpgrade_SendsEveryPageToTheMeter()
+        {
+            var sg = Connect();
+            var info = sg.ObjSet.InfoObjGroup;
+            Assert.NotNull(sg.SmartGasSender.GetResponse(info.FIRMWARE_VERSION.PreapareGetRequest(), info.HARDWARE_VERSION.PreapareGetRequest()));
+            var file = new SmartGas.FirmwareUpgrade.CRS04FirmwareFile();
+            var rnd = new Random(1);
+            var pages = Enumerable.Range(0, 3).Select(i => { var b = new byte[200]; rnd.NextBytes(b); return b; }).ToArray();
+            using (var br = new BinaryReader(new MemoryStream(FirmwareFile(new byte[] { 1, 2, 3, 4 }, pages))))
+                Assert.True(file.Init(br));
+            var sent = new System.Collections.Generic.List<int>();
+            SmartGas.FirmwareUpgrade.CRS04UpgradeResult result = null;
+            var upgrade = new SmartGas.FirmwareUpgrade.CRS04UpgradeService { Device = sg, Firmware = file, MaxPageSize = 128, StopEvent = new ManualResetEvent(false) };
+            upgrade.Progress += (s, e) => sent.Add(e.Data2);
+            upgrade.UpgradeCompleted += (s, e) => result = e;
+            upgrade.StartUpgradeSync();
+            Assert.NotNull(result);
+            Assert.True(result.OK, result.Exception?.ToString());
+            Assert.NotEmpty(sent);
+        }
+    }
 
     /// <summary>
     /// The same link to a meter whose alarms, events and archives hold two days of data.
@@ -172,8 +257,14 @@ namespace Embedded.Tests.SmartGasTests
             Assert.Equal(20, alarms.Source.Length);
 
             // One record a gas day (from 6:00), each with its hourly growths.
-            var archive = new SmartGas.Archive.SmartGasPeriodicArchiveReceiver(sg).GetData(DateTime.Now.AddDays(-4), DateTime.Now, new SmartGas.Archive.ReadDataConfiguration());
+            var vm = new SmartGas.WinForms.Client.ArchiveVM(new SmartGas.Archive.SmartGasPeriodicArchiveReceiver(sg), new SmartGas.Archive.ReadDataConfiguration(), true)
+            { StartTime = DateTime.Now.AddDays(-4), StopTime = DateTime.Now };
+            vm.Get();
+            var archive = vm.ArchiveData;
             Assert.InRange(archive.Length, 3, 4);
+            var csv = new MemoryStream();
+            vm.GenerateRaport(csv, SmartGas.WinForms.Client.ArchivesRaportMode.Simple);
+            Assert.Equal(archive.Length + 1, System.Text.Encoding.UTF8.GetString(csv.ToArray()).Trim().Split('\n').Length);
             Assert.All(archive, a => Assert.NotNull(a.Volume));
             Assert.True(archive.Zip(archive.Skip(1), (a, b) => a.Volume <= b.Volume).All(x => x));
         }
