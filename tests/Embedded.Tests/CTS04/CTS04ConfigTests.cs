@@ -143,5 +143,33 @@ namespace Embedded.Tests.CTS04Tests
                 }
             }
         }
+    
+
+        [Fact]
+        public void Disconnect_LogsOutStopsTheProgramAndClosesTheChannel()
+        {
+            var emu = new Emulator(0);
+            emu.Start();
+            var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
+            try
+            {
+                using (var form = new Form1())
+                {
+                    form.Show();
+                    typeof(Form1).GetField("channel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, comm);
+                    Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.User, "1111"));
+                    form.CloseSession(true);
+                    Assert.Null(AppConstants.DeviceNotification.ActiveDevice);
+                    Assert.False(comm.IsOpen);
+                    Assert.Contains((byte)CTS04SubCodes.Logout, emu.Commands);
+                    Assert.Equal(0, emu.Auth);
+                }
+            }
+            finally
+            {
+                AppConstants.DeviceNotification.ActiveDevice = null;
+                emu.Stop();
+            }
+        }
     }
 }
