@@ -19,6 +19,17 @@ namespace Embedded.Tests.CTS04Tests
     /// </summary>
     public class CTS04ConfigTests
     {
+        /// <summary>
+        /// No device is active, and the panels of earlier tests no longer follow the notifier
+        /// (in the program they live as long as the main window).
+        /// </summary>
+        internal static void EndSession()
+        {
+            AppConstants.DeviceNotification.ActiveDevice = null;
+            typeof(NotificationBase).GetField("PropertyChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(AppConstants.DeviceNotification, null);
+        }
+
         [Fact]
         public void Program_StartsAndKeepsRunning()
         {
@@ -52,7 +63,7 @@ namespace Embedded.Tests.CTS04Tests
             }
             finally
             {
-                AppConstants.DeviceNotification.ActiveDevice = null;
+                CTS04ConfigTests.EndSession();
                 emu.Stop();
             }
         }
@@ -74,7 +85,7 @@ namespace Embedded.Tests.CTS04Tests
             }
             finally
             {
-                AppConstants.DeviceNotification.ActiveDevice = null;
+                CTS04ConfigTests.EndSession();
                 socat.Kill();
                 emu.Stop();
             }
@@ -137,7 +148,7 @@ namespace Embedded.Tests.CTS04Tests
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
                         f.Close();
-                    AppConstants.DeviceNotification.ActiveDevice = null;
+                    CTS04ConfigTests.EndSession();
                     comm.Close();
                     emu.Stop();
                 }
@@ -163,11 +174,15 @@ namespace Embedded.Tests.CTS04Tests
                     Assert.False(comm.IsOpen);
                     Assert.Contains((byte)CTS04SubCodes.Logout, emu.Commands);
                     Assert.Equal(0, emu.Auth);
+                    // The firmware page checks for updates 3 s after the plate is read; the window
+                    // stays until then.
+                    for (var until = DateTime.Now.AddSeconds(4); DateTime.Now < until; Thread.Sleep(20))
+                        Application.DoEvents();
                 }
             }
             finally
             {
-                AppConstants.DeviceNotification.ActiveDevice = null;
+                CTS04ConfigTests.EndSession();
                 emu.Stop();
             }
         }

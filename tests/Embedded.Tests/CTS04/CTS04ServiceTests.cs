@@ -33,7 +33,7 @@ namespace Embedded.Tests.CTS04Tests
 
         public void Dispose()
         {
-            AppConstants.DeviceNotification.ActiveDevice = null;
+            CTS04ConfigTests.EndSession();
             comm.Close();
             emu.Stop();
         }
