@@ -1,4 +1,5 @@
-using CyroLia.Objects;
+using SmartGas;
+using SmartGas.Objects;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -29,10 +29,10 @@ namespace SmartGas.WinForms.MainModules.Configuration.Security
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.lblPhoneNbrFilter = new global::SmartGas.WinForms.MainModules.Configuration.SmartElementLabel();
             this.lblAllowedPhones = new global::SmartGas.WinForms.MainModules.Configuration.SmartElementLabel();
-            this.getPutAllTabPhonesUC1 = new global::SmartGas.WinForms.UI.GetPutAllTabUC();
+            this.getPutAllTabPhonesUC1 = new global::CyroLia.WinForms.UI.GetPutAllTabUC();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.lblAccessLvlOn = new global::SmartGas.WinForms.MainModules.Configuration.SmartElementLabel();
-            this.getPutAllTabAccessPassUC1 = new global::SmartGas.WinForms.UI.GetPutAllTabUC();
+            this.getPutAllTabAccessPassUC1 = new global::CyroLia.WinForms.UI.GetPutAllTabUC();
             this.lblAccessPass = new global::SmartGas.WinForms.MainModules.Configuration.SmartElementLabel();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.pictureBox2 = new System.Windows.Forms.PictureBox();
@@ -290,9 +290,9 @@ namespace SmartGas.WinForms.MainModules.Configuration.Security
         private System.Windows.Forms.CheckBox chckAESAcive;
         private System.Windows.Forms.NumericUpDown nmIV;
         private System.Windows.Forms.CheckBox chckPhoneFilterActive;
-        private UI.GetPutAllTabUC getPutAllTabPhonesUC1;
+        private global::CyroLia.WinForms.UI.GetPutAllTabUC getPutAllTabPhonesUC1;
         private System.Windows.Forms.TextBox txtPrivateKey;
-        private UI.GetPutAllTabUC getPutAllTabAccessPassUC1;
+        private global::CyroLia.WinForms.UI.GetPutAllTabUC getPutAllTabAccessPassUC1;
         private SmartElementLabel lblPrivateKey;
         private SmartElementLabel lblAccessPass;
         private SmartElementLabel lblEncrON;
