@@ -6,7 +6,7 @@
 // unsent RS-GAZ2 data per profile, alarms and events. After the RS-GAZ transparent mode is opened
 // every other byte goes to a gas-meter emulator (option --meter), until PROGRAM_STOP. In the
 // OPTO-GSM mode it answers as the GSM modem (AT commands: PIN, registration, cell scan and lock),
-// and in debug mode it prints key=value lines. Firmware pages are taken into a new image that
+// and in debug mode and after RESET (the bootloader) it prints key=value lines. Firmware pages are taken into a new image that
 // becomes the firmware (its version at 0x8000) when the upgrade command carries its CRC.
 using System;
 using System.Collections.Generic;
@@ -270,7 +270,7 @@ namespace CTS04Emulator
             lock (sync)
             {
                 if (cmd == "CTS04_CONFIG") ans = Gprs ? "ACKGPRS!" : "ACKOPTO!";
-                else if (cmd == "RESET") { Auth = 0; ans = "ACK!"; }
+                else if (cmd == "RESET") { Auth = 0; ans = "ACK!\r\nBOOT=1.02\r\nFW=" + Plate[3] + "\r\nCRC=OK"; }
                 else if (cmd == "PROGRAM_STOP") ans = ActivePrograms != 0 ? "DEVICE_BUSY" : "ACK!";
                 else ans = "ERROR";
             }

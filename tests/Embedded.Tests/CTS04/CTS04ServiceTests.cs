@@ -61,7 +61,7 @@ namespace Embedded.Tests.CTS04Tests
         }
 
         [Fact]
-        public void DebugMode_KeyValuesReachTheBootloaderService()
+        public void DebugModeAndReset_KeyValuesReachTheBootloaderService()
         {
             var found = new System.Collections.Concurrent.ConcurrentQueue<string>();
             using (var srv = new CTS04BootloaderInfoService(comm))
@@ -76,6 +76,15 @@ namespace Embedded.Tests.CTS04Tests
                     Thread.Sleep(20);
                 }
                 Assert.Contains("VER", srv.Keys);
+                // After a reset the bootloader prints its values.
+                Assert.True(dev.ResetDevice());
+                until = DateTime.Now.AddSeconds(5);
+                while (DateTime.Now < until && !found.Contains("BOOT"))
+                {
+                    comm.Read();
+                    Thread.Sleep(20);
+                }
+                Assert.Contains("BOOT", srv.Keys);
             }
         }
 
