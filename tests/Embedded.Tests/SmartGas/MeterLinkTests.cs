@@ -17,31 +17,69 @@ using Xunit;
 namespace Embedded.Tests.SmartGasTests
 {
     /// <summary>
-    /// The master (SmartGasBase) talking to the meter stand-in stubs/SmartGasMeter, which runs the
-    /// project's own simulator SlaveDevice.
+    /// The meter stand-in stubs/SmartGasMeter (the project's own simulator SlaveDevice) on a free
+    /// TCP port of 127.0.0.1, one process for all tests of a class.
+    /// </summary>
+    public class MeterProcess : IDisposable
+    {
+        public const string Key = "000102030405060708090A0B0C0D0E0F";
+        public const uint Serial = 4321;
+        public static readonly string Exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SmartGasMeter/bin/Release/net48/SmartGasMeter.exe"));
+        readonly Process process;
+
+        public MeterProcess(string args)
+        {
+            process = Process.Start(new ProcessStartInfo("mono", $"\"{Exe}\" {args} --serial {Serial} --key {Key}")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            process.StandardOutput.ReadLine();
+        }
+
+        public static int FreePort()
+        {
+            var l = new TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            if (!process.HasExited)
+                process.Kill();
+            process.Dispose();
+        }
+    }
+
+    public class TcpMeter : MeterProcess
+    {
+        public static readonly int MeterPort = FreePort();
+        public TcpMeter() : base($"--tcp {MeterPort} --pass 3:777") { }
+    }
+
+    public class TcpMeterWithData : MeterProcess
+    {
+        public static readonly int MeterPort = FreePort();
+        public TcpMeterWithData() : base($"--tcp {MeterPort} --data 3") { }
+    }
+
+    /// <summary>
+    /// The master (SmartGasBase) talking to the meter stand-in.
     /// </summary>
     public abstract class MeterFixture : IDisposable
     {
-        protected const string Key = "000102030405060708090A0B0C0D0E0F";
-        protected const uint Serial = 4321;
-        protected readonly Process meter;
-        protected Process ptyMeter;
+        protected const string Key = MeterProcess.Key;
+        protected const uint Serial = MeterProcess.Serial;
+        protected MeterProcess ptyMeter;
         SynchronizationContext context;
         readonly int port;
         SmartGasBase master;
 
         internal Embedded.Tests.EvmeLixUI.PtyPair pty;
 
-        protected MeterFixture(string extraArgs)
+        protected MeterFixture(int port)
         {
-            var l = new TcpListener(System.Net.IPAddress.Loopback, 0);
-            l.Start();
-            port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SmartGasMeter/bin/Release/net48/SmartGasMeter.exe"));
-            meter = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --tcp {port} --serial {Serial} --key {Key} --pass 3:777 " + extraArgs)
-            { UseShellExecute = false, RedirectStandardOutput = true });
-            meter.StandardOutput.ReadLine();
+            this.port = port;
         }
 
         protected SmartGasBase Connect(bool encrypted = true, byte level = 0, uint pass = 0, ICommunication comm = null)
@@ -69,13 +107,8 @@ namespace Embedded.Tests.SmartGasTests
         {
             if (master != null)
                 master.Disconnect();
-            foreach (var p in new[] { meter, ptyMeter })
-                if (p != null)
-                {
-                    if (!p.HasExited)
-                        p.Kill();
-                    p.Dispose();
-                }
+            if (ptyMeter != null)
+                ptyMeter.Dispose();
             if (pty != null)
                 pty.Dispose();
             if (context != null)
@@ -84,9 +117,9 @@ namespace Embedded.Tests.SmartGasTests
 
     }
 
-    public class MeterLinkTests : MeterFixture
+    public class MeterLinkTests : MeterFixture, IClassFixture<TcpMeter>
     {
-        public MeterLinkTests() : base("")
+        public MeterLinkTests(TcpMeter meter) : base(TcpMeter.MeterPort)
         {
         }
 
@@ -106,10 +139,7 @@ namespace Embedded.Tests.SmartGasTests
         public void SerialLine_ReadsObjectsFromTheMeter()
         {
             pty = new Embedded.Tests.EvmeLixUI.PtyPair();
-            string exe = meter.StartInfo.Arguments.Split('"')[1];
-            ptyMeter = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --pty {pty.B} --serial {Serial} --key {Key}")
-            { UseShellExecute = false, RedirectStandardOutput = true });
-            ptyMeter.StandardOutput.ReadLine();
+            ptyMeter = new MeterProcess($"--pty {pty.B}");
             var sg = Connect(comm: CommunicationFactory.CreateCommunicationDebug(CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = pty.A, Baud = 115200 })));
             Obj[] answer = sg.SmartGasSender.GetResponse(sg.ObjSet.InfoObjGroup.SERIAL_NBR.PreapareGetRequest());
             Assert.NotNull(answer);
@@ -239,11 +269,11 @@ namespace Embedded.Tests.SmartGasTests
     }
 
     /// <summary>
-    /// The same link to a meter whose alarms, events and archives hold two days of data.
+    /// The same link to a meter whose alarms, events and archives hold three days of data.
     /// </summary>
-    public class MeterDataTests : MeterFixture
+    public class MeterDataTests : MeterFixture, IClassFixture<TcpMeterWithData>
     {
-        public MeterDataTests() : base("--data 3")
+        public MeterDataTests(TcpMeterWithData meter) : base(TcpMeterWithData.MeterPort)
         {
         }
 
