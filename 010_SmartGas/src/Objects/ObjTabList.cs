@@ -651,9 +651,10 @@ namespace SmartGas.Objects
                 idxs = new FoundIdxs(0, (ushort)(ObjSaved.Count - 1));
             }
 
+            // A range outside the table is refused as the get path refuses it (ObjT).
             if (idxs == null)
             {
-                return null;
+                return new ObjTabResponseError(Id, Selections, (ushort)ObjErrorCode.OBJD_ERR_TBL_OUT_OF_RANGE, false);
             }
 
             ushort[] cols = new ushort[0];

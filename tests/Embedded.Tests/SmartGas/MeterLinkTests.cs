@@ -266,6 +266,23 @@ namespace Embedded.Tests.SmartGasTests
             Assert.True(result.OK, result.Exception?.ToString());
             Assert.NotEmpty(sent);
         }
+
+        [Fact]
+        public void ConformanceTests_RunAgainstTheMeter()
+        {
+            var sg = Connect();
+            var suite = new SmartGas.Tests.Base.TestSuite(sg);
+            var chosen = suite.GetFlattenTests().Where(m => m.Id == 7 || m.Id == 19).ToArray();
+            Assert.Equal(2, chosen.Length);
+            var done = new System.Collections.Concurrent.ConcurrentBag<SmartGas.WinForms.HelpersUC.Base.TestModel>();
+            var executor = new SmartGas.WinForms.HelpersUC.Base.TestExecutor();
+            executor.TestCompleted += (s, e) => done.Add(e.Data);
+            executor.StartAsync(sg, chosen);
+            for (int i = 0; i < 300 && (done.Count < 2 || executor.IsActive); i++)
+                Thread.Sleep(100);
+            Assert.Equal(2, executor.Passed);
+            Assert.All(chosen, m => Assert.Equal(SmartGas.WinForms.HelpersUC.Base.TestResultCode.Success, m.Result));
+        }
     }
 
     /// <summary>
