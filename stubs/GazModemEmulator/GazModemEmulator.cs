@@ -106,11 +106,14 @@ namespace GazModemEmulator
             }
             catch (SocketException) { }
             catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }  // stopped before the loop began
         }
 
         void Serve(TcpClient c)
         {
-            var s = c.GetStream();
+            NetworkStream s;
+            try { s = c.GetStream(); }
+            catch (Exception) { return; }  // closed by Stop before this thread began
             var buf = new List<byte>();
             var tmp = new byte[4096];
             bool authorized = false;

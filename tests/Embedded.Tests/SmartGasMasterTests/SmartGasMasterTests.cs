@@ -127,10 +127,18 @@ namespace Embedded.Tests.SmartGasMasterTests
             Find<NumericUpDown>(cyclic, "nmCyclic").Value = 50;
             Find<CheckBox>(cyclic, "chckWait4Ans").Checked = true;
             int before = sg.Packets.Count;
-            Find<Button>(cyclic, "btnStartCyclic").PerformClick();
-            Assert.True(Wait(() => int.Parse(Find<Label>(cyclic, "lblCount").Text) >= 3));
-            Find<Button>(cyclic, "btnStopCycklic").PerformClick();
-            Assert.True(Wait(() => Find<Button>(cyclic, "btnStartCyclic").Visible));
+            // The worker reports its end through the context it starts under, as in the program:
+            // the window's own (xunit's would run it on a pool thread).
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                Find<Button>(cyclic, "btnStartCyclic").PerformClick();
+                Assert.True(Wait(() => int.Parse(Find<Label>(cyclic, "lblCount").Text) >= 3));
+                Find<Button>(cyclic, "btnStopCycklic").PerformClick();
+                Assert.True(Wait(() => Find<Button>(cyclic, "btnStartCyclic").Visible));
+            }
+            finally { SynchronizationContext.SetSynchronizationContext(context); }
             // Each cycle is one request and its answer.
             Assert.True(sg.Packets.Count - before >= 6);
             Assert.Equal(Serial, sg.ObjSet.InfoObjGroup.SERIAL_NBR.Value);
