@@ -20,14 +20,14 @@ namespace CTS04Config
         {
             InitializeComponent();
             AlarmsMode = new ValueName<SendAlarmsMode>[] {
-                new ValueName<SendAlarmsMode>(Properties.Resources.NieWysyłaj, SendAlarmsMode.Nie_wysyłaj),
-                new ValueName<SendAlarmsMode>(Properties.Resources.Wszystkie, SendAlarmsMode.Wszystkie),
-                new ValueName<SendAlarmsMode>(Properties.Resources.TylkoNowe, SendAlarmsMode.Tylko_nowe),
+                new ValueName<SendAlarmsMode>(Properties.Resources.NieWysyłaj, SendAlarmsMode.Off),
+                new ValueName<SendAlarmsMode>(Properties.Resources.Wszystkie, SendAlarmsMode.All),
+                new ValueName<SendAlarmsMode>(Properties.Resources.TylkoNowe, SendAlarmsMode.OnlyNew),
             };
             AlarmsDestination = new ValueName<DeviceAlarmsEventsDestination>[] {
-                new ValueName<DeviceAlarmsEventsDestination>(Properties.Resources.ZProfilem1, DeviceAlarmsEventsDestination.Z_Profilem_1),
-                new ValueName<DeviceAlarmsEventsDestination>(Properties.Resources.ZProfilem2, DeviceAlarmsEventsDestination.Z_Profilem_2),
-                new ValueName<DeviceAlarmsEventsDestination>(Properties.Resources.ZProfilem3, DeviceAlarmsEventsDestination.Z_Profilem_3),
+                new ValueName<DeviceAlarmsEventsDestination>(Properties.Resources.ZProfilem1, DeviceAlarmsEventsDestination.Profile1),
+                new ValueName<DeviceAlarmsEventsDestination>(Properties.Resources.ZProfilem2, DeviceAlarmsEventsDestination.Profile2),
+                new ValueName<DeviceAlarmsEventsDestination>(Properties.Resources.ZProfilem3, DeviceAlarmsEventsDestination.Profile3),
             };
             tempModel = model;
             
@@ -81,7 +81,7 @@ namespace CTS04Config
             {
                 m_SelectedMode = value;
                 // When nothing is sent, Mode ignores the destination, so the combo is hidden.
-                if (value.Value == SendAlarmsMode.Nie_wysyłaj)
+                if (value.Value == SendAlarmsMode.Off)
                     cmbDest.Visible = false;
                 else
                     cmbDest.Visible = true;
@@ -117,7 +117,7 @@ namespace CTS04Config
             get
             {
                 DeviceEventAlarmMode mode = (DeviceEventAlarmMode)0;
-                if (SelectedMode.Value != SendAlarmsMode.Nie_wysyłaj)
+                if (SelectedMode.Value != SendAlarmsMode.Off)
                 {
                     if (SelectedMode != null)
                         mode = (DeviceEventAlarmMode)((int)mode | (int)SelectedMode.Value);

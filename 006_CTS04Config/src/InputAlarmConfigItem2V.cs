@@ -68,42 +68,42 @@ namespace CTS04Config
         {
             // Off is matched by exact equality, so a value with Off plus other bits never checks
             // rbOff.
-            if (model == InputAlarmMode.AlarmWyl)
+            if (model == InputAlarmMode.Off)
             {
                 rbOff.Checked = true;
             }
-            if ((model & InputAlarmMode.AlarmNarast) == InputAlarmMode.AlarmNarast)
+            if ((model & InputAlarmMode.RisingEdge) == InputAlarmMode.RisingEdge)
             {
                 rbNarast.Checked = true;
             }
-            if ((model & InputAlarmMode.AlarmZminalnej) == InputAlarmMode.AlarmZminalnej)
+            if ((model & InputAlarmMode.FallingEdge) == InputAlarmMode.FallingEdge)
             {
                 rbOpad.Checked = true;
             }
-            if ((model & InputAlarmMode.AlarmProfil1) == InputAlarmMode.AlarmProfil1)
+            if ((model & InputAlarmMode.Profile1) == InputAlarmMode.Profile1)
             {
                 rbProf1.Checked = true;
             }
-            if ((model & InputAlarmMode.AlarmProfil2) == InputAlarmMode.AlarmProfil2)
+            if ((model & InputAlarmMode.Profile2) == InputAlarmMode.Profile2)
             {
                 rbProf2.Checked = true;
             }
 
-            if ((model & InputAlarmMode.AlarmProfil3) == InputAlarmMode.AlarmProfil3)
+            if ((model & InputAlarmMode.Profile3) == InputAlarmMode.Profile3)
             {
                 rbProf3.Checked = true;
             }
 
-            if ((model & InputAlarmMode.AlarmServer) == InputAlarmMode.AlarmServer)
+            if ((model & InputAlarmMode.Server) == InputAlarmMode.Server)
             {
                 rbServer.Checked = true;
             }
 
-            if ((model & InputAlarmMode.AlarmMSG) == InputAlarmMode.AlarmMSG)
+            if ((model & InputAlarmMode.SMS) == InputAlarmMode.SMS)
             {
                 chckSMS.Checked = true;
             }
-            if ((model & InputAlarmMode.WlasnaTresc) == InputAlarmMode.WlasnaTresc)
+            if ((model & InputAlarmMode.SMSOwnInfo) == InputAlarmMode.SMSOwnInfo)
             {
                 chckOwnText.Checked = true;
             }
@@ -118,44 +118,44 @@ namespace CTS04Config
         {
             try
             {
-                var model = InputAlarmMode.AlarmWyl;
+                var model = InputAlarmMode.Off;
                 if (rbOff.Checked)
                 {
-                    model = InputAlarmMode.AlarmWyl;
+                    model = InputAlarmMode.Off;
                 }
                 else
                 {
                     if (rbNarast.Checked)
                     {
-                        model = InputAlarmMode.AlarmNarast;
+                        model = InputAlarmMode.RisingEdge;
                     }
                     else if (rbOpad.Checked)
                     {
-                        model = InputAlarmMode.AlarmZminalnej;
+                        model = InputAlarmMode.FallingEdge;
                     }
                     if (rbProf1.Checked)
                     {
-                        model |= InputAlarmMode.AlarmProfil1;
+                        model |= InputAlarmMode.Profile1;
                     }
                     if (rbProf2.Checked)
                     {
-                        model |= InputAlarmMode.AlarmProfil2;
+                        model |= InputAlarmMode.Profile2;
                     }
                     if (rbProf3.Checked)
                     {
-                        model |= InputAlarmMode.AlarmProfil3;
+                        model |= InputAlarmMode.Profile3;
                     }
                     if (rbServer.Checked)
                     {
-                        model |= InputAlarmMode.AlarmServer;
+                        model |= InputAlarmMode.Server;
                     }
                     if (chckSMS.Checked)
                     {
-                        model |= InputAlarmMode.AlarmMSG;
+                        model |= InputAlarmMode.SMS;
                     }
                     if (chckOwnText.Checked)
                     {
-                        model |= InputAlarmMode.WlasnaTresc;
+                        model |= InputAlarmMode.SMSOwnInfo;
                     }
                 }
                 return model;
@@ -165,7 +165,7 @@ namespace CTS04Config
                 // After any exception the message is shown and AlarmWyl is returned.
                 MessageBox.Show(e.Message);
             }
-            return InputAlarmMode.AlarmWyl;
+            return InputAlarmMode.Off;
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace CTS04Config
         private void rbOff_CheckedChanged(object sender, EventArgs e)
         {
             var model = GetFilledModelWithViewData();
-            chckOwnText.Enabled = (model & InputAlarmMode.AlarmMSG) == InputAlarmMode.AlarmMSG;
+            chckOwnText.Enabled = (model & InputAlarmMode.SMS) == InputAlarmMode.SMS;
             if (!chckSMS.Checked)
                 chckOwnText.Checked = false;
             tempModel.Value = GetFilledModelWithViewData();

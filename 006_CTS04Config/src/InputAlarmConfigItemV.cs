@@ -68,11 +68,11 @@ namespace CTS04Config
                 rbProf3.Checked = true;
             if ((model & Model.InputAlarmMode.Server) == Model.InputAlarmMode.Server)
                 rbServer.Checked = true;
-            if ((model & Model.InputAlarmMode.SendSMS) == Model.InputAlarmMode.SendSMS)
+            if ((model & Model.InputAlarmMode.SMS) == Model.InputAlarmMode.SMS)
                 chckSMS.Checked = true;
-            if ((model & InputAlarmMode.DeviceInfo) == InputAlarmMode.DeviceInfo)
+            if ((model & InputAlarmMode.SMSDevInfo) == InputAlarmMode.SMSDevInfo)
                 chckDevInfo.Checked = true;
-            if ((model & Model.InputAlarmMode.OwnText) == Model.InputAlarmMode.OwnText)
+            if ((model & Model.InputAlarmMode.SMSOwnInfo) == Model.InputAlarmMode.SMSOwnInfo)
                 chckOwnText.Checked = true;
         }
 
@@ -93,9 +93,9 @@ namespace CTS04Config
                     // This is assigned, not ORed, so res holds only the edge before the other
                     // flags are added.
                     if (rbNarast.Checked)
-                        res = Model.InputAlarmMode.Rising;
+                        res = Model.InputAlarmMode.RisingEdge;
                     else if (rbOpad.Checked)
-                        res = Model.InputAlarmMode.Falling;
+                        res = Model.InputAlarmMode.FallingEdge;
                     if (rbProf1.Checked)
                         res |= Model.InputAlarmMode.Profile1;
                     else if (rbProf2.Checked)
@@ -105,11 +105,11 @@ namespace CTS04Config
                     else if (rbServer.Checked)
                         res |= Model.InputAlarmMode.Server;
                     if (chckSMS.Checked)
-                        res |= Model.InputAlarmMode.SendSMS;
+                        res |= Model.InputAlarmMode.SMS;
                     if (chckDevInfo.Checked)
-                        res |= Model.InputAlarmMode.DeviceInfo;
+                        res |= Model.InputAlarmMode.SMSDevInfo;
                     if (chckOwnText.Checked)
-                        res |= Model.InputAlarmMode.OwnText;
+                        res |= Model.InputAlarmMode.SMSOwnInfo;
                 }
                 return res;
             }

@@ -134,7 +134,7 @@ namespace CTS04Config
                 Min.Value = model.Min;
                 // Flags are tested in this order, and the first match wins if more than one bit is
                 // set.
-                if ((model.Mode & TimeScheduleMode.DzienKilkaWCiluDniach) == TimeScheduleMode.DzienKilkaWCiluDniach)
+                if ((model.Mode & TimeScheduleMode.Daily) == TimeScheduleMode.Daily)
                 {
                     pnlWeek.Visible = false;
                     pnlMth.Visible = false;
@@ -145,7 +145,7 @@ namespace CTS04Config
                     // Find returns null when model.Day matches no entry.
                     cmbPartDay.SelectedItem = mthList.Find(d => d.Value == model.Day);
                 }
-                else if ((model.Mode & TimeScheduleMode.MiesiecznieWybranyDzien) == TimeScheduleMode.MiesiecznieWybranyDzien)
+                else if ((model.Mode & TimeScheduleMode.MonthDay) == TimeScheduleMode.MonthDay)
                 {
                     pnlWeek.Visible = false;
                     pnlPartDay.Visible = false;
@@ -155,7 +155,7 @@ namespace CTS04Config
                     List<ValueName<byte>> mthList = new List<ValueName<byte>>(monthDays);
                     cmbMth.SelectedItem = mthList.Find(d => d.Value == model.Day);
                 }
-                else if ((model.Mode & TimeScheduleMode.WybranyDzienTygodnia) == TimeScheduleMode.WybranyDzienTygodnia)
+                else if ((model.Mode & TimeScheduleMode.WeekDay) == TimeScheduleMode.WeekDay)
                 {
                     pnlWeek.Visible = true;
                     pnlMth.Visible = false;
@@ -168,7 +168,7 @@ namespace CTS04Config
 
                 // The one-off bit is read apart from the mode bits, so it combines with any of
                 // them.
-                if ((model.Mode & TimeScheduleMode.RozkladJazdyJednorazowy) == TimeScheduleMode.RozkladJazdyJednorazowy)
+                if ((model.Mode & TimeScheduleMode.Once) == TimeScheduleMode.Once)
                 {
                     chckOnce.Checked = true;
                     chckOnce.Visible = true;

@@ -99,7 +99,7 @@ namespace CTS04Config
         /// </summary>
         private void InitView(TimeSchedule model)
         {
-            if (model.Mode == TimeScheduleMode.OFF)
+            if (model.Mode == TimeScheduleMode.Off)
             {
                 this.rbOFF.Checked = true;
                 this.pnlAll.Visible = false;
@@ -178,7 +178,7 @@ namespace CTS04Config
                 byte[] value = new byte[4];
                 if (rbOFF.Checked == true)
                 {
-                    value[0] = (byte)TimeScheduleMode.OFF;
+                    value[0] = (byte)TimeScheduleMode.Off;
                 }
                 else
                 {
