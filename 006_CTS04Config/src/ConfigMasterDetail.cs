@@ -167,97 +167,97 @@ namespace CTS04Config
             string resName = "";
             switch (key)
             {
-                case ImgElementCTS04.Main:
+                case ImgElementCTS04.GazModem:
                     resName = "_600694";
                     break;
-                case ImgElementCTS04.MedicalRecord:
+                case ImgElementCTS04.Structures:
                     resName = "medical_record_icon";
                     break;
-                case ImgElementCTS04.Settings:
+                case ImgElementCTS04.General:
                     resName = "sett";
                     break;
-                case ImgElementCTS04.LetterM:
+                case ImgElementCTS04.Modbus:
                     resName = "Letter_M_icon";
                     break;
-                case ImgElementCTS04.DeviceConfig:
+                case ImgElementCTS04.Profile:
                     resName = "deviceConfig";
                     break;
-                case ImgElementCTS04.Onebit:
+                case ImgElementCTS04.EventsGM3:
                     resName = "1378412660_onebit_36";
                     break;
-                case ImgElementCTS04.BlueNotes:
+                case ImgElementCTS04.DRO:
                     resName = "blue_notes_icon";
                     break;
-                case ImgElementCTS04.RedNotes:
+                case ImgElementCTS04.DRD:
                     resName = "red_notes_icon";
                     break;
-                case ImgElementCTS04.YellowNotes:
+                case ImgElementCTS04.DRC:
                     resName = "yellow_notes_icon";
                     break;
-                case ImgElementCTS04.GreenNotes:
+                case ImgElementCTS04.CurrentData:
                     resName = "green_notes_icon";
                     break;
-                case ImgElementCTS04.Diagnostic:
+                case ImgElementCTS04.Diagnostics:
                     resName = "Defence_Visium_Diagnostic_icon";
                     break;
-                case ImgElementCTS04.Configure:
+                case ImgElementCTS04.Configuration:
                     resName = "1371659647_configure";
                     break;
-                case ImgElementCTS04.Low:
+                case ImgElementCTS04.StateInputs:
                     resName = "GUID_38134213_0C69_44C1_B77A_B926BED1D022_low";
                     break;
-                case ImgElementCTS04.DiagnosticBlue:
+                case ImgElementCTS04.Protocols:
                     resName = "icon_diagnostic_blue";
                     break;
-                case ImgElementCTS04.Ftp:
+                case ImgElementCTS04.FTP:
                     resName = "1391712297_ftp-px-png";
                     break;
-                case ImgElementCTS04.Phone:
+                case ImgElementCTS04.GSM:
                     resName = "_1392913628_Phone";
                     break;
-                case ImgElementCTS04.ServiceTrigger:
+                case ImgElementCTS04.Channels:
                     resName = "service_trigger_editor_logo_48x48";
                     break;
                 case ImgElementCTS04.Mail:
                     resName = "_1392913495_Mail_Alt";
                     break;
-                case ImgElementCTS04.Ntp:
+                case ImgElementCTS04.NTP:
                     resName = "ntp";
                     break;
                 case ImgElementCTS04.Opto:
                     resName = "opto";
                     break;
-                case ImgElementCTS04.Com:
+                case ImgElementCTS04.RSGaz2:
                     resName = "com";
                     break;
-                case ImgElementCTS04.LaptopCharge:
+                case ImgElementCTS04.Power:
                     resName = "_1389195659_laptop_charge";
                     break;
-                case ImgElementCTS04.UserAccount:
+                case ImgElementCTS04.RSGaz2Prot:
                     resName = "userAc";
                     break;
-                case ImgElementCTS04.Online:
+                case ImgElementCTS04.ServerMode:
                     resName = "online";
                     break;
-                case ImgElementCTS04.Refresh:
+                case ImgElementCTS04.Sync:
                     resName = "1384269585_arrow_refresh";
                     break;
-                case ImgElementCTS04.Icon36165:
+                case ImgElementCTS04.TCPUDP:
                     resName = "_36165";
                     break;
-                case ImgElementCTS04.Clock:
+                case ImgElementCTS04.Time:
                     resName = "clock_time_1_64x64";
                     break;
-                case ImgElementCTS04.Icon19:
+                case ImgElementCTS04.Schedule:
                     resName = "1404823653_19";
                     break;
-                case ImgElementCTS04.LedYellow:
+                case ImgElementCTS04.Yellow:
                     resName = "1194989232184685632led_circle_yellow.svg.thumb";
                     break;
-                case ImgElementCTS04.Circle:
+                case ImgElementCTS04.Gray:
                     resName = "circle-th";
                     break;
-                case ImgElementCTS04.LedGreen:
+                case ImgElementCTS04.Green:
                     resName = "led-green-th";
                     break;
             }

@@ -370,7 +370,7 @@ namespace CTS04Config
             // keep their current IsChecked state.
             foreach (var item in this.Configuration.Configuration)
             {
-                if (item.ControlView.Config.WasInitialized && item.ControlView.Config.InitMode == InitializeMode.OnlyCommon)
+                if (item.ControlView.Config.WasInitialized && item.ControlView.Config.InitMode == InitializeMode.File)
                     item.IsChecked = true;
             }
         }

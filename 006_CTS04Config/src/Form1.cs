@@ -31,6 +31,7 @@ namespace CTS04Config
             Icon = System.Drawing.Icon.FromHandle(Resources.cts04.GetHicon());
             tabFunctions.Text = Resources.PodstawoweFunkcje;
             tabInfo.Text = Resources.InformacjeOUrządzeniu;
+            InitConfigurationPage();
             // Read before the list is bound: binding selects the first level and stores it.
             var auth = (CTS04AuthMode)AppConstants.Configuration.AuthMode;
             var local = AppConstants.Configuration.IsLocal;

@@ -8,10 +8,11 @@ namespace CTS04Config.Model
 {
     /// <summary>
     /// Element konfiguracji o stałej liczbie bajtów w EEPROM. Liczby i enumeracje zapisywane są little-endian,
-    /// napisy jako ASCII zakończone zerem; inne typy podają własną konwersję.
+    /// napisy w kodowaniu Windows-1250 zakończone zerem; inne typy podają własną konwersję.
     /// </summary>
     public class BytesValueConfigItem<T> : ConfigItemBase
     {
+        static readonly Encoding Text = Encoding.GetEncoding(1250);
         readonly Func<byte[], T> fromBytes;
         readonly Func<T, byte[]> toBytes;
         readonly Func<T, string> validate;
@@ -53,7 +54,7 @@ namespace CTS04Config.Model
         {
             get
             {
-                if (typeof(T) == typeof(string) && Encoding.ASCII.GetByteCount((string)(object)value ?? "") >= Size)
+                if (typeof(T) == typeof(string) && Text.GetByteCount((string)(object)value ?? "") >= Size)
                     return string.Format("Maksymalnie {0} znaków", Size - 1);
                 return validate == null ? null : validate(value);
             }
@@ -75,8 +76,11 @@ namespace CTS04Config.Model
             var raw = reader.ReadBytes(Size);
             if (raw.Length < Size)
                 return false;
-            initRaw = raw;
-            Value = fromBytes(raw);
+            // Bajty za zakończeniem napisu itp. nie są zmianą: wartością początkową jest zapis odczytanej wartości
+            value = fromBytes(raw);
+            initRaw = GetRawData();
+            OnPropertyChanged("Value");
+            OnPropertyChanged("HasChanged");
             return true;
         }
 
@@ -85,7 +89,7 @@ namespace CTS04Config.Model
             if (typeof(T) == typeof(string))
             {
                 int end = Array.IndexOf(raw, (byte)0);
-                return (T)(object)Encoding.ASCII.GetString(raw, 0, end < 0 ? raw.Length : end);
+                return (T)(object)Text.GetString(raw, 0, end < 0 ? raw.Length : end);
             }
             ulong v = 0;
             for (int i = Math.Min(raw.Length, 8) - 1; i >= 0; i--)
@@ -98,7 +102,7 @@ namespace CTS04Config.Model
         static byte[] ToBytes(T value)
         {
             if (typeof(T) == typeof(string))
-                return Encoding.ASCII.GetBytes((string)(object)value ?? "");
+                return Text.GetBytes((string)(object)value ?? "");
             ulong v = Convert.ToUInt64(Convert.ChangeType(value, typeof(T).IsEnum ? Enum.GetUnderlyingType(typeof(T)) : typeof(T)));
             return BitConverter.GetBytes(v);
         }

@@ -25,15 +25,6 @@ namespace CTS04Config.Model
     }
 
     /// <summary>
-    /// Widok główny-szczegóły jednej części konfiguracji (drzewo grup i elementy wybranej grupy)
-    /// </summary>
-    public interface IMasterDetailV
-    {
-        void Init(IConfigurationPart part, List<IConfigItemVM> cfgUCs);
-        void DecorateValidation(out bool validGen, out bool resGen);
-    }
-
-    /// <summary>
     /// Ramka elementu: pole wyboru z nazwą (opis w podpowiedzi) nad widokiem elementu. Zmiana wartości zaznacza
     /// element; zaznaczony element ma kolor walidacji.
     /// </summary>
@@ -81,5 +72,17 @@ namespace CTS04Config.Model
             panel.BackColor = !isChecked ? Color.Transparent
                 : ControlView.Config.IsValid ? Properties.Settings.Default.ValidOK : Properties.Settings.Default.ValidError;
         }
+    }
+}
+
+namespace CTS04Config
+{
+    /// <summary>
+    /// Widok główny-szczegóły jednej części konfiguracji (drzewo grup i elementy wybranej grupy)
+    /// </summary>
+    public interface IMasterDetailV
+    {
+        void Init(Model.IConfigurationPart part, List<Model.IConfigItemVM> cfgUCs);
+        void DecorateValidation(out bool validGen, out bool resGen);
     }
 }

@@ -288,7 +288,7 @@ namespace CTS04Config.Configuration.ConfigControls
                 #endregion
 
                 #region tryb zasilania rs-gaz2
-                PowerUpModes pwrUpMd = PowerUpModes.InsertBattery;
+                PowerUpModes pwrUpMd = PowerUpModes.Off;
                 {
                     // Power settings come from the shared part 0, not from this profile.
                     var pItem = Array.Find(cfg.Model.ConfigurationParts[0].GetAll(), w => w.Name == Properties.Resources.TrybZasilaniaRSGAZ2);
@@ -383,7 +383,7 @@ namespace CTS04Config.Configuration.ConfigControls
             // Items filled here are marked FromFile, which the loaders use to decide which items
             // to tick. Errors are shown over Application.OpenForms[0], so at least one form must
             // be open.
-            RegisterMapHelper.FillAllConfigurationElements(data, Model.InitializeMode.FromFile,
+            RegisterMapHelper.FillAllConfigurationElements(data, Model.InitializeMode.File,
                                                            new Model.IConfigurationPart[] { GetProfile() }, GetCfgTye(profileN),
                                                            (ex)
                                                            =>
@@ -411,7 +411,7 @@ namespace CTS04Config.Configuration.ConfigControls
                     // Only view-models whose config belongs to this profile's part are considered.
                     foreach (IConfigItemVM item in cfg.Configuration.FindAll(w => Array.Exists(GetProfile().GetAll(), p => w.ControlView.Config == p)))
                     {
-                        if (item.ControlView.Config.WasInitialized && item.ControlView.Config.InitMode == CTS04Config.Model.InitializeMode.FromFile)
+                        if (item.ControlView.Config.WasInitialized && item.ControlView.Config.InitMode == CTS04Config.Model.InitializeMode.File)
                         {
                             // Only items initialized from a file in the last 3 seconds count as
                             // just loaded. For example, an item stamped 1.2 s before initNow is
@@ -448,7 +448,7 @@ namespace CTS04Config.Configuration.ConfigControls
                     var initNow = DateTime.Now;
                     foreach (IConfigItemVM item in cfg.Configuration.FindAll(w => Array.Exists(GetProfile().GetAll(), p => w.ControlView.Config == p)))
                     {
-                        if (item.ControlView.Config.WasInitialized && item.ControlView.Config.InitMode == CTS04Config.Model.InitializeMode.FromFile)
+                        if (item.ControlView.Config.WasInitialized && item.ControlView.Config.InitMode == CTS04Config.Model.InitializeMode.File)
                         {
                             if ((initNow - item.ControlView.Config.InitializedTime).TotalSeconds < 3)
                             {

@@ -23,4 +23,15 @@ namespace CTS04Config.Configuration.ConfigControls
             DoubleBuffered = true;
         }
     }
+
+    /// <summary>
+    /// TabControl z podwójnym buforowaniem (zakładki rysowane przez właściciela)
+    /// </summary>
+    public class TabControlEx : TabControl
+    {
+        public TabControlEx()
+        {
+            DoubleBuffered = true;
+        }
+    }
 }

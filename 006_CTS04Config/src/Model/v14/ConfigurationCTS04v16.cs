@@ -68,9 +68,9 @@ namespace CTS04Config.Model.v14
             {
                 return new List<ValueName<Parities>>
                 {
-                   new ValueName<Parities>(Resources.ParzystośćBrak, Parities.Brak, ""),
-                   new ValueName<Parities>(Resources.ParzystośćParzyste, Parities.Parzyste, ""),
-                   new ValueName<Parities>(Resources.ParzystośćNieparzyste, Parities.Nieparzyste, ""),
+                   new ValueName<Parities>(Resources.ParzystośćBrak, Parities.NONE, ""),
+                   new ValueName<Parities>(Resources.ParzystośćParzyste, Parities.Even, ""),
+                   new ValueName<Parities>(Resources.ParzystośćNieparzyste, Parities.Odd, ""),
                 }.ToArray();
             }
         }
@@ -80,7 +80,7 @@ namespace CTS04Config.Model.v14
             {
                 return new List<ValueName<DataBits>>
                 {
-                  new ValueName<DataBits>("7", DataBits.B7, ""),new ValueName<DataBits>("8", DataBits.B8, ""),
+                  new ValueName<DataBits>("7", DataBits.d7, ""),new ValueName<DataBits>("8", DataBits.d8, ""),
                 }.ToArray();
             }
         }
@@ -92,10 +92,10 @@ namespace CTS04Config.Model.v14
         {
             return new ValueName<StructOptions2>[]
             {
-                    new ValueName<StructOptions2>( Resources.Wyłączone,StructOptions2.Disable, ""),
+                    new ValueName<StructOptions2>( Resources.Wyłączone,StructOptions2.Off, ""),
                     new ValueName<StructOptions2>(Resources.Jednorazowo,StructOptions2.Once, ""),
-                    new ValueName<StructOptions2>(Resources.Zawsze,StructOptions2.Active, ""),
-                    new ValueName<StructOptions2>(Resources.PoSynchronizacji,StructOptions2.SynchroMode, ""),
+                    new ValueName<StructOptions2>(Resources.Zawsze,StructOptions2.Always, ""),
+                    new ValueName<StructOptions2>(Resources.PoSynchronizacji,StructOptions2.AfterSync, ""),
             };
         }
         /// <summary>
@@ -106,22 +106,22 @@ namespace CTS04Config.Model.v14
         {
             return new ValueName<StructOptionsWithPlum>[]
             {
-                    new ValueName<StructOptionsWithPlum>(Resources.Wyłączone,StructOptionsWithPlum.Disable, ""),
+                    new ValueName<StructOptionsWithPlum>(Resources.Wyłączone,StructOptionsWithPlum.Off, ""),
                     new ValueName<StructOptionsWithPlum>(Resources.Jednorazowo,StructOptionsWithPlum.Once, ""),
-                    new ValueName<StructOptionsWithPlum>(Resources.Zawsze,StructOptionsWithPlum.Active, ""),
-                    new ValueName<StructOptionsWithPlum>(Resources.PoSynchronizacji,StructOptionsWithPlum.SynchroMode, ""),
-                    new ValueName<StructOptionsWithPlum>(Resources.JednorazowoUrządzeniaPLUM,StructOptionsWithPlum.OncePLUMGazownik, Resources.OpisOpcjiJednorazowoUrządzeniaPLUM),
-                    new ValueName<StructOptionsWithPlum>(Resources.ZawszeUrządzeniaPLUM, StructOptionsWithPlum.ActivePLUMGazownik, Resources.OpisOpcjiZawszeUrządzeniaPLUM),
-                    new ValueName<StructOptionsWithPlum>(Resources.PoSynchronizacjiUrządzeniaPLUM, StructOptionsWithPlum.SynchroPLUMGazownik, Resources.OpisOpcjiPoSynchronizacjiUrządzeniaPLUM),
+                    new ValueName<StructOptionsWithPlum>(Resources.Zawsze,StructOptionsWithPlum.Always, ""),
+                    new ValueName<StructOptionsWithPlum>(Resources.PoSynchronizacji,StructOptionsWithPlum.AfterSync, ""),
+                    new ValueName<StructOptionsWithPlum>(Resources.JednorazowoUrządzeniaPLUM,StructOptionsWithPlum.Once | StructOptionsWithPlum.PlumMode, Resources.OpisOpcjiJednorazowoUrządzeniaPLUM),
+                    new ValueName<StructOptionsWithPlum>(Resources.ZawszeUrządzeniaPLUM, StructOptionsWithPlum.Always | StructOptionsWithPlum.PlumMode, Resources.OpisOpcjiZawszeUrządzeniaPLUM),
+                    new ValueName<StructOptionsWithPlum>(Resources.PoSynchronizacjiUrządzeniaPLUM, StructOptionsWithPlum.AfterSync | StructOptionsWithPlum.PlumMode, Resources.OpisOpcjiPoSynchronizacjiUrządzeniaPLUM),
             };
         }
         ValueName<StructOptions>[] GetStructOptions2()
         {
             return new ValueName<StructOptions>[]
             {
-                new ValueName<StructOptions>( Resources.Wyłączone, StructOptions.Disable, ""),
+                new ValueName<StructOptions>( Resources.Wyłączone, StructOptions.Off, ""),
                 new ValueName<StructOptions>(Resources.Jednorazowo,StructOptions.Once, ""),
-                new ValueName<StructOptions>(Resources.Zawsze,StructOptions.Active, ""),
+                new ValueName<StructOptions>(Resources.Zawsze,StructOptions.Always, ""),
             };
         }
         #endregion
@@ -214,37 +214,37 @@ namespace CTS04Config.Model.v14
             return new ValueName<ScheduleTask>[]
             {
                     new ValueName<ScheduleTask>("SMS", ScheduleTask.SMS, Resources.WysłanieSMSOAktywacjiHarmonogramu),
-                    new ValueName<ScheduleTask>(Resources.Profil1, ScheduleTask.Profil1, Resources.WykonanieProfiluNr1),
-                    new ValueName<ScheduleTask>(Resources.Profil2,  ScheduleTask.Profil2, Resources.WykonanieProfiluNr2),
-                    new ValueName<ScheduleTask>(Resources.Profil3,  ScheduleTask.Profil3, Resources.WykonanieProfiluNr3),
-                    new ValueName<ScheduleTask>(Resources.KonfiguracjaFirmware,  ScheduleTask.KonfiguracjaFirmware, Resources.OpisOpcjiKonfiguracjaFirmware),
-                    new ValueName<ScheduleTask>("ONLINE",  ScheduleTask.ServerOnline, Resources.OpisOpcjiONLINE),
-                    new ValueName<ScheduleTask>("NTP",  ScheduleTask.NTPSynch, Resources.OpisOpcjiNTP),
+                    new ValueName<ScheduleTask>(Resources.Profil1, ScheduleTask.Profile1, Resources.WykonanieProfiluNr1),
+                    new ValueName<ScheduleTask>(Resources.Profil2,  ScheduleTask.Profile2, Resources.WykonanieProfiluNr2),
+                    new ValueName<ScheduleTask>(Resources.Profil3,  ScheduleTask.Profile3, Resources.WykonanieProfiluNr3),
+                    new ValueName<ScheduleTask>(Resources.KonfiguracjaFirmware,  ScheduleTask.CfgFirmwareUpdate, Resources.OpisOpcjiKonfiguracjaFirmware),
+                    new ValueName<ScheduleTask>("ONLINE",  ScheduleTask.Online, Resources.OpisOpcjiONLINE),
+                    new ValueName<ScheduleTask>("NTP",  ScheduleTask.NTP, Resources.OpisOpcjiNTP),
             };
         }
         ValueName<SMSActive>[] GetSMSActives()
         {
             return new ValueName<SMSActive>[]
             {
-                new ValueName<SMSActive>(Resources.Numer1, SMSActive.Number1, ""),
-                new ValueName<SMSActive>(Resources.Numer2, SMSActive.Number2, ""),
-                new ValueName<SMSActive>(Resources.Numer3, SMSActive.Number3, ""),
+                new ValueName<SMSActive>(Resources.Numer1, SMSActive.Num1, ""),
+                new ValueName<SMSActive>(Resources.Numer2, SMSActive.Num2, ""),
+                new ValueName<SMSActive>(Resources.Numer3, SMSActive.Num3, ""),
             };
         }
         ValueName<APNSelection>[] GetAPNs()
         {
             return new ValueName<APNSelection>[]
             {
-                new ValueName<APNSelection>(Resources.APNPodstawowy, APNSelection.APN1, ""),
-                new ValueName<APNSelection>(Resources.APNAlternatywny, APNSelection.APN2, ""),
+                new ValueName<APNSelection>(Resources.APNPodstawowy, APNSelection.APNPrimary, ""),
+                new ValueName<APNSelection>(Resources.APNAlternatywny, APNSelection.APNSecondary, ""),
             };
         }
         ValueNameAPNCfg[] GetAPNs2(ConfigurationCTS04Modelv16 cfg)
         {
             return new ValueNameAPNCfg[]
             {
-                new ValueNameAPNCfg(cfg.General.GSM.APN1,APNSelection.APN1, "APN 1"),
-                new ValueNameAPNCfg(cfg.General.GSM.APN2,APNSelection.APN2, "APN 2"),
+                new ValueNameAPNCfg(cfg.General.GSM.APN1,APNSelection.APNPrimary, "APN 1"),
+                new ValueNameAPNCfg(cfg.General.GSM.APN2,APNSelection.APNSecondary, "APN 2"),
             };
         }
         BytesValueConfigItem<string>[] GetSMSNumbers(ConfigurationCTS04Modelv16 cfg)
@@ -272,7 +272,7 @@ namespace CTS04Config.Model.v14
             res.Add(new PinConfigItemV(cfg.General.GSM.Pin, 4));
 
             res.Add(new COMCfgUC(cfg.General.RSGAZ2.PortCfg.COMPort));
-            res.Add(new CmbConfigItemView<PowerUpModes>(cfg.General.RSGAZ2.PortPower.PowerUpMode,new ValueName<PowerUpModes>[]{new ValueName<PowerUpModes>(Resources.Wyłączony,PowerUpModes.AlwaysOff,""),new ValueName<PowerUpModes>(Resources.NaCzasTrwaniaKomunikacji,PowerUpModes.PowerOnDuringSession,"")},"", 196));
+            res.Add(new CmbConfigItemView<PowerUpModes>(cfg.General.RSGAZ2.PortPower.PowerUpMode,new ValueName<PowerUpModes>[]{new ValueName<PowerUpModes>(Resources.Wyłączony,PowerUpModes.Off,""),new ValueName<PowerUpModes>(Resources.NaCzasTrwaniaKomunikacji,PowerUpModes.DuringCommunication,"")},"", 196));
             // Power delay is limited to 0 to 60 s.
             res.Add(new ValueNumConfigItemV<ushort>(cfg.General.RSGAZ2.PortPower.PowerDelay, "s", new decimal(0), new decimal(60), ""));
             // Timeout is 1 to 60 s, so it can never be zero.
@@ -344,15 +344,15 @@ namespace CTS04Config.Model.v14
             #region SYNCHRONIZACJA DATY
             res.Add(new CmbConfigItemView<TimeSyncMode>(cfg.General.Time.General.TimeSyncMode, new ValueName<TimeSyncMode>[]
             {
-                new ValueName<TimeSyncMode>(Resources.TrybSynchroBrak,TimeSyncMode.Disabled,""),
-                    new ValueName<TimeSyncMode>(Resources.TrybSynchroZCTS04DoRSGAZ2,TimeSyncMode.CTS04ToGAZ2,""),
-                    new ValueName<TimeSyncMode>(Resources.TrybSynchroZRSGAZ2DoCTS04,TimeSyncMode.GAZ2ToCTS04,"")
+                new ValueName<TimeSyncMode>(Resources.TrybSynchroBrak,TimeSyncMode.NONE,""),
+                    new ValueName<TimeSyncMode>(Resources.TrybSynchroZCTS04DoRSGAZ2,TimeSyncMode.CTS04ToRSGAZ2,""),
+                    new ValueName<TimeSyncMode>(Resources.TrybSynchroZRSGAZ2DoCTS04,TimeSyncMode.RSGAZ2ToCTS04,"")
             },"", 196));
             res.Add(new StringConfigItemV(cfg.General.Time.General.GMUser, 180, false));
             res.Add(new StringConfigItemV(cfg.General.Time.General.GMPass, 180, true));
             res.Add(new CmbConfigItemView<TimeOptions>(cfg.General.Time.General.SummerTimeMode, new ValueName<TimeOptions>[]
             {
-                new ValueName<TimeOptions>(Resources.SynchroCzasuWyłączona, TimeOptions.TimeOff, ""),
+                new ValueName<TimeOptions>(Resources.SynchroCzasuWyłączona, TimeOptions.Off, ""),
                     new ValueName<TimeOptions>(Resources.SynchroCzasuAutomatycznaZmiana, TimeOptions.AutoChange,Resources.OpisOpcjiSynchroCzasuAutomatycznaZmiana),
                     new ValueName<TimeOptions>(Resources.SynchroCzasuCzasZimowy, TimeOptions.WinterTime,Resources.OpisOpcjiSynchroCzasuCzasZimowy)
             },"", 196));
@@ -378,21 +378,21 @@ namespace CTS04Config.Model.v14
             },"", 196));
             res.Add(new DevEventsAlarmsConfigItemV(cfg.General.General.Diagnostics.AlarmsMode));
             res.Add(new DevEventsAlarmsConfigItemV(cfg.General.General.Diagnostics.EventsMode));
-            res.Add(new CmbConfigItemView<DeviceStateMode>(cfg.General.General.Synchronization.DeviceMode, new ValueName<DeviceStateMode>[] { new ValueName<DeviceStateMode>(Resources.StanWyłączone, DeviceStateMode.Disabled,  Resources.OpisOpcjiStanWyłączone), new ValueName<DeviceStateMode>(Resources.StanWłączone,  DeviceStateMode.Enabled,  Resources.OpisOpcjiUrządzenieWłączone),new ValueName<DeviceStateMode>(Resources.StanWłączonePoSynchronizacji,DeviceStateMode.EnabledAfterSynch,Resources.OpisOpcjiStanWłączonePoSynchronizacji)
+            res.Add(new CmbConfigItemView<DeviceStateMode>(cfg.General.General.Synchronization.DeviceMode, new ValueName<DeviceStateMode>[] { new ValueName<DeviceStateMode>(Resources.StanWyłączone, DeviceStateMode.Off,  Resources.OpisOpcjiStanWyłączone), new ValueName<DeviceStateMode>(Resources.StanWłączone,  DeviceStateMode.OnAlways,  Resources.OpisOpcjiUrządzenieWłączone),new ValueName<DeviceStateMode>(Resources.StanWłączonePoSynchronizacji,DeviceStateMode.OnAfterSync,Resources.OpisOpcjiStanWłączonePoSynchronizacji)
             },"", 196));
             res.Add(new CmbConfigItemView<ReadMode>(cfg.General.General.Synchronization.ReadStartMode, new ValueName<ReadMode>[] {
-                new ValueName<ReadMode>(Resources.TrybOdczytuMomentSynchronizacji,ReadMode.READ_FROM_SYNCHRONIZATION_TO_SYNC,Resources.OpisOpcjiTrybOdczytuMomentSynchronizacji),
-                    new ValueName<ReadMode>(Resources.TrybOdczytuOstatniaGodzina, ReadMode.READ_LAST_HOUR,Resources.OpisOpcjiTrybOdczytuOstatniaGodzina),
-                    new ValueName<ReadMode>(Resources.TrybOdczytuOstatniaDobaGazownicza,ReadMode.READ_LAST_DAY,Resources.OpisOpcjiTrybOdczytuOstatniaDobaGazownicza),
-                    new ValueName<ReadMode>(Resources.TrybOdczytuOstatniMiesiącGazowniczy, ReadMode.READ_LAST_MONTH,Resources.OpisOpcjiTrybOdczytuOstatniMiesiącGazowniczy),
-                    new ValueName<ReadMode>(Resources.TrybOdczytuOkreślonaLiczbaDniWstecz, ReadMode.READ_LAST_X_DAYS,Resources.OpisOpcjiTrybOdczytuOkreślonaLiczbaDniWstecz)
+                new ValueName<ReadMode>(Resources.TrybOdczytuMomentSynchronizacji,ReadMode.NOW,Resources.OpisOpcjiTrybOdczytuMomentSynchronizacji),
+                    new ValueName<ReadMode>(Resources.TrybOdczytuOstatniaGodzina, ReadMode.LastHour,Resources.OpisOpcjiTrybOdczytuOstatniaGodzina),
+                    new ValueName<ReadMode>(Resources.TrybOdczytuOstatniaDobaGazownicza,ReadMode.LastGasDay,Resources.OpisOpcjiTrybOdczytuOstatniaDobaGazownicza),
+                    new ValueName<ReadMode>(Resources.TrybOdczytuOstatniMiesiącGazowniczy, ReadMode.MonthBegin,Resources.OpisOpcjiTrybOdczytuOstatniMiesiącGazowniczy),
+                    new ValueName<ReadMode>(Resources.TrybOdczytuOkreślonaLiczbaDniWstecz, ReadMode.Last_X_GasDays,Resources.OpisOpcjiTrybOdczytuOkreślonaLiczbaDniWstecz)
             },"", 196));
             // The number of days is limited to 0 to 31.
             res.Add(new ValueNumConfigItemV<ushort>(cfg.General.General.Synchronization.ReadLastDays,Resources.Dni, new decimal(0), new decimal(31), ""));
             res.Add(new CmbConfigItemView<SynchReaction>(cfg.General.General.Synchronization.PairMode, new ValueName<SynchReaction>[] {
-                new ValueName<SynchReaction>(Resources.ReakcjaSynchroNormalnaPraca, SynchReaction.NORMAL_WORK,  Resources.OpisOpcjiReakcjaSynchroNormalnaPraca),
-                    new ValueName<SynchReaction>(Resources.ReakcjaSynchroPonowneParowanieUrządzenia, SynchReaction.WORK_AFTER_PAIR,  Resources.OpisOpcjiReakcjaSynchroPonowneParowanieUrządzenia),
-                    new ValueName<SynchReaction>(Resources.ReakcjaSynchroPrzerwaniePracy,  SynchReaction.HALT_DEVICE,Resources.OpisOpcjiReakcjaSynchroPrzerwaniePracy)
+                new ValueName<SynchReaction>(Resources.ReakcjaSynchroNormalnaPraca, SynchReaction.NormalWork,  Resources.OpisOpcjiReakcjaSynchroNormalnaPraca),
+                    new ValueName<SynchReaction>(Resources.ReakcjaSynchroPonowneParowanieUrządzenia, SynchReaction.PairAgain,  Resources.OpisOpcjiReakcjaSynchroPonowneParowanieUrządzenia),
+                    new ValueName<SynchReaction>(Resources.ReakcjaSynchroPrzerwaniePracy,  SynchReaction.Stop,Resources.OpisOpcjiReakcjaSynchroPrzerwaniePracy)
             },"", 196));
             res.Add(new BoolConfigItemV(cfg.General.General.Diagnostics.EconomyModeActive, Resources.Włączony));
             res.Add(new BoolConfigItemV(cfg.General.General.Configuration.SendConfigToFtp, Resources.Włączony));
@@ -401,9 +401,9 @@ namespace CTS04Config.Model.v14
             // The labels and descriptions here are fixed text rather than resources, so they do
             // not follow the resource language.
             res.Add(new CmbConfigItemView<eeUnsentDataMode>(cfg.General.General.Configuration.UnsentDataMode, new ValueName<eeUnsentDataMode>[] {
-                new ValueName<eeUnsentDataMode>("Zachowaj wszystko",eeUnsentDataMode.KEEP_ALL,"Zachowaj niewysłane dane w całości"),
-                    new ValueName<eeUnsentDataMode>("Zachowaj tylko niewysłane", eeUnsentDataMode.KEEP_UNSENT, "Zachowaj tylko dane, które nie zostały wysłane mimo niedokończonej sesji wysyłania"),
-                    new ValueName<eeUnsentDataMode>("Usuń", eeUnsentDataMode.KEEP_NONE, "Usuń dane")
+                new ValueName<eeUnsentDataMode>("Zachowaj wszystko",eeUnsentDataMode.eUnsentDataMode_StoreAll,"Zachowaj niewysłane dane w całości"),
+                    new ValueName<eeUnsentDataMode>("Zachowaj tylko niewysłane", eeUnsentDataMode.eUnsentDataMode_StoreOnlyUnsent, "Zachowaj tylko dane, które nie zostały wysłane mimo niedokończonej sesji wysyłania"),
+                    new ValueName<eeUnsentDataMode>("Usuń", eeUnsentDataMode.eUnsentDataMode_Delete, "Usuń dane")
             },"", 196));
             // The stored value is the number of failed GSM logins before another BTS is sought,
             // and 0 turns this off. Only 0, 1, 2, 3, 6, 7 and 9 are offered. The labels and
@@ -491,11 +491,11 @@ namespace CTS04Config.Model.v14
 
             res.Add(new CmbConfigItemView<StructOptions>(profCfg.GazModem.Structures.TimeMode, GetStructOptions2(), "", 196));
 
-            res.Add(new CmbConfigItemView<CurrentGM2DataMode>(profCfg.GazModem.CurrentDataGM2.CurrentDataMode, new ValueName<CurrentGM2DataMode>[] { new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2Wyłączone,CurrentGM2DataMode.DISABLED,""),
-                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2JednorazowoGM1,CurrentGM2DataMode.FROM_KWDB_ONE_TIME, ""), //konwersja z GM2 na GM1, nie podpinam pod GetGMStructOptions, bo tams zlaa numeracja
-                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2JednorazowoGM2,CurrentGM2DataMode.GM2_ONE_TIME, ""),
-                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2ZawszeGM1,CurrentGM2DataMode.FROM_KWDB_ACTIVE, ""), //konwersja z GM2 na GM1, nie podpinam pod GetGMStructOptions, bo tams zlaa numeracja
-                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2ZawszeGM2,CurrentGM2DataMode.GM2_ACTIVE, ""),
+            res.Add(new CmbConfigItemView<CurrentGM2DataMode>(profCfg.GazModem.CurrentDataGM2.CurrentDataMode, new ValueName<CurrentGM2DataMode>[] { new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2Wyłączone,CurrentGM2DataMode.Off,""),
+                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2JednorazowoGM1,CurrentGM2DataMode.Once | CurrentGM2DataMode.GazModem1Mode, ""), //konwersja z GM2 na GM1, nie podpinam pod GetGMStructOptions, bo tams zlaa numeracja
+                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2JednorazowoGM2,CurrentGM2DataMode.Once, ""),
+                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2ZawszeGM1,CurrentGM2DataMode.Always | CurrentGM2DataMode.GazModem1Mode, ""), //konwersja z GM2 na GM1, nie podpinam pod GetGMStructOptions, bo tams zlaa numeracja
+                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2ZawszeGM2,CurrentGM2DataMode.Always, ""),
             },"", 196));
 
             // The getter is called later, so it uses the mode and detected device current at that
@@ -507,7 +507,7 @@ namespace CTS04Config.Model.v14
                 GetDetector(profileNum), profileNum, Resources.IndeksPoczątkowy, Resources.Ilość, 10,
                 () => { return (((int)profCfg.GazModem.CurrentDataGM2.CurrentDataMode.Value & 0x80) != 0x80) ? GetDetector(profileNum).Device.DPDefinition : new DPHelper[] { }; }));
 
-             res.Add(new CmbConfigItemView<DROGM2Mode>(profCfg.GazModem.DRODataGM2.DROMode, new ValueName<DROGM2Mode>[] { new ValueName<DROGM2Mode>(Resources.TrybDROGM2Wyłączone,DROGM2Mode.DISABLED,""), new ValueName<DROGM2Mode>(Resources.TrybDROGM2OdWybranejDatyGM1,DROGM2Mode.FROM_KWDB_FROM_INDEX, ""), new ValueName<DROGM2Mode>(Resources.TrybDROGM2OdWybranejDatyGM2,DROGM2Mode.GM2_FROM_INDEX,"")}, "", 196));
+             res.Add(new CmbConfigItemView<DROGM2Mode>(profCfg.GazModem.DRODataGM2.DROMode, new ValueName<DROGM2Mode>[] { new ValueName<DROGM2Mode>(Resources.TrybDROGM2Wyłączone,DROGM2Mode.Off,""), new ValueName<DROGM2Mode>(Resources.TrybDROGM2OdWybranejDatyGM1,DROGM2Mode.FromTime | DROGM2Mode.GazModem1Mode, ""), new ValueName<DROGM2Mode>(Resources.TrybDROGM2OdWybranejDatyGM2,DROGM2Mode.FromTime,"")}, "", 196));
             // new decimal(uint.MaxValue) is exact at 4294967295, so the full uint index range is
             // allowed.
             res.Add(new ValueNumConfigItemV<uint>(profCfg.GazModem.DRODataGM2.SampleIdx, "", new decimal(0), new decimal(uint.MaxValue),""));
@@ -519,7 +519,7 @@ namespace CTS04Config.Model.v14
             // At least one sample must be read, at most 65535.
             res.Add(new ValueNumConfigItemV<ushort>(profCfg.GazModem.DRODataGM2.MaxReadSamples, "", new decimal(1), new decimal(65535),""));
 
-            res.Add(new CmbConfigItemView<DDGM3Mode>(profCfg.GazModem.DRDDataGM3.DRDMode, new ValueName<DDGM3Mode>[] { new ValueName<DDGM3Mode>(Resources.TrybDDGM3Wyłączone,DDGM3Mode.DISABLED,""), new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM1Wierszami,DDGM3Mode.FROM_KWDB_ROW_BY_ROW,""), new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM1Kolumnami,DDGM3Mode.FROM_KWDB_COL_BY_COL,""), new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM3,DDGM3Mode.GM3_FROM_INDEX,"") }, "", 196));
+            res.Add(new CmbConfigItemView<DDGM3Mode>(profCfg.GazModem.DRDDataGM3.DRDMode, new ValueName<DDGM3Mode>[] { new ValueName<DDGM3Mode>(Resources.TrybDDGM3Wyłączone,DDGM3Mode.Off,""), new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM1Wierszami,DDGM3Mode.FromTime | DDGM3Mode.GazModem1Mode,""), new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM1Kolumnami,DDGM3Mode.FromTime | DDGM3Mode.GazModem1Mode | DDGM3Mode.Rows0Columns1,""), new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM3,DDGM3Mode.FromTime,"") }, "", 196));
             res.Add(new GMTimeConfigItemV(profCfg.GazModem.DRDDataGM3.DRDTime, "yyyy-MM-dd"));
             res.Add(new ValueNumConfigItemV<uint>(profCfg.GazModem.DRDDataGM3.SampleIdx, "", new decimal(0), new decimal(uint.MaxValue), ""));
             // This uses the same bit test as the current-data item. Bit 0x80 clear picks the
@@ -528,13 +528,13 @@ namespace CTS04Config.Model.v14
                 GetDetector(profileNum), profileNum, Resources.IndeksPoczątkowy, Resources.Ilość, 10,
                 () => { return (((int)profCfg.GazModem.DRDDataGM3.DRDMode.Value & 0x80) != 0x80) ? GetDetector(profileNum).Device.DDGM3Oefinition : GetDetector(profileNum).Device.DDGM1Oefinition; }));
 
-            res.Add(new CmbConfigItemView<Ev3Mode>(profCfg.GazModem.EventsGM3.EventsMode, new ValueName<Ev3Mode>[] { new ValueName<Ev3Mode>(Resources.TrybGM3Wyłączone,Ev3Mode.DISABLED,""), new ValueName<Ev3Mode>(Resources.TrybGM3OdUnikalnegoIndeksuGM3,Ev3Mode.GETCHRONOLOGY_FROM_GM3_INDEX,""), new ValueName<Ev3Mode>(Resources.TrybGM3OstatnichNZdarzeńGM2,Ev3Mode.GETCHRONOLOGY_FROM_LAST_N_EVENTS_GM2, ""), new ValueName<Ev3Mode>(Resources.TrybGM3OstatnichNZdarzeńGM1,Ev3Mode.GETCHRONOLOGY_FROM_LAST_N_EVENTS_GM1,"") }, "", 196));
+            res.Add(new CmbConfigItemView<Ev3Mode>(profCfg.GazModem.EventsGM3.EventsMode, new ValueName<Ev3Mode>[] { new ValueName<Ev3Mode>(Resources.TrybGM3Wyłączone,Ev3Mode.Off,""), new ValueName<Ev3Mode>(Resources.TrybGM3OdUnikalnegoIndeksuGM3,Ev3Mode.FromIdxGM3,""), new ValueName<Ev3Mode>(Resources.TrybGM3OstatnichNZdarzeńGM2,Ev3Mode.Last_n_EventsGM2, ""), new ValueName<Ev3Mode>(Resources.TrybGM3OstatnichNZdarzeńGM1,Ev3Mode.Last_n_EventsGM1,"") }, "", 196));
             // The event count may be zero and spans the whole ushort range.
             res.Add(new ValueNumConfigItemV<ushort>(profCfg.GazModem.EventsGM3.EventsToRead, "", new decimal(0), new decimal(65535), ""));
             res.Add(new ValueNumConfigItemV<uint>(profCfg.GazModem.EventsGM3.StartIdx, "", new decimal(0), new decimal(uint.MaxValue),""));
             res.Add(new BoolConfigItemV(profCfg.GazModem.EventsGM3.ReadOpenEvents, Resources.Doczytuj));
 
-            res.Add(new CmbConfigItemView<DRCDataGM3Mode>(profCfg.GazModem.MomentaryDataGM3.Mode, new ValueName<DRCDataGM3Mode>[] { new ValueName<DRCDataGM3Mode>(Resources.TrybGM3Wyłączone,DRCDataGM3Mode.DISABLED,""), new ValueName<DRCDataGM3Mode>(Resources.TrybGM3OdIndeksu,DRCDataGM3Mode.GET_FROM_INDEX,""), new ValueName<DRCDataGM3Mode>(Resources.TrybGM3OdWybranejDaty,DRCDataGM3Mode.GET_FROM_TIME, "") }, "", 196));
+            res.Add(new CmbConfigItemView<DRCDataGM3Mode>(profCfg.GazModem.MomentaryDataGM3.Mode, new ValueName<DRCDataGM3Mode>[] { new ValueName<DRCDataGM3Mode>(Resources.TrybGM3Wyłączone,DRCDataGM3Mode.Off,""), new ValueName<DRCDataGM3Mode>(Resources.TrybGM3OdIndeksu,DRCDataGM3Mode.FromIdx,""), new ValueName<DRCDataGM3Mode>(Resources.TrybGM3OdWybranejDaty,DRCDataGM3Mode.FromTime, "") }, "", 196));
             res.Add(new GMTimeConfigItemV(profCfg.GazModem.MomentaryDataGM3.Time, "yyyy-MM-dd HH:mm:ss"));
             res.Add(new ValueNumConfigItemV<uint>(profCfg.GazModem.MomentaryDataGM3.SampleIdx, "", new decimal(0), new decimal(uint.MaxValue), ""));
 
@@ -548,17 +548,17 @@ namespace CTS04Config.Model.v14
             res.Add(new DataDefinitionConfigItemV2(profCfg.Modbus.ModbusDataDefinition, null, GetDetector(profileNum), profileNum, Resources.RejestrPoczątkowy, Resources.Ilość, 80, null));
 
             //channels
-            res.Add(new Flags2UC<CommChannel>(profCfg.General.CommunicationChannel, new ValueName<CommChannel>[] { new ValueName<CommChannel>("CSD", CommChannel.CSD, ""), new ValueName<CommChannel>("TCP", CommChannel.TCP, ""), new ValueName<CommChannel>("UDP", CommChannel.UDP, ""), new ValueName<CommChannel>("FTP", CommChannel.FTP, ""), new ValueName<CommChannel>("Email", CommChannel.Email, "") }));
+            res.Add(new Flags2UC<CommChannel>(profCfg.General.CommunicationChannel, new ValueName<CommChannel>[] { new ValueName<CommChannel>("CSD", CommChannel.CSD, ""), new ValueName<CommChannel>("TCP", CommChannel.TCP, ""), new ValueName<CommChannel>("UDP", CommChannel.UDP, ""), new ValueName<CommChannel>("FTP", CommChannel.FTP, ""), new ValueName<CommChannel>("Email", CommChannel.EMAIL, "") }));
              // The three address arrays run parallel to the options. Index 0 feeds "CSD 1", "TCP
              // 1" and "UDP 1", index 1 the second entries, and index 2 the third. The addresses
              // come from the device-level SMS and SCADA settings. The control also gets the
              // profile's CommunicationChannel item.
-             res.Add(new ChannelsAddressesFlagsUC<ActiveChannels>(profCfg.General.ActiveChannels, new ValueName<ActiveChannels>[] { new ValueName<ActiveChannels>("CSD 1", ActiveChannels.OK_SMS_1, ""), 
-                 new ValueName<ActiveChannels>("CSD 2", ActiveChannels.OK_SMS_2, ""),
-                 new ValueName<ActiveChannels>("CSD 3", ActiveChannels.OK_SMS_3, ""), 
-                 new ValueName<ActiveChannels>("TCP 1", ActiveChannels.IP_1, ""), 
-                 new ValueName<ActiveChannels>("TCP 2", ActiveChannels.IP_2, ""), 
-                 new ValueName<ActiveChannels>("TCP 3", ActiveChannels.IP_3, ""),
+             res.Add(new ChannelsAddressesFlagsUC<ActiveChannels>(profCfg.General.ActiveChannels, new ValueName<ActiveChannels>[] { new ValueName<ActiveChannels>("CSD 1", ActiveChannels.CSD_1, ""), 
+                 new ValueName<ActiveChannels>("CSD 2", ActiveChannels.CSD_2, ""),
+                 new ValueName<ActiveChannels>("CSD 3", ActiveChannels.CSD_3, ""), 
+                 new ValueName<ActiveChannels>("TCP 1", ActiveChannels.TCP_1, ""), 
+                 new ValueName<ActiveChannels>("TCP 2", ActiveChannels.TCP_2, ""), 
+                 new ValueName<ActiveChannels>("TCP 3", ActiveChannels.TCP_3, ""),
                     new ValueName<ActiveChannels>("UDP 1", ActiveChannels.UDP_1, ""), 
                     new ValueName<ActiveChannels>("UDP 2", ActiveChannels.UDP_2, ""), 
                     new ValueName<ActiveChannels>("UDP 3", ActiveChannels.UDP_3, "") },
@@ -577,7 +577,7 @@ namespace CTS04Config.Model.v14
                 cfg.General.CommunicationChannels.ScadaTCPUDP.Port3 }));
 
             //modes
-            res.Add(new CmbConfigItemView<ReadDataMode>(profCfg.General.ReadDataType, new ValueName<ReadDataMode>[] { new ValueName<ReadDataMode>(Resources.TrybOdczytuBrak, ReadDataMode.DeviceOff, ""), new ValueName<ReadDataMode>(Resources.TrybOdczytuGazModem, ReadDataMode.GasModem, ""), new ValueName<ReadDataMode>(Resources.TrybOdczytuModbus, ReadDataMode.Modbus, "") }, "", 196));
+            res.Add(new CmbConfigItemView<ReadDataMode>(profCfg.General.ReadDataType, new ValueName<ReadDataMode>[] { new ValueName<ReadDataMode>(Resources.TrybOdczytuBrak, ReadDataMode.NONE, ""), new ValueName<ReadDataMode>(Resources.TrybOdczytuGazModem, ReadDataMode.GazModem, ""), new ValueName<ReadDataMode>(Resources.TrybOdczytuModbus, ReadDataMode.Modbus, "") }, "", 196));
             res.Add(new GMAddressConfigItemV(profCfg.General.DeviceAddress));
             res.Add(new BoolConfigItemV(profCfg.General.IncludeQuestionFrames, Resources.Wysyłaj));
             return res.ToArray();

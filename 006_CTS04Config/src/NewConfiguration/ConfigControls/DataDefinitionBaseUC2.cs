@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvmeLix;
 using CTS04;
+using EvmeLix.SerialPort.Gm.DataDefinition;
 using CTS04Config.Model;
 
 namespace CTS04Config.NewConfiguration.ConfigControls

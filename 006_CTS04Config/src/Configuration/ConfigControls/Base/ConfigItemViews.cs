@@ -224,3 +224,32 @@ namespace CTS04Config.Configuration.ConfigControls.Base
         }
     }
 }
+
+namespace CTS04Config.Configuration.ConfigControls.Base
+{
+    /// <summary>
+    /// Flagi aktywnych kanałów profilu: trzy numery CSD (SMS), trzy adresy TCP i trzy UDP z konfiguracji urządzenia.
+    /// Flaga jest aktywna, gdy jej rodzaj kanału (CSD/TCP/UDP) jest włączony w kanałach komunikacji profilu.
+    /// </summary>
+    public class ChannelsAddressesFlagsUC<T> : Flags2UC<T>
+    {
+        public ChannelsAddressesFlagsUC(BytesValueConfigItem<T> model, ValueName<T>[] values, BytesValueConfigItem<Model.v14.CommChannel> channel,
+            BytesValueConfigItem<string>[] smsNumbers, BytesValueConfigItem<string>[] ipAddresses, BytesValueConfigItem<ushort>[] ports)
+            : base(model, values)
+        {
+            var kinds = new[] { Model.v14.CommChannel.CSD, Model.v14.CommChannel.TCP, Model.v14.CommChannel.UDP };
+            Action show = () =>
+            {
+                for (int i = 0; i < Boxes.Count && i < 9; i++)
+                {
+                    int n = i % 3;
+                    Boxes[i].Text = values[i].Name + " (" + (i < 3 ? smsNumbers[n].Value : ipAddresses[n].Value + ":" + ports[n].Value) + ")";
+                    Boxes[i].Enabled = (channel.Value & kinds[i / 3]) != 0;
+                }
+            };
+            show();
+            foreach (var item in smsNumbers.Cast<IConfigItem>().Concat(ipAddresses).Concat(ports).Concat(new IConfigItem[] { channel }))
+                item.PropertyChanged += (s, e) => { if (e.PropertyName == "Value") show(); };
+        }
+    }
+}

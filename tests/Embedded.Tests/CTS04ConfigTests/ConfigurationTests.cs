@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using CTS04Config;
+using CTS04Config.Configuration.ConfigControls;
+using CTS04Config.Model;
+using CTS04Config.Model.v14;
+using EvmeLix;
+using EvmeLix.Factories;
+using EvmeLix.GazModem;
+using Xunit;
+using Emulator = CTS04Emulator.CTS04Emulator;
+
+namespace Embedded.Tests.CTS04ConfigTests
+{
+    /// <summary>
+    /// The configuration page (version 16) against the CTS04 emulator: read, edit, validate, copy a profile, send.
+    /// </summary>
+    public class ConfigurationTests : IDisposable
+    {
+        readonly Emulator emu = new Emulator(0);
+        readonly ICommunication comm;
+
+        public ConfigurationTests()
+        {
+            for (int i = 0; i < 4; i++)
+            {
+                emu.Flash[i] = new byte[Emulator.AreaSize];
+                emu.Ram[i] = new byte[Emulator.AreaSize];
+            }
+            emu.Start();
+            comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
+            Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.Owner, "2222"));
+        }
+
+        public void Dispose()
+        {
+            AppConstants.DeviceNotification.ActiveDevice = null;
+            comm.Close();
+            emu.Stop();
+        }
+
+        static ICTS04Device Device { get { return AppConstants.DeviceNotification.ActiveDevice; } }
+
+        ConfigurationV ReadPage()
+        {
+            var cfg = Form1.CreateConfiguration(Device.InfoTab.CfgVersion);
+            var page = new ConfigurationV(cfg);
+            var data = Device.ConfigurationReadAll(null, null);
+            Assert.NotNull(data);
+            page.FillAllConfigurationElements(data, InitializeMode.Device);
+            return page;
+        }
+
+        static T Find<T>(Control c) where T : Control
+        {
+            return c as T ?? c.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(x => x != null);
+        }
+
+        static IConfigItemVM Wrapper(IConfigurationCTS04V cfg, IConfigItem item)
+        {
+            return cfg.Configuration.Single(w => w.ControlView.Config == item);
+        }
+
+        [Fact]
+        public void ReadEditSend_ChangesReachTheDeviceAndReadBack()
+        {
+            var page = ReadPage();
+            var model = (ConfigurationCTS04Modelv16)page.Configuration.Model;
+            model.General.GSM.APN1.Value = "internet";
+            model.Profile2.General.DeviceAddress.Value = 7;
+            Assert.True(Wrapper(page.Configuration, model.General.GSM.APN1).IsChecked);
+            Assert.True(Wrapper(page.Configuration, model.Profile2.General.DeviceAddress).IsChecked);
+
+            var data = Form1.PreapareConfigurationData(page.Configuration, false);
+            Assert.Equal(2, data.Length);
+            bool? ok = null;
+            Device.SendConfiguration(data, (res, ex) => ok = res && ex == null);
+            Assert.True(ok);
+            Assert.Equal(new byte[] { 0x1E, 0x1F, 0x20, 0x21 }.Where(s => emu.Commands.Contains(s)).ToArray(), new byte[] { 0x1E, 0x20 });
+            Assert.Contains((byte)0x11, emu.Commands);
+
+            var again = (ConfigurationCTS04Modelv16)ReadPage().Configuration.Model;
+            Assert.Equal("internet", again.General.GSM.APN1.Value);
+            Assert.Equal(7, again.Profile2.General.DeviceAddress.Value);
+            Assert.Equal(0, again.Profile1.General.DeviceAddress.Value);
+            Assert.False(again.General.GSM.APN1.HasChanged);
+        }
+
+        [Fact]
+        public void InvalidValue_IsMarkedAndNotSent()
+        {
+            var page = ReadPage();
+            var model = (ConfigurationCTS04Modelv16)page.Configuration.Model;
+            var timeout = model.General.RSGAZ2.PortProtocol.Timeout;
+            Assert.False(timeout.IsValid);                      // 0 s is below the 1-60 s range
+            timeout.Value = 61;
+            Assert.False(timeout.IsValid);
+            Assert.NotNull(timeout["Value"]);
+            var devUC = Find<DeviceUC>(page);
+            bool allOK, hasItems;
+            devUC.MasterDetail.DecorateValidation(out allOK, out hasItems);
+            Assert.True(hasItems);
+            Assert.False(allOK);
+            Assert.Empty(Form1.PreapareConfigurationData(page.Configuration, false));
+
+            timeout.Value = 30;
+            model.General.GSM.APN2.Value = new string('x', 32);   // no room for the terminating zero
+            Assert.False(model.General.GSM.APN2.IsValid);
+            Assert.Single(Form1.PreapareConfigurationData(page.Configuration, false));
+        }
+
+        [Fact]
+        public void ProfileCopy_CarriesEveryItemOntoTheOtherProfile()
+        {
+            var page = ReadPage();
+            var model = (ConfigurationCTS04Modelv16)page.Configuration.Model;
+            model.Profile1.General.DeviceAddress.Value = 12;
+            model.Profile1.GazModem.DRODataGM2.MaxReadSamples.Value = 500;
+            model.Profile1.General.ReadDataType.Value = CTS04Config.Model.v14.ReadDataMode.GazModem;
+            var profiles = page.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).SelectMany(t => t.Controls.OfType<ProfileUC>()).ToArray();
+            Assert.Equal(3, profiles.Length);
+
+            profiles[2].LoadProfData(profiles[0].PreapareConfigurationData(true));
+
+            Assert.Equal(12, model.Profile3.General.DeviceAddress.Value);
+            Assert.Equal(500, model.Profile3.GazModem.DRODataGM2.MaxReadSamples.Value);
+            Assert.Equal(CTS04Config.Model.v14.ReadDataMode.GazModem, model.Profile3.General.ReadDataType.Value);
+            Assert.True(Wrapper(page.Configuration, model.Profile3.General.DeviceAddress).IsChecked);
+            Assert.Equal(0, model.Profile2.General.DeviceAddress.Value);
+        }
+    }
+}
