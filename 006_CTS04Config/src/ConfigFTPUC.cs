@@ -118,7 +118,7 @@ namespace CTS04Config
                         // The model name returned by Get is not used here.
                         var m = ((IConfigurationService)new FileConfigurationService(m1))
                             .Get(out Model);
-                        cfgToFill.FillAllConfigurationElements(m, InitializeMode.FromFile);
+                        cfgToFill.FillAllConfigurationElements(m, InitializeMode.File);
                     }
                     MessageBox.Show(this, string.Format(Resources.ZaładowanoKonfigurację, url), Resources.OperacjaUdana,
                         MessageBoxButtons.OK,

@@ -365,6 +365,22 @@ namespace CTS04Config
             }
         }
 
+        /// <summary>
+        /// Ustawienia wyglądu prostych kontrolek konfiguracji
+        /// </summary>
+        public SimplePreferences Simple { get { return new SimplePreferences(config); } }
+
+        public class SimplePreferences
+        {
+            private readonly Preferences config;
+            public SimplePreferences(Preferences config) { this.config = config; }
+
+            /// <summary>
+            /// Szerokość list wyboru elementów konfiguracji (px)
+            /// </summary>
+            public int CmbCfgWidth { get { return int.Parse(config.get("CmbCfgWidth", "196")); } }
+        }
+
         public uint FactoryNum
         {
             get

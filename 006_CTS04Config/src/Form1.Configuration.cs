@@ -44,7 +44,10 @@ namespace CTS04Config
         {
             switch ((cfgVersion ?? "").Trim())
             {
+                case "14": return new ConfigurationCTS04v14(new ConfigurationCTS04Modelv14());
+                case "15": return new ConfigurationCTS04v15(new ConfigurationCTS04Modelv15());
                 case "16": return new ConfigurationCTS04v16(new ConfigurationCTS04Modelv16());
+                case "116": return new ConfigurationCTS04v116(new ConfigurationCTS04Modelv116());
             }
             return null;
         }

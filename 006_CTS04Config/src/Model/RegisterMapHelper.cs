@@ -68,9 +68,11 @@ namespace CTS04Config.Model
         {
             var ms = new MemoryStream();
             stream.CopyTo(ms);
-            var frames = GazModemHelpers.GetFrames(ms.ToArray().ToList(), new GazModemProtocolSettings(), int.MaxValue, null);
-            var ver = frames == null ? null : frames.FirstOrDefault(f => f.Data.Length > 0 && f.Data[0] == (byte)CTS04SubCodes.CfgVersion);
-            if (ver == null)
+            // Plik to same poprawne ramki: bajty poza nimi (uszkodzenie, obcy plik) odrzucają cały plik
+            var wrapped = GazModemHelpers.GetFramesWrapped(ms.ToArray(), new GazModemProtocolSettings(), uint.MaxValue);
+            var frames = wrapped.Select(w => w.Frame).ToArray();
+            var ver = frames.FirstOrDefault(f => f.Data.Length > 0 && f.Data[0] == (byte)CTS04SubCodes.CfgVersion);
+            if (ver == null || wrapped.Sum(w => w.StopIdx - w.StartIdx) != ms.Length)
                 throw new InvalidDataException(Properties.Resources.NieprawidłowyFormatPliku);
             cfgVer = System.Text.Encoding.ASCII.GetString(ver.Data, 1, ver.Data.Length - 1).TrimEnd('\0');
             var res = new List<EEPROMData>();

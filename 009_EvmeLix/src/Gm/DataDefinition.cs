@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-namespace EvmeLix.SerialPort.Gm.DataDefinition
+namespace EvmeLix
 {
     /// <summary>
     /// Pozycja definicji danych urządzenia GazModem (parametr tablicy DP): indeks, nazwa, jednostka, typ i wykładnik
@@ -23,7 +23,10 @@ namespace EvmeLix.SerialPort.Gm.DataDefinition
         public string DataType { get; private set; }
         public int Exp { get; private set; }
     }
+}
 
+namespace EvmeLix.SerialPort.Gm.DataDefinition
+{
     /// <summary>
     /// Wiersz listy wyboru indeksów (DPHelper z zaznaczeniem)
     /// </summary>

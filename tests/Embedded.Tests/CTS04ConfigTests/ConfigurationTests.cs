@@ -133,3 +133,91 @@ namespace Embedded.Tests.CTS04ConfigTests
         }
     }
 }
+
+namespace Embedded.Tests.CTS04ConfigTests
+{
+    /// <summary>
+    /// Configuration versions 14, 15 and 116 against the emulator started as that version; .cts files.
+    /// </summary>
+    public class ConfigurationVersionTests : IDisposable
+    {
+        readonly Emulator emu = new Emulator(0);
+        readonly ICommunication comm;
+
+        public ConfigurationVersionTests()
+        {
+            for (int i = 0; i < 4; i++)
+            {
+                emu.Flash[i] = new byte[Emulator.AreaSize];
+                emu.Ram[i] = new byte[Emulator.AreaSize];
+            }
+            emu.Start();
+            comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
+        }
+
+        public void Dispose()
+        {
+            AppConstants.DeviceNotification.ActiveDevice = null;
+            comm.Close();
+            emu.Stop();
+        }
+
+        static IConfigurationCTS04V Read()
+        {
+            var dev = AppConstants.DeviceNotification.ActiveDevice;
+            var cfg = Form1.CreateConfiguration(dev.InfoTab.CfgVersion);
+            new ConfigurationV(cfg).FillAllConfigurationElements(dev.ConfigurationReadAll(null, null), InitializeMode.Device);
+            return cfg;
+        }
+
+        static BytesValueConfigItem<T> Item<T>(IConfigurationCTS04V cfg, int part, string name)
+        {
+            return (BytesValueConfigItem<T>)cfg.Model.ConfigurationParts[part].GetAll().First(i => i.Name == name);
+        }
+
+        [Theory]
+        [InlineData("14")]
+        [InlineData("15")]
+        [InlineData("116")]
+        public void EachVersion_ReadsAndWritesItsConfiguration(string version)
+        {
+            emu.Plate[4] = version;
+            Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.Owner, "2222"));
+            var cfg = Read();
+            Assert.Equal(version, cfg.Model.ConfigVersion);
+            Item<string>(cfg, 0, "APN 1").Value = "apn" + version;
+            Item<ushort>(cfg, 3, CTS04Config.Properties.Resources.AdresGazModemModbus).Value = 33;
+            bool? ok = null;
+            AppConstants.DeviceNotification.ActiveDevice.SendConfiguration(Form1.PreapareConfigurationData(cfg, false), (r, ex) => ok = r);
+            Assert.True(ok);
+
+            var again = Read();
+            Assert.Equal("apn" + version, Item<string>(again, 0, "APN 1").Value);
+            Assert.Equal(33, Item<ushort>(again, 3, CTS04Config.Properties.Resources.AdresGazModemModbus).Value);
+        }
+
+        [Fact]
+        public void CtsFile_SavesAndLoads_DamagedFileIsRefused()
+        {
+            Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.Owner, "2222"));
+            var cfg = Read();
+            Item<string>(cfg, 0, "APN 1").Value = "plik";
+            var ms = new MemoryStream();
+            new FileConfigurationService(ms, cfg.Model.ConfigVersion).Put(Form1.PreapareConfigurationData(cfg, true));
+            var bytes = ms.ToArray();
+
+            string ver;
+            var data = new FileConfigurationService(new MemoryStream(bytes)).Get(out ver);
+            Assert.Equal("16", ver);
+            var loaded = Form1.CreateConfiguration(ver);
+            var page = new ConfigurationV(loaded);
+            page.FillAllConfigurationElements(data, InitializeMode.File);
+            var apn = Item<string>(loaded, 0, "APN 1");
+            Assert.Equal("plik", apn.Value);
+            Assert.True(loaded.Configuration.Single(w => w.ControlView.Config == apn).IsChecked);
+
+            bytes[bytes.Length / 2] ^= 0x55;
+            Assert.Throws<InvalidDataException>(() => new FileConfigurationService(new MemoryStream(bytes)).Get(out ver));
+        }
+    }
+}

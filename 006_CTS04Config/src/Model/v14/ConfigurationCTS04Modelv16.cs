@@ -1,3 +1,4 @@
+using System;
 using EvmeLix.GazModem;
 using CTS04Config.Configuration.ConfigControls.Special;
 using CTS04Config.Properties;
@@ -5,25 +6,61 @@ using CTS04Config.Properties;
 namespace CTS04Config.Model.v14
 {
     /// <summary>
-    /// Konfiguracja CTS-04 w wersji 16: część urządzenia (obszar Device) i trzy profile (obszary Profile1-3), każda
+    /// Wersja 15: elementy i rejestry jak w 16 (bez trybu sieci i wersji modemu w widokach)
+    /// </summary>
+    public class ConfigurationCTS04Modelv15 : ConfigurationCTS04Modelv16
+    {
+        public override string ConfigVersion { get { return "15"; } }
+    }
+
+    /// <summary>
+    /// Wersja 14: elementy i rejestry jak w 16 (widoki bez katalogu FTP, SSL poczty i początku odczytu)
+    /// </summary>
+    public class ConfigurationCTS04Modelv14 : ConfigurationCTS04Model<ProfileConfiguration>
+    {
+        public ConfigurationCTS04Modelv14() : base(n => new ProfileConfiguration(n)) { }
+
+        public override string ConfigVersion { get { return "14"; } }
+    }
+
+    /// <summary>
+    /// Wersja 116: elementy i rejestry jak w 16, z trybem sieci i wersją firmware modemu GSM w widokach
+    /// </summary>
+    public class ConfigurationCTS04Modelv116 : ConfigurationCTS04Modelv16
+    {
+        public override string ConfigVersion { get { return "116"; } }
+    }
+
+    /// <summary>
+    /// Wersja 16 (profile z trybami PLUM)
+    /// </summary>
+    public class ConfigurationCTS04Modelv16 : ConfigurationCTS04Model<ProfileConfiguration15>
+    {
+        public ConfigurationCTS04Modelv16() : base(n => new ProfileConfiguration15(n)) { }
+
+        public override string ConfigVersion { get { return "16"; } }
+    }
+
+    /// <summary>
+    /// Konfiguracja CTS-04: część urządzenia (obszar Device) i trzy profile (obszary Profile1-3), każda
     /// z elementami kolejno od adresu 0 swojego obszaru (1000 B)
     /// </summary>
-    public class ConfigurationCTS04Modelv16 : IConfigurationCTS04
+    public abstract class ConfigurationCTS04Model<TProfile> : IConfigurationCTS04 where TProfile : ConfigPart
     {
-        public ConfigurationCTS04Modelv16()
+        protected ConfigurationCTS04Model(Func<byte, TProfile> profile)
         {
             General = new DevicePart();
-            Profile1 = new ProfileConfiguration15(1);
-            Profile2 = new ProfileConfiguration15(2);
-            Profile3 = new ProfileConfiguration15(3);
+            Profile1 = profile(1);
+            Profile2 = profile(2);
+            Profile3 = profile(3);
         }
 
-        public virtual string ConfigVersion { get { return "16"; } }
+        public abstract string ConfigVersion { get; }
 
         public DevicePart General { get; private set; }
-        public ProfileConfiguration15 Profile1 { get; private set; }
-        public ProfileConfiguration15 Profile2 { get; private set; }
-        public ProfileConfiguration15 Profile3 { get; private set; }
+        public TProfile Profile1 { get; private set; }
+        public TProfile Profile2 { get; private set; }
+        public TProfile Profile3 { get; private set; }
 
         public IConfigurationPart[] ConfigurationParts { get { return new IConfigurationPart[] { General, Profile1, Profile2, Profile3 }; } }
 
@@ -52,6 +89,8 @@ namespace CTS04Config.Model.v14
             public readonly BytesValueConfigItem<string> User2 = Str("Użytkownik APN 2", 16);
             public readonly BytesValueConfigItem<string> Password2 = Str("Hasło APN 2", 16);
             public readonly BytesValueConfigItem<string> Pin = Str("PIN", 5);
+            public readonly BytesValueConfigItem<eeNetworkMode> NetworkMode = Num<eeNetworkMode>("Tryb sieci", 0);
+            public readonly BytesValueConfigItem<string> ModemFirmwareVersion = Str(Resources.WersjaFirmwareModemuGSM, 32);
         }
 
         public class RSGAZ2Group : ConfigGroup

@@ -5,7 +5,6 @@ namespace CTS04Config.Model.v14
         using CTS04Config.Configuration.ConfigControls.Base;
         using CTS04Config.Configuration.ConfigControls.Special;
         using CTS04Config.Model;
-        using CTS04Config.Others;
         using CTS04Config.Properties;
         using System;
         using System.Collections.Generic;
@@ -47,24 +46,24 @@ namespace CTS04Config.Model.v14
                 new ValueName<uint>("115200", 115200, "", true)}.ToArray();
 
             private ValueName<BaudRates>[] BaudRate => new List<ValueName<BaudRates>>(){
-                new ValueName<BaudRates>("9600 bps", BaudRates.BR9600, "", true),
-                new ValueName<BaudRates>("19200 bps", BaudRates.BR19200, "", true),
-                new ValueName<BaudRates>("38400 bps", BaudRates.BR38400, "", true),
-                new ValueName<BaudRates>("57600 bps", BaudRates.BR57600, "", true),
-                new ValueName<BaudRates>("115200 bps", BaudRates.BR115200, "", true)}.ToArray();
+                new ValueName<BaudRates>("9600 bps", BaudRates.b9600, "", true),
+                new ValueName<BaudRates>("19200 bps", BaudRates.b19200, "", true),
+                new ValueName<BaudRates>("38400 bps", BaudRates.b38400, "", true),
+                new ValueName<BaudRates>("57600 bps", BaudRates.b57600, "", true),
+                new ValueName<BaudRates>("115200 bps", BaudRates.b115200, "", true)}.ToArray();
 
             private ValueName<StopBits>[] StopBit => new List<ValueName<StopBits>>(){
-                new ValueName<StopBits>("1", StopBits.StopBit1, "", true),
-                new ValueName<StopBits>("2", StopBits.StopBit2, "", true)}.ToArray();
+                new ValueName<StopBits>("1", StopBits.One, "", true),
+                new ValueName<StopBits>("2", StopBits.Two, "", true)}.ToArray();
 
             private ValueName<Parities>[] Parity => new List<ValueName<Parities>>(){
-                new ValueName<Parities>(Resources.ParzystośćBrak,Parities.pNone, "", true),
-                new ValueName<Parities>(Resources.ParzystośćParzyste, Parities.pEven, "", true),
-                new ValueName<Parities>(Resources.ParzystośćNieparzyste, Parities.pOdd, "", true)}.ToArray();
+                new ValueName<Parities>(Resources.ParzystośćBrak,Parities.NONE, "", true),
+                new ValueName<Parities>(Resources.ParzystośćParzyste, Parities.Even, "", true),
+                new ValueName<Parities>(Resources.ParzystośćNieparzyste, Parities.Odd, "", true)}.ToArray();
 
             private ValueName<DataBits>[] DataBit => new List<ValueName<DataBits>>(){
-                new ValueName<DataBits>("7", DataBits.B7, "", true),
-                new ValueName<DataBits>("8", DataBits.B8, "", true)}.ToArray();
+                new ValueName<DataBits>("7", DataBits.d7, "", true),
+                new ValueName<DataBits>("8", DataBits.d8, "", true)}.ToArray();
 
             /// <summary>
             /// Each call returns a fresh array, so every combo gets its own option objects.
@@ -76,7 +75,7 @@ namespace CTS04Config.Model.v14
                     new ValueName<StructOptions2>(Resources.Wyłączone, StructOptions2.Off, "", true),
                     new ValueName<StructOptions2>(Resources.Jednorazowo, StructOptions2.Once, "", true),
                     new ValueName<StructOptions2>(Resources.Zawsze, StructOptions2.Always, "", true),
-                    new ValueName<StructOptions2>(Resources.PoSynchronizacji, StructOptions2.AfterSynchro, "", true),
+                    new ValueName<StructOptions2>(Resources.PoSynchronizacji, StructOptions2.AfterSync, "", true),
                 };
             }
             /// <summary>
@@ -90,10 +89,10 @@ namespace CTS04Config.Model.v14
                     new ValueName<StructOptionsWithPlum>(Resources.Wyłączone, StructOptionsWithPlum.Off, "", true),
                     new ValueName<StructOptionsWithPlum>(Resources.Jednorazowo, StructOptionsWithPlum.Once, "", true),
                     new ValueName<StructOptionsWithPlum>(Resources.Zawsze, StructOptionsWithPlum.Always, "", true),
-                    new ValueName<StructOptionsWithPlum>(Resources.PoSynchronizacji, StructOptionsWithPlum.AfterSynchro, "", true),
-                    new ValueName<StructOptionsWithPlum>(Resources.JednorazowoUrządzeniaPLUM, StructOptionsWithPlum.OncePLUMDevices, Resources.OpisOpcjiJednorazowoUrządzeniaPLUM, true),
-                    new ValueName<StructOptionsWithPlum>(Resources.ZawszeUrządzeniaPLUM, StructOptionsWithPlum.AlwaysPLUMDevices, Resources.OpisOpcjiZawszeUrządzeniaPLUM, true),
-                    new ValueName<StructOptionsWithPlum>(Resources.PoSynchronizacjiUrządzeniaPLUM, StructOptionsWithPlum.AfterSynchroPLUMDevices, Resources.OpisOpcjiPoSynchronizacjiUrządzeniaPLUM, true)
+                    new ValueName<StructOptionsWithPlum>(Resources.PoSynchronizacji, StructOptionsWithPlum.AfterSync, "", true),
+                    new ValueName<StructOptionsWithPlum>(Resources.JednorazowoUrządzeniaPLUM, StructOptionsWithPlum.Once | StructOptionsWithPlum.PlumMode, Resources.OpisOpcjiJednorazowoUrządzeniaPLUM, true),
+                    new ValueName<StructOptionsWithPlum>(Resources.ZawszeUrządzeniaPLUM, StructOptionsWithPlum.Always | StructOptionsWithPlum.PlumMode, Resources.OpisOpcjiZawszeUrządzeniaPLUM, true),
+                    new ValueName<StructOptionsWithPlum>(Resources.PoSynchronizacjiUrządzeniaPLUM, StructOptionsWithPlum.AfterSync | StructOptionsWithPlum.PlumMode, Resources.OpisOpcjiPoSynchronizacjiUrządzeniaPLUM, true)
                 };
             }
 
@@ -207,7 +206,7 @@ namespace CTS04Config.Model.v14
                     new ValueName<ScheduleTask>(Resources.Profil1, ScheduleTask.Profile1, Resources.WykonanieProfiluNr1, true),
                     new ValueName<ScheduleTask>(Resources.Profil2, ScheduleTask.Profile2, Resources.WykonanieProfiluNr2, true),
                     new ValueName<ScheduleTask>(Resources.Profil3, ScheduleTask.Profile3, Resources.WykonanieProfiluNr3, true),
-                    new ValueName<ScheduleTask>(Resources.KonfiguracjaFirmware, ScheduleTask.FirmCfg, Resources.OpisOpcjiKonfiguracjaFirmware, true),
+                    new ValueName<ScheduleTask>(Resources.KonfiguracjaFirmware, ScheduleTask.CfgFirmwareUpdate, Resources.OpisOpcjiKonfiguracjaFirmware, true),
                     new ValueName<ScheduleTask>("ONLINE", ScheduleTask.Online, Resources.OpisOpcjiONLINE, true),
                     new ValueName<ScheduleTask>("NTP", ScheduleTask.NTP, Resources.OpisOpcjiNTP, true)
                 };
@@ -220,9 +219,9 @@ namespace CTS04Config.Model.v14
             {
                 return new ValueName<SMSActive>[]
                 {
-                    new ValueName<SMSActive>(Resources.Numer1, SMSActive.SMS1, "", true),
-                    new ValueName<SMSActive>(Resources.Numer2, SMSActive.SMS2, "", true),
-                    new ValueName<SMSActive>(Resources.Numer3, SMSActive.SMS3, "", true)
+                    new ValueName<SMSActive>(Resources.Numer1, SMSActive.Num1, "", true),
+                    new ValueName<SMSActive>(Resources.Numer2, SMSActive.Num2, "", true),
+                    new ValueName<SMSActive>(Resources.Numer3, SMSActive.Num3, "", true)
                 };
             }
 
@@ -231,8 +230,8 @@ namespace CTS04Config.Model.v14
             {
                 return new ValueName<APNSelection>[]
                 {
-                    new ValueName<APNSelection>(Resources.APNPodstawowy, APNSelection.APN1, "", true),
-                    new ValueName<APNSelection>(Resources.APNAlternatywny, APNSelection.APN2, "", true),
+                    new ValueName<APNSelection>(Resources.APNPodstawowy, APNSelection.APNPrimary, "", true),
+                    new ValueName<APNSelection>(Resources.APNAlternatywny, APNSelection.APNSecondary, "", true),
                 };
             }
             /// <summary>
@@ -244,8 +243,8 @@ namespace CTS04Config.Model.v14
             {
                 return new ValueNameAPNCfg[]
                 {
-                    new ValueNameAPNCfg(cfg.General.GSM.APN1, APNSelection.APN1, "APN 1"),
-                    new ValueNameAPNCfg(cfg.General.GSM.APN2, APNSelection.APN2, "APN 2")
+                    new ValueNameAPNCfg(cfg.General.GSM.APN1, APNSelection.APNPrimary, "APN 1"),
+                    new ValueNameAPNCfg(cfg.General.GSM.APN2, APNSelection.APNSecondary, "APN 2")
                 };
             }
             /// <summary>
@@ -278,17 +277,17 @@ namespace CTS04Config.Model.v14
                 // The 4 is passed to the PIN control, most likely as its length limit.
                 cfgView.Add(new PinConfigItemV(cfg.General.GSM.Pin, 4));
                 cfgView.Add(new CmbConfigItemView<eeNetworkMode>(cfg.General.GSM.NetworkMode, new ValueName<eeNetworkMode>[]{
-                        new ValueName<eeNetworkMode>("Auto", eeNetworkMode.eeAutomatic, "Wybór automatyczny", true),
-                        new ValueName<eeNetworkMode>("GSM", eeNetworkMode.eeGSM, "GSM", true),
-                        new ValueName<eeNetworkMode>("CatM1", eeNetworkMode.eeLTEm, "CATM1", true),
-                        new ValueName<eeNetworkMode>("Narrow band", eeNetworkMode.eeNB, "Narrow band", true)
+                        new ValueName<eeNetworkMode>("Auto", eeNetworkMode.eNetworkMode_Auto, "Wybór automatyczny", true),
+                        new ValueName<eeNetworkMode>("GSM", eeNetworkMode.eNetworkMode_GSM, "GSM", true),
+                        new ValueName<eeNetworkMode>("CatM1", eeNetworkMode.eNetworkMode_CatM1, "CATM1", true),
+                        new ValueName<eeNetworkMode>("Narrow band", eeNetworkMode.eNetworkMode_NB, "Narrow band", true)
                     }, "", AppConstants.Configuration.Simple.CmbCfgWidth));
                 cfgView.Add(new StringConfigItemV(cfg.General.GSM.ModemFirmwareVersion, 280));
                 // RS GAZ2 settings
                 cfgView.Add(new COMCfgUC(cfg.General.RSGAZ2.PortCfg.COMPort));
                 cfgView.Add(new CmbConfigItemView<PowerUpModes>(cfg.General.RSGAZ2.PortPower.PowerUpMode, new ValueName<PowerUpModes>[]{
-                        new ValueName<PowerUpModes>(Resources.Wyłączony, PowerUpModes.pmAlways, "", true),
-                        new ValueName<PowerUpModes>(Resources.NaCzasTrwaniaKomunikacji, PowerUpModes.pmDuringCommunication, "", true)
+                        new ValueName<PowerUpModes>(Resources.Wyłączony, PowerUpModes.Off, "", true),
+                        new ValueName<PowerUpModes>(Resources.NaCzasTrwaniaKomunikacji, PowerUpModes.DuringCommunication, "", true)
                     }, "", AppConstants.Configuration.Simple.CmbCfgWidth));
 
                 // Power-up delay is limited to 0..60 s. Timeout starts at 1, so it can never be
@@ -314,8 +313,8 @@ namespace CTS04Config.Model.v14
                 //----------
                 cfgView.Add(new CmbConfigItemView<APNSelection>(cfg.General.CommunicationChannels.ServerOnline.APNSelection, GetAPNs2(cfg), "", 196));
                 cfgView.Add(new Flags2UC<ServerMode>(cfg.General.CommunicationChannels.ServerOnline.Mode, new ValueName<ServerMode>[]{
-                        new ValueName<ServerMode>("TCP", ServerMode.eeTCP, "", true),
-                        new ValueName<ServerMode>("UDP", ServerMode.eeUDP, "", true)
+                        new ValueName<ServerMode>("TCP", ServerMode.TCP, "", true),
+                        new ValueName<ServerMode>("UDP", ServerMode.UDP, "", true)
                     }));
                 // 0..65535 covers the whole ushort range, so the control adds no limit beyond the
                 // type for the online, FTP and SCADA ports.
@@ -349,15 +348,15 @@ namespace CTS04Config.Model.v14
                 cfgView.Add(new ValueNumConfigItemV<ushort>(cfg.General.CommunicationChannels.ScadaTCPUDP.Port3, "", 0, 65535, ""));
                 //----------
                 cfgView.Add(new CmbConfigItemView<TimeSyncMode>(cfg.General.Time.General.TimeSyncMode, new ValueName<TimeSyncMode>[]{
-                        new ValueName<TimeSyncMode>(Resources.TrybSynchroBrak, TimeSyncMode.None, "", true),
-                        new ValueName<TimeSyncMode>(Resources.TrybSynchroZCTS04DoRSGAZ2, TimeSyncMode.LocalDevice, "", true),
-                        new ValueName<TimeSyncMode>(Resources.TrybSynchroZRSGAZ2DoCTS04, TimeSyncMode.RSGAZ2, "", true)
+                        new ValueName<TimeSyncMode>(Resources.TrybSynchroBrak, TimeSyncMode.NONE, "", true),
+                        new ValueName<TimeSyncMode>(Resources.TrybSynchroZCTS04DoRSGAZ2, TimeSyncMode.CTS04ToRSGAZ2, "", true),
+                        new ValueName<TimeSyncMode>(Resources.TrybSynchroZRSGAZ2DoCTS04, TimeSyncMode.RSGAZ2ToCTS04, "", true)
                     }, "", AppConstants.Configuration.Simple.CmbCfgWidth));
                 cfgView.Add(new StringConfigItemV(cfg.General.Time.General.GMUser, 180));
                 cfgView.Add(new StringConfigItemV(cfg.General.Time.General.GMPass, 180, true));
                 cfgView.Add(new CmbConfigItemView<TimeOptions>(cfg.General.Time.General.SummerTimeMode, new ValueName<TimeOptions>[]{
                         new ValueName<TimeOptions>(Resources.SynchroCzasuWyłączona, TimeOptions.Off, "", true),
-                        new ValueName<TimeOptions>(Resources.SynchroCzasuAutomatycznaZmiana, TimeOptions.AutomaticChange, Resources.OpisOpcjiSynchroCzasuAutomatycznaZmiana, true),
+                        new ValueName<TimeOptions>(Resources.SynchroCzasuAutomatycznaZmiana, TimeOptions.AutoChange, Resources.OpisOpcjiSynchroCzasuAutomatycznaZmiana, true),
                         new ValueName<TimeOptions>(Resources.SynchroCzasuCzasZimowy, TimeOptions.WinterTime, Resources.OpisOpcjiSynchroCzasuCzasZimowy, true)
                     }, "", AppConstants.Configuration.Simple.CmbCfgWidth));
                 // Each alarm input has the same four controls: alarm mode, SMS recipients, SMS
@@ -391,24 +390,24 @@ namespace CTS04Config.Model.v14
                 cfgView.Add(new DevEventsAlarmsConfigItemV(cfg.General.General.Diagnostics.AlarmsMode));
                 cfgView.Add(new DevEventsAlarmsConfigItemV(cfg.General.General.Diagnostics.EventsMode));
                 cfgView.Add(new CmbConfigItemView<DeviceStateMode>(cfg.General.General.Synchronization.DeviceMode, new ValueName<DeviceStateMode>[]{
-                        new ValueName<DeviceStateMode>(Resources.StanWyłączone, DeviceStateMode.disabled, Resources.OpisOpcjiStanWyłączone, true),
-                        new ValueName<DeviceStateMode>(Resources.StanWłączone, DeviceStateMode.enabled, Resources.OpisOpcjiUrządzenieWłączone, true),
-                        new ValueName<DeviceStateMode>(Resources.StanWłączonePoSynchronizacji, DeviceStateMode.enabled_synchro_required, Resources.OpisOpcjiStanWłączonePoSynchronizacji, true)
+                        new ValueName<DeviceStateMode>(Resources.StanWyłączone, DeviceStateMode.Off, Resources.OpisOpcjiStanWyłączone, true),
+                        new ValueName<DeviceStateMode>(Resources.StanWłączone, DeviceStateMode.OnAlways, Resources.OpisOpcjiUrządzenieWłączone, true),
+                        new ValueName<DeviceStateMode>(Resources.StanWłączonePoSynchronizacji, DeviceStateMode.OnAfterSync, Resources.OpisOpcjiStanWłączonePoSynchronizacji, true)
                     }, "", AppConstants.Configuration.Simple.CmbCfgWidth));
                 cfgView.Add(new CmbConfigItemView<ReadMode>(cfg.General.General.Synchronization.ReadStartMode, new ValueName<ReadMode>[]{
-                        new ValueName<ReadMode>(Resources.TrybOdczytuMomentSynchronizacji, ReadMode.SynchronizationTime, Resources.OpisOpcjiTrybOdczytuMomentSynchronizacji, true),
+                        new ValueName<ReadMode>(Resources.TrybOdczytuMomentSynchronizacji, ReadMode.NOW, Resources.OpisOpcjiTrybOdczytuMomentSynchronizacji, true),
                         new ValueName<ReadMode>(Resources.TrybOdczytuOstatniaGodzina, ReadMode.LastHour, Resources.OpisOpcjiTrybOdczytuOstatniaGodzina, true),
-                        new ValueName<ReadMode>(Resources.TrybOdczytuOstatniaDobaGazownicza, ReadMode.LastGasDate, Resources.OpisOpcjiTrybOdczytuOstatniaDobaGazownicza, true),
-                        new ValueName<ReadMode>(Resources.TrybOdczytuOstatniMiesiącGazowniczy, ReadMode.LastGasMonth, Resources.OpisOpcjiTrybOdczytuOstatniMiesiącGazowniczy, true),
-                        new ValueName<ReadMode>(Resources.TrybOdczytuOkreślonaLiczbaDniWstecz, ReadMode.LastDays, Resources.OpisOpcjiTrybOdczytuOkreślonaLiczbaDniWstecz, true)
+                        new ValueName<ReadMode>(Resources.TrybOdczytuOstatniaDobaGazownicza, ReadMode.LastGasDay, Resources.OpisOpcjiTrybOdczytuOstatniaDobaGazownicza, true),
+                        new ValueName<ReadMode>(Resources.TrybOdczytuOstatniMiesiącGazowniczy, ReadMode.MonthBegin, Resources.OpisOpcjiTrybOdczytuOstatniMiesiącGazowniczy, true),
+                        new ValueName<ReadMode>(Resources.TrybOdczytuOkreślonaLiczbaDniWstecz, ReadMode.Last_X_GasDays, Resources.OpisOpcjiTrybOdczytuOkreślonaLiczbaDniWstecz, true)
                     }, "", AppConstants.Configuration.Simple.CmbCfgWidth));
                 // Up to 31 days back. This sits next to the ReadLastDays option of ReadStartMode
                 // above.
                 cfgView.Add(new ValueNumConfigItemV<ushort>(cfg.General.General.Synchronization.ReadLastDays, Resources.Dni, 0, 31, ""));
                 cfgView.Add(new CmbConfigItemView<SynchReaction>(cfg.General.General.Synchronization.PairMode, new ValueName<SynchReaction>[]{
-                        new ValueName<SynchReaction>(Resources.ReakcjaSynchroNormalnaPraca, SynchReaction.NormalOperation, Resources.OpisOpcjiReakcjaSynchroNormalnaPraca, true),
-                        new ValueName<SynchReaction>(Resources.ReakcjaSynchroPonowneParowanieUrządzenia, SynchReaction.DevicesPairing, Resources.OpisOpcjiReakcjaSynchroPonowneParowanieUrządzenia, true),
-                        new ValueName<SynchReaction>(Resources.ReakcjaSynchroPrzerwaniePracy, SynchReaction.WorkReject, Resources.OpisOpcjiReakcjaSynchroPrzerwaniePracy, true)
+                        new ValueName<SynchReaction>(Resources.ReakcjaSynchroNormalnaPraca, SynchReaction.NormalWork, Resources.OpisOpcjiReakcjaSynchroNormalnaPraca, true),
+                        new ValueName<SynchReaction>(Resources.ReakcjaSynchroPonowneParowanieUrządzenia, SynchReaction.PairAgain, Resources.OpisOpcjiReakcjaSynchroPonowneParowanieUrządzenia, true),
+                        new ValueName<SynchReaction>(Resources.ReakcjaSynchroPrzerwaniePracy, SynchReaction.Stop, Resources.OpisOpcjiReakcjaSynchroPrzerwaniePracy, true)
                     }, "", AppConstants.Configuration.Simple.CmbCfgWidth));
 
                 cfgView.Add(new BoolConfigItemV(cfg.General.General.Diagnostics.EconomyModeActive, Resources.Włączony));
@@ -418,9 +417,9 @@ namespace CTS04Config.Model.v14
                 // Read-only. The configuration version is shown but cannot be edited.
                 cfgView.Add(new ConfigItemROV<ushort>(cfg.General.General.Configuration.CfgVer, 80));
                 cfgView.Add(new CmbConfigItemView<eeUnsentDataMode>(cfg.General.General.Configuration.UnsentDataMode, new ValueName<eeUnsentDataMode>[]{
-                        new ValueName<eeUnsentDataMode>("Zachowaj wszystko", eeUnsentDataMode.eeUnsentDataMode_Keep_All, "Zachowaj niewysłane dane w całości", true) ,
-                        new ValueName<eeUnsentDataMode>("Zachowaj tylko niewysłane", eeUnsentDataMode.eeUnsentDataMode_Keep_UnSent, "Zachowaj tylko dane, które nie zostały wysłane mimo niedokończonej sesji wysyłania", true) ,
-                        new ValueName<eeUnsentDataMode>("Usuń", eeUnsentDataMode.eeUnsentDataMode_Erase, "Usuń dane", true)
+                        new ValueName<eeUnsentDataMode>("Zachowaj wszystko", eeUnsentDataMode.eUnsentDataMode_StoreAll, "Zachowaj niewysłane dane w całości", true) ,
+                        new ValueName<eeUnsentDataMode>("Zachowaj tylko niewysłane", eeUnsentDataMode.eUnsentDataMode_StoreOnlyUnsent, "Zachowaj tylko dane, które nie zostały wysłane mimo niedokończonej sesji wysyłania", true) ,
+                        new ValueName<eeUnsentDataMode>("Usuń", eeUnsentDataMode.eUnsentDataMode_Delete, "Usuń dane", true)
                     }, "", AppConstants.Configuration.Simple.CmbCfgWidth));
                 cfgView.Add(new CmbConfigItemView<APNSelection>(cfg.General.Time.NTP.APNSelection, GetAPNs2(cfg), "", 196));
                 cfgView.Add(new StringConfigItemV(cfg.General.Time.NTP.NTPAddress, 180));
@@ -491,11 +490,11 @@ namespace CTS04Config.Model.v14
                 cfgView.Add(new CmbConfigItemView<StructOptions>(profCfg.GazModem.Structures.TimeMode, GetStructOptions2()));
                 //M1 or M2
                 cfgView.Add(new CmbConfigItemView<CurrentGM2DataMode>(profCfg.GazModem.CurrentDataGM2.CurrentDataMode, new ValueName<CurrentGM2DataMode>[]{
-                        new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2Wyłączone, CurrentGM2DataMode.OFF, "", true),
-                        new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2JednorazowoGM1, CurrentGM2DataMode.ON_ONCE | CurrentGM2DataMode.GMVersion1, "", true),
-                        new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2JednorazowoGM2, CurrentGM2DataMode.ON_ONCE, "", true),
-                        new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2ZawszeGM1, CurrentGM2DataMode.ON | CurrentGM2DataMode.GMVersion1, "", true),
-                        new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2ZawszeGM2, CurrentGM2DataMode.ON, "", true)}, "", AppConstants.Configuration.Simple.CmbCfgWidth));
+                        new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2Wyłączone, CurrentGM2DataMode.Off, "", true),
+                        new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2JednorazowoGM1, CurrentGM2DataMode.Once | CurrentGM2DataMode.GazModem1Mode, "", true),
+                        new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2JednorazowoGM2, CurrentGM2DataMode.Once, "", true),
+                        new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2ZawszeGM1, CurrentGM2DataMode.Always | CurrentGM2DataMode.GazModem1Mode, "", true),
+                        new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2ZawszeGM2, CurrentGM2DataMode.Always, "", true)}, "", AppConstants.Configuration.Simple.CmbCfgWidth));
                 // The lambda runs when the control asks for definitions, so it reads the mode as
                 // it is at that time. If bit 0x80 of the mode is clear, it offers the detected
                 // device's DP definition; if the bit is set, it offers an empty list.
@@ -503,9 +502,9 @@ namespace CTS04Config.Model.v14
                     () => ((int)profCfg.GazModem.CurrentDataGM2.CurrentDataMode.Value & 0x80) != 0x80 ? GetDetector(profileNum).Device.DPDefinition : new DPHelper[0]));
 
                 cfgView.Add(new CmbConfigItemView<DROGM2Mode>(profCfg.GazModem.DRODataGM2.DROMode, new ValueName<DROGM2Mode>[]{
-                        new ValueName<DROGM2Mode>(Resources.TrybDROGM2Wyłączone, DROGM2Mode.OFF, "", true),
-                        new ValueName<DROGM2Mode>(Resources.TrybDROGM2OdWybranejDatyGM1, DROGM2Mode.ON | DROGM2Mode.GMVersion1, "", true),
-                        new ValueName<DROGM2Mode>(Resources.TrybDROGM2OdWybranejDatyGM2, DROGM2Mode.ON, "", true)}, "", AppConstants.Configuration.Simple.CmbCfgWidth));
+                        new ValueName<DROGM2Mode>(Resources.TrybDROGM2Wyłączone, DROGM2Mode.Off, "", true),
+                        new ValueName<DROGM2Mode>(Resources.TrybDROGM2OdWybranejDatyGM1, DROGM2Mode.FromTime | DROGM2Mode.GazModem1Mode, "", true),
+                        new ValueName<DROGM2Mode>(Resources.TrybDROGM2OdWybranejDatyGM2, DROGM2Mode.FromTime, "", true)}, "", AppConstants.Configuration.Simple.CmbCfgWidth));
                 // The sample index accepts the whole uint range, from 0 up to uint.MaxValue.
                 cfgView.Add(new ValueNumConfigItemV<uint>(profCfg.GazModem.DRODataGM2.SampleIdx, "", 0, uint.MaxValue, ""));
                 // Start time is entered to the minute. The GM3 daily time below is entered to the
@@ -516,10 +515,10 @@ namespace CTS04Config.Model.v14
                 cfgView.Add(new ValueNumConfigItemV<ushort>(profCfg.GazModem.DRODataGM2.MaxReadSamples, "", 1, 65535, ""));
 
                 cfgView.Add(new CmbConfigItemView<DDGM3Mode>(profCfg.GazModem.DRDDataGM3.DRDMode, new ValueName<DDGM3Mode>[]{
-                        new ValueName<DDGM3Mode>(Resources.TrybDDGM3Wyłączone, DDGM3Mode.OFF, "", true),
-                        new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM1Wierszami, DDGM3Mode.ON | DDGM3Mode.GMVersion1, "", true),
-                        new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM1Kolumnami, DDGM3Mode.ON | DDGM3Mode.GMVersion1 | DDGM3Mode.GMVersion1Columns, "", true),
-                        new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM3, DDGM3Mode.ON, "", true)}, "", AppConstants.Configuration.Simple.CmbCfgWidth));
+                        new ValueName<DDGM3Mode>(Resources.TrybDDGM3Wyłączone, DDGM3Mode.Off, "", true),
+                        new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM1Wierszami, DDGM3Mode.FromTime | DDGM3Mode.GazModem1Mode, "", true),
+                        new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM1Kolumnami, DDGM3Mode.FromTime | DDGM3Mode.GazModem1Mode | DDGM3Mode.GazModem1Mode | DDGM3Mode.Rows0Columns1, "", true),
+                        new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM3, DDGM3Mode.FromTime, "", true)}, "", AppConstants.Configuration.Simple.CmbCfgWidth));
                 cfgView.Add(new GMTimeConfigItemV(profCfg.GazModem.DRDDataGM3.DRDTime, "yyyy-MM-dd"));
                 cfgView.Add(new ValueNumConfigItemV<UInt32>(profCfg.GazModem.DRDDataGM3.SampleIdx, "", 0, uint.MaxValue, ""));
                 // The same 0x80 test as the current-data lambda. If the bit is clear it offers the
@@ -529,18 +528,18 @@ namespace CTS04Config.Model.v14
                     () => ((int)profCfg.GazModem.DRDDataGM3.DRDMode.Value & 0x80) != 0x80 ? GetDetector(profileNum).Device.DDGM3Oefinition : GetDetector(profileNum).Device.DDGM1Oefinition));
 
                 cfgView.Add(new CmbConfigItemView<Ev3Mode>(profCfg.GazModem.EventsGM3.EventsMode, new ValueName<Ev3Mode>[]{
-                        new ValueName<Ev3Mode>(Resources.TrybGM3Wyłączone, Ev3Mode.OFF, "", true),
-                        new ValueName<Ev3Mode>(Resources.TrybGM3OdUnikalnegoIndeksuGM3, Ev3Mode.ON_GMVersion3_ID, "", true),
-                        new ValueName<Ev3Mode>(Resources.TrybGM3OstatnichNZdarzeńGM2, Ev3Mode.ON_GMVersion3_Last, "", true),
-                        new ValueName<Ev3Mode>(Resources.TrybGM3OstatnichNZdarzeńGM1, Ev3Mode.ON_GMVersion1_Last, "", true)}, "", AppConstants.Configuration.Simple.CmbCfgWidth));
+                        new ValueName<Ev3Mode>(Resources.TrybGM3Wyłączone, Ev3Mode.Off, "", true),
+                        new ValueName<Ev3Mode>(Resources.TrybGM3OdUnikalnegoIndeksuGM3, Ev3Mode.FromIdxGM3, "", true),
+                        new ValueName<Ev3Mode>(Resources.TrybGM3OstatnichNZdarzeńGM2, Ev3Mode.Last_n_EventsGM2, "", true),
+                        new ValueName<Ev3Mode>(Resources.TrybGM3OstatnichNZdarzeńGM1, Ev3Mode.Last_n_EventsGM1, "", true)}, "", AppConstants.Configuration.Simple.CmbCfgWidth));
                 cfgView.Add(new ValueNumConfigItemV<ushort>(profCfg.GazModem.EventsGM3.EventsToRead, "", 0, 65535, ""));
                 cfgView.Add(new ValueNumConfigItemV<uint>(profCfg.GazModem.EventsGM3.StartIdx, "", 0, uint.MaxValue, ""));
                 cfgView.Add(new BoolConfigItemV(profCfg.GazModem.EventsGM3.ReadOpenEvents, Resources.Doczytuj));
 
                 cfgView.Add(new CmbConfigItemView<DRCDataGM3Mode>(profCfg.GazModem.MomentaryDataGM3.Mode, new ValueName<DRCDataGM3Mode>[]{
-                        new ValueName<DRCDataGM3Mode>(Resources.TrybGM3Wyłączone, DRCDataGM3Mode.OFF, "", true),
-                        new ValueName<DRCDataGM3Mode>(Resources.TrybGM3OdIndeksu, DRCDataGM3Mode.ON_FROM_ID, "", true),
-                        new ValueName<DRCDataGM3Mode>(Resources.TrybGM3OdWybranejDaty, DRCDataGM3Mode.ON_FROM_DATE, "", true)}, "", AppConstants.Configuration.Simple.CmbCfgWidth));
+                        new ValueName<DRCDataGM3Mode>(Resources.TrybGM3Wyłączone, DRCDataGM3Mode.Off, "", true),
+                        new ValueName<DRCDataGM3Mode>(Resources.TrybGM3OdIndeksu, DRCDataGM3Mode.FromIdx, "", true),
+                        new ValueName<DRCDataGM3Mode>(Resources.TrybGM3OdWybranejDaty, DRCDataGM3Mode.FromTime, "", true)}, "", AppConstants.Configuration.Simple.CmbCfgWidth));
                 cfgView.Add(new GMTimeConfigItemV(profCfg.GazModem.MomentaryDataGM3.Time, "yyyy-MM-dd HH:mm:ss"));
                 cfgView.Add(new ValueNumConfigItemV<uint>(profCfg.GazModem.MomentaryDataGM3.SampleIdx, "", 0, uint.MaxValue, ""));
                 // This lambda has no mode test. It always offers the device's DCHWGM3 definition.
@@ -559,15 +558,15 @@ namespace CTS04Config.Model.v14
                 // addresses and ports. Entry n of each address array belongs to channel n, in the
                 // same 1..3 order as the SCADA fields in InitDeviceCfg.
                 cfgView.Add(new ChannelsAddressesFlagsUC<ActiveChannels>(profCfg.General.ActiveChannels, new ValueName<ActiveChannels>[]{
-                        new ValueName<ActiveChannels>("NOT SUPPORTED", ActiveChannels.SMS1, "", true),
-                        new ValueName<ActiveChannels>("NOT SUPPORTED", ActiveChannels.SMS2, "", true),
-                        new ValueName<ActiveChannels>("NOT SUPPORTED", ActiveChannels.SMS3, "", true),
-                        new ValueName<ActiveChannels>("TCP 1", ActiveChannels.ScadaIP1, "", true),
-                        new ValueName<ActiveChannels>("TCP 2", ActiveChannels.ScadaIP2, "", true),
-                        new ValueName<ActiveChannels>("TCP 3", ActiveChannels.ScadaIP3, "", true),
-                        new ValueName<ActiveChannels>("UDP 1", ActiveChannels.ScadaUDPIP1, "", true),
-                        new ValueName<ActiveChannels>("UDP 2", ActiveChannels.ScadaUDPIP2, "", true),
-                        new ValueName<ActiveChannels>("UDP 3", ActiveChannels.ScadaUDPIP3, "", true),
+                        new ValueName<ActiveChannels>("NOT SUPPORTED", ActiveChannels.CSD_1, "", true),
+                        new ValueName<ActiveChannels>("NOT SUPPORTED", ActiveChannels.CSD_2, "", true),
+                        new ValueName<ActiveChannels>("NOT SUPPORTED", ActiveChannels.CSD_3, "", true),
+                        new ValueName<ActiveChannels>("TCP 1", ActiveChannels.TCP_1, "", true),
+                        new ValueName<ActiveChannels>("TCP 2", ActiveChannels.TCP_2, "", true),
+                        new ValueName<ActiveChannels>("TCP 3", ActiveChannels.TCP_3, "", true),
+                        new ValueName<ActiveChannels>("UDP 1", ActiveChannels.UDP_1, "", true),
+                        new ValueName<ActiveChannels>("UDP 2", ActiveChannels.UDP_2, "", true),
+                        new ValueName<ActiveChannels>("UDP 3", ActiveChannels.UDP_3, "", true),
                     }, profCfg.General.CommunicationChannel
                     ,
                     new BytesValueConfigItem<string>[]
@@ -587,8 +586,8 @@ namespace CTS04Config.Model.v14
                         cfg.General.CommunicationChannels.ScadaTCPUDP.Port2,
                         cfg.General.CommunicationChannels.ScadaTCPUDP.Port3}));
                 cfgView.Add(new CmbConfigItemView<ReadDataMode>(profCfg.General.ReadDataType, new ValueName<ReadDataMode>[]{
-                        new ValueName<ReadDataMode>(Resources.TrybOdczytuBrak, ReadDataMode.No, "", true),
-                        new ValueName<ReadDataMode>(Resources.TrybOdczytuGazModem, ReadDataMode.GM, "", true),
+                        new ValueName<ReadDataMode>(Resources.TrybOdczytuBrak, ReadDataMode.NONE, "", true),
+                        new ValueName<ReadDataMode>(Resources.TrybOdczytuGazModem, ReadDataMode.GazModem, "", true),
                         new ValueName<ReadDataMode>(Resources.TrybOdczytuModbus, ReadDataMode.Modbus, "", true)}, "", AppConstants.Configuration.Simple.CmbCfgWidth));
                 cfgView.Add(new GMAddressConfigItemV(profCfg.General.DeviceAddress));
                 cfgView.Add(new BoolConfigItemV(profCfg.General.IncludeQuestionFrames, Resources.Wysyłaj));

@@ -43,11 +43,11 @@ namespace CTS04Config.Model.v14
 			{
 				return new List<ValueName<BaudRates>>()
 				{
-					new ValueName<BaudRates>(  "9600 bps",   BaudRates.BR9600, "", true),
-					new ValueName<BaudRates>( "19200 bps",  BaudRates.BR19200, "", true),
-					new ValueName<BaudRates>( "38400 bps",  BaudRates.BR38400, "", true),
-					new ValueName<BaudRates>( "57600 bps",  BaudRates.BR57600, "", true),
-					new ValueName<BaudRates>("115200 bps", BaudRates.BR115200, "", true)
+					new ValueName<BaudRates>(  "9600 bps",   BaudRates.b9600, "", true),
+					new ValueName<BaudRates>( "19200 bps",  BaudRates.b19200, "", true),
+					new ValueName<BaudRates>( "38400 bps",  BaudRates.b38400, "", true),
+					new ValueName<BaudRates>( "57600 bps",  BaudRates.b57600, "", true),
+					new ValueName<BaudRates>("115200 bps", BaudRates.b115200, "", true)
 				}.ToArray();
 			}
 		}
@@ -68,9 +68,9 @@ namespace CTS04Config.Model.v14
 			{
 				return new List<ValueName<Parities>>()
 				{
-					new ValueName<Parities>("Brak", Parities.ParNone, "", true),
-					new ValueName<Parities>("Parzyste", Parities.ParEven, "", true),
-					new ValueName<Parities>("Nieparzyste", Parities.ParOdd, "", true)
+					new ValueName<Parities>("Brak", Parities.NONE, "", true),
+					new ValueName<Parities>("Parzyste", Parities.Even, "", true),
+					new ValueName<Parities>("Nieparzyste", Parities.Odd, "", true)
 				}.ToArray();
 			}
 		}
@@ -80,8 +80,8 @@ namespace CTS04Config.Model.v14
 			{
 				return new List<ValueName<DataBits>>()
 				{
-					new ValueName<DataBits>("7", DataBits.Seven, "", true),
-					new ValueName<DataBits>("8", DataBits.Eight, "", true)
+					new ValueName<DataBits>("7", DataBits.d7, "", true),
+					new ValueName<DataBits>("8", DataBits.d8, "", true)
 				}.ToArray();
 			}
 		}
@@ -94,9 +94,9 @@ namespace CTS04Config.Model.v14
 			return new ValueName<StructOptions2>[]
 			{
 				new ValueName<StructOptions2>("Wyłączone",     StructOptions2.Off,              "", true),
-				new ValueName<StructOptions2>("Jednorazowo",   StructOptions2.OnceAfterRestart, "", true),
+				new ValueName<StructOptions2>("Jednorazowo",   StructOptions2.Once, "", true),
 				new ValueName<StructOptions2>("Zawsze",        StructOptions2.Always,           "", true),
-				new ValueName<StructOptions2>("Po synchronizacji", StructOptions2.OnChangeFromRSGAZ2, "", true)
+				new ValueName<StructOptions2>("Po synchronizacji", StructOptions2.AfterSync, "", true)
 			};
 		}
 
@@ -108,7 +108,7 @@ namespace CTS04Config.Model.v14
 			return new ValueName<StructOptions>[]
 			{
 				new ValueName<StructOptions>("Wyłączone",   StructOptions.Off,              "", true),
-				new ValueName<StructOptions>("Jednorazowo", StructOptions.OnceAfterRestart, "", true),
+				new ValueName<StructOptions>("Jednorazowo", StructOptions.Once, "", true),
 				new ValueName<StructOptions>("Zawsze",      StructOptions.Always,           "", true)
 			};
 		}
@@ -186,30 +186,30 @@ namespace CTS04Config.Model.v14
 		private ValueName<ScheduleTask>[] GetScheduleTasks()
 		{
 			return new ValueName<ScheduleTask>[] {
-				new ValueName<ScheduleTask>("SMS",	                      ScheduleTask.SMSOnScheduleStart,                      "Wysłanie SMS z informacją o aktywacji harmonogramu", true),
-				new ValueName<ScheduleTask>("Profil 1",                   ScheduleTask.EnableConfigurationOne,                   "Wykonanie profilu nr 1", true),
-				new ValueName<ScheduleTask>("Profil 2",                   ScheduleTask.EnableConfigurationTwo,                   "Wykonanie profilu nr 2", true),
-				new ValueName<ScheduleTask>("Profil 3",                   ScheduleTask.EnableConfigurationThree,                   "Wykonanie profilu nr 3", true),
-				new ValueName<ScheduleTask>("Konfiguracja/Firmware",	  ScheduleTask.CheckConfigOrFirmware, "Sprawdzenie czy na serwerze FTP dostępna jest nowa wersja konfiguracji lub Firmware", true),
-				new ValueName<ScheduleTask>("ONLINE",	                  ScheduleTask.ActivateOnlineConnection,            "Aktywacja trybu ONLINE", true),
-				new ValueName<ScheduleTask>("NTP",                        ScheduleTask.SynchronizeNTP,            "Synchronizacja z serwerem czas NTP", true)
+				new ValueName<ScheduleTask>("SMS",	                      ScheduleTask.SMS,                      "Wysłanie SMS z informacją o aktywacji harmonogramu", true),
+				new ValueName<ScheduleTask>("Profil 1",                   ScheduleTask.Profile1,                   "Wykonanie profilu nr 1", true),
+				new ValueName<ScheduleTask>("Profil 2",                   ScheduleTask.Profile2,                   "Wykonanie profilu nr 2", true),
+				new ValueName<ScheduleTask>("Profil 3",                   ScheduleTask.Profile3,                   "Wykonanie profilu nr 3", true),
+				new ValueName<ScheduleTask>("Konfiguracja/Firmware",	  ScheduleTask.CfgFirmwareUpdate, "Sprawdzenie czy na serwerze FTP dostępna jest nowa wersja konfiguracji lub Firmware", true),
+				new ValueName<ScheduleTask>("ONLINE",	                  ScheduleTask.Online,            "Aktywacja trybu ONLINE", true),
+				new ValueName<ScheduleTask>("NTP",                        ScheduleTask.NTP,            "Synchronizacja z serwerem czas NTP", true)
 			};
 		}
 		
 		private ValueName<SMSActive>[] GetSMSActives()
 		{
 			return new ValueName<SMSActive>[] {
-				new ValueName<SMSActive>("Numer 1",	SMSActive.SMSNum1, "", true),
-				new ValueName<SMSActive>("Numer 2",	SMSActive.SMSNum2, "", true),
-				new ValueName<SMSActive>("Numer 3",	SMSActive.SMSNum3, "", true)
+				new ValueName<SMSActive>("Numer 1",	SMSActive.Num1, "", true),
+				new ValueName<SMSActive>("Numer 2",	SMSActive.Num2, "", true),
+				new ValueName<SMSActive>("Numer 3",	SMSActive.Num3, "", true)
 			};
 		}
 		
 		private ValueName<APNSelection>[] GetAPNs()
 		{
 			return new ValueName<APNSelection>[] {
-				new ValueName<APNSelection>("APN podstawowy",	    APNSelection.Primary,"", true),
-				new ValueName<APNSelection>("APN alternatywny",     APNSelection.Secondary,"", true)
+				new ValueName<APNSelection>("APN podstawowy",	    APNSelection.APNPrimary,"", true),
+				new ValueName<APNSelection>("APN alternatywny",     APNSelection.APNSecondary,"", true)
 			};
 		}
 
@@ -220,8 +220,8 @@ namespace CTS04Config.Model.v14
 		private ValueNameAPNCfg[] GetAPNs2(ConfigurationCTS04Modelv14 cfg)
 		{
 			return new ValueNameAPNCfg[] {
-				new ValueNameAPNCfg(cfg.General.GSM.APN1, APNSelection.Primary, "APN 1"),
-				new ValueNameAPNCfg(cfg.General.GSM.APN2, APNSelection.Secondary, "APN 2")
+				new ValueNameAPNCfg(cfg.General.GSM.APN1, APNSelection.APNPrimary, "APN 1"),
+				new ValueNameAPNCfg(cfg.General.GSM.APN2, APNSelection.APNSecondary, "APN 2")
 			};
 		}
 		/// <summary>
@@ -257,7 +257,7 @@ namespace CTS04Config.Model.v14
 			allGeneralConfig.Add(new CmbConfigItemView<PowerUpModes>(cfg.General.RSGAZ2.PortPower.PowerUpMode,
 				new ValueName<PowerUpModes>[] {
 				new ValueName<PowerUpModes>("Wyłączony",PowerUpModes.Off,"", true),
-				new ValueName<PowerUpModes>("Na czas trwania komunikacji",PowerUpModes.OnCommunication, "", true),
+				new ValueName<PowerUpModes>("Na czas trwania komunikacji",PowerUpModes.DuringCommunication, "", true),
 			}, "", 196));
 			allGeneralConfig.Add(new ValueNumConfigItemV<UInt16>(cfg.General.RSGAZ2.PortPower.PowerDelay, "s", 0, 60, ""));
 			allGeneralConfig.Add(new ValueNumConfigItemV<UInt16>(cfg.General.RSGAZ2.PortProtocol.Timeout, "s", 1, 60, ""));
@@ -307,15 +307,15 @@ namespace CTS04Config.Model.v14
 			allGeneralConfig.Add(new ValueNumConfigItemV<UInt16>(cfg.General.CommunicationChannels.ScadaTCPUDP.Port3, "", 0, 65535, ""));
 			
 			allGeneralConfig.Add(new CmbConfigItemView<TimeSyncMode>(cfg.General.Time.General.TimeSyncMode, new ValueName<TimeSyncMode>[]{
-				new ValueName<TimeSyncMode>("Brak",  TimeSyncMode.TimeSyncNone, "", true),
-				new ValueName<TimeSyncMode>("Z CTS04 do urządzenia RS-GAZ2", TimeSyncMode.TimeSyncFromCTS04, "", true),
-				new ValueName<TimeSyncMode>("Z urządzenia RS-GAZ2 do CTS04", TimeSyncMode.TimeSyncToCTS04, "", true)
+				new ValueName<TimeSyncMode>("Brak",  TimeSyncMode.NONE, "", true),
+				new ValueName<TimeSyncMode>("Z CTS04 do urządzenia RS-GAZ2", TimeSyncMode.CTS04ToRSGAZ2, "", true),
+				new ValueName<TimeSyncMode>("Z urządzenia RS-GAZ2 do CTS04", TimeSyncMode.RSGAZ2ToCTS04, "", true)
 			}, "", 196));
 			allGeneralConfig.Add(new StringConfigItemV(cfg.General.Time.General.GMUser, 180));
 			allGeneralConfig.Add(new StringConfigItemV(cfg.General.Time.General.GMPass, 180, true));
 			allGeneralConfig.Add(new CmbConfigItemView<TimeOptions>(cfg.General.Time.General.SummerTimeMode, new ValueName<TimeOptions>[]{
 				new ValueName<TimeOptions>("Wyłączona",	TimeOptions.Off,       "", true),
-				new ValueName<TimeOptions>("Automatyczna zmiana",	TimeOptions.Automatic, "Urządzenie będzie automatycznie zmieniać czas z letniego na zimowy", true),
+				new ValueName<TimeOptions>("Automatyczna zmiana",	TimeOptions.AutoChange, "Urządzenie będzie automatycznie zmieniać czas z letniego na zimowy", true),
 				new ValueName<TimeOptions>("Czas zimowy",	TimeOptions.WinterTime,  "Urządzenie będzie pracować tylko na czasie zimowym.\nOpcja ta będzie uwzględniana również przy synchronizacji z serwerem NTP oraz przy ręcznym wprowadzaniu czasu.", true)
 			}, "", 196));
 			
@@ -350,13 +350,13 @@ namespace CTS04Config.Model.v14
 			allGeneralConfig.Add(new CmbConfigItemView<DeviceStateMode>(cfg.General.General.Synchronization.DeviceMode,
 				new ValueName<DeviceStateMode>[]{
 				new ValueName<DeviceStateMode>("Wyłączone",	DeviceStateMode.Off, "Urządzenie wyłączone",  true),
-				new ValueName<DeviceStateMode>("Włączone",	DeviceStateMode.On, "Urządzenie włączone",  true),
-				new ValueName<DeviceStateMode>("Włączone po synchronizacji",	DeviceStateMode.OnChangeFromRSGAZ2, "Urządzenie zostanie włączone po synchronizacji",  true),
+				new ValueName<DeviceStateMode>("Włączone",	DeviceStateMode.OnAlways, "Urządzenie włączone",  true),
+				new ValueName<DeviceStateMode>("Włączone po synchronizacji",	DeviceStateMode.OnAfterSync, "Urządzenie zostanie włączone po synchronizacji",  true),
 			}, "", 196));
 			allGeneralConfig.Add(new CmbConfigItemView<SynchReaction>(cfg.General.General.Synchronization.PairMode,
 				new ValueName<SynchReaction>[]{
-				new ValueName<SynchReaction>("Normalna praca", SynchReaction.Continue, "Kontynuowane będzie odczytywanie zgodnie z istniejącymi ustawieniami i wartościami wewnętrznych indeksów urządzenia",  true),
-				new ValueName<SynchReaction>("Ponowne parowanie urządzenia",	SynchReaction.AutoPairingAfterFinalizing, "Nastąpi procedura parowania z urządzeniem\nOdpowiednie wewnętrzne indeksy zostaną przestawione na domyślne dla procedury parowania wartości",  true),
+				new ValueName<SynchReaction>("Normalna praca", SynchReaction.NormalWork, "Kontynuowane będzie odczytywanie zgodnie z istniejącymi ustawieniami i wartościami wewnętrznych indeksów urządzenia",  true),
+				new ValueName<SynchReaction>("Ponowne parowanie urządzenia",	SynchReaction.PairAgain, "Nastąpi procedura parowania z urządzeniem\nOdpowiednie wewnętrzne indeksy zostaną przestawione na domyślne dla procedury parowania wartości",  true),
 				new ValueName<SynchReaction>("Przerwanie pracy",	SynchReaction.Stop, "Zostanie przerwane odczytywanie urządzenia, do czasu ręcznej synchronizacji z nowym podłączonym urządzeniem",  true),
 			}, "", 196));
 
@@ -434,10 +434,10 @@ namespace CTS04Config.Model.v14
 
 			allProfileCfg.Add(new CmbConfigItemView<CurrentGM2DataMode>(profCfg.GazModem.CurrentDataGM2.CurrentDataMode, new ValueName<CurrentGM2DataMode>[]{
 				new ValueName<CurrentGM2DataMode>("Wyłączone",	   CurrentGM2DataMode.Off,	            "", true),
-				new ValueName<CurrentGM2DataMode>("Jednorazowo GM1",     CurrentGM2DataMode.GM1Once,	            "", true),
-				new ValueName<CurrentGM2DataMode>("Jednorazowo GM2",     CurrentGM2DataMode.GM2Once,	            "", true),
-				new ValueName<CurrentGM2DataMode>("Zawsze GM1",              CurrentGM2DataMode.GM1,	            "", true),
-				new ValueName<CurrentGM2DataMode>("Zawsze GM2",              CurrentGM2DataMode.GM2,	            "", true)
+				new ValueName<CurrentGM2DataMode>("Jednorazowo GM1",     CurrentGM2DataMode.Once | CurrentGM2DataMode.GazModem1Mode,	            "", true),
+				new ValueName<CurrentGM2DataMode>("Jednorazowo GM2",     CurrentGM2DataMode.Once,	            "", true),
+				new ValueName<CurrentGM2DataMode>("Zawsze GM1",              CurrentGM2DataMode.Always | CurrentGM2DataMode.GazModem1Mode,	            "", true),
+				new ValueName<CurrentGM2DataMode>("Zawsze GM2",              CurrentGM2DataMode.Always,	            "", true)
 			}, "", 196));
 			// The lambda captures profCfg and profileNum, so each profile's control reads its own
 			// mode item and its own detector.
@@ -450,8 +450,8 @@ namespace CTS04Config.Model.v14
 			
 			allProfileCfg.Add(new CmbConfigItemView<DROGM2Mode>(profCfg.GazModem.DRODataGM2.DROMode, new ValueName<DROGM2Mode>[]{
 				new ValueName<DROGM2Mode>("Wyłączone",	   DROGM2Mode.Off,	            "", true),
-				new ValueName<DROGM2Mode>("Od wybranej daty GM1",     DROGM2Mode.GM1,	            "", true),
-				new ValueName<DROGM2Mode>("Od wybranej daty GM2",              DROGM2Mode.GM2,	            "", true),
+				new ValueName<DROGM2Mode>("Od wybranej daty GM1",     DROGM2Mode.FromTime | DROGM2Mode.GazModem1Mode,	            "", true),
+				new ValueName<DROGM2Mode>("Od wybranej daty GM2",              DROGM2Mode.FromTime,	            "", true),
 			}, "", 196));
 			// 4294967295 is UInt32.MaxValue, so the only limit on the index is its type.
 			allProfileCfg.Add(new ValueNumConfigItemV<UInt32>(profCfg.GazModem.DRODataGM2.SampleIdx, "", 0, 4294967295, ""));
@@ -463,10 +463,10 @@ namespace CTS04Config.Model.v14
 
 			allProfileCfg.Add(new CmbConfigItemView<DDGM3Mode>(profCfg.GazModem.DRDDataGM3.DRDMode, new ValueName<DDGM3Mode>[]{
 				new ValueName<DDGM3Mode>("Wyłączone",	   DDGM3Mode.Off,	            "", true),
-				new ValueName<DDGM3Mode>("Z ostatniej doby gazowniczej GM1",     DDGM3Mode.YesterdayGM1,	            "", true),
-				new ValueName<DDGM3Mode>("Z ostatniej doby gazowniczej GM3",     DDGM3Mode.YesterdayGM3,	            "", true),
-				new ValueName<DDGM3Mode>("Od wybranej daty GM1",              DDGM3Mode.GM1,	            "", true),
-				new ValueName<DDGM3Mode>("Od wybranej daty GM3",              DDGM3Mode.GM3,	            "", true),
+				new ValueName<DDGM3Mode>("Z ostatniej doby gazowniczej GM1",     DDGM3Mode.LastGasDay | DDGM3Mode.GazModem1Mode,	            "", true),
+				new ValueName<DDGM3Mode>("Z ostatniej doby gazowniczej GM3",     DDGM3Mode.LastGasDay,	            "", true),
+				new ValueName<DDGM3Mode>("Od wybranej daty GM1",              DDGM3Mode.FromTime | DDGM3Mode.GazModem1Mode,	            "", true),
+				new ValueName<DDGM3Mode>("Od wybranej daty GM3",              DDGM3Mode.FromTime,	            "", true),
 			}, "", 196));
 			allProfileCfg.Add(new GMTimeConfigItemV(profCfg.GazModem.DRDDataGM3.DRDTime, "yyyy-MM-dd"));
 			allProfileCfg.Add(new ValueNumConfigItemV<UInt32>(profCfg.GazModem.DRDDataGM3.SampleIdx, "", 0, 4294967295, ""));
@@ -479,9 +479,9 @@ namespace CTS04Config.Model.v14
 
 			allProfileCfg.Add(new CmbConfigItemView<Ev3Mode>(profCfg.GazModem.EventsGM3.EventsMode, new ValueName<Ev3Mode>[]{
 				new ValueName<Ev3Mode>("Wyłączone",	   Ev3Mode.Off,	            "", true),
-				new ValueName<Ev3Mode>("Od unikalnego indeksu GM3",     Ev3Mode.UniqueIndex,	            "", true),
-				new ValueName<Ev3Mode>("Ostatnich n zdarzeń GM2",     Ev3Mode.NLast,	            "", true),
-				new ValueName<Ev3Mode>("Ostatnich n zdarzeń GM1",     Ev3Mode.GM1,	            "", true),
+				new ValueName<Ev3Mode>("Od unikalnego indeksu GM3",     Ev3Mode.FromIdxGM3,	            "", true),
+				new ValueName<Ev3Mode>("Ostatnich n zdarzeń GM2",     Ev3Mode.Last_n_EventsGM2,	            "", true),
+				new ValueName<Ev3Mode>("Ostatnich n zdarzeń GM1",     Ev3Mode.Last_n_EventsGM1,	            "", true),
 			}, "", 196));
 			allProfileCfg.Add(new ValueNumConfigItemV<UInt16>(profCfg.GazModem.EventsGM3.EventsToRead, "", 0, 65535, ""));
 			allProfileCfg.Add(new ValueNumConfigItemV<UInt32>(profCfg.GazModem.EventsGM3.StartIdx, "", 0, 4294967295, ""));
@@ -489,8 +489,8 @@ namespace CTS04Config.Model.v14
 
 			allProfileCfg.Add(new CmbConfigItemView<DRCDataGM3Mode>(profCfg.GazModem.MomentaryDataGM3.Mode, new ValueName<DRCDataGM3Mode>[]{
 				new ValueName<DRCDataGM3Mode>("Wyłączone",	            DRCDataGM3Mode.Off,	            "", true),
-				new ValueName<DRCDataGM3Mode>("Od indeksu",           DRCDataGM3Mode.Index,	            "", true),
-				new ValueName<DRCDataGM3Mode>("Od wybranej daty",              DRCDataGM3Mode.SelectedTime,	            "", true),
+				new ValueName<DRCDataGM3Mode>("Od indeksu",           DRCDataGM3Mode.FromIdx,	            "", true),
+				new ValueName<DRCDataGM3Mode>("Od wybranej daty",              DRCDataGM3Mode.FromTime,	            "", true),
 			}, "", 196));
 			
 			allProfileCfg.Add(new GMTimeConfigItemV(profCfg.GazModem.MomentaryDataGM3.Time, "yyyy-MM-dd HH:mm:ss"));
@@ -509,21 +509,21 @@ namespace CTS04Config.Model.v14
 				new ValueName<CommChannel>("TCP",	CommChannel.TCP,  "", true),
 				new ValueName<CommChannel>("UDP",	CommChannel.UDP,  "", true),
 				new ValueName<CommChannel>("FTP",	CommChannel.FTP,  "", true),
-				new ValueName<CommChannel>("Email",	CommChannel.Email,  "", true)
+				new ValueName<CommChannel>("Email",	CommChannel.EMAIL,  "", true)
 			}));
 			// The SMS numbers, SCADA addresses and ports passed here are the same item instances
 			// that the device list edits, in the order 1, 2, 3. The CommunicationChannel item is
 			// also passed in.
 			allProfileCfg.Add(new ChannelsAddressesFlagsUC<ActiveChannels>(profCfg.General.ActiveChannels, new ValueName<ActiveChannels>[]{
-				new ValueName<ActiveChannels>("CSD 1",	ActiveChannels.CSD1,  "", true),
-				new ValueName<ActiveChannels>("CSD 2",	ActiveChannels.CSD2,  "", true),
-				new ValueName<ActiveChannels>("CSD 3",	ActiveChannels.CSD3,  "", true),
-				new ValueName<ActiveChannels>("TCP 1",	ActiveChannels.TCP1,  "", true),
-				new ValueName<ActiveChannels>("TCP 2",	ActiveChannels.TCP2,  "", true),
-				new ValueName<ActiveChannels>("TCP 3",	ActiveChannels.TCP3,  "", true),
-				new ValueName<ActiveChannels>("UDP 1",	ActiveChannels.UDP1,  "", true),
-				new ValueName<ActiveChannels>("UDP 2",	ActiveChannels.UDP2,  "", true),
-				new ValueName<ActiveChannels>("UDP 3",	ActiveChannels.UDP3,  "", true)
+				new ValueName<ActiveChannels>("CSD 1",	ActiveChannels.CSD_1,  "", true),
+				new ValueName<ActiveChannels>("CSD 2",	ActiveChannels.CSD_2,  "", true),
+				new ValueName<ActiveChannels>("CSD 3",	ActiveChannels.CSD_3,  "", true),
+				new ValueName<ActiveChannels>("TCP 1",	ActiveChannels.TCP_1,  "", true),
+				new ValueName<ActiveChannels>("TCP 2",	ActiveChannels.TCP_2,  "", true),
+				new ValueName<ActiveChannels>("TCP 3",	ActiveChannels.TCP_3,  "", true),
+				new ValueName<ActiveChannels>("UDP 1",	ActiveChannels.UDP_1,  "", true),
+				new ValueName<ActiveChannels>("UDP 2",	ActiveChannels.UDP_2,  "", true),
+				new ValueName<ActiveChannels>("UDP 3",	ActiveChannels.UDP_3,  "", true)
 			}, profCfg.General.CommunicationChannel, new BytesValueConfigItem<string>[]{
 				cfg.General.CommunicationChannels.SMS.SMSNumber1,
 				cfg.General.CommunicationChannels.SMS.SMSNumber2,
@@ -538,7 +538,7 @@ namespace CTS04Config.Model.v14
 				cfg.General.CommunicationChannels.ScadaTCPUDP.Port3
 			}));
 			allProfileCfg.Add(new CmbConfigItemView<ReadDataMode>(profCfg.General.ReadDataType, new ValueName<ReadDataMode>[] {
-				new ValueName<ReadDataMode>("Brak", ReadDataMode.None, "", true),
+				new ValueName<ReadDataMode>("Brak", ReadDataMode.NONE, "", true),
 				new ValueName<ReadDataMode>("GazModem", ReadDataMode.GazModem, "", true),
 				new ValueName<ReadDataMode>("Modbus", ReadDataMode.Modbus, "", true)
 			}, "", 196));

@@ -49,11 +49,11 @@ namespace CTS04Config.Model.v14
             {
                 return new List<ValueName<BaudRates>>
                 {
-                    new ValueName<BaudRates>("9600 bps", BaudRates.BR_00009600, ""),
-                    new ValueName<BaudRates>("19200 bps", BaudRates.BR_00019200, ""),
-                    new ValueName<BaudRates>("38400 bps", BaudRates.BR_00038400, ""),
-                    new ValueName<BaudRates>("57600 bps", BaudRates.BR_00057600, ""),
-                    new ValueName<BaudRates>("115200 bps", BaudRates.BR_00115200, ""),
+                    new ValueName<BaudRates>("9600 bps", BaudRates.b9600, ""),
+                    new ValueName<BaudRates>("19200 bps", BaudRates.b19200, ""),
+                    new ValueName<BaudRates>("38400 bps", BaudRates.b38400, ""),
+                    new ValueName<BaudRates>("57600 bps", BaudRates.b57600, ""),
+                    new ValueName<BaudRates>("115200 bps", BaudRates.b115200, ""),
                 }
                 .ToArray();
             }
@@ -78,7 +78,7 @@ namespace CTS04Config.Model.v14
                 {
                     new ValueName<Parities>(
                         Resources.ParzystośćBrak,
-                        Parities.None, ""
+                        Parities.NONE, ""
                         ),
                     new ValueName<Parities>(
                         Resources.ParzystośćParzyste,
@@ -98,8 +98,8 @@ namespace CTS04Config.Model.v14
             {
                 return new List<ValueName<DataBits>>
                 {
-                    new ValueName<DataBits>("7", DataBits.D_7Bits, ""),
-                    new ValueName<DataBits>("8", DataBits.D_8Bits, ""),
+                    new ValueName<DataBits>("7", DataBits.d7, ""),
+                    new ValueName<DataBits>("8", DataBits.d8, ""),
                 }
                 .ToArray();
             }
@@ -108,8 +108,8 @@ namespace CTS04Config.Model.v14
         {
             return new ValueName<StructOptions2>[]
             {
-                new ValueName<StructOptions2>(Resources.Wyłączone, StructOptions2.Disabled, ""),
-                new ValueName<StructOptions2>(Resources.Jednorazowo, StructOptions2.NotCancel, ""),
+                new ValueName<StructOptions2>(Resources.Wyłączone, StructOptions2.Off, ""),
+                new ValueName<StructOptions2>(Resources.Jednorazowo, StructOptions2.Once, ""),
                 new ValueName<StructOptions2>(Resources.Zawsze, StructOptions2.Always, ""),
                 new ValueName<StructOptions2>(Resources.PoSynchronizacji, StructOptions2.AfterSync, ""),
             };
@@ -118,21 +118,21 @@ namespace CTS04Config.Model.v14
         {
             return new ValueName<StructOptionsWithPlum>[]
             {
-                new ValueName<StructOptionsWithPlum>(Resources.Wyłączone, StructOptionsWithPlum.Disabled, ""),
-                new ValueName<StructOptionsWithPlum>(Resources.Jednorazowo, StructOptionsWithPlum.NotCancel, ""),
+                new ValueName<StructOptionsWithPlum>(Resources.Wyłączone, StructOptionsWithPlum.Off, ""),
+                new ValueName<StructOptionsWithPlum>(Resources.Jednorazowo, StructOptionsWithPlum.Once, ""),
                 new ValueName<StructOptionsWithPlum>(Resources.Zawsze, StructOptionsWithPlum.Always, ""),
                 new ValueName<StructOptionsWithPlum>(Resources.PoSynchronizacji, StructOptionsWithPlum.AfterSync, ""),
-                new ValueName<StructOptionsWithPlum>(Resources.JednorazowoUrządzeniaPLUM, StructOptionsWithPlum.NewNotCancel, Resources.OpisOpcjiJednorazowoUrządzeniaPLUM),
-                new ValueName<StructOptionsWithPlum>(Resources.ZawszeUrządzeniaPLUM, StructOptionsWithPlum.NewAlways, Resources.OpisOpcjiZawszeUrządzeniaPLUM),
-                new ValueName<StructOptionsWithPlum>(Resources.PoSynchronizacjiUrządzeniaPLUM, StructOptionsWithPlum.NewAfterSync, Resources.OpisOpcjiPoSynchronizacjiUrządzeniaPLUM),
+                new ValueName<StructOptionsWithPlum>(Resources.JednorazowoUrządzeniaPLUM, StructOptionsWithPlum.Once | StructOptionsWithPlum.PlumMode, Resources.OpisOpcjiJednorazowoUrządzeniaPLUM),
+                new ValueName<StructOptionsWithPlum>(Resources.ZawszeUrządzeniaPLUM, StructOptionsWithPlum.Always | StructOptionsWithPlum.PlumMode, Resources.OpisOpcjiZawszeUrządzeniaPLUM),
+                new ValueName<StructOptionsWithPlum>(Resources.PoSynchronizacjiUrządzeniaPLUM, StructOptionsWithPlum.AfterSync | StructOptionsWithPlum.PlumMode, Resources.OpisOpcjiPoSynchronizacjiUrządzeniaPLUM),
             };
         }
         private ValueName<StructOptions>[] GetStructOptions2()
         {
             return new ValueName<StructOptions>[]
             {
-                new ValueName<StructOptions>(Resources.Wyłączone, StructOptions.Disabled, ""),
-                new ValueName<StructOptions>(Resources.Jednorazowo, StructOptions.NotCancel, ""),
+                new ValueName<StructOptions>(Resources.Wyłączone, StructOptions.Off, ""),
+                new ValueName<StructOptions>(Resources.Jednorazowo, StructOptions.Once, ""),
                 new ValueName<StructOptions>(Resources.Zawsze, StructOptions.Always, ""),
             };
         }
@@ -215,11 +215,11 @@ namespace CTS04Config.Model.v14
         {
             return new ValueName<ScheduleTask>[]
             {
-                new ValueName<ScheduleTask>("SMS", ScheduleTask.ProfileSMS, Resources.WysłanieSMSOAktywacjiHarmonogramu),
+                new ValueName<ScheduleTask>("SMS", ScheduleTask.SMS, Resources.WysłanieSMSOAktywacjiHarmonogramu),
                 new ValueName<ScheduleTask>(Resources.Profil1, ScheduleTask.Profile1, Resources.WykonanieProfiluNr1),
                 new ValueName<ScheduleTask>(Resources.Profil2, ScheduleTask.Profile2, Resources.WykonanieProfiluNr2),
                 new ValueName<ScheduleTask>(Resources.Profil3, ScheduleTask.Profile3, Resources.WykonanieProfiluNr3),
-                new ValueName<ScheduleTask>(Resources.KonfiguracjaFirmware, ScheduleTask.Config, Resources.OpisOpcjiKonfiguracjaFirmware),
+                new ValueName<ScheduleTask>(Resources.KonfiguracjaFirmware, ScheduleTask.CfgFirmwareUpdate, Resources.OpisOpcjiKonfiguracjaFirmware),
                 new ValueName<ScheduleTask>("ONLINE", ScheduleTask.Online, Resources.OpisOpcjiONLINE),
                 new ValueName<ScheduleTask>("NTP", ScheduleTask.NTP, Resources.OpisOpcjiNTP),
             };
@@ -227,16 +227,16 @@ namespace CTS04Config.Model.v14
         private ValueName<SMSActive>[] GetSMSActives()
         {
             return new ValueName<SMSActive>[]{
-                new ValueName<SMSActive>(Resources.Numer1, SMSActive.Number1,""),
-                new ValueName<SMSActive>(Resources.Numer2, SMSActive.Number2,""),
-                new ValueName<SMSActive>(Resources.Numer3, SMSActive.Number3,""),
+                new ValueName<SMSActive>(Resources.Numer1, SMSActive.Num1,""),
+                new ValueName<SMSActive>(Resources.Numer2, SMSActive.Num2,""),
+                new ValueName<SMSActive>(Resources.Numer3, SMSActive.Num3,""),
             };
         }
         private ValueName<APNSelection>[] GetAPNs()
         {
             return new ValueName<APNSelection>[]{
-                new ValueName<APNSelection>(Resources.APNPodstawowy, APNSelection.APN1,""),
-                new ValueName<APNSelection>(Resources.APNAlternatywny, APNSelection.APN2,""),
+                new ValueName<APNSelection>(Resources.APNPodstawowy, APNSelection.APNPrimary,""),
+                new ValueName<APNSelection>(Resources.APNAlternatywny, APNSelection.APNSecondary,""),
             };
         }
         /// <summary>
@@ -247,8 +247,8 @@ namespace CTS04Config.Model.v14
         private ValueNameAPNCfg[] GetAPNs2(ConfigurationCTS04Modelv15 cfg)
         {
             return new ValueNameAPNCfg[]{
-                new ValueNameAPNCfg( cfg.General.GSM.APN1,APNSelection.APN1, "APN 1"),
-                new ValueNameAPNCfg( cfg.General.GSM.APN2,APNSelection.APN2, "APN 2"),
+                new ValueNameAPNCfg( cfg.General.GSM.APN1,APNSelection.APNPrimary, "APN 1"),
+                new ValueNameAPNCfg( cfg.General.GSM.APN2,APNSelection.APNSecondary, "APN 2"),
             };
         }
         /// <summary>
@@ -282,8 +282,8 @@ namespace CTS04Config.Model.v14
             result.Add(new CmbConfigItemView<PowerUpModes>(cfg.General.RSGAZ2.PortPower.PowerUpMode,
                     new ValueName<PowerUpModes>[]
                     {
-                    new ValueName<PowerUpModes>(Resources.Wyłączony,PowerUpModes.Disabled,""),
-                    new ValueName<PowerUpModes>(Resources.NaCzasTrwaniaKomunikacji,PowerUpModes.Enabled,""),
+                    new ValueName<PowerUpModes>(Resources.Wyłączony,PowerUpModes.Off,""),
+                    new ValueName<PowerUpModes>(Resources.NaCzasTrwaniaKomunikacji,PowerUpModes.DuringCommunication,""),
                     }));
             result.Add(new ValueNumConfigItemV<ushort>(cfg.General.RSGAZ2.PortPower.PowerDelay, "s", 0, 60));
             // The timeout starts at 1 s, while the power delay may be 0. Retries are limited to 0
@@ -340,17 +340,17 @@ namespace CTS04Config.Model.v14
 
             result.Add(new CmbConfigItemView<TimeSyncMode>(cfg.General.Time.General.TimeSyncMode, new ValueName<TimeSyncMode>[]
                 {
-                    new ValueName<TimeSyncMode>(Resources.TrybSynchroBrak, TimeSyncMode.OFF,""),
-                    new ValueName<TimeSyncMode>(Resources.TrybSynchroZCTS04DoRSGAZ2, TimeSyncMode.CTS04RSGAZ2,""),
-                    new ValueName<TimeSyncMode>(Resources.TrybSynchroZRSGAZ2DoCTS04, TimeSyncMode.RSGAZ2CTS04,""),
+                    new ValueName<TimeSyncMode>(Resources.TrybSynchroBrak, TimeSyncMode.NONE,""),
+                    new ValueName<TimeSyncMode>(Resources.TrybSynchroZCTS04DoRSGAZ2, TimeSyncMode.CTS04ToRSGAZ2,""),
+                    new ValueName<TimeSyncMode>(Resources.TrybSynchroZRSGAZ2DoCTS04, TimeSyncMode.RSGAZ2ToCTS04,""),
                 }));
             result.Add(new StringConfigItemV(cfg.General.Time.General.GMUser, 180));
             result.Add(new StringConfigItemV(cfg.General.Time.General.GMPass, 180, true));
             result.Add(new CmbConfigItemView<TimeOptions>(cfg.General.Time.General.SummerTimeMode, new ValueName<TimeOptions>[]
                 {
-                    new ValueName<TimeOptions>(Resources.SynchroCzasuWyłączona, TimeOptions.Disabled,""),
-                    new ValueName<TimeOptions>(Resources.SynchroCzasuAutomatycznaZmiana, TimeOptions.Auto, Resources.OpisOpcjiSynchroCzasuAutomatycznaZmiana),
-                    new ValueName<TimeOptions>(Resources.SynchroCzasuCzasZimowy, TimeOptions.Winter, Resources.OpisOpcjiSynchroCzasuCzasZimowy),
+                    new ValueName<TimeOptions>(Resources.SynchroCzasuWyłączona, TimeOptions.Off,""),
+                    new ValueName<TimeOptions>(Resources.SynchroCzasuAutomatycznaZmiana, TimeOptions.AutoChange, Resources.OpisOpcjiSynchroCzasuAutomatycznaZmiana),
+                    new ValueName<TimeOptions>(Resources.SynchroCzasuCzasZimowy, TimeOptions.WinterTime, Resources.OpisOpcjiSynchroCzasuCzasZimowy),
                 }));
 
             result.Add(new InputAlarmConfigItem2V(cfg.General.Inputs.Input1.AlarmMode));
@@ -386,26 +386,26 @@ namespace CTS04Config.Model.v14
             result.Add(new CmbConfigItemView<DeviceStateMode>(cfg.General.General.Synchronization.DeviceMode,
                 new ValueName<DeviceStateMode>[]
                     {
-                            new ValueName<DeviceStateMode>(Resources.StanWyłączone,DeviceStateMode.Disabled,Resources.OpisOpcjiStanWyłączone),
-                            new ValueName<DeviceStateMode>(Resources.StanWłączone,DeviceStateMode.Enabled,Resources.OpisOpcjiUrządzenieWłączone),
-                            new ValueName<DeviceStateMode>(Resources.StanWłączonePoSynchronizacji,DeviceStateMode.EnabledAfterSynch,Resources.OpisOpcjiStanWłączonePoSynchronizacji),
+                            new ValueName<DeviceStateMode>(Resources.StanWyłączone,DeviceStateMode.Off,Resources.OpisOpcjiStanWyłączone),
+                            new ValueName<DeviceStateMode>(Resources.StanWłączone,DeviceStateMode.OnAlways,Resources.OpisOpcjiUrządzenieWłączone),
+                            new ValueName<DeviceStateMode>(Resources.StanWłączonePoSynchronizacji,DeviceStateMode.OnAfterSync,Resources.OpisOpcjiStanWłączonePoSynchronizacji),
                     }));
             result.Add(new CmbConfigItemView<ReadMode>(cfg.General.General.Synchronization.ReadStartMode,
                 new ValueName<ReadMode>[]
                     {
-                            new ValueName<ReadMode>(Resources.TrybOdczytuMomentSynchronizacji, ReadMode.LastSyncTime,Resources.OpisOpcjiTrybOdczytuMomentSynchronizacji),
-                            new ValueName<ReadMode>(Resources.TrybOdczytuOstatniaGodzina, ReadMode.Hour,Resources.OpisOpcjiTrybOdczytuOstatniaGodzina),
-                            new ValueName<ReadMode>(Resources.TrybOdczytuOstatniaDobaGazownicza, ReadMode.Day,Resources.OpisOpcjiTrybOdczytuOstatniaDobaGazownicza),
-                            new ValueName<ReadMode>(Resources.TrybOdczytuOstatniMiesiącGazowniczy, ReadMode.Month,Resources.OpisOpcjiTrybOdczytuOstatniMiesiącGazowniczy),
-                            new ValueName<ReadMode>(Resources.TrybOdczytuOkreślonaLiczbaDniWstecz, ReadMode.LastDays,Resources.OpisOpcjiTrybOdczytuOkreślonaLiczbaDniWstecz),
+                            new ValueName<ReadMode>(Resources.TrybOdczytuMomentSynchronizacji, ReadMode.NOW,Resources.OpisOpcjiTrybOdczytuMomentSynchronizacji),
+                            new ValueName<ReadMode>(Resources.TrybOdczytuOstatniaGodzina, ReadMode.LastHour,Resources.OpisOpcjiTrybOdczytuOstatniaGodzina),
+                            new ValueName<ReadMode>(Resources.TrybOdczytuOstatniaDobaGazownicza, ReadMode.LastGasDay,Resources.OpisOpcjiTrybOdczytuOstatniaDobaGazownicza),
+                            new ValueName<ReadMode>(Resources.TrybOdczytuOstatniMiesiącGazowniczy, ReadMode.MonthBegin,Resources.OpisOpcjiTrybOdczytuOstatniMiesiącGazowniczy),
+                            new ValueName<ReadMode>(Resources.TrybOdczytuOkreślonaLiczbaDniWstecz, ReadMode.Last_X_GasDays,Resources.OpisOpcjiTrybOdczytuOkreślonaLiczbaDniWstecz),
                     }));
             result.Add(new ValueNumConfigItemV<ushort>(cfg.General.General.Synchronization.ReadLastDays, Resources.Dni, 0, 31));
             result.Add(new CmbConfigItemView<SynchReaction>(cfg.General.General.Synchronization.PairMode,
                 new ValueName<SynchReaction>[]
                     {
-                            new ValueName<SynchReaction>(Resources.ReakcjaSynchroNormalnaPraca, SynchReaction.Disabled,Resources.OpisOpcjiReakcjaSynchroNormalnaPraca),
-                            new ValueName<SynchReaction>(Resources.ReakcjaSynchroPonowneParowanieUrządzenia, SynchReaction.Paramitrize,Resources.OpisOpcjiReakcjaSynchroPonowneParowanieUrządzenia),
-                            new ValueName<SynchReaction>(Resources.ReakcjaSynchroPrzerwaniePracy, SynchReaction.StopWork,Resources.OpisOpcjiReakcjaSynchroPrzerwaniePracy),
+                            new ValueName<SynchReaction>(Resources.ReakcjaSynchroNormalnaPraca, SynchReaction.NormalWork,Resources.OpisOpcjiReakcjaSynchroNormalnaPraca),
+                            new ValueName<SynchReaction>(Resources.ReakcjaSynchroPonowneParowanieUrządzenia, SynchReaction.PairAgain,Resources.OpisOpcjiReakcjaSynchroPonowneParowanieUrządzenia),
+                            new ValueName<SynchReaction>(Resources.ReakcjaSynchroPrzerwaniePracy, SynchReaction.Stop,Resources.OpisOpcjiReakcjaSynchroPrzerwaniePracy),
                     }));
             result.Add(new BoolConfigItemV(cfg.General.General.Diagnostics.EconomyModeActive, Resources.Włączony));
             result.Add(new BoolConfigItemV(cfg.General.General.Configuration.SendConfigToFtp, Resources.Włączony));
@@ -492,11 +492,11 @@ namespace CTS04Config.Model.v14
             result.Add(new CmbConfigItemView<CurrentGM2DataMode>(profCfg.GazModem.CurrentDataGM2.CurrentDataMode,
                 new ValueName<CurrentGM2DataMode>[]
             {
-                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2Wyłączone,CurrentGM2DataMode.Disabled,""),
-                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2JednorazowoGM1,CurrentGM2DataMode.GM1NotCancel,""),
-                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2JednorazowoGM2,CurrentGM2DataMode.GM2NotCancel,""),
-                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2ZawszeGM1,CurrentGM2DataMode.GM1Always,""),
-                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2ZawszeGM2,CurrentGM2DataMode.GM2Always,""),
+                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2Wyłączone,CurrentGM2DataMode.Off,""),
+                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2JednorazowoGM1,CurrentGM2DataMode.Once | CurrentGM2DataMode.GazModem1Mode,""),
+                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2JednorazowoGM2,CurrentGM2DataMode.Once,""),
+                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2ZawszeGM1,CurrentGM2DataMode.Always | CurrentGM2DataMode.GazModem1Mode,""),
+                    new ValueName<CurrentGM2DataMode>(Resources.TrybDanychGM2ZawszeGM2,CurrentGM2DataMode.Always,""),
             }));
             // The definition list is chosen each time the lambda runs, from the detector's current
             // device and the mode's current value. If bit 0x80 of the mode is clear, DPDefinition
@@ -509,9 +509,9 @@ namespace CTS04Config.Model.v14
 
             result.Add(new CmbConfigItemView<DROGM2Mode>(profCfg.GazModem.DRODataGM2.DROMode,
                 new ValueName<DROGM2Mode>[]{
-                    new ValueName<DROGM2Mode>(Resources.TrybDROGM2Wyłączone, DROGM2Mode.Disabled,""),
-                    new ValueName<DROGM2Mode>(Resources.TrybDROGM2OdWybranejDatyGM1, DROGM2Mode.GM1FromTimeNotCancel,""),
-                    new ValueName<DROGM2Mode>(Resources.TrybDROGM2OdWybranejDatyGM2, DROGM2Mode.GM2FromTimeNotCancel,""),
+                    new ValueName<DROGM2Mode>(Resources.TrybDROGM2Wyłączone, DROGM2Mode.Off,""),
+                    new ValueName<DROGM2Mode>(Resources.TrybDROGM2OdWybranejDatyGM1, DROGM2Mode.FromTime | DROGM2Mode.GazModem1Mode,""),
+                    new ValueName<DROGM2Mode>(Resources.TrybDROGM2OdWybranejDatyGM2, DROGM2Mode.FromTime,""),
                 }));
             // The sample index spans the full uint range, including 0.
             result.Add(new ValueNumConfigItemV<UInt32>(profCfg.GazModem.DRODataGM2.SampleIdx, "", 0, uint.MaxValue));
@@ -521,10 +521,10 @@ namespace CTS04Config.Model.v14
 
             result.Add(new CmbConfigItemView<DDGM3Mode>(profCfg.GazModem.DRDDataGM3.DRDMode,
             new ValueName<DDGM3Mode>[]{
-                    new ValueName<DDGM3Mode>(Resources.TrybDDGM3Wyłączone, DDGM3Mode.Disabled,""),
-                    new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM1Wierszami, DDGM3Mode.GM1NotCancelStrings,""),
-                    new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM1Kolumnami, DDGM3Mode.GM1NotCancelColumns,""),
-                    new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM3, DDGM3Mode.GM3NotCancel,""),
+                    new ValueName<DDGM3Mode>(Resources.TrybDDGM3Wyłączone, DDGM3Mode.Off,""),
+                    new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM1Wierszami, DDGM3Mode.FromTime | DDGM3Mode.GazModem1Mode,""),
+                    new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM1Kolumnami, DDGM3Mode.FromTime | DDGM3Mode.GazModem1Mode | DDGM3Mode.Rows0Columns1,""),
+                    new ValueName<DDGM3Mode>(Resources.TrybDDGM3OdWybranejDatyGM3, DDGM3Mode.FromTime,""),
             }));
             result.Add(new GMTimeConfigItemV(profCfg.GazModem.DRDDataGM3.DRDTime, "yyyy-MM-dd"));
             result.Add(new ValueNumConfigItemV<UInt32>(profCfg.GazModem.DRDDataGM3.SampleIdx, "", 0, uint.MaxValue));
@@ -537,10 +537,10 @@ namespace CTS04Config.Model.v14
 
             result.Add(new CmbConfigItemView<Ev3Mode>(profCfg.GazModem.EventsGM3.EventsMode,
                 new ValueName<Ev3Mode>[]{
-                    new ValueName<Ev3Mode>(Resources.TrybGM3Wyłączone, Ev3Mode.Disabled,""),
-                    new ValueName<Ev3Mode>(Resources.TrybGM3OdUnikalnegoIndeksuGM3, Ev3Mode.WithExIdxGM3,""),
-                    new ValueName<Ev3Mode>(Resources.TrybGM3OstatnichNZdarzeńGM2, Ev3Mode.LatestGM2,""),
-                    new ValueName<Ev3Mode>(Resources.TrybGM3OstatnichNZdarzeńGM1, Ev3Mode.LatestGM1,""),
+                    new ValueName<Ev3Mode>(Resources.TrybGM3Wyłączone, Ev3Mode.Off,""),
+                    new ValueName<Ev3Mode>(Resources.TrybGM3OdUnikalnegoIndeksuGM3, Ev3Mode.FromIdxGM3,""),
+                    new ValueName<Ev3Mode>(Resources.TrybGM3OstatnichNZdarzeńGM2, Ev3Mode.Last_n_EventsGM2,""),
+                    new ValueName<Ev3Mode>(Resources.TrybGM3OstatnichNZdarzeńGM1, Ev3Mode.Last_n_EventsGM1,""),
                 }));
             result.Add(new ValueNumConfigItemV<ushort>(profCfg.GazModem.EventsGM3.EventsToRead, "", 0, ushort.MaxValue));
             result.Add(new ValueNumConfigItemV<UInt32>(profCfg.GazModem.EventsGM3.StartIdx, "", 0, uint.MaxValue));
@@ -548,9 +548,9 @@ namespace CTS04Config.Model.v14
 
             result.Add(new CmbConfigItemView<DRCDataGM3Mode>(profCfg.GazModem.MomentaryDataGM3.Mode,
             new ValueName<DRCDataGM3Mode>[]{
-                    new ValueName<DRCDataGM3Mode>(Resources.TrybGM3Wyłączone, DRCDataGM3Mode.Disabled,""),
-                    new ValueName<DRCDataGM3Mode>(Resources.TrybGM3OdIndeksu, DRCDataGM3Mode.GM3CurrentData,""),
-                    new ValueName<DRCDataGM3Mode>(Resources.TrybGM3OdWybranejDaty, DRCDataGM3Mode.GM3CurrentDataFromTime,""),
+                    new ValueName<DRCDataGM3Mode>(Resources.TrybGM3Wyłączone, DRCDataGM3Mode.Off,""),
+                    new ValueName<DRCDataGM3Mode>(Resources.TrybGM3OdIndeksu, DRCDataGM3Mode.FromIdx,""),
+                    new ValueName<DRCDataGM3Mode>(Resources.TrybGM3OdWybranejDaty, DRCDataGM3Mode.FromTime,""),
             }));
             result.Add(new GMTimeConfigItemV(profCfg.GazModem.MomentaryDataGM3.Time, "yyyy-MM-dd HH:mm:ss"));
             result.Add(new ValueNumConfigItemV<UInt32>(profCfg.GazModem.MomentaryDataGM3.SampleIdx, "", 0, uint.MaxValue));
@@ -569,10 +569,10 @@ namespace CTS04Config.Model.v14
             result.Add(new Flags2UC<CommChannel>(profCfg.General.CommunicationChannel, new ValueName<CommChannel>[]
                  {
                     new ValueName<CommChannel>("CSD",CommChannel.CSD,""),
-                    new ValueName<CommChannel>("TCP",CommChannel.TCP_IP,""),
+                    new ValueName<CommChannel>("TCP",CommChannel.TCP,""),
                     new ValueName<CommChannel>("UDP",CommChannel.UDP,""),
                     new ValueName<CommChannel>("FTP",CommChannel.FTP,""),
-                    new ValueName<CommChannel>("Email",CommChannel.Email,""),
+                    new ValueName<CommChannel>("Email",CommChannel.EMAIL,""),
                  }));
             // The address arrays hold device-level items in slot order 1 to 3, the same items
             // edited in InitDeviceCfg. CommunicationChannel is passed as well, alongside the flag
@@ -580,15 +580,15 @@ namespace CTS04Config.Model.v14
             result.Add(new ChannelsAddressesFlagsUC<ActiveChannels>(profCfg.General.ActiveChannels,
                  new ValueName<ActiveChannels>[]
                  {
-                            new ValueName<ActiveChannels>("CSD 1",ActiveChannels.CSD1,""),
-                            new ValueName<ActiveChannels>("CSD 2",ActiveChannels.CSD2,""),
-                            new ValueName<ActiveChannels>("CSD 3",ActiveChannels.CSD3,""),
-                            new ValueName<ActiveChannels>("TCP 1",ActiveChannels.TCP1,""),
-                            new ValueName<ActiveChannels>("TCP 2",ActiveChannels.TCP2,""),
-                            new ValueName<ActiveChannels>("TCP 3",ActiveChannels.TCP3,""),
-                            new ValueName<ActiveChannels>("UDP 1",ActiveChannels.UDP1,""),
-                            new ValueName<ActiveChannels>("UDP 2",ActiveChannels.UDP2,""),
-                            new ValueName<ActiveChannels>("UDP 3",ActiveChannels.UDP3,""),
+                            new ValueName<ActiveChannels>("CSD 1",ActiveChannels.CSD_1,""),
+                            new ValueName<ActiveChannels>("CSD 2",ActiveChannels.CSD_2,""),
+                            new ValueName<ActiveChannels>("CSD 3",ActiveChannels.CSD_3,""),
+                            new ValueName<ActiveChannels>("TCP 1",ActiveChannels.TCP_1,""),
+                            new ValueName<ActiveChannels>("TCP 2",ActiveChannels.TCP_2,""),
+                            new ValueName<ActiveChannels>("TCP 3",ActiveChannels.TCP_3,""),
+                            new ValueName<ActiveChannels>("UDP 1",ActiveChannels.UDP_1,""),
+                            new ValueName<ActiveChannels>("UDP 2",ActiveChannels.UDP_2,""),
+                            new ValueName<ActiveChannels>("UDP 3",ActiveChannels.UDP_3,""),
                  },profCfg.General.CommunicationChannel,
                     new BytesValueConfigItem<string>[]{
                     cfg.General.CommunicationChannels.SMS.SMSNumber1,
@@ -609,9 +609,9 @@ namespace CTS04Config.Model.v14
             result.Add(new CmbConfigItemView<ReadDataMode>(profCfg.General.ReadDataType,
                 new ValueName<ReadDataMode>[]
                     {
-                            new ValueName<ReadDataMode>(Resources.TrybOdczytuBrak, ReadDataMode.None,""),
+                            new ValueName<ReadDataMode>(Resources.TrybOdczytuBrak, ReadDataMode.NONE,""),
                             new ValueName<ReadDataMode>(Resources.TrybOdczytuGazModem, ReadDataMode.GazModem,""),
-                            new ValueName<ReadDataMode>(Resources.TrybOdczytuModbus, ReadDataMode.ModBus,""),
+                            new ValueName<ReadDataMode>(Resources.TrybOdczytuModbus, ReadDataMode.Modbus,""),
                     }));
             result.Add(new GMAddressConfigItemV(profCfg.General.DeviceAddress));
             result.Add(new BoolConfigItemV(profCfg.General.IncludeQuestionFrames, Resources.Wysyłaj));

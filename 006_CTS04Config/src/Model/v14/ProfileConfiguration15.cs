@@ -6,12 +6,28 @@ using CTS04Config.Properties;
 namespace CTS04Config.Model.v14
 {
     /// <summary>
-    /// Profil konfiguracji 15/16: odczyt danych GazModem (struktury, dane bieżące GM2, DRO GM2, DRD GM3, zdarzenia GM3,
+    /// Profil wersji 15 i 16: dane chwilowe z trybami urządzeń PLUM
+    /// </summary>
+    public class ProfileConfiguration15 : ProfileConfigurationBase<StructOptionsWithPlum>
+    {
+        public ProfileConfiguration15(byte profileNum) : base(profileNum) { }
+    }
+
+    /// <summary>
+    /// Profil wersji 13 i 14
+    /// </summary>
+    public class ProfileConfiguration : ProfileConfigurationBase<StructOptions2>
+    {
+        public ProfileConfiguration(byte profileNum) : base(profileNum) { }
+    }
+
+    /// <summary>
+    /// Profil konfiguracji (typ trybu danych chwilowych zależy od wersji): odczyt danych GazModem (struktury, dane bieżące GM2, DRO GM2, DRD GM3, zdarzenia GM3,
     /// dane chwilowe GM3), Modbus i kanały wysyłania. Obszar EEPROM profilu (typ Profile1-3).
     /// </summary>
-    public class ProfileConfiguration15 : ConfigPart
+    public abstract class ProfileConfigurationBase<TMomentaryMode> : ConfigPart
     {
-        public ProfileConfiguration15(byte profileNum)
+        protected ProfileConfigurationBase(byte profileNum)
             : base(string.Format(Resources.Profil0, profileNum), ImgElementCTS04.Profile, (ConfigurationType)profileNum)
         {
         }
@@ -36,7 +52,7 @@ namespace CTS04Config.Model.v14
             public StructuresGroup() : base("Struktury", ImgElementCTS04.Structures) { }
             public readonly BytesValueConfigItem<StructOptions2> DPMode = Num<StructOptions2>("Tablica DP", 0);
             public readonly BytesValueConfigItem<StructOptions2> ZDMode = Num<StructOptions2>("Tablica ZD", 0);
-            public readonly BytesValueConfigItem<StructOptionsWithPlum> MomentaryMode = Num<StructOptionsWithPlum>("Dane chwilowe", 0);
+            public readonly BytesValueConfigItem<TMomentaryMode> MomentaryMode = Num<TMomentaryMode>("Dane chwilowe", default(TMomentaryMode));
             public readonly BytesValueConfigItem<StructOptions> TimeMode = Num<StructOptions>("Czas urządzenia", 0);
         }
 

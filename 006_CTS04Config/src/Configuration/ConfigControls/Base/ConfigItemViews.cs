@@ -33,7 +33,7 @@ namespace CTS04Config.Configuration.ConfigControls.Base
     /// </summary>
     public class CmbConfigItemView<T> : ConfigItemViewBase
     {
-        public CmbConfigItemView(BytesValueConfigItem<T> model, ValueName<T>[] values, string unit, int width)
+        public CmbConfigItemView(BytesValueConfigItem<T> model, ValueName<T>[] values, string unit = "", int width = 196)
             : base(model)
         {
             var cmb = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = width };
@@ -73,7 +73,7 @@ namespace CTS04Config.Configuration.ConfigControls.Base
     /// </summary>
     public class ValueNumConfigItemV<T> : ConfigItemViewBase
     {
-        public ValueNumConfigItemV(BytesValueConfigItem<T> model, string unit, decimal min, decimal max, string description)
+        public ValueNumConfigItemV(BytesValueConfigItem<T> model, string unit, decimal min, decimal max, string description = "")
             : base(model)
         {
             var num = new NumericUpDown { Minimum = min, Maximum = max, Width = 100 };
@@ -127,7 +127,7 @@ namespace CTS04Config.Configuration.ConfigControls.Base
     /// </summary>
     public class PinConfigItemV : ConfigItemViewBase
     {
-        public PinConfigItemV(BytesValueConfigItem<string> model, int length)
+        public PinConfigItemV(BytesValueConfigItem<string> model, int length = 4)
             : base(model)
         {
             var txt = new TextBox { MaxLength = length, Width = 80, UseSystemPasswordChar = true, Text = model.Value };
@@ -173,6 +173,14 @@ namespace CTS04Config.Configuration.ConfigControls.Base
             show();
             model.PropertyChanged += (s, e) => { if (e.PropertyName == "Value") show(); };
         }
+    }
+
+    /// <summary>
+    /// Flagi (widok wersji 14, jak Flags2UC)
+    /// </summary>
+    public class FlagsUC<T> : Flags2UC<T>
+    {
+        public FlagsUC(BytesValueConfigItem<T> model, ValueName<T>[] values) : base(model, values) { }
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using EvmeLix;
 using EvmeLix.SerialPort.Gm.DataDefinition;
 using CTS04Config.Model;
 using CTS04Config.NewConfiguration.ConfigControls;
@@ -15,7 +16,7 @@ namespace CTS04Config.Configuration.ConfigControls.Base
     public class DataDefinitionConfigItemV2 : ConfigItemViewBase
     {
         public DataDefinitionConfigItemV2(BytesValueConfigItem<DataDefinition> model, IConfigItem mode, IDeviceDetector detector, byte profileNum,
-            string startText, string countText, int maxCount, Func<DPHelper[]> definition)
+            string startText, string countText, int maxCount, Func<DPHelper[]> definition = null)
             : base(model)
         {
             var grid = new TableLayoutPanel { ColumnCount = 2, RowCount = 7, AutoSize = true };
