@@ -393,7 +393,7 @@ namespace CTS04Emulator
                     {
                         ushort prof = BitConverter.ToUInt16(d, 0);
                         if (prof < 1 || prof > 3) return null;
-                        return Frame(1, (ushort)(prof * 10), 137, Encoding.ASCII.GetBytes("PLUM\0RS-GAZ2 " + prof + "\0" + (1000 + prof) + "\0"));
+                        return Frame(1, (ushort)(prof * 10), 137, Encoding.ASCII.GetBytes("PLUM\0RS-GAZ2 " + prof + "\0" + (1000 + prof) + "\01\01\0"));
                     }
                 default: return empty;                                        // other commands: OK
             }

@@ -221,3 +221,41 @@ namespace Embedded.Tests.CTS04ConfigTests
         }
     }
 }
+
+namespace Embedded.Tests.CTS04ConfigTests
+{
+    /// <summary>
+    /// The paired meter of a profile, as the CTS04 remembers its plate.
+    /// </summary>
+    public class DeviceDetectorTests
+    {
+        [Fact]
+        public void Detect_PairedDevice_BecomesTheProfilesDevice()
+        {
+            var emu = new Emulator(0);
+            emu.Start();
+            var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
+            try
+            {
+                Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.Owner, "2222"));
+                var detector = new DeviceDetector(new ManualResetEvent(false), null);
+                var done = new ManualResetEvent(false);
+                CTS04Config.Model.GMDevice found = null;
+                Exception error = null;
+                detector.Completed += (s, e) => { found = e.FoundDevice; error = e.Exception; done.Set(); };
+                detector.Detect(AppConstants.DeviceNotification.ActiveDevice, (byte)2);
+                Assert.True(done.WaitOne(10000));
+                Assert.Null(error);
+                Assert.Equal("RS-GAZ2 2", found.DeviceType);
+                Assert.Same(found, detector.Device);
+                Assert.Contains(found, detector.DeviceGMTypes);
+            }
+            finally
+            {
+                AppConstants.DeviceNotification.ActiveDevice = null;
+                comm.Close();
+                emu.Stop();
+            }
+        }
+    }
+}

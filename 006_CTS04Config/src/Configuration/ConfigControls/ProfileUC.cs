@@ -71,6 +71,9 @@ namespace CTS04Config.Configuration.ConfigControls
             // The panel follows whichever device becomes active, so it can rewire the IsOpen
             // handler below.
             AppConstants.DeviceNotification.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(DeviceNotification_PropertyChanged);
+            // A panel made while a device is already active starts from that device's channel.
+            DeviceNotification_PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs("ActiveDevice"));
+            CommunicationChannel_PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs("IsOpen"));
         }
 
 
