@@ -13,7 +13,8 @@ case "$name" in
   CmbEmulator) exe=stubs/CmbEmulator/bin/Release/net48/CmbEmulator.exe ;;
   ModemStandIn) exe=stubs/ModemStandIn/bin/Release/net48/ModemStandIn.exe ;;
   SmartGasMeter) exe=stubs/SmartGasMeter/bin/Release/net48/SmartGasMeter.exe ;;
-  *) echo "usage: ./run.sh UpdateProcess|PrineNex-03|GazModemEmulator|CmbEmulator|ModemStandIn|SmartGasMeter|CTS04Config|CTS04Emulator [args]" >&2; exit 2 ;;
+  SmartGasMaster) exe=011_SmartGas/bin/Release/net48/SmartGasMaster.exe ;;
+  *) echo "usage: ./run.sh UpdateProcess|PrineNex-03|GazModemEmulator|CmbEmulator|ModemStandIn|SmartGasMeter|SmartGasMaster|CTS04Config|CTS04Emulator [args]" >&2; exit 2 ;;
 esac
 ensure_packages
 [ -f "$exe" ] || dotnet build Embedded.sln -c Release -nologo -v q -clp:NoSummary

@@ -6,7 +6,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using CustomControls;
-using EvmeLix.Extensions;
 
 namespace SmartGas.WinForms.MainModules.Configuration.Modem
 {
@@ -54,14 +53,14 @@ namespace SmartGas.WinForms.MainModules.Configuration.Modem
         EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>[] GasMeterDataSource()
         {
             return new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>[]{
-                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>(Resources.WejścieKontaktronowe, SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.ContactType),
-                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>("Metrix", SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.Metrix),
-                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>("Intergaz / Elster", SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.Elster),
-                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>("Elektrometal", SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.Elektromental),
-                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>("Itron", SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.Itron),
-                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>(Resources.InnyUstawieniaWłasne, SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.Settings),
-                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>(Resources.Wyłączony, SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.Disable),
-                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>(Resources.Automatyczny, SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.Automatic)
+                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>(Resources.WejścieKontaktronowe, SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.eeMagneticSensor_ChoiceGasmeter_ReedSwitch),
+                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>("Metrix", SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.eeMagneticSensor_ChoiceGasmeter_Metrix),
+                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>("Intergaz / Elster", SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.eeMagneticSensor_ChoiceGasmeter_Intergaz),
+                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>("Elektrometal", SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.eeMagneticSensor_ChoiceGasmeter_Elektrometal),
+                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>("Itron", SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.eeMagneticSensor_ChoiceGasmeter_Itron),
+                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>(Resources.InnyUstawieniaWłasne, SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.eeMagneticSensor_ChoiceGasmeter_Other),
+                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>(Resources.Wyłączony, SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.eeMagneticSensor_ChoiceGasmeter_Off),
+                                         new EvmeLix.ValueName<SmartGas.Objects.eMagneticSensor_ChoiceGasmeter>(Resources.Automatyczny, SmartGas.Objects.eMagneticSensor_ChoiceGasmeter.eeMagneticSensor_ChoiceGasmeter_ParseFromGasmeterSerial)
                                      };
         }
 
@@ -78,10 +77,10 @@ namespace SmartGas.WinForms.MainModules.Configuration.Modem
 
             EvmeLix.ValueName<SmartGasUnits>[] UnitsDataSource =
                                      new EvmeLix.ValueName<SmartGasUnits>[]{
-                                         new EvmeLix.ValueName<SmartGasUnits>("10 m3", SmartGasUnits.m310, $"1 impuls = 10 m3"),
-                                         new EvmeLix.ValueName<SmartGasUnits>("1 m3", SmartGasUnits.m3, $"1 impuls = 1 m3"),
-                                         new EvmeLix.ValueName<SmartGasUnits>("0,1 m3", SmartGasUnits.m301, $"1 impuls = 0,1 m3"),
-                                         new EvmeLix.ValueName<SmartGasUnits>("0,01 m3", SmartGasUnits.m302, $"1 impuls = 0,01 m3")
+                                         new EvmeLix.ValueName<SmartGasUnits>("10 m3", SmartGasUnits.imp10m3, $"1 impuls = 10 m3"),
+                                         new EvmeLix.ValueName<SmartGasUnits>("1 m3", SmartGasUnits.imp1m3, $"1 impuls = 1 m3"),
+                                         new EvmeLix.ValueName<SmartGasUnits>("0,1 m3", SmartGasUnits.imp0_1m3, $"1 impuls = 0,1 m3"),
+                                         new EvmeLix.ValueName<SmartGasUnits>("0,01 m3", SmartGasUnits.imp0_01m3, $"1 impuls = 0,01 m3")
                                      };
 
             // The stored calorific value is in thousandths, and Bnd_Format and Bnd_Parse convert

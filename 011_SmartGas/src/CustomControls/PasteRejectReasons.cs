@@ -1,0 +1,10 @@
+namespace CustomControls
+{
+    public enum PasteRejectReasons
+    {
+        Unknown = 0,
+        NoData,
+        InvalidCharacter,
+        Accepted
+    }
+}
