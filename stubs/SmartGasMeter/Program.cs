@@ -72,6 +72,19 @@ namespace SmartGasMeter
             slave.Device.PacketFact.PrivateKey = SmartGasHelpers.GetPrivateKey(slave.PrivateKey);
             slave.Device.PacketFact.Serial = set.InfoObjGroup.SERIAL_NBR.Value;
 
+            // The magnetic sensor (AK09970N) reads the field of a magnet turning beside it, so a GET
+            // of its output gives a new sample each time (status, then Z, Y, X counts of 1.1 µT).
+            var sensor = ((CRS04ObjSet)set).CRS04TempGroup.AK09970N_HandleStructOutput;
+            var fieldTimer = new Timer(_ =>
+            {
+                double t = Environment.TickCount / 1000.0;
+                var raw = new byte[8];
+                BitConverter.GetBytes((short)(800 * Math.Cos(t))).CopyTo(raw, 2);
+                BitConverter.GetBytes((short)(600 * Math.Sin(t))).CopyTo(raw, 4);
+                BitConverter.GetBytes((short)(1500 * Math.Sin(t / 3) + 200)).CopyTo(raw, 6);
+                sensor.Value = new AK09970N_HandleStructOutput(raw);
+            }, null, 0, 50);
+
             var stop = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
             if (pty != null)

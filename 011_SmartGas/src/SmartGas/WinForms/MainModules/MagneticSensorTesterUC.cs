@@ -273,9 +273,9 @@ namespace SmartGas.WinForms.MainModules
                         {
                             string axis = "X";
                             // Axis2 maps to Y and Axis3 to Z. Any other value falls back to X.
-                            if (settingsLF.Axis == eSelectionWorkAxis.Axis2)
+                            if (settingsLF.Axis == eSelectionWorkAxis.eeSelectionWorkAxis_Y)
                                 axis = "Y";
-                            else if (settingsLF.Axis == eSelectionWorkAxis.Axis3)
+                            else if (settingsLF.Axis == eSelectionWorkAxis.eeSelectionWorkAxis_Z)
                                 axis = "Z";
 
                             chartUC1.SetLf("LF", settingsLF.MagneticSensorLevelLF_min * scale, settingsLF.MagneticSensorLevelLF_max * scale, axis);
@@ -313,7 +313,7 @@ namespace SmartGas.WinForms.MainModules
                         // set.
                         if(res != null && res.Length == 1 && 
                             res[0].Id == ((sg.ObjSet as Objects.CRS04ObjSet).CRS04TempGroup.MagneticSensor_Config as Objects.Obj).Id &&
-                            res[0].LastOperation == Objects.ObjErrorCode.None)
+                            res[0].LastOperation == Objects.ObjErrorCode.OBJD_OK)
                         {
                             settingsLF = (sg.ObjSet as Objects.CRS04ObjSet).CRS04TempGroup.MagneticSensor_Config.Value;
                             this.Invoke(new MethodInvoker(() =>
