@@ -89,6 +89,19 @@ namespace Embedded.Tests.SmartGasMasterTests
             Assert.True(Wait(() => Find<TextBox>(form, "txtSerial").Text == Serial.ToString()));
         }
 
+        /// <summary>
+        /// Opens a module of a group as its node in the tree does.
+        /// </summary>
+        Control Open(string module)
+        {
+            var tree = Find<TreeView>(form, "treeView1");
+            var panel = Find<SplitContainer>(form, "splitContainer2").Panel2;
+            // After connecting the second module of the configuration group opens.
+            Assert.True(Wait(() => tree.Nodes.Count > 1 && panel.Controls[0] is SmartGas.WinForms.MainModules.Configuration.Schedules.SchedulesPageUC));
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == module);
+            return panel.Controls[0];
+        }
+
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
@@ -130,7 +143,11 @@ namespace Embedded.Tests.SmartGasMasterTests
             Find<Button>(cyclic, "btnStartCyclic").PerformClick();
             Assert.True(Wait(() => int.Parse(Find<Label>(cyclic, "lblCount").Text) >= 3));
             Find<Button>(cyclic, "btnStopCycklic").PerformClick();
-            Assert.True(Wait(() => Find<Button>(cyclic, "btnStartCyclic").Visible));
+            // Stopped, the count stays.
+            Wait(() => false, 500);
+            var count = Find<Label>(cyclic, "lblCount").Text;
+            Wait(() => false, 500);
+            Assert.Equal(count, Find<Label>(cyclic, "lblCount").Text);
             // Each cycle is one request and its answer.
             Assert.True(sg.Packets.Count - before >= 6);
             Assert.Equal(Serial, sg.ObjSet.InfoObjGroup.SERIAL_NBR.Value);
@@ -141,10 +158,8 @@ namespace Embedded.Tests.SmartGasMasterTests
         {
             Connect();
             var sg = (SmartGas.SmartGasBase)typeof(MainForm).GetField("sg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
-            // After connecting the configuration group opens.
-            var panel = Find<SplitContainer>(form, "splitContainer2").Panel2;
-            Assert.True(Wait(() => panel.Controls[0] is SmartGas.WinForms.MainModules.Configuration.ConfigurationUC));
-            var page = panel.Controls[0];
+            var page = Open("Konfiguracja");
+            Assert.IsType<SmartGas.WinForms.MainModules.Configuration.ConfigurationUC>(page);
             var tools = Find<ToolStrip>(page, "toolStrip1");
             Func<string, bool> run = name =>
             {
@@ -161,6 +176,31 @@ namespace Embedded.Tests.SmartGasMasterTests
             server.Value = "";
             Assert.True(run("tsbGet"));
             Assert.Equal("ftp.test", ftp.Text);
+        }
+    
+        [Fact]
+        public void Schedules_ReadEditedWrittenAndReadBack()
+        {
+            Connect();
+            var page = Open("Harmonogramy");
+            var tools = Find<ToolStrip>(page, "toolStrip1");
+            Func<string, bool> run = name =>
+            {
+                tools.Items[name].PerformClick();
+                return Wait(() => tools.Items[name].Enabled);
+            };
+            Assert.True(run("tsbGet"));
+            var tabs = Find<TabControl>(page, "tabControl1");
+            Assert.True(Wait(() => tabs.TabPages.Count > 2));
+            var model = (SmartGas.Schedules.ScheduleModel)tabs.TabPages[2].Tag;
+            model.Hour = 7;
+            model.Minute = 30;
+            Assert.True(run("tsbSend"));
+            Assert.Equal("", tools.Items["tslInfo"].Text);
+            model.Hour = 0;
+            Assert.True(run("tsbGet"));
+            Assert.True(Wait(() => ((SmartGas.Schedules.ScheduleModel)tabs.TabPages[2].Tag).Hour == 7));
+            Assert.Equal(30, ((SmartGas.Schedules.ScheduleModel)tabs.TabPages[2].Tag).Minute);
         }
     }
 }

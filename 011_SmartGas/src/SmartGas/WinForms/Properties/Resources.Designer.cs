@@ -579,6 +579,15 @@ namespace SmartGas.WinForms.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to Harmonogramy 2023.
+        /// </summary>
+        public static string Harmonogramy2023 {
+            get {
+                return ResourceManager.GetString("Harmonogramy2023", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Hasła do poziomów dostępu.
         /// </summary>
         public static string HasłaDoPoziomówDostępu {
@@ -990,6 +999,15 @@ namespace SmartGas.WinForms.Properties {
         public static string ModułESIM {
             get {
                 return ResourceManager.GetString("ModułESIM", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Moduł harmonogramów urządzenia.
+        /// </summary>
+        public static string ModułHarmonogramówUrządzenia {
+            get {
+                return ResourceManager.GetString("ModułHarmonogramówUrządzenia", resourceCulture);
             }
         }
 
