@@ -107,7 +107,7 @@ namespace SmartGasObjCreator
                 if (!string.IsNullOrEmpty(sms.PhoneNumber))
                 {
                     // The number is labelled From for incoming PDUs and To otherwise.
-                    if (sms.Direction == SMSPDULib.SMSDirection.Incoming)
+                    if (sms.Direction == SMSPDULib.SMS.Directions.FromServiceCenter)
                     {
                         this.txtAnswSMS.Text += "From: " + sms.PhoneNumber;
                     }
