@@ -9,7 +9,9 @@ case "$name" in
   PrineNex-03) exe=002_GalmeBex/bin/Release/net48/PrineNex-03.exe ;;
   GazModemEmulator) exe=stubs/GazModemEmulator/bin/Release/net48/GazModemEmulator.exe ;;
   CmbEmulator) exe=stubs/CmbEmulator/bin/Release/net48/CmbEmulator.exe ;;
-  *) echo "usage: ./run.sh UpdateProcess|PrineNex-03|GazModemEmulator|CmbEmulator [args]" >&2; exit 2 ;;
+  SMSReceiver) exe=007_CyroLia/bin/Release/net48/SMSReceiver.exe ;;
+  MultiInfoStandIn) exe=stubs/MultiInfoStandIn/bin/Release/net48/MultiInfoStandIn.exe ;;
+  *) echo "usage: ./run.sh UpdateProcess|PrineNex-03|GazModemEmulator|CmbEmulator|SMSReceiver|MultiInfoStandIn [args]" >&2; exit 2 ;;
 esac
 ensure_packages
 [ -f "$exe" ] || dotnet build Embedded.sln -c Release -nologo -v q -clp:NoSummary
@@ -21,5 +23,22 @@ if [ "$name" = UpdateProcess ] && [ -n "$1" ]; then
   upd="${UPDATE_DIR:-$(dirname "$1")/update}"
   [ -d "$upd" ] || { echo "no update folder $upd" >&2; exit 2; }
   cp "$exe" "$upd/" && exe="$upd/UpdateProcess.exe"
+fi
+if [ "$name" = SMSReceiver ] && [ -z "$1" ]; then
+  # Without arguments: the gateway stand-in on 127.0.0.1:8781 (started unless something listens
+  # there; its input stays open on a fifo, /tmp/multiinfo-standin.in) and a throw-away client certificate.
+  if ! (exec 3<>/dev/tcp/127.0.0.1/8781) 2>/dev/null; then
+    fifo=/tmp/multiinfo-standin.in
+    [ -p "$fifo" ] || mkfifo "$fifo"
+    (sleep infinity > "$fifo" &)
+    mono stubs/MultiInfoStandIn/bin/Release/net48/MultiInfoStandIn.exe 8781 < "$fifo" > /tmp/multiinfo-standin.log 2>&1 &
+    sleep 2
+  fi
+  cert=/tmp/smsreceiver-cert.p12
+  if [ ! -f "$cert" ]; then
+    openssl req -x509 -newkey rsa:2048 -nodes -subj /CN=SMSReceiver -days 365 -keyout /tmp/smsreceiver-key.pem -out /tmp/smsreceiver-cert.pem 2>/dev/null
+    openssl pkcs12 -export -inkey /tmp/smsreceiver-key.pem -in /tmp/smsreceiver-cert.pem -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1 -passout pass:smartgas -out "$cert"
+  fi
+  set -- smartgas smartgas 1 "$cert" smartgas
 fi
 exec mono --debug "$exe" "$@"

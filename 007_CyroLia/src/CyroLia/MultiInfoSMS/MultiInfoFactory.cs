@@ -36,10 +36,10 @@ namespace CyroLia.MultiInfoSMS
             // Utworz obiekt polaczenia do multiinfo
             var miInfo = new HttpSoapApi50WebService();
             // Ustaw certyfikat polaczenia
-            var cert = new X509Certificate2();
+            // Loaded in the constructor: Mono has no Import on a certificate already made.
             // PersistKeySet stores the imported private key in the key store instead of keeping it
             // only for the lifetime of this object.
-            cert.Import(certP12data, passToCert, X509KeyStorageFlags.PersistKeySet);
+            var cert = new X509Certificate2(certP12data, passToCert, X509KeyStorageFlags.PersistKeySet);
             miInfo.ClientCertificates.Add(cert);
             // With onlySender the receiver stays null. Callers must check Item1 before using it.
             IDatagramReceiver datagramReceiver = null;

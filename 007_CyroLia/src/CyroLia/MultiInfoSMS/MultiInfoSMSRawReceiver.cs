@@ -30,8 +30,8 @@ namespace CyroLia.MultiInfoSMS
         {
             multinfoService = new HttpSoapApi50WebService();
             // Ustaw certyfikat polaczenia
-            var cert = new X509Certificate2();
-            cert.Import(certData, certPass, X509KeyStorageFlags.PersistKeySet);
+            // Loaded in the constructor: Mono has no Import on a certificate already made.
+            var cert = new X509Certificate2(certData, certPass, X509KeyStorageFlags.PersistKeySet);
             multinfoService.ClientCertificates.Add(cert);
 
             deleteSms = deleteContent;
