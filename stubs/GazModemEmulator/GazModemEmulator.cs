@@ -6,6 +6,8 @@
 // 0x09 plate, 0x48/0x49 read/set time, 0xB0 login (user, password). With a password set, the
 // writes first answer 0xB0 until a login succeeds (answer 0xE5). Unknown functions get 0x7E.
 // GazService frames (0x63, answered with 0xE3 and the same code) serve GazServiceMaster.
+// CRP-03 functions (0x6A, 0x68, 0x70, 0x79, the "---" tunnel close): CRP03Functions.cs; CPT-04 E
+// calibration (0x6A with CPT04E set) and firmware (0x6D): CPT04EFunctions.cs.
 // Start: mono GazModemEmulator.exe [port=5020] [address=1]
 using System;
 using System.Collections.Generic;
@@ -36,7 +38,7 @@ namespace GazModemEmulator
         public GMDataType Type { get { return (GMDataType)(Extra & 0x0F); } }
     }
 
-    public class Emulator
+    public partial class Emulator
     {
         public ushort Address = 1;
         public string User = "SERVICE", Password = null;
@@ -50,7 +52,7 @@ namespace GazModemEmulator
             new DpRow("Alarm", "", 0, 0x10 | (byte)GMDataType.BOOL, false),
         };
         public List<ushort> KWDB = new List<ushort> { 0, 1, 2, 3, 4 };
-        public List<string> ZD = new List<string> { "*Otwarcie obudowy", "-Brak zasilania", "Zmiana konfiguracji" };
+        public List<ZDTable_Param> ZD = new List<ZDTable_Param> { new ZDTable_Param(0, 1, "*Otwarcie obudowy"), new ZDTable_Param(1, 2, "-Brak zasilania", 2), new ZDTable_Param(2, 5, "Zmiana konfiguracji", 0, 1) };
         public List<ushort> Momentary = new List<ushort> { 0, 1 };
         public TimeSpan ClockOffset = TimeSpan.Zero;
         /// <summary>Ramki odebrane (do podglądu)</summary>
@@ -119,6 +121,7 @@ namespace GazModemEmulator
                 while ((n = s.Read(tmp, 0, tmp.Length)) > 0)
                 {
                     buf.AddRange(tmp.Take(n));
+                    if (TextCommand(buf, s)) continue;
                     foreach (var st in settings)
                     {
                         foreach (var fw in GazModemHelpers.GetFramesWrapped(buf.ToArray(), st, uint.MaxValue))
@@ -184,7 +187,7 @@ namespace GazModemEmulator
                 case 0x01:
                     return Reply(req, ok, Table(req, DP, (w, r) => { w.WriteZTStrings(r.Name, r.Unit); w.WriteShortInt(r.Exp); w.WriteByte(r.Extra); }));
                 case 0x03:
-                    return Reply(req, ok, Table(req, ZD, (w, r) => w.WriteZTStringValue(r)));
+                    return Reply(req, ok, Table(req, ZD, (w, r) => w.WriteBytes(r.Data)));
                 case 0x05:
                     return Reply(req, ok, Table(req, KWDB, (w, r) => w.WriteWordValue(r)));
                 case 0x25:
@@ -219,7 +222,7 @@ namespace GazModemEmulator
                     authorized = rd.GetASCIIZValue() == User && rd.GetASCIIZValue() == Password;
                     return Reply(req, authorized ? (byte)0xE5 : (byte)0x7E, new byte[0]);
                 default:
-                    return Reply(req, 0x7E, new byte[0]);
+                    return CRP03(req) ?? Reply(req, 0x7E, new byte[0]);
             }
         }
 
