@@ -2,10 +2,16 @@
 // (AT, any init string, AT+CPIN?/AT+CPIN=, ATD, ATH) on one end of a pty pair, and after ATD it
 // connects to a device emulator over TCP on 127.0.0.1 and passes bytes both ways until "+++"
 // (with a guard time of silence before and after) returns it to command mode.
+// With a Number it also takes SMS in PDU mode: AT+CMGS=n, the "> " prompt, then the PDU up to
+// Ctrl+Z goes into the SMS network (Network.cs); an SMS for its number is kept in its memory and
+// announced with +CMTI, AT+CMGR=i reads it, AT+CMGD=i (or =1,4: all) deletes it.
 // Start: mono ModemStandIn.exe PTY HOST:PORT [PIN]   e.g. /tmp/ttyM1 127.0.0.1:5000 1234
+//        mono ModemStandIn.exe sms PTY=NUMBER...      SMS-only modems on ptys, in one network
 using System;
+using System.Collections.Generic;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -36,6 +42,21 @@ namespace ModemStandIn
 
         public static void Main(string[] args)
         {
+            if (args[0] == "sms")
+            {
+                var threads = new List<Thread>();
+                foreach (var a in args.Skip(1))
+                {
+                    var pn = a.Split('=');
+                    var r = new FileStream(pn[0], FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+                    var w = new FileStream(pn[0], FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
+                    var m = new Modem(r, w, null, 0, null) { Number = pn[1] };
+                    threads.Add(new Thread(m.Run));
+                    threads.Last().Start();
+                }
+                threads.ForEach(t => t.Join());
+                return;
+            }
             var hp = args[1].Split(':');
             // One stream each way: Mono's FileStream writes back what it read when one does both on a pty.
             using (var r = new FileStream(args[0], FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1))
@@ -43,8 +64,37 @@ namespace ModemStandIn
                 new Modem(r, w, hp[0], int.Parse(hp[1]), args.Length > 2 ? args[2] : null).Run();
         }
 
+        string number;
+        /// <summary>Its number in the SMS network (none: it takes no SMS)</summary>
+        public string Number
+        {
+            get { return number; }
+            set
+            {
+                number = value;
+                Network.Join(value, Deliver);
+            }
+        }
+
+        readonly SortedDictionary<int, string> smsMemory = new SortedDictionary<int, string>();
+        /// <summary>The PDU being typed after AT+CMGS, until Ctrl+Z</summary>
+        StringBuilder pdu;
+
+        void Deliver(Sms sms)
+        {
+            int idx;
+            lock (smsMemory)
+            {
+                idx = Enumerable.Range(1, 255).First(i => !smsMemory.ContainsKey(i));
+                smsMemory[idx] = Network.DeliverPdu(sms);
+            }
+            Send("\r\n+CMTI: \"SM\"," + idx + "\r\n");
+        }
+
         public void Stop()
         {
+            if (number != null)
+                Network.Leave(number);
             stop = true;
             input.CompleteAdding();
             Hangup();
@@ -121,6 +171,21 @@ namespace ModemStandIn
                 if (!got)
                     continue;
                 lastByte = DateTime.Now;
+                if (pdu != null)
+                {
+                    // Ctrl+Z sends the PDU, Esc drops it.
+                    if (b == 26)
+                    {
+                        var sms = Network.ReadSubmit(number, pdu.ToString());
+                        Send(Network.Send(sms) ? "\r\n+CMGS: 1\r\n\r\nOK\r\n" : "\r\n+CMS ERROR: 500\r\n");
+                        pdu = null;
+                    }
+                    else if (b == 27)
+                        pdu = null;
+                    else if (b > ' ')
+                        pdu.Append((char)b);
+                    continue;
+                }
                 if (b == '\n')
                     continue;
                 if (b != '\r')
@@ -147,6 +212,29 @@ namespace ModemStandIn
                 if (pin != null && c.Substring(6).Trim('"') != pin)
                     return "\r\nERROR\r\n";
                 pin = null;
+                return "\r\nOK\r\n";
+            }
+            if (c.StartsWith("+CMGS=") && number != null)
+            {
+                pdu = new StringBuilder();
+                return "\r\n> ";
+            }
+            if (c.StartsWith("+CMGR="))
+            {
+                string stored;
+                lock (smsMemory)
+                    if (!smsMemory.TryGetValue(int.Parse(c.Substring(6)), out stored))
+                        return "\r\n+CMS ERROR: 321\r\n";
+                return "\r\n+CMGR: 0,," + (stored.Length / 2 - 8) + "\r\n" + stored + "\r\n\r\nOK\r\n";
+            }
+            if (c.StartsWith("+CMGD="))
+            {
+                var a = c.Substring(6).Split(',');
+                lock (smsMemory)
+                    if (a.Length > 1 && a[1] == "4")
+                        smsMemory.Clear();
+                    else
+                        smsMemory.Remove(int.Parse(a[0]));
                 return "\r\nOK\r\n";
             }
             if (c.StartsWith("D"))

@@ -1,7 +1,8 @@
 // Stand-in for a CRS04 gas meter: runs the project's own meter simulator
 // (SmartGasReceiver.SlaveDevice) on TCP 127.0.0.1 and/or on a serial line (a pty), speaking the
-// SmartGas stream datagrams.
-//   SmartGasMeter [--tcp PORT] [--pty PATH] [--serial N] [--key HEX32] [--pass LEVEL:PASSWORD]...
+// SmartGas stream datagrams, and/or by SMS through a GSM modem on a serial line (--sms: the
+// project's own WavecommModem and ModemDatagramReceiver/Sender; it answers the number that wrote).
+//   SmartGasMeter [--tcp PORT] [--pty PATH] [--sms PATH] [--serial N] [--key HEX32] [--pass LEVEL:PASSWORD]...
 // --pass fills the meter's password table and turns its access control on.
 using System;
 using System.Globalization;
@@ -14,6 +15,7 @@ using EvmeLix.Factories;
 using SmartGas;
 using SmartGas.DatagramLayer;
 using SmartGas.DatagramLayer.Datagrams;
+using SmartGas.DatagramLayer.ModemSenderReceiver.SMS;
 using SmartGas.Helpers;
 using SmartGas.Objects;
 using SmartGasMaster;
@@ -32,7 +34,7 @@ namespace SmartGasMeter
                 NLog.LogManager.Configuration = cfg;
             }
             int port = 0;
-            string pty = null;
+            string pty = null, sms = null;
             var slave = new SlaveDevice(2000) { PrivateKey = "00000000000000000000000000000000" };
             var set = slave.Device.ObjSet;
             for (int i = 0; i + 1 < args.Length; i += 2)
@@ -42,6 +44,7 @@ namespace SmartGasMeter
                 {
                     case "--tcp": port = int.Parse(value); break;
                     case "--pty": pty = value; break;
+                    case "--sms": sms = value; break;
                     case "--serial": set.InfoObjGroup.SERIAL_NBR.Value = uint.Parse(value); break;
                     case "--key": slave.PrivateKey = value; break;
                     case "--pass":
@@ -60,6 +63,8 @@ namespace SmartGasMeter
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
             if (pty != null)
                 new Thread(() => ServeSerial(slave, pty, stop)) { IsBackground = true }.Start();
+            if (sms != null)
+                new Thread(() => ServeSms(slave, sms, stop)) { IsBackground = true }.Start();
             if (port > 0)
                 new Thread(() => ServeTcp(slave, port, stop)) { IsBackground = true }.Start();
             Console.WriteLine("SmartGasMeter: numer fabryczny {0}, TCP {1}, linia {2}", set.InfoObjGroup.SERIAL_NBR.Value, port, pty ?? "-");
@@ -76,6 +81,21 @@ namespace SmartGasMeter
                 while (comm.IsOpen && !stop.WaitOne(200))
                 {
                 }
+                slave.Device.Disconnect();
+            }
+        }
+
+        static void ServeSms(SlaveDevice slave, string path, ManualResetEvent stop)
+        {
+            var comm = CommunicationFactory.CreateCommunicationDebug(CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = path }, stop), 1, false);
+            var modem = new WavecommModem(comm, null);
+            var sender = new ModemDatagramSender(modem, "", TimeSpan.Zero);
+            // Attached before the receiver's handler, so the answer goes to the number that wrote.
+            modem.SMSReceived += (s, e) => sender.DestionationNumber = e.SMS.Sender;
+            lock (slave)
+            {
+                slave.Device.Connect(new DatagramsCommunication(comm, new ModemDatagramReceiver(modem), sender, DatagramCreationPolicy.SMS));
+                stop.WaitOne();
                 slave.Device.Disconnect();
             }
         }
