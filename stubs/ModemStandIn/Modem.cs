@@ -44,17 +44,7 @@ namespace ModemStandIn
         {
             if (args[0] == "sms")
             {
-                var threads = new List<Thread>();
-                foreach (var a in args.Skip(1))
-                {
-                    var pn = a.Split('=');
-                    var r = new FileStream(pn[0], FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
-                    var w = new FileStream(pn[0], FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
-                    var m = new Modem(r, w, null, 0, null) { Number = pn[1] };
-                    threads.Add(new Thread(m.Run));
-                    threads.Last().Start();
-                }
-                threads.ForEach(t => t.Join());
+                args.Skip(1).Select(StartSms).ToList().ForEach(t => t.Join());
                 return;
             }
             var hp = args[1].Split(':');
@@ -89,6 +79,17 @@ namespace ModemStandIn
                 smsMemory[idx] = Network.DeliverPdu(sms);
             }
             Send("\r\n+CMTI: \"SM\"," + idx + "\r\n");
+        }
+
+        /// <summary>An SMS modem on a pty, from "PTY=NUMBER"; returns its running thread</summary>
+        public static Thread StartSms(string ptyAndNumber)
+        {
+            var pn = ptyAndNumber.Split('=');
+            var r = new FileStream(pn[0], FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+            var w = new FileStream(pn[0], FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
+            var t = new Thread(new Modem(r, w, null, 0, null) { Number = pn[1] }.Run);
+            t.Start();
+            return t;
         }
 
         public void Stop()

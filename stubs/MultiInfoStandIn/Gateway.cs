@@ -2,7 +2,9 @@
 // SOAP calls of 007's client (SendSmsRaw, GetSms, ConfirmSms) for one login and password.
 // SendSmsRaw stores the message and hands it to Sent (where a simulated meter takes it);
 // Enqueue puts an incoming message (a meter's answer) in the queue that GetSms reads, oldest
-// first, each once; ConfirmSms removes it.
+// first, each once; ConfirmSms removes it. JoinNetwork puts the gateway into the SMS network of
+// the GSM modem stand-ins (stubs/ModemStandIn) under the service's number: sent messages go to
+// their addressee there, and SMS to that number come in for GetSms.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -76,6 +78,13 @@ namespace MultiInfoStandIn
             }
         }
 
+        public void JoinNetwork(string number)
+        {
+            ModemStandIn.Network.Join(number, sms => Enqueue(sms.From, number, BitConverter.ToString(sms.Ud).Replace("-", ""), (sms.Dcs & 0x0C) == 4));
+            Sent += sms => ModemStandIn.Network.Send(new ModemStandIn.Sms { From = number, To = sms.Destination, Dcs = (byte)sms.Dcs,
+                Udl = sms.Data.Length / 2, Ud = Enumerable.Range(0, sms.Data.Length / 2).Select(i => Convert.ToByte(sms.Data.Substring(i * 2, 2), 16)).ToArray() });
+        }
+
         void Serve(HttpListenerContext ctx)
         {
             XElement result;
@@ -125,10 +134,17 @@ namespace MultiInfoStandIn
             }
             var body = Encoding.UTF8.GetBytes(new XDocument(new XElement(Soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", Soap),
                 new XElement(Soap + "Body", result))).ToString(SaveOptions.DisableFormatting));
-            ctx.Response.StatusCode = status;
-            ctx.Response.ContentType = "text/xml; charset=utf-8";
-            ctx.Response.OutputStream.Write(body, 0, body.Length);
-            ctx.Response.Close();
+            try
+            {
+                ctx.Response.StatusCode = status;
+                ctx.Response.ContentType = "text/xml; charset=utf-8";
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            }
+            catch (Exception)
+            {
+                // the caller went away, or the gateway was stopped while it waited for an SMS
+            }
         }
 
         /// <summary>The oldest message not handed out yet, waiting up to timeout ms for one</summary>

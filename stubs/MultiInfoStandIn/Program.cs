@@ -1,5 +1,7 @@
 // Start of the MultiInfo gateway stand-in (see Gateway.cs):
-// mono MultiInfoStandIn.exe [port=8781] [login=smartgas] [password=smartgas]
+// mono MultiInfoStandIn.exe [port=8781] [login=smartgas] [password=smartgas] [serviceNumber [PTY=NUMBER]...]
+// With a service number the gateway joins the SMS network of the GSM modem stand-ins, and each
+// PTY=NUMBER starts an SMS modem stand-in on that pty (e.g. the meter's: SmartGasMeter --sms).
 // Each line "ORIGINATOR HEXDATA" typed on its input queues a binary SMS for GetSms, as if a
 // device had sent it.
 using System;
@@ -15,6 +17,10 @@ namespace MultiInfoStandIn
             var gw = new Gateway(port, args.Length > 1 ? args[1] : "smartgas", args.Length > 2 ? args[2] : "smartgas");
             gw.Sent += sms => Console.WriteLine("SendSmsRaw {0} -> {1}: {2}", sms.Id, sms.Destination, sms.Data);
             gw.Start();
+            if (args.Length > 3)
+                gw.JoinNetwork(args[3]);
+            for (int i = 4; i < args.Length; i++)
+                ModemStandIn.Modem.StartSms(args[i]).IsBackground = true;
             Console.WriteLine("MultiInfo stand-in: " + gw.Url);
             string line;
             while ((line = Console.ReadLine()) != null)
