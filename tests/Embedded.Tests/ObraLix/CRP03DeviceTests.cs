@@ -32,7 +32,7 @@ namespace Embedded.Tests.ObraLixTests
             emu.Start();
             comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, new ManualResetEvent(false));
             Assert.True(comm.Open());
-            protocol = new GazModemProtocol(comm, 500, 0, 1, new GazModemProtocolSettings(), 0);
+            protocol = new GazModemProtocol(comm, 1000, 0, 1, new GazModemProtocolSettings(), 0);
         }
 
         public void Dispose()
