@@ -5,6 +5,7 @@
 // With a Number it also takes SMS in PDU mode: AT+CMGS=n, the "> " prompt, then the PDU up to
 // Ctrl+Z goes into the SMS network (Network.cs); an SMS for its number is kept in its memory and
 // announced with +CMTI, AT+CMGR=i reads it, AT+CMGD=i (or =1,4: all) deletes it.
+// Trace, when set, records the dialogue as the device's debug port prints it.
 // Start: mono ModemStandIn.exe PTY HOST:PORT [PIN]   e.g. /tmp/ttyM1 127.0.0.1:5000 1234
 //        mono ModemStandIn.exe sms PTY=NUMBER...      SMS-only modems on ptys, in one network
 using System;
@@ -101,9 +102,26 @@ namespace ModemStandIn
             Hangup();
         }
 
+        /// <summary>
+        /// When set, gets the dialogue as a device's debug port prints it: "\n[->G]" before what
+        /// the device sent to the modem, "\n[G->]" before the modem's answers.
+        /// </summary>
+        public Stream Trace;
+
+        void Log(string prefix, string text)
+        {
+            var t = Trace;
+            if (t == null)
+                return;
+            var b = Encoding.ASCII.GetBytes(prefix + text);
+            lock (t)
+                t.Write(b, 0, b.Length);
+        }
+
         void Send(string s)
         {
             var b = Encoding.ASCII.GetBytes(s);
+            Log("\n[G->]", s);
             lock (lineOut)
             {
                 lineOut.Write(b, 0, b.Length);
@@ -177,6 +195,7 @@ namespace ModemStandIn
                     // Ctrl+Z sends the PDU, Esc drops it.
                     if (b == 26)
                     {
+                        Log("\n[->G]", pdu + "\u001a");
                         var sms = Network.ReadSubmit(number, pdu.ToString());
                         Send(Network.Send(sms) ? "\r\n+CMGS: 1\r\n\r\nOK\r\n" : "\r\n+CMS ERROR: 500\r\n");
                         pdu = null;
@@ -194,6 +213,7 @@ namespace ModemStandIn
                     cmd.Append((char)b);
                     continue;
                 }
+                Log("\n[->G]", cmd + "\r");
                 var c = cmd.ToString().Trim().ToUpperInvariant();
                 cmd.Clear();
                 if (c.StartsWith("AT"))

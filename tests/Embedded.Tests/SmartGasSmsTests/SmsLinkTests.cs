@@ -71,6 +71,11 @@ namespace Embedded.Tests.SmartGasSmsTests
         [Fact]
         public void Sms_ReadsObjectsFromTheMeterThroughTheModem()
         {
+            ReadObjectsBySms();
+        }
+
+        void ReadObjectsBySms()
+        {
             var comm = CommunicationFactory.CreateCommunicationDebug(CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = masterLine.A }));
             var modem = new WavecommModem(comm, null);
             master = Master(new DatagramsCommunication(comm, new ModemDatagramReceiver(modem, MeterNumber),
@@ -82,6 +87,39 @@ namespace Embedded.Tests.SmartGasSmsTests
             Assert.Equal(Serial, info.SERIAL_NBR.Value);
             Assert.Equal(ObjErrorCode.OBJD_OK, info.SERIAL_NBR.LastOperation);
             Assert.Contains(master.Datagrams, d => d.Direction == Dir.Received);
+        }
+
+        [Fact]
+        public void DebugSniffer_PullsTheSmsDatagramsOutOfTheMetersTrace()
+        {
+            var trace = new MemoryStream();
+            meterModem.Trace = trace;
+            ReadObjectsBySms();
+            meterModem.Trace = null;
+
+            using (var debugLine = new PtyPair())
+            {
+                var comm = CommunicationFactory.CreateCommunicationDebug(CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = debugLine.A }));
+                var requests = new DatagramDebugSMSDetectorSender(comm);
+                var answers = new DatagramDebugSMSDetectorReceiver(comm);
+                var found = new System.Collections.Generic.List<DatagramArgs>();
+                requests.DatagramSent += (s, e) => { lock (found) found.Add(e); };
+                answers.DatagramReceived += (s, e) => { lock (found) found.Add(e); };
+                Assert.True(comm.Open());
+                using (var device = debugLine.OpenB(FileAccess.Write))
+                    foreach (var chunk in trace.ToArray().Select((b, i) => new { b, i }).GroupBy(x => x.i / 64))
+                    {
+                        device.Write(chunk.Select(x => x.b).ToArray(), 0, chunk.Count());
+                        device.Flush();
+                    }
+                var sent = master.Datagrams.Where(d => d.Direction == Dir.Sent).Select(d => d.Datagram.GetBinary()).ToArray();
+                var received = master.Datagrams.Where(d => d.Direction == Dir.Received).Select(d => d.Datagram.GetBinary()).ToArray();
+                Assert.True(SpinWait.SpinUntil(() => found.Count >= sent.Length + received.Length, 5000));
+                comm.Close();
+                // What the meter read is what the master sent, and the other way round.
+                Assert.Equal(sent, found.Where(f => f.Direction == Dir.Received).Select(f => f.Datagram.GetBinary()));
+                Assert.Equal(received, found.Where(f => f.Direction == Dir.Sent).Select(f => f.Datagram.GetBinary()));
+            }
         }
 
         public void Dispose()
