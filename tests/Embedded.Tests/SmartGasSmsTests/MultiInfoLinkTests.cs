@@ -73,6 +73,22 @@ namespace Embedded.Tests.SmartGasSmsTests
             all.Dispose();
         }
 
+        [Fact]
+        public void SmsService_HandsTheMetersAnswersOnAsDatagrams()
+        {
+            var raw = new MultiInfoSMSRawReceiver(GatewayFixture.Login, GatewayFixture.Password, 7, GatewayFixture.Certificate(), "cert", true, 200);
+            var repo = new SMSReceiver.SMSRepositoryTest();
+            var service = new SMSReceiver.SMSService(repo, raw, -1);
+            service.Start();
+            raw.Start();
+            master = SmsLinkTests.Master(new DatagramsCommunication(null, new SMSDatagramReceiver(service, SmsLinkTests.MeterNumber),
+                new MultiInfoSender(new HttpSoapApi50WebService(), GatewayFixture.Login, GatewayFixture.Password, 7, SmsLinkTests.MeterNumber), DatagramCreationPolicy.SMS));
+            ReadSerialNumber();
+            Assert.NotEmpty(repo.GetSMSes(ServiceNumber));
+            service.Stop();
+            GatewayFixture.Stop(raw);
+        }
+
         public void Dispose()
         {
             master?.Disconnect();
