@@ -61,6 +61,7 @@ namespace SmartGas.Helpers
         public byte[] Encode(Double val) { return BitConverter.GetBytes(Convert.ToUInt32(val * Math.Pow(10, -1 * scale.Exp))); }
         public Double DecodeStr(string val) { return scale.DecodeStr(val); }
         public string EncodeStr(Double val) { return scale.EncodeStr(val); }
+        public double GetMax() { return Decode(BitConverter.GetBytes(UInt32.MaxValue)); }
     }
 
     /// <summary>
@@ -82,6 +83,7 @@ namespace SmartGas.Helpers
         public byte[] Encode(float val) { return BitConverter.GetBytes(Convert.ToUInt16(val * Math.Pow(10, -1 * scale.Exp))); }
         public float DecodeStr(string val) { return (float)scale.DecodeStr(val); }
         public string EncodeStr(float val) { return scale.EncodeStr(val); }
+        public double GetMax() { return Decode(BitConverter.GetBytes(UInt16.MaxValue)); }
     }
 
     /// <summary>

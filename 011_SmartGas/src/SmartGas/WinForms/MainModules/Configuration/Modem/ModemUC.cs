@@ -126,8 +126,8 @@ namespace SmartGas.WinForms.MainModules.Configuration.Modem {
 			// equal one of these two items.
 			var modemModeBindableSource = new[]
 				{
-					new ValueName<ESimMode>(Properties.Resources.KartaSIM,  ESimMode.BothSimEnabled),
-					new ValueName<ESimMode>(Properties.Resources.ModułESIM, ESimMode.eSimEnabled)
+					new ValueName<ESimMode>(Properties.Resources.KartaSIM,  ESimMode.SIM),
+					new ValueName<ESimMode>(Properties.Resources.ModułESIM, ESimMode.eSIM)
 				};
 			// DisplayMember and ValueMember are set before DataSource and before the SelectedValue
 			// binding, which compares the bound value against each item's Value.
