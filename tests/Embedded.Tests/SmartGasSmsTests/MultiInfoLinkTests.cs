@@ -70,6 +70,7 @@ namespace Embedded.Tests.SmartGasSmsTests
                 new MultiInfoSender(client, GatewayFixture.Login, GatewayFixture.Password, 7, SmsLinkTests.MeterNumber), DatagramCreationPolicy.SMS));
             ReadSerialNumber();
             Assert.Equal(0, foreign);
+            Assert.True(GatewayFixture.WaitFor(() => gw.Gateway.Incoming.Count == 0));
             all.Dispose();
         }
 
