@@ -1,7 +1,8 @@
 // Stand-in for a CRS04 gas meter: runs the project's own meter simulator
 // (SmartGasReceiver.SlaveDevice) on TCP 127.0.0.1 and/or on a serial line (a pty), speaking the
-// SmartGas stream datagrams.
-//   SmartGasMeter [--tcp PORT] [--pty PATH] [--data DAYS] [--serial N] [--key HEX32] [--pass LEVEL:PASSWORD]...
+// SmartGas stream datagrams, and/or by SMS through a GSM modem on a serial line (--sms: the
+// project's own WavecommModem and ModemDatagramReceiver/Sender; it answers the number that wrote).
+//   SmartGasMeter [--tcp PORT] [--pty PATH] [--sms PATH] [--data DAYS] [--serial N] [--key HEX32] [--pass LEVEL:PASSWORD]...
 // --pass fills the meter's password table and turns its access control on; --data fills its alarms,
 // events and archives for the last DAYS days with the project's SlaveDataCreator.
 using System;
@@ -15,6 +16,7 @@ using EvmeLix.Factories;
 using SmartGas;
 using SmartGas.DatagramLayer;
 using SmartGas.DatagramLayer.Datagrams;
+using SmartGas.DatagramLayer.ModemSenderReceiver.SMS;
 using SmartGas.Helpers;
 using SmartGas.Objects;
 using SmartGasMaster;
@@ -34,7 +36,7 @@ namespace SmartGasMeter
             }
             int port = 0, days = 0;
             uint? serial = null;
-            string pty = null;
+            string pty = null, sms = null;
             var slave = new SlaveDevice(2000) { PrivateKey = "00000000000000000000000000000000" };
             var set = slave.Device.ObjSet;
             for (int i = 0; i + 1 < args.Length; i += 2)
@@ -45,6 +47,7 @@ namespace SmartGasMeter
                     case "--tcp": port = int.Parse(value); break;
                     case "--data": days = int.Parse(value); break;
                     case "--pty": pty = value; break;
+                    case "--sms": sms = value; break;
                     case "--serial": serial = uint.Parse(value); break;
                     case "--key": slave.PrivateKey = value; break;
                     case "--pass":
@@ -89,6 +92,8 @@ namespace SmartGasMeter
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
             if (pty != null)
                 new Thread(() => ServeSerial(slave, pty, stop)) { IsBackground = true }.Start();
+            if (sms != null)
+                new Thread(() => ServeSms(slave, sms, stop)) { IsBackground = true }.Start();
             if (port > 0)
                 new Thread(() => ServeTcp(slave, port, stop)) { IsBackground = true }.Start();
             Console.WriteLine("SmartGasMeter: numer fabryczny {0}, TCP {1}, linia {2}", set.InfoObjGroup.SERIAL_NBR.Value, port, pty ?? "-");
@@ -105,6 +110,21 @@ namespace SmartGasMeter
                 while (comm.IsOpen && !stop.WaitOne(200))
                 {
                 }
+                slave.Device.Disconnect();
+            }
+        }
+
+        static void ServeSms(SlaveDevice slave, string path, ManualResetEvent stop)
+        {
+            var comm = CommunicationFactory.CreateCommunicationDebug(CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = path }, stop), 1, false);
+            var modem = new WavecommModem(comm, null);
+            var sender = new ModemDatagramSender(modem, "", TimeSpan.Zero);
+            // Attached before the receiver's handler, so the answer goes to the number that wrote.
+            modem.SMSReceived += (s, e) => sender.DestionationNumber = e.SMS.Sender;
+            lock (slave)
+            {
+                slave.Device.Connect(new DatagramsCommunication(comm, new ModemDatagramReceiver(modem), sender, DatagramCreationPolicy.SMS));
+                stop.WaitOne();
                 slave.Device.Disconnect();
             }
         }
