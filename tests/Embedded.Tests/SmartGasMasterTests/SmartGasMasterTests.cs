@@ -58,12 +58,12 @@ namespace Embedded.Tests.SmartGasMasterTests
             line.Dispose();
         }
 
-        static T Find<T>(Control root, string name) where T : Control
+        internal static T Find<T>(Control root, string name) where T : Control
         {
             return root.Controls.Find(name, true).OfType<T>().First();
         }
 
-        static bool Wait(Func<bool> done, int ms = 15000)
+        internal static bool Wait(Func<bool> done, int ms = 15000)
         {
             var sw = Stopwatch.StartNew();
             while (!done())
