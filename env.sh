@@ -16,14 +16,18 @@ nuget_packages() {
   echo "${NUGET_PACKAGES:-$HOME/.nuget/packages}"
 }
 
+# A display is up when its socket takes a connection (a stopped Xvfb leaves its socket behind).
+display_up() {
+  python3 -c 'import socket, sys; socket.socket(socket.AF_UNIX).connect(sys.argv[1])' "/tmp/.X11-unix/X${1#:}" 2>/dev/null
+}
+
 ensure_display() {
-  if [ -z "$DISPLAY" ]; then
-    export DISPLAY=:99
-    if ! xdpyinfo >/dev/null 2>&1 && [ ! -e /tmp/.X11-unix/X99 ]; then
-      Xvfb :99 -screen 0 1280x1024x24 -nolisten tcp >/dev/null 2>&1 &
-      sleep 1
-    fi
-  fi
+  [ -n "$DISPLAY" ] && display_up "${DISPLAY%.*}" && return 0
+  local f; f=$(mktemp)
+  Xvfb -displayfd 3 -screen 0 1280x1024x24 -nolisten tcp 3>"$f" >/dev/null 2>&1 &
+  for _ in $(seq 150); do [ -s "$f" ] && break; sleep 0.2; done
+  export DISPLAY=":$(head -1 "$f")"
+  rm -f "$f"
 }
 
 # Mono opens a pty (socat link) as a serial port only with this LD_PRELOAD library (stubs/serial-shim).
