@@ -44,6 +44,7 @@ namespace CTS04Config
         {
             switch ((cfgVersion ?? "").Trim())
             {
+                case "13": return new ConfigurationCTS04v13(new ConfigurationCTS04Modelv13());
                 case "14": return new ConfigurationCTS04v14(new ConfigurationCTS04Modelv14());
                 case "15": return new ConfigurationCTS04v15(new ConfigurationCTS04Modelv15());
                 case "16": return new ConfigurationCTS04v16(new ConfigurationCTS04Modelv16());

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using System.Data;
 using EvmeLix;
 using System.Reflection;
+using CTS04Config.Model.v14;
+using CTS04Config.Configuration.ConfigControls.Base;
 
 namespace CTS04Config.Model
 {
@@ -69,9 +71,9 @@ namespace CTS04Config.Model
 		{
 			return new ValueName<StructOptions2>[]
 			{
-				new ValueName<StructOptions2>("Wyłączone", StructOptions2.Disabled),
+				new ValueName<StructOptions2>("Wyłączone", StructOptions2.Off),
 				new ValueName<StructOptions2>("Jednorazowo", StructOptions2.Once),
-				new ValueName<StructOptions2>("Zawsze", StructOptions2.On),
+				new ValueName<StructOptions2>("Zawsze", StructOptions2.Always),
 				new ValueName<StructOptions2>("Po synchronizacji", StructOptions2.AfterSync)
 			};
 		}
@@ -83,9 +85,9 @@ namespace CTS04Config.Model
 		{
 			return new ValueName<StructOptions>[]
 			{
-				new ValueName<StructOptions>("Wyłączone", StructOptions.Disabled),
+				new ValueName<StructOptions>("Wyłączone", StructOptions.Off),
 				new ValueName<StructOptions>("Jednorazowo", StructOptions.Once),
-				new ValueName<StructOptions>("Zawsze", StructOptions.On)
+				new ValueName<StructOptions>("Zawsze", StructOptions.Always)
 			};
 		}
 
@@ -173,9 +175,9 @@ namespace CTS04Config.Model
 		IConfigItemView[] InitDeviceCfg(ConfigurationCTS04Modelv13 cfg)
 		{
 			List<IConfigItemView> output = new List<IConfigItemView>();
-			output.Add(new StringConfigItemV(cfg.General.GSM.APN, addedWidth: 180));
-			output.Add(new StringConfigItemV(cfg.General.GSM.User, addedWidth: 180));
-			output.Add(new StringConfigItemV(cfg.General.GSM.Password, addedWidth: 180, isPassword : true));
+			output.Add(new StringConfigItemV(cfg.General.GSM.APN, width: 180));
+			output.Add(new StringConfigItemV(cfg.General.GSM.User, width: 180));
+			output.Add(new StringConfigItemV(cfg.General.GSM.Password, width: 180, maskField: true));
 			output.Add(new PinConfigItemV(cfg.General.GSM.Pin));
 
 			output.Add(new CmbConfigItemView<BaudRates>(cfg.General.RSGAZ2.PortCfg.Baud, BaudRate));
@@ -183,7 +185,7 @@ namespace CTS04Config.Model
 			output.Add(new CmbConfigItemView<DataBits>(cfg.General.RSGAZ2.PortCfg.DataBit, DataBit));
 			output.Add(new CmbConfigItemView<Parities>(cfg.General.RSGAZ2.PortCfg.Parity, Parity));
 
-			output.Add(new CmbConfigItemView<PowerUpModes>(cfg.General.RSGAZ2.PortPower.PowerUpMode, new ValueName<PowerUpModes>[] { new ValueName<PowerUpModes>(Properties.Resources.Wyłączony, PowerUpModes.Disabled), new ValueName<PowerUpModes>(Properties.Resources.NaCzasTrwaniaKomunikacji, PowerUpModes.ForCommunication) }, cmbWidth: 196));
+			output.Add(new CmbConfigItemView<PowerUpModes>(cfg.General.RSGAZ2.PortPower.PowerUpMode, new ValueName<PowerUpModes>[] { new ValueName<PowerUpModes>(Properties.Resources.Wyłączony, PowerUpModes.Off), new ValueName<PowerUpModes>(Properties.Resources.NaCzasTrwaniaKomunikacji, PowerUpModes.DuringCommunication) }, width: 196));
 			output.Add(new ValueNumConfigItemV<ushort>(cfg.General.RSGAZ2.PortPower.PowerDelay, "s", min: 0, max: 60));
 
 			// Timeout starts at 1 s while Retries may be 0.
@@ -198,48 +200,48 @@ namespace CTS04Config.Model
 			// The gas hour is an hour of day, 0 to 23.
 			output.Add(new ValueNumConfigItemV<ushort>(cfg.General.DataProtocols.GazModem.GasHour, "", 0, 23));
 			// The stored value is the Modbus function code itself, 3 or 4.
-			output.Add(new CmbConfigItemView<ushort>(cfg.General.DataProtocols.Modbus.ModbusReadFunc, new ValueName<ushort>[] { new ValueName<ushort>("(0x03)", (ushort)3, "ReadHoldingRegisters"), new ValueName<ushort>("(0x04)", (ushort)4, "ReadInputRegisters") }, cmbWidth: 196));
+			output.Add(new CmbConfigItemView<ushort>(cfg.General.DataProtocols.Modbus.ModbusReadFunc, new ValueName<ushort>[] { new ValueName<ushort>("(0x03)", (ushort)3, "ReadHoldingRegisters"), new ValueName<ushort>("(0x04)", (ushort)4, "ReadInputRegisters") }, width: 196));
 
 			output.Add(new ScheduleConfigItemV(cfg.General.CommunicationChannels.ServerOnline.Schedule));
-			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.ServerOnline.Port, addedWidth: 100));
+			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.ServerOnline.Port, width: 100));
 			output.Add(new ValueNumConfigItemV<ushort>(cfg.General.CommunicationChannels.ServerOnline.ActiveTime, "min", min: 5, max: 90));
 			output.Add(new ValueNumConfigItemV<ushort>(cfg.General.CommunicationChannels.ServerOnline.SilentTime, "s", min: 30, max: 120));
 
-			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.FTP.Address, addedWidth: 180));
-			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.FTP.Port, addedWidth: 100));
-			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.FTP.User, addedWidth: 180));
-			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.FTP.Password, addedWidth: 180, isPassword : true));
+			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.FTP.Address, width: 180));
+			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.FTP.Port, width: 100));
+			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.FTP.User, width: 180));
+			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.FTP.Password, width: 180, maskField: true));
 			output.Add(new BoolConfigItemV(cfg.General.CommunicationChannels.FTP.PassiveMode, "Włączony"));
 
-			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.ScadaTCPUDP.IPAddress, addedWidth: 180));
-			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.ScadaTCPUDP.Port, addedWidth: 100));
+			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.ScadaTCPUDP.IPAddress, width: 180));
+			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.ScadaTCPUDP.Port, width: 100));
 
-			output.Add(new CmbConfigItemView<TimeSyncMode>(cfg.General.Time.General.TimeSyncMode, new ValueName<TimeSyncMode>[] { new ValueName<TimeSyncMode>("Brak", TimeSyncMode.Disabled), new ValueName<TimeSyncMode>("Z CTS04 do urządzenia RS-GAZ2", TimeSyncMode.CTS04ToDev), new ValueName<TimeSyncMode>("Z urządzenia RS-GAZ2 do CTS04", TimeSyncMode.DevToCTS04) }, cmbWidth: 196));
-			output.Add(new StringConfigItemV(cfg.General.Time.General.GMUser, addedWidth: 180));
-			output.Add(new StringConfigItemV(cfg.General.Time.General.GMPass, addedWidth: 180, isPassword : true));
+			output.Add(new CmbConfigItemView<TimeSyncMode>(cfg.General.Time.General.TimeSyncMode, new ValueName<TimeSyncMode>[] { new ValueName<TimeSyncMode>("Brak", TimeSyncMode.NONE), new ValueName<TimeSyncMode>("Z CTS04 do urządzenia RS-GAZ2", TimeSyncMode.CTS04ToRSGAZ2), new ValueName<TimeSyncMode>("Z urządzenia RS-GAZ2 do CTS04", TimeSyncMode.RSGAZ2ToCTS04) }, width: 196));
+			output.Add(new StringConfigItemV(cfg.General.Time.General.GMUser, width: 180));
+			output.Add(new StringConfigItemV(cfg.General.Time.General.GMPass, width: 180, maskField: true));
 			output.Add(new CmbConfigItemView<TimeOptions>(cfg.General.Time.General.SummerTimeMode,
 				new ValueName<TimeOptions>[]
 				{
-					new ValueName<TimeOptions>("Wyłączona",TimeOptions.Disabled),
-					new ValueName<TimeOptions>("Automatyczna zmiana",TimeOptions.AutomaticSwitch,"Urządzenie będzie automatycznie zmieniać czas z letniego na zimowy"),
-					new ValueName<TimeOptions>("Czas zimowy",TimeOptions.WinterOnly,"Urządzenie będzie pracować tylko na czasie zimowym.\nOpcja ta będzie uwzględniana również przy synchronizacji z serwerem NTP oraz przy ręcznym wprowadzaniu czasu.")
-				}, cmbWidth: 196));
+					new ValueName<TimeOptions>("Wyłączona",TimeOptions.Off),
+					new ValueName<TimeOptions>("Automatyczna zmiana",TimeOptions.AutoChange,"Urządzenie będzie automatycznie zmieniać czas z letniego na zimowy"),
+					new ValueName<TimeOptions>("Czas zimowy",TimeOptions.WinterTime,"Urządzenie będzie pracować tylko na czasie zimowym.\nOpcja ta będzie uwzględniana również przy synchronizacji z serwerem NTP oraz przy ręcznym wprowadzaniu czasu.")
+				}, width: 196));
 
 			output.Add(new InputAlarmConfigItemV(cfg.General.Inputs.Input1.AlarmMode));
-			output.Add(new StringConfigItemV(cfg.General.Inputs.Input1.SMSDestNumber, addedWidth: 180));
-			output.Add(new StringConfigItemV(cfg.General.Inputs.Input1.SMSText, addedWidth: 250));
+			output.Add(new StringConfigItemV(cfg.General.Inputs.Input1.SMSDestNumber, width: 180));
+			output.Add(new StringConfigItemV(cfg.General.Inputs.Input1.SMSText, width: 250));
 			output.Add(new ValueNumConfigItemV<ushort>(cfg.General.Inputs.Input1.DebounceTime, "min", 0, 99));
 
 			output.Add(new InputAlarmConfigItemV(cfg.General.Inputs.Input2.AlarmMode));
-			output.Add(new StringConfigItemV(cfg.General.Inputs.Input2.SMSDestNumber, addedWidth: 180));
-			output.Add(new StringConfigItemV(cfg.General.Inputs.Input2.SMSText, addedWidth: 250));
+			output.Add(new StringConfigItemV(cfg.General.Inputs.Input2.SMSDestNumber, width: 180));
+			output.Add(new StringConfigItemV(cfg.General.Inputs.Input2.SMSText, width: 250));
 			output.Add(new ValueNumConfigItemV<ushort>(cfg.General.Inputs.Input2.DebounceTime, "min", 0, 99));
 
 
 			output.Add(new CmbConfigItemView<uint>(cfg.General.General.Opto.OptoBaud, Bauds, "bitów na sekundę"));
 			// The values are minutes and 0 means never. For example, 3 hours is 180 and 3 days is
 			// 3 × 1440 = 4320.
-			output.Add(new CmbConfigItemView<ushort>(cfg.General.General.Opto.OptoGazSleepTime, new ValueName<ushort>[] { new ValueName<ushort>("Nigdy", 0), new ValueName<ushort>("Po 1 minucie", 1), new ValueName<ushort>("Po 5 minutach", 5), new ValueName<ushort>("Po 15 minutach", 15), new ValueName<ushort>("Po 30 minutach", 30), new ValueName<ushort>("Po 60 minutach", 60), new ValueName<ushort>("Po 3 godzinach", 180), new ValueName<ushort>("Po 12 godzinach", 720), new ValueName<ushort>("Po 24 godzinach", 1440), new ValueName<ushort>("Po 3 dniach", 4320) }, cmbWidth: 196));
+			output.Add(new CmbConfigItemView<ushort>(cfg.General.General.Opto.OptoGazSleepTime, new ValueName<ushort>[] { new ValueName<ushort>("Nigdy", 0), new ValueName<ushort>("Po 1 minucie", 1), new ValueName<ushort>("Po 5 minutach", 5), new ValueName<ushort>("Po 15 minutach", 15), new ValueName<ushort>("Po 30 minutach", 30), new ValueName<ushort>("Po 60 minutach", 60), new ValueName<ushort>("Po 3 godzinach", 180), new ValueName<ushort>("Po 12 godzinach", 720), new ValueName<ushort>("Po 24 godzinach", 1440), new ValueName<ushort>("Po 3 dniach", 4320) }, width: 196));
 
 
 			output.Add(new DevEventsAlarmsConfigItemV(cfg.General.General.Diagnostics.AlarmsMode));
@@ -249,25 +251,25 @@ namespace CTS04Config.Model
 			output.Add(new CmbConfigItemView<SynchReaction>(cfg.General.General.Synchronization.PairMode,
 				new ValueName<SynchReaction>[]
 				{
-					new ValueName<SynchReaction>("Normalna praca", SynchReaction.DeviceCfgModificationNotRequired, "Kontynuowane będzie odczytywanie zgodnie z istniejącymi ustawieniami i wartościami wewnętrznych indeksów urządzenia"),
-					new ValueName<SynchReaction>("Ponowne parowanie urządzenia",SynchReaction.DeviceCfgModificationRequired,"Nastąpi procedura parowania z urządzeniem\nOdpowiednie wewnętrzne indeksy zostaną przestawione na domyślne dla procedury parowania wartości"),
-					new ValueName<SynchReaction>("Przerwanie pracy",SynchReaction.InformCfgModificationContactServce,"Zostanie przerwane odczytywanie urządzenia, do czasu ręcznej synchronizacji z nowym podłączonym urządzeniem")}, cmbWidth: 196));
+					new ValueName<SynchReaction>("Normalna praca", SynchReaction.NormalWork, "Kontynuowane będzie odczytywanie zgodnie z istniejącymi ustawieniami i wartościami wewnętrznych indeksów urządzenia"),
+					new ValueName<SynchReaction>("Ponowne parowanie urządzenia",SynchReaction.PairAgain,"Nastąpi procedura parowania z urządzeniem\nOdpowiednie wewnętrzne indeksy zostaną przestawione na domyślne dla procedury parowania wartości"),
+					new ValueName<SynchReaction>("Przerwanie pracy",SynchReaction.Stop,"Zostanie przerwane odczytywanie urządzenia, do czasu ręcznej synchronizacji z nowym podłączonym urządzeniem")}, width: 196));
 			output.Add(new BoolConfigItemV(cfg.General.General.Diagnostics.EconomyModeActive, "Włączony"));
 
 			output.Add(new ScheduleConfigItemV(cfg.General.General.Configuration.ConfigurationFirmwareCheckSchedule));
 			output.Add(new BoolConfigItemV(cfg.General.General.Configuration.SendConfigToFtp, "Włączony"));
-			output.Add(new ConfigItemROV<ushort>(cfg.General.General.Configuration.CfgVer));
+			output.Add(new ConfigItemROV<ushort>(cfg.General.General.Configuration.CfgVer, 100));
 
 			output.Add(new ScheduleConfigItemV(cfg.General.Time.NTP.NTPSyncSchedule));
-			output.Add(new StringConfigItemV(cfg.General.Time.NTP.NTPAddress, addedWidth: 180));
+			output.Add(new StringConfigItemV(cfg.General.Time.NTP.NTPAddress, width: 180));
 			output.Add(new ValueNumConfigItemV<ushort>(cfg.General.Time.NTP.MinimumTimeDifference, "s", 5, 300));
 
-			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.Mail.SMTPAddress, addedWidth: 200));
-			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.Mail.SMTPPort, addedWidth: 100));
-			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.Mail.User, addedWidth: 200));
-			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.Mail.Password, addedWidth: 180, isPassword : true));
-			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.Mail.SenderAddress, addedWidth: 220));
-			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.Mail.ReceiverAddress, addedWidth: 220));
+			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.Mail.SMTPAddress, width: 200));
+			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.Mail.SMTPPort, width: 100));
+			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.Mail.User, width: 200));
+			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.Mail.Password, width: 180, maskField: true));
+			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.Mail.SenderAddress, width: 220));
+			output.Add(new StringConfigItemV(cfg.General.CommunicationChannels.Mail.ReceiverAddress, width: 220));
 			return output.ToArray();
 		}
 
@@ -277,19 +279,19 @@ namespace CTS04Config.Model
 		IConfigItemView[] GetProfileConfig(ProfileConfiguration profCfg, byte profileNum)
 		{
 			List<IConfigItemView> output = new List<IConfigItemView>();
-			output.Add(new CmbConfigItemView<StructOptions>(profCfg.GazModem.Structures.KWDBMode, GetStructOptions2(), cmbWidth: 196));
-			output.Add(new CmbConfigItemView<StructOptions2>(profCfg.GazModem.Structures.DPMode, GetStructOptions(), cmbWidth: 196));
-			output.Add(new CmbConfigItemView<StructOptions2>(profCfg.GazModem.Structures.ZDMode, GetStructOptions(), cmbWidth: 196));
-			output.Add(new CmbConfigItemView<StructOptions2>(profCfg.GazModem.Structures.InfoTabMode, GetStructOptions(), cmbWidth: 196));
-			output.Add(new CmbConfigItemView<StructOptions>(profCfg.GazModem.Structures.TimeMode, GetStructOptions2(), cmbWidth: 196));
-			output.Add(new CmbConfigItemView<StructOptions2>(profCfg.GazModem.Structures.MomentaryMode, GetStructOptions(), cmbWidth: 196));
+			output.Add(new CmbConfigItemView<StructOptions>(profCfg.GazModem.Structures.KWDBMode, GetStructOptions2(), width: 196));
+			output.Add(new CmbConfigItemView<StructOptions2>(profCfg.GazModem.Structures.DPMode, GetStructOptions(), width: 196));
+			output.Add(new CmbConfigItemView<StructOptions2>(profCfg.GazModem.Structures.ZDMode, GetStructOptions(), width: 196));
+			output.Add(new CmbConfigItemView<StructOptions2>(profCfg.GazModem.Structures.InfoTabMode, GetStructOptions(), width: 196));
+			output.Add(new CmbConfigItemView<StructOptions>(profCfg.GazModem.Structures.TimeMode, GetStructOptions2(), width: 196));
+			output.Add(new CmbConfigItemView<StructOptions2>(profCfg.GazModem.Structures.MomentaryMode, GetStructOptions(), width: 196));
 
 			output.Add(new CmbConfigItemView<CurrentGM2DataMode>(profCfg.GazModem.CurrentDataGM2.CurrentDataMode
 				, new ValueName<CurrentGM2DataMode>[]{
-															new ValueName<CurrentGM2DataMode>("Wyłączone", CurrentGM2DataMode.Disabled),
+															new ValueName<CurrentGM2DataMode>("Wyłączone", CurrentGM2DataMode.Off),
 															new ValueName<CurrentGM2DataMode>("Jednorazowo", CurrentGM2DataMode.Once),
 															new ValueName<CurrentGM2DataMode>("Zawsze", CurrentGM2DataMode.Always)
-															}, cmbWidth: 196));
+															}, width: 196));
 			output.Add(new KWDBConfigItemV(profCfg.GazModem.CurrentDataGM2.KWDBModificationMode));
 			output.Add(new DataDefinitionConfigItemV2( profCfg.GazModem.CurrentDataGM2.CurrentDataDefinition,
 				profCfg.GazModem.CurrentDataGM2.CurrentDataMode,
@@ -299,32 +301,32 @@ namespace CTS04Config.Model
 			output.Add(new CmbConfigItemView<DROGM2Mode>(profCfg.GazModem.DRODataGM2.DROMode
 				, new ValueName<DROGM2Mode>[]
 						{
-							new ValueName<DROGM2Mode>("Wyłączone", DROGM2Mode.Disabled),
-							new ValueName<DROGM2Mode>("Od wybranej daty", DROGM2Mode.FromCustomTime)
-						}, cmbWidth: 196));
+							new ValueName<DROGM2Mode>("Wyłączone", DROGM2Mode.Off),
+							new ValueName<DROGM2Mode>("Od wybranej daty", DROGM2Mode.FromTime)
+						}, width: 196));
 			// The full uint range is allowed, so 0 is a valid index.
 			output.Add(new ValueNumConfigItemV<uint>(profCfg.GazModem.DRODataGM2.SampleIdx, "", min: 0, max: uint.MaxValue));
 			output.Add(new GMTimeConfigItemV(profCfg.GazModem.DRODataGM2.StartTime, "yyyy-MM-dd HH:mm"));
 			output.Add(new DROTableConfigItem2V(profCfg.GazModem.DRODataGM2.DROIndexesToRead, profileNum, GetDetector(profileNum), null));
 			// At least one sample must be read. 65535 is the ushort limit.
-			output.Add(new ValueNumConfigItemV<ushort>(profCfg.GazModem.DRODataGM2.MaxReadSamples, min: 1, max: 65535));
+			output.Add(new ValueNumConfigItemV<ushort>(profCfg.GazModem.DRODataGM2.MaxReadSamples, "", min: 1, max: 65535));
 
 			output.Add(new CmbConfigItemView<DDGM1Mode>(profCfg.GazModem.DRDDataGM1.DRDMode
 				, new ValueName<DDGM1Mode>[]{
-						new ValueName<DDGM1Mode>("Wyłączone", DDGM1Mode.Disabled),
-						new ValueName<DDGM1Mode>("Z ostatniej doby gazowniczej", DDGM1Mode.Current),
-						new ValueName<DDGM1Mode>("Od wybranej daty", DDGM1Mode.FromCustomTime)
-						}, cmbWidth: 196));
+						new ValueName<DDGM1Mode>("Wyłączone", DDGM1Mode.Off),
+						new ValueName<DDGM1Mode>("Z ostatniej doby gazowniczej", DDGM1Mode.LastGasDay),
+						new ValueName<DDGM1Mode>("Od wybranej daty", DDGM1Mode.FromTime)
+						}, width: 196));
 			output.Add(new GMTimeConfigItemV(profCfg.GazModem.DRDDataGM1.DRDTime, "yyyy-MM-dd"));
 			output.Add(new DataDefinitionConfigItemV2(profCfg.GazModem.DRDDataGM1.ElementsToGet, profCfg.GazModem.DRDDataGM1.DRDMode, GetDetector(profileNum), profileNum, "Indeks początkowy","Ilość", 10, () => GetDetector(profileNum).Device.DDGM1Oefinition));
 
 
 			output.Add(new CmbConfigItemView<DDGM3Mode>(profCfg.GazModem.DRDDataGM3.DRDMode
 				, new ValueName<DDGM3Mode>[]{
-						new ValueName<DDGM3Mode>("Wyłączone", DDGM3Mode.Disabled),
-						new ValueName<DDGM3Mode>("Z ostatniej doby gazowniczej", DDGM3Mode.Current),
-						new ValueName<DDGM3Mode>("Od wybranej daty", DDGM3Mode.FromCustomTime)
-						}, cmbWidth: 196));
+						new ValueName<DDGM3Mode>("Wyłączone", DDGM3Mode.Off),
+						new ValueName<DDGM3Mode>("Z ostatniej doby gazowniczej", DDGM3Mode.LastGasDay),
+						new ValueName<DDGM3Mode>("Od wybranej daty", DDGM3Mode.FromTime)
+						}, width: 196));
 			output.Add(new GMTimeConfigItemV(profCfg.GazModem.DRDDataGM3.DRDTime, "yyyy-MM-dd"));
 			output.Add(new ValueNumConfigItemV<uint>(profCfg.GazModem.DRDDataGM3.SampleIdx, "", min: 0, max: uint.MaxValue));
 			output.Add(new DataDefinitionConfigItemV2(profCfg.GazModem.DRDDataGM3.ElementsToGet, profCfg.GazModem.DRDDataGM3.DRDMode, GetDetector(profileNum), profileNum, "Indeks początkowy","Ilość", 10, () => GetDetector(profileNum).Device.DDGM3Oefinition));
@@ -332,29 +334,29 @@ namespace CTS04Config.Model
 
 			output.Add(new CmbConfigItemView<Ev2Mode>(profCfg.GazModem.EventsGM2.EventsMode
 				, new ValueName<Ev2Mode>[]{
-															new ValueName<Ev2Mode>("Wyłączone", Ev2Mode.Disabled),
-															new ValueName<Ev2Mode>("Ostatnich n zdarzeń", Ev2Mode.LastNEvents)
-															}, cmbWidth: 196));
-			output.Add(new ValueNumConfigItemV<ushort>(profCfg.GazModem.EventsGM2.EventsToRead, min : 0, max : 1000));
+															new ValueName<Ev2Mode>("Wyłączone", Ev2Mode.Off),
+															new ValueName<Ev2Mode>("Ostatnich n zdarzeń", Ev2Mode.Last_n_Events)
+															}, width: 196));
+			output.Add(new ValueNumConfigItemV<ushort>(profCfg.GazModem.EventsGM2.EventsToRead, "", min : 0, max : 1000));
 
 
 			output.Add(new CmbConfigItemView<Ev3Mode>(profCfg.GazModem.EventsGM3.EventsMode
 				, new ValueName<Ev3Mode>[]{
-															new ValueName<Ev3Mode>("Wyłączone", Ev3Mode.Disabled),
-															new ValueName<Ev3Mode>("Od wybranego indeksu", Ev3Mode.FromSample)
-															}, cmbWidth: 196));
-			output.Add(new ValueNumConfigItemV<ushort>(profCfg.GazModem.EventsGM3.EventsToRead, min: 0, max: ushort.MaxValue));
-			output.Add(new ValueNumConfigItemV<uint>(profCfg.GazModem.EventsGM3.StartIdx, min: 0, max: uint.MaxValue));
+															new ValueName<Ev3Mode>("Wyłączone", Ev3Mode.Off),
+															new ValueName<Ev3Mode>("Od wybranego indeksu", Ev3Mode.FromIdx)
+															}, width: 196));
+			output.Add(new ValueNumConfigItemV<ushort>(profCfg.GazModem.EventsGM3.EventsToRead, "", min: 0, max: ushort.MaxValue));
+			output.Add(new ValueNumConfigItemV<uint>(profCfg.GazModem.EventsGM3.StartIdx, "", min: 0, max: uint.MaxValue));
 
 
 
 
 			output.Add(new CmbConfigItemView<DRCDataGM3Mode>(profCfg.GazModem.MomentaryDataGM3.Mode,
-				new ValueName<DRCDataGM3Mode>[] { new ValueName<DRCDataGM3Mode>("Wyłączone", DRCDataGM3Mode.Disabled),
-				new ValueName<DRCDataGM3Mode>("Od indeksu", DRCDataGM3Mode.FromIndex),
-				new ValueName<DRCDataGM3Mode>("Od wybranej daty", DRCDataGM3Mode.FromCustomTime) }, cmbWidth: 196));
+				new ValueName<DRCDataGM3Mode>[] { new ValueName<DRCDataGM3Mode>("Wyłączone", DRCDataGM3Mode.Off),
+				new ValueName<DRCDataGM3Mode>("Od indeksu", DRCDataGM3Mode.FromIdx),
+				new ValueName<DRCDataGM3Mode>("Od wybranej daty", DRCDataGM3Mode.FromTime) }, width: 196));
 			output.Add(new GMTimeConfigItemV(profCfg.GazModem.MomentaryDataGM3.Time, "yyyy-MM-dd HH:mm:ss"));
-			output.Add(new ValueNumConfigItemV<uint>(profCfg.GazModem.MomentaryDataGM3.SampleIdx, min: 0, max: uint.MaxValue));
+			output.Add(new ValueNumConfigItemV<uint>(profCfg.GazModem.MomentaryDataGM3.SampleIdx, "", min: 0, max: uint.MaxValue));
 			output.Add(new DataDefinitionConfigItemV2(profCfg.GazModem.MomentaryDataGM3.ElementsToGet, profCfg.GazModem.MomentaryDataGM3.Mode, GetDetector(profileNum), profileNum, "Indeks początkowy","Ilość", 10, () => GetDetector(profileNum).Device.DCHWGM3Oefinition));
 			// 0xFFFF is the ushort limit, 65535. At least one sample is required.
 			output.Add(new ValueNumConfigItemV<ushort>(profCfg.GazModem.MomentaryDataGM3.MaxSamplesToRead, "", min: 1, max: 0xFFFF));
@@ -367,18 +369,18 @@ namespace CTS04Config.Model
 
 			output.Add(new ScheduleConfigItemV(profCfg.General.ProfileSchedule));
 			output.Add(new CmbConfigItemView<CommChannel>(profCfg.General.CommunicationChannel,
-				new ValueName<CommChannel>[] { new ValueName<CommChannel>("Brak", CommChannel.None),
+				new ValueName<CommChannel>[] { new ValueName<CommChannel>("Brak", CommChannel.NONE),
 								new ValueName<CommChannel>("FTP", CommChannel.FTP),
-								new ValueName<CommChannel>("TCP", CommChannel.Scada_TCP),
-								new ValueName<CommChannel>("UDP", CommChannel.Scada_UDP),
-								new ValueName<CommChannel>("Email", CommChannel.Mail)
-				}, cmbWidth: 196));
+								new ValueName<CommChannel>("TCP", CommChannel.TCP),
+								new ValueName<CommChannel>("UDP", CommChannel.UDP),
+								new ValueName<CommChannel>("Email", CommChannel.EMAIL)
+				}, width: 196));
 			output.Add(new BoolConfigItemV(profCfg.General.IncludeQuestionFrames, "Wysyłaj"));
 			output.Add(new CmbConfigItemView<ReadDataMode>(profCfg.General.ReadDataType,
-				new ValueName<ReadDataMode>[] { new ValueName<ReadDataMode>("Brak", ReadDataMode.None),
+				new ValueName<ReadDataMode>[] { new ValueName<ReadDataMode>("Brak", ReadDataMode.NONE),
 								new ValueName<ReadDataMode>("GazModem", ReadDataMode.GazModem),
 								new ValueName<ReadDataMode>("Modbus", ReadDataMode.Modbus),
-				}, cmbWidth: 196));
+				}, width: 196));
 			output.Add(new BoolConfigItemV(profCfg.General.ConfigurationFirmwareCheckOnProfileReadActive, "Sprawdzaj"));
 			output.Add(new GMAddressConfigItemV(profCfg.General.DeviceAddress));
 
@@ -394,9 +396,9 @@ namespace CTS04Config.Model
 					HandleGroup(group);
 					// Only one level of subgroups is visited. Groups nested deeper inside a
 					// subgroup get no visibility bindings.
-					if (group is CTS04Config.ISubGroup)
+					if (group is ISubGroup)
 					{
-						var subGroup = group as CTS04Config.ISubGroup;
+						var subGroup = group as ISubGroup;
 						foreach (var subgroup in subGroup.Groups)
 						{
 							HandleGroup(subgroup);
@@ -445,7 +447,7 @@ namespace CTS04Config.Model
 			}
 		}
 
-		PropertyInfo[] FindProperties(CTS04Config.IConfigurationGroup group)
+		PropertyInfo[] FindProperties(IConfigurationGroup group)
 		{
 			return Array.FindAll(group.GetType().GetProperties(), w =>
 			{
@@ -458,7 +460,7 @@ namespace CTS04Config.Model
 			});
 		}
 
-		CTS04Config.ConfigItemBase FindCfgItemByName(CTS04Config.IConfigurationGroup group, string name)
+		CTS04Config.ConfigItemBase FindCfgItemByName(IConfigurationGroup group, string name)
 		{	
 			// The match is exact and case-sensitive, so a flag whose suffix differs in case finds
 			// nothing.

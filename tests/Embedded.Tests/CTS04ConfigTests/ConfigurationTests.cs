@@ -137,7 +137,7 @@ namespace Embedded.Tests.CTS04ConfigTests
 namespace Embedded.Tests.CTS04ConfigTests
 {
     /// <summary>
-    /// Configuration versions 14, 15 and 116 against the emulator started as that version; .cts files.
+    /// Configuration versions 13, 14, 15 and 116 against the emulator started as that version; .cts files.
     /// </summary>
     public class ConfigurationVersionTests : IDisposable
     {
@@ -176,6 +176,7 @@ namespace Embedded.Tests.CTS04ConfigTests
         }
 
         [Theory]
+        [InlineData("13")]
         [InlineData("14")]
         [InlineData("15")]
         [InlineData("116")]
@@ -185,14 +186,14 @@ namespace Embedded.Tests.CTS04ConfigTests
             Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.Owner, "2222"));
             var cfg = Read();
             Assert.Equal(version, cfg.Model.ConfigVersion);
-            Item<string>(cfg, 0, "APN 1").Value = "apn" + version;
+            cfg.Model.ConfigurationParts[0].GetAll().OfType<BytesValueConfigItem<string>>().First().Value = "apn" + version;   // APN (13) or APN 1
             Item<ushort>(cfg, 3, CTS04Config.Properties.Resources.AdresGazModemModbus).Value = 33;
             bool? ok = null;
             AppConstants.DeviceNotification.ActiveDevice.SendConfiguration(Form1.PreapareConfigurationData(cfg, false), (r, ex) => ok = r);
             Assert.True(ok);
 
             var again = Read();
-            Assert.Equal("apn" + version, Item<string>(again, 0, "APN 1").Value);
+            Assert.Equal("apn" + version, again.Model.ConfigurationParts[0].GetAll().OfType<BytesValueConfigItem<string>>().First().Value);
             Assert.Equal(33, Item<ushort>(again, 3, CTS04Config.Properties.Resources.AdresGazModemModbus).Value);
         }
 

@@ -109,6 +109,14 @@ namespace CTS04Config.Configuration.ConfigControls.Base
     }
 
     /// <summary>
+    /// Zapis definicji danych bieżących profilu do tablicy KWDB podłączonego urządzenia przed odczytem (wersja 13)
+    /// </summary>
+    public class KWDBConfigItemV : BoolConfigItemV
+    {
+        public KWDBConfigItemV(BytesValueConfigItem<bool> model) : base(model, "Zapisuj definicję danych bieżących do tablicy KWDB") { }
+    }
+
+    /// <summary>
     /// Wartość tylko do odczytu
     /// </summary>
     public class ConfigItemROV<T> : ConfigItemViewBase
