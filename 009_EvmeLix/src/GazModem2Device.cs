@@ -5,7 +5,7 @@ using EvmeLix.Factories;
 namespace EvmeLix
 {
     /// <summary>
-    /// Urządzenie GazModem-2 pod adresem GMAddress: tabliczka (0x09), tablice DP (0x01), KWDB (0x05)
+    /// Urządzenie GazModem-2 pod adresem GMAddress: tabliczka (0x09), tablice DP (0x01), KWDB (0x05), indeksy danych chwilowych (0x25)
     /// i ich kolejność (zapis KWDB 0x06); trzyma odczytane tablice jako IGMDataStorage
     /// </summary>
     public class GazModem2Device : IGazModem2Device, IGMDataStorage
@@ -14,6 +14,7 @@ namespace EvmeLix
         public const byte ReadKWDBTableCode = 0x05;
         public const byte WriteKWDBTableCode = 0x06;
         public const byte InfoPlateCode = 0x09;
+        public const byte ReadMomentaryIndexesCode = 0x25;
 
         public GazModem2Device(IDataProtocol<IFrame> protocol, ushort gmAddress)
         {
@@ -62,6 +63,12 @@ namespace EvmeLix
         {
             var pars = ReadTable<DPTable_Param, DPTableParams>(ReadDPTableCode, d => new DPTableParams(d, this));
             if (pars != null) DPTable = new DPTable(pars);
+        }
+
+        public void RefreshMomentaryIndexes()
+        {
+            var pars = ReadTable<MomentaryIndex, MomentaryParams>(ReadMomentaryIndexesCode, d => new MomentaryParams(d, this));
+            if (pars != null) MomentaryRecordedDPTableParamIndexes = pars;
         }
 
         public void RefreshKWDBTable()

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Threading;
 using EvmeLix;
 using EvmeLix.GazModem;
@@ -94,11 +95,12 @@ namespace CTS04Config.Model
         /// </summary>
         public void Detect(ICTS04Device dev, byte profile)
         {
-            Run(() => dev.GetDevicePlate(profile));
+            Run(() => Found(dev.GetDevicePlate(profile)));
         }
 
         /// <summary>
-        /// Tabliczka odczytana przez kanał przezroczysty CTS-04 z urządzenia o adresie GazModem <paramref name="address"/>
+        /// Tabliczka, tablica DP i indeksy danych chwilowych odczytane przez kanał przezroczysty CTS-04 z urządzenia
+        /// o adresie GazModem <paramref name="address"/>; z nich definicje danych urządzenia
         /// </summary>
         public void Detect(ICTS04Device dev, ushort address, ushort powerUpDelaySec)
         {
@@ -109,8 +111,17 @@ namespace CTS04Config.Model
                 try
                 {
                     if (stopEv.WaitOne(powerUpDelaySec * 1000)) return null;
-                    var res = dev.DataProtocol.Send(EvmeLix.Factories.FrameFactory.CreateFrame(address, 0x09, new byte[0], 0), true);
-                    return res == null ? null : new DeviceInfo09(res.Data);
+                    var gm = new GazModem2Device(dev.DataProtocol, address);
+                    var found = Found(gm.GetDeviceInfo09());
+                    if (found == null || stopEv.WaitOne(0)) return null;
+                    gm.RefreshDPTable();
+                    gm.RefreshMomentaryIndexes();
+                    var dp = gm.DPTable ?? new DPTable(new DPTable_Param[0]);
+                    var momentary = gm.MomentaryRecordedDPTableParamIndexes ?? new MomentaryIndex[0];
+                    found.DPDefinition = Definition(dp.Parameters);
+                    found.DDGM1Oefinition = found.DDGM3Oefinition = Definition(dp.DailyRecordedParameters);
+                    found.DCHWGM3Oefinition = Definition(momentary.Select(m => dp[m.DPTablePramIndex]).Where(p => p != null).ToArray());
+                    return found;
                 }
                 finally
                 {
@@ -119,7 +130,17 @@ namespace CTS04Config.Model
             });
         }
 
-        void Run(Func<DeviceInfo09> read)
+        GMDevice Found(DeviceInfo09 plate)
+        {
+            return plate == null ? null : DeviceGMTypes.Find(d => d.DeviceType == plate.DeviceType) ?? new GMDevice(plate.DeviceType, plate.ToString());
+        }
+
+        static DPHelper[] Definition(DPTable_Param[] pars)
+        {
+            return (pars ?? new DPTable_Param[0]).Select(p => new DPHelper(p.Index, p.Name, p.Unit, p.ValueCodeName, p.Exp)).ToArray();
+        }
+
+        void Run(Func<GMDevice> read)
         {
             stopEv.Reset();
             new Thread(() =>
@@ -129,11 +150,9 @@ namespace CTS04Config.Model
                 try
                 {
                     if (Progress != null) Progress(this, new ProgressArgs(CTS04Config.Properties.Resources.OdczytTabliczkiSparowanegoUrządzenia));
-                    var plate = read();
-                    if (plate == null && !stopEv.WaitOne(0))
+                    found = read();
+                    if (found == null && !stopEv.WaitOne(0))
                         throw new Exception(CTS04Config.Properties.Resources.NieZnalezionoUrządzenia);
-                    if (plate != null)
-                        found = DeviceGMTypes.Find(d => d.DeviceType == plate.DeviceType) ?? new GMDevice(plate.DeviceType, plate.ToString());
                 }
                 catch (Exception ex)
                 {

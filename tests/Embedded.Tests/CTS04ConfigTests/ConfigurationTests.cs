@@ -226,7 +226,7 @@ namespace Embedded.Tests.CTS04ConfigTests
 namespace Embedded.Tests.CTS04ConfigTests
 {
     /// <summary>
-    /// The paired meter of a profile, as the CTS04 remembers its plate.
+    /// The paired meter of a profile, as the CTS04 remembers its plate, and as read through the transparent channel.
     /// </summary>
     public class DeviceDetectorTests
     {
@@ -257,6 +257,56 @@ namespace Embedded.Tests.CTS04ConfigTests
                 comm.Close();
                 emu.Stop();
             }
+        }
+
+        [Fact]
+        public void Detect_MeterBehindTheTransparentChannel_FillsTheDefinitionsFromItsTables()
+        {
+            var meter = new GazModemEmulator.Emulator();
+            meter.DP[2].Extra |= 0x80;                              // P is recorded daily
+            meter.Start();
+            var emu = new Emulator(0) { MeterEndpoint = "127.0.0.1:" + meter.Port };
+            emu.Start();
+            var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
+            try
+            {
+                Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.Owner, "2222"));
+                var cfg = Form1.CreateConfiguration("16");
+                var done = new ManualResetEvent(false);
+                Exception error = null;
+                cfg.Detector1.Completed += (s, e) => { error = e.Exception; done.Set(); };
+                cfg.Detector1.Detect(AppConstants.DeviceNotification.ActiveDevice, meter.Address, 0);
+                Assert.True(done.WaitOne(10000));
+                Assert.Null(error);
+                var dev = cfg.Detector1.Device;
+                Assert.Equal("EMU-GM2", dev.DeviceType);
+                Assert.Equal(new[] { "Vb", "T", "P", "Nazwa", "Alarm" }, dev.DPDefinition.Select(d => d.Name));
+                Assert.Equal(-2, dev.DPDefinition[1].Exp);
+                Assert.Equal(new[] { "P" }, dev.DDGM3Oefinition.Select(d => d.Name));
+                Assert.Equal(new[] { "Vb", "T" }, dev.DCHWGM3Oefinition.Select(d => d.Name));
+
+                // The profile's "Wybór" list for current data shows the meter's parameters; a tick sets the range
+                var model = (ConfigurationCTS04Modelv16)cfg.Model;
+                var item = model.Profile1.GazModem.CurrentDataGM2.CurrentDataDefinition;
+                var uc = new CTS04Config.NewConfiguration.ConfigControls.DataDefinitionBaseUC2(item, 1, () => cfg.Detector1.Device.DPDefinition, cfg.Detector1);
+                var rows = (System.Collections.Generic.IEnumerable<EvmeLix.SerialPort.Gm.DataDefinition.DIdx>)Find<DataGridView>(uc).DataSource;
+                Assert.Equal(5, rows.Count());
+                rows.Single(r => r.Name == "T").IsChecked = true;
+                Assert.Equal("1+1", item.Value.ToString());
+                uc.Destroy();
+            }
+            finally
+            {
+                AppConstants.DeviceNotification.ActiveDevice = null;
+                comm.Close();
+                emu.Stop();
+                meter.Stop();
+            }
+        }
+
+        static T Find<T>(Control c) where T : Control
+        {
+            return c as T ?? c.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(x => x != null);
         }
     }
 }
