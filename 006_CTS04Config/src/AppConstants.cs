@@ -44,8 +44,8 @@ namespace CTS04Config
         public string PasswordFirmware { get { return "FIRMWARE_PACKAGE_PASSWORD"; } }
 
         /// <summary>
-        /// Where the update check looks for newer packages; empty when none is set.
+        /// The FTP folder where the update check looks for newer packages (setting FirmwareFTPDir)
         /// </summary>
-        public string UpdateFirmwarePath { get; set; } = "";
+        public string UpdateFirmwarePath { get { return AppConstants.Configuration.FirmwareFTPDir; } }
     }
 }

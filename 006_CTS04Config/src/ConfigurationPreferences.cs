@@ -91,7 +91,7 @@ namespace CTS04Config
                 {
                     try
                     {
-                        byte[] encryptedPass = HexHelpers.GetStringToBytes(strEncrypted);
+                        byte[] encryptedPass = HexHelpers.GetStringToBytes(strEncrypted.Replace(" ", ""));
                         if (encryptedPass != null && encryptedPass.Length > 0)
                         {
                             byte[] pass = ProtectedData.Unprotect(encryptedPass,
@@ -434,7 +434,7 @@ namespace CTS04Config
                 {
                     try
                     {
-                        byte[] encryptedPass = HexHelpers.GetStringToBytes(strEncrypted);
+                        byte[] encryptedPass = HexHelpers.GetStringToBytes(strEncrypted.Replace(" ", ""));
                         if (encryptedPass != null && encryptedPass.Length > 0)
                         {
                             byte[] pass = ProtectedData.Unprotect(encryptedPass,
@@ -477,7 +477,7 @@ namespace CTS04Config
                 {
                     try
                     {
-                        byte[] encryptedPass = HexHelpers.GetStringToBytes(strEncrypted);
+                        byte[] encryptedPass = HexHelpers.GetStringToBytes(strEncrypted.Replace(" ", ""));
                         if (encryptedPass != null && encryptedPass.Length > 0)
                         {
                             byte[] pass = ProtectedData.Unprotect(encryptedPass,
@@ -519,7 +519,7 @@ namespace CTS04Config
                 {
                     try
                     {
-                        byte[] encryptedPass = HexHelpers.GetStringToBytes(strEncrypted);
+                        byte[] encryptedPass = HexHelpers.GetStringToBytes(strEncrypted.Replace(" ", ""));
                         if (encryptedPass != null && encryptedPass.Length > 0)
                         {
                             byte[] pass = ProtectedData.Unprotect(encryptedPass,

@@ -158,18 +158,60 @@ namespace Embedded.Tests.CTS04Tests
             Assert.False(File.Exists(Path.Combine(dir, "e.zip")));
         }
 
-        [Fact]
-        public void FtpPackage_IsUploadedForEachDevice()
+        /// <summary>
+        /// The FTP stand-in on 127.0.0.1 serving the folder "ftp" of the test folder to cts/cts04
+        /// </summary>
+        Process StartFtp(out int port)
         {
             var root = Path.Combine(dir, "ftp");
             Directory.CreateDirectory(root);
-            int port;
             var l = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0); l.Start(); port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
             var script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/ftp-server/ftp_server.py");
             var ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{script}\" {port} {root} cts cts04") { UseShellExecute = false, RedirectStandardError = true });
+            Thread.Sleep(1500);
+            return ftp;
+        }
+
+        [Fact]
+        public void FtpUpdateCheck_FetchesTheNewerPackageFromTheFirmwareFTPDir()
+        {
+            Package("a.zip", "1.9.0");
+            int port;
+            var ftp = StartFtp(out port);
+            var cfg = AppConstants.Configuration;
+            string oldDir = cfg.FirmwareFTPDir, oldUser = cfg.FTPUser, oldPass = cfg.FTPPass;
             try
             {
-                Thread.Sleep(1500);
+                Directory.CreateDirectory(Path.Combine(dir, "ftp", "firmware"));
+                File.Move(Package("new.zip", "2.1.0"), Path.Combine(dir, "ftp", "firmware", "new.zip"));
+                cfg.FirmwareFTPDir = $"ftp://127.0.0.1:{port}/firmware";
+                cfg.FTPUser = "cts";
+                cfg.FTPPass = "cts04";
+                var done = new ManualResetEvent(false);
+                Exception error = null;
+                bool fetched = false;
+                CTS04DeviceHelper.CheckUpdatesFTP(null, dir, AppConstants.LicCfg.UpdateFirmwarePath, Password, true, (ex, ok) => { error = ex; fetched = ok; done.Set(); });
+                Assert.True(done.WaitOne(20000));
+                Assert.Null(error);
+                Assert.True(fetched);
+                Assert.Equal("2.1.0", new FolderCTS04FirmwareChecker(dir, null, Password).FindMostRecentVersion());
+            }
+            finally
+            {
+                cfg.FirmwareFTPDir = oldDir;
+                cfg.FTPUser = oldUser;
+                cfg.FTPPass = oldPass;
+                ftp.Kill();
+            }
+        }
+
+        [Fact]
+        public void FtpPackage_IsUploadedForEachDevice()
+        {
+            int port;
+            var ftp = StartFtp(out port);
+            try
+            {
                 var auth = new NetworkCredential("cts", "cts04");
                 var package = new CTS04Ftp().PreapareFirmwareFile(Package("fw.zip", "4.0.0"), Password);
                 foreach (var device in new[] { "12345678", "87654321" })
