@@ -128,7 +128,7 @@ namespace CTS04Config
                         {
                             if (!name.EndsWith(".zip", StringComparison.OrdinalIgnoreCase))
                                 continue;
-                            var data = FTPHelpers.DownloadFTPFile(updatePath.TrimEnd('/') + "/" + name, auth);
+                            var data = FTPHelpers.DownloadFTPFile(updatePath.TrimEnd('/') + "/" + Path.GetFileName(name), auth);
                             var tmp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zip");
                             File.WriteAllBytes(tmp, data);
                             var ver = GetCTS04FirmwareVersionEncrypted(tmp, password);

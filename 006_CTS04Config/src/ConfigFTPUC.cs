@@ -36,7 +36,8 @@ namespace CTS04Config
 
         /// <summary>
         /// Rebuilds the tree with one root per non-blank device name. Device roots have no Tag, so
-        /// Read and Remove ignore them. Only file nodes carry a URL.
+        /// Read and Remove ignore them. Only file nodes carry a URL: the device folder and the
+        /// file name (the listing gives the name alone or with the folder, as the server lists).
         /// </summary>
         public void InitData()
         {
@@ -61,7 +62,7 @@ namespace CTS04Config
                         if (file.EndsWith(".cts04"))
                         {
                             var ev = new TreeNode(Resources.DaneOczekująceNieZostałyJeszczeWgrane);
-                            ev.Tag = AppConstants.Configuration.FTPAddress + "/" + file;
+                            ev.Tag = AppConstants.Configuration.FTPAddress + "/" + s.Trim() + "/" + System.IO.Path.GetFileName(file);
                             e.Nodes.Add(ev);
                         }
                     }
@@ -69,8 +70,8 @@ namespace CTS04Config
                     {
                         if (file.EndsWith(".cts"))
                         {
-                            var ev = new TreeNode(file);
-                            ev.Tag = AppConstants.Configuration.FTPAddress + "/" + file;
+                            var ev = new TreeNode(System.IO.Path.GetFileName(file));
+                            ev.Tag = AppConstants.Configuration.FTPAddress + "/" + s.Trim() + "/" + System.IO.Path.GetFileName(file);
                             e.Nodes.Add(ev);
                         }
                     }

@@ -14,7 +14,7 @@ namespace CTS04Config
 {
     /// <summary>
     /// Strona "Konfiguracja": odczyt konfiguracji z urządzenia do ConfigurationV (wersja z tabliczki), wysłanie
-    /// zaznaczonych poprawnych elementów, zapis i odczyt pliku .cts
+    /// zaznaczonych poprawnych elementów, zapis i odczyt pliku .cts, konfiguracje na serwerze FTP
     /// </summary>
     public partial class Form1
     {
@@ -31,6 +31,7 @@ namespace CTS04Config
             tsConfig.Items.Add(new ToolStripButton(Resources.Wyślij, Resources._1391712384_play, (s, e) => SendConfiguration()));
             tsConfig.Items.Add(new ToolStripButton(Resources.Wczytaj, Resources._1328866806_folder_open, (s, e) => OpenConfigurationFile()));
             tsConfig.Items.Add(new ToolStripButton(Resources.Zapisz, Resources._1371659425_stock_save, (s, e) => SaveConfigurationFile()));
+            tsConfig.Items.Add(new ToolStripButton(Resources.KonfiguracjaZFTP, Resources._1391712502_gnome_ftp, (s, e) => OpenConfigurationFTP()));
             tabConfig.Controls.Add(tsConfig);
             tabControl1.TabPages.Insert(0, tabConfig);
             tabControl1.SelectedIndex = 0;
@@ -182,6 +183,20 @@ namespace CTS04Config
             {
                 MessageBox.Show(this, ex.Message, Resources.Błąd, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+
+        /// <summary>
+        /// Konfiguracje urządzeń z listy na serwerze FTP: wczytanie do strony konfiguracji (wersji urządzenia, gdy strony jeszcze nie ma), usunięcie
+        /// </summary>
+        private void OpenConfigurationFTP()
+        {
+            if (ConfigurationView == null && (Device == null || Device.InfoTab == null || !ShowConfiguration(Device.InfoTab.CfgVersion)))
+            {
+                MessageBox.Show(this, Resources.BrakOtwartegoPołączeniaZUrządzeniem, Resources.BrakPołączenia, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            using (var frm = new ConfigFTPUC(ConfigurationView))
+                frm.ShowDialog(this);
         }
 
         private void SaveConfigurationFile()

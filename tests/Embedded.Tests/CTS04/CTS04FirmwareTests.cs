@@ -206,6 +206,75 @@ namespace Embedded.Tests.CTS04Tests
         }
 
         [Fact]
+        public void ConfigFTP_ListsOpensAndDeletesADevicesPackage()
+        {
+            int port;
+            var ftp = StartFtp(out port);
+            var cfg = AppConstants.Configuration;
+            string oldAddress = cfg.FTPAddress, oldUser = cfg.FTPUser, oldPass = cfg.FTPPass;
+            var oldDevices = cfg.DeviceListStr;
+            try
+            {
+                cfg.FTPAddress = "127.0.0.1:" + port;
+                cfg.FTPUser = "cts";
+                cfg.FTPPass = "cts04";
+                cfg.DeviceListStr = new[] { "12345678", "87654321" };
+                var sent = Form1.CreateConfiguration("16");
+                var apn = sent.Model.ConfigurationParts[0].GetAll().OfType<CTS04Config.Model.BytesValueConfigItem<string>>().First();
+                apn.Value = "ftpapn";
+                var file = Path.Combine(dir, "ftp", "12345678", "config.cts04");
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                using (var fs = File.Create(file))
+                    new CTS04Config.Model.FileConfigurationService(fs, "16").Put(Form1.PreapareConfigurationData(sent, true));
+
+                var page = new ConfigurationV(Form1.CreateConfiguration("16"));
+                using (var frm = new ConfigFTPUC(page))
+                {
+                    frm.Show();
+                    var tree = frm.Controls.OfType<System.Windows.Forms.TreeView>().Single();
+                    Assert.Equal(new[] { "12345678", "87654321" }, tree.Nodes.Cast<System.Windows.Forms.TreeNode>().Select(n => n.Text));
+                    Assert.Empty(tree.Nodes[1].Nodes);
+                    tree.SelectedNode = tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Single();
+
+                    AnswerBoxes(() => ((System.Windows.Forms.Button)frm.Controls.Find("btnRead", false).Single()).PerformClick());
+                    Assert.Equal("ftpapn", page.Configuration.Model.ConfigurationParts[0].GetAll().OfType<CTS04Config.Model.BytesValueConfigItem<string>>().First().Value);
+
+                    AnswerBoxes(() => ((System.Windows.Forms.Button)frm.Controls.Find("btnRemove", false).Single()).PerformClick());
+                    Assert.False(File.Exists(file));
+                    Assert.Empty(tree.Nodes[0].Nodes);
+                }
+            }
+            finally
+            {
+                cfg.FTPAddress = oldAddress;
+                cfg.FTPUser = oldUser;
+                cfg.FTPPass = oldPass;
+                cfg.DeviceListStr = oldDevices;
+                ftp.Kill();
+            }
+        }
+
+        /// <summary>
+        /// Runs the action while a timer answers "No" to each question box and closes the others.
+        /// </summary>
+        static void AnswerBoxes(Action action)
+        {
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
+                    {
+                        var no = f.Controls.OfType<System.Windows.Forms.Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "No");
+                        if (no != null) no.PerformClick(); else f.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        [Fact]
         public void FtpPackage_IsUploadedForEachDevice()
         {
             int port;
