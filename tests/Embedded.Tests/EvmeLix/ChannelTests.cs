@@ -289,5 +289,33 @@ namespace Embedded.Tests.EvmeLixTests
             comm.Close();
             listener.Stop();
         }
+        [Fact]
+        public void CMBDiagProtocol_TakesThe24ByteDiagnosticFrameFromTheReply()
+        {
+            int port;
+            var listener = Listen(out port);
+            var comm = CommunicationFactory.CreateCommunication("127.0.0.1", port, InternetConnectionType.TCP, new ManualResetEvent(false));
+            var prot = new CMBDiagProtocol(comm, 500, 0, 0);
+            Assert.True(comm.Open());
+            using (var peer = listener.AcceptTcpClient())
+            {
+                var s = peer.GetStream();
+                var diag = System.Text.Encoding.ASCII.GetBytes("DGL").Concat(Enumerable.Range(1, 21).Select(i => (byte)i)).ToArray();
+                var answering = new Thread(() =>
+                {
+                    ReadFrom(s, 4);
+                    var reply = new byte[] { 0x0D, 0x0A, (byte)'D', (byte)'G' }.Concat(diag).ToArray();
+                    s.Write(reply, 0, 10);
+                    Thread.Sleep(50);
+                    s.Write(reply, 10, reply.Length - 10);
+                });
+                answering.Start();
+                var ans = prot.Send(new global::EvmeLix.Frames.TestRawFrame(System.Text.Encoding.ASCII.GetBytes("DIAG")), true);
+                answering.Join();
+                Assert.Equal(diag, ans.RawFrame);
+            }
+            comm.Close();
+            listener.Stop();
+        }
     }
 }
