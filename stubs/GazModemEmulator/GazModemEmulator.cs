@@ -140,7 +140,7 @@ namespace GazModemEmulator
             c.Close();
         }
 
-        byte[] Reply(IFrame req, byte code, byte[] data)
+        protected byte[] Reply(IFrame req, byte code, byte[] data)
         {
             return FrameFactory.CreateFrame(req.SenderAddress, code, data, Address).RawFrame;
         }
@@ -169,7 +169,8 @@ namespace GazModemEmulator
             });
         }
 
-        byte[] GazModem(IFrame req, ref bool authorized)
+        /// <summary>Answer to a GazModem frame (device functions may be added by overriding)</summary>
+        protected virtual byte[] GazModem(IFrame req, ref bool authorized)
         {
             if (req.ReceiverAddress != Address) return null;
             byte ok = (byte)(req.Code + 0x80);
