@@ -60,16 +60,20 @@ namespace CTS04Config.Model
         readonly ManualResetEvent stopEv;
         readonly ISynchronizeInvoke invoker;
         GMDevice device;
+        readonly List<GMDevice> types;
 
         public DeviceDetector(ManualResetEvent stopEv, ISynchronizeInvoke invoker)
         {
             this.stopEv = stopEv;
             this.invoker = invoker;
-            DeviceGMTypes = new List<GMDevice> { new GMDevice(CTS04Config.Properties.Resources.Nieznany) };
-            device = DeviceGMTypes[0];
+            types = new List<GMDevice> { new GMDevice(CTS04Config.Properties.Resources.Nieznany) };
+            device = types[0];
         }
 
-        public List<GMDevice> DeviceGMTypes { get; private set; }
+        /// <summary>
+        /// Nowa lista przy każdym odczycie: powiązana lista wyboru odświeża się po "DeviceGMTypes"
+        /// </summary>
+        public List<GMDevice> DeviceGMTypes { get { return new List<GMDevice>(types); } }
 
         public GMDevice Device
         {
@@ -132,7 +136,7 @@ namespace CTS04Config.Model
 
         GMDevice Found(DeviceInfo09 plate)
         {
-            return plate == null ? null : DeviceGMTypes.Find(d => d.DeviceType == plate.DeviceType) ?? new GMDevice(plate.DeviceType, plate.ToString());
+            return plate == null ? null : types.Find(d => d.DeviceType == plate.DeviceType) ?? new GMDevice(plate.DeviceType, plate.ToString());
         }
 
         static DPHelper[] Definition(DPTable_Param[] pars)
@@ -162,7 +166,7 @@ namespace CTS04Config.Model
                 {
                     if (found != null)
                     {
-                        if (!DeviceGMTypes.Contains(found)) DeviceGMTypes.Add(found);
+                        if (!types.Contains(found)) types.Add(found);
                         RefreshGMTypes();
                         Device = found;
                     }

@@ -65,7 +65,7 @@ namespace CTS04Config.Configuration.ConfigControls.Base
                         uc.Destroy();
                     }
                 };
-                Row.Controls.Add(btn);
+                grid.Controls.Add(btn, 0, 7);
             }
             if (mode != null)
             {
