@@ -20,6 +20,8 @@ namespace CTS04Config
             this.txtStringValue.Text = model.Value;
             // OnPropertyChanged pushes every keystroke to the model, not only on leaving the box.
             this.txtStringValue.DataBindings.Add("Text", this.tempModel, "Value", false, DataSourceUpdateMode.OnPropertyChanged, string.Empty);
+            // Under Mono the binding does not follow the model's PropertyChanged: a value read from the device or a file reaches the box here.
+            this.tempModel.PropertyChanged += (s, e) => { if (e.PropertyName == "Value" && this.txtStringValue.Text != this.tempModel.Value) this.txtStringValue.Text = this.tempModel.Value; };
             this.Width = width;
             this.chckMask.Visible = maskField;
             // When maskField is false, Checked is already false, so no event fires and the text

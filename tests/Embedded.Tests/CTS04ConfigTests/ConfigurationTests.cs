@@ -193,7 +193,9 @@ namespace Embedded.Tests.CTS04ConfigTests
             Assert.True(ok);
 
             var again = Read();
-            Assert.Equal("apn" + version, again.Model.ConfigurationParts[0].GetAll().OfType<BytesValueConfigItem<string>>().First().Value);
+            var apn = again.Model.ConfigurationParts[0].GetAll().OfType<BytesValueConfigItem<string>>().First();
+            Assert.Equal("apn" + version, apn.Value);
+            Assert.Equal("apn" + version, ((Control)again.Configuration.Single(w => w.ControlView.Config == apn).ControlView).Controls.OfType<TextBox>().Single().Text);
             Assert.Equal(33, Item<ushort>(again, 3, CTS04Config.Properties.Resources.AdresGazModemModbus).Value);
         }
 
