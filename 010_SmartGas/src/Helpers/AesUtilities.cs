@@ -9,7 +9,7 @@ namespace SmartGas.Helpers
     /// <summary>
     /// Each call returns a fresh AES block cipher, so callers never share engine state.
     /// </summary>
-    public static IBlockCipher CreateEngine()
+    public static Org.BouncyCastle.Crypto.IBlockCipher CreateEngine()
     {
       return new AesEngine();
     }

@@ -1,4 +1,5 @@
 using System;
+using Org.BouncyCastle.Crypto;
 
 namespace SmartGas.Helpers
 {

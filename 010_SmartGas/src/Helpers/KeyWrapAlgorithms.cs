@@ -1,4 +1,6 @@
 using System;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.Crypto.Engines;
 
 namespace SmartGas.Helpers
 {

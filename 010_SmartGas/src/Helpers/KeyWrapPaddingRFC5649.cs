@@ -32,7 +32,7 @@ namespace SmartGas.Helpers
       Array.Copy(keyToWrap, buf, keyToWrap.Length);
       kekToWrap.AddRange(buf);
       var engine = new AesWrapPadEngine();
-      engine.Init(true, new KeyParameter(kek));
+      engine.Init(true, new Org.BouncyCastle.Crypto.Parameters.KeyParameter(kek));
       return engine.Wrap(kekToWrap.ToArray(), 0, kekToWrap.Count);
     }
 
@@ -43,7 +43,7 @@ namespace SmartGas.Helpers
     public static byte[] UnwrapKey(byte[] kek, byte[] keyToUnwrap, out byte[] privKey, out uint serialNbr, out uint lastIV)
     {
       var engine = new AesWrapPadEngine();
-      engine.Init(false, new KeyParameter(kek));
+      engine.Init(false, new Org.BouncyCastle.Crypto.Parameters.KeyParameter(kek));
       byte[] kData = engine.Unwrap(keyToUnwrap, 0, keyToUnwrap.Length);
       serialNbr = BitConverter.ToUInt32(kData, 0);
       lastIV = BitConverter.ToUInt32(kData, 4);
