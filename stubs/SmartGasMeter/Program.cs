@@ -2,9 +2,11 @@
 // (SmartGasReceiver.SlaveDevice) on TCP 127.0.0.1 and/or on a serial line (a pty), speaking the
 // SmartGas stream datagrams, and/or by SMS through a GSM modem on a serial line (--sms: the
 // project's own WavecommModem and ModemDatagramReceiver/Sender; it answers the number that wrote).
-//   SmartGasMeter [--tcp PORT] [--pty PATH] [--sms PATH] [--data DAYS] [--serial N] [--key HEX32] [--pass LEVEL:PASSWORD]...
+//   SmartGasMeter [--tcp PORT] [--pty PATH] [--sms PATH] [--data DAYS] [--serial N] [--key HEX32] [--iv LAST] [--pass LEVEL:PASSWORD]...
 // --pass fills the meter's password table and turns its access control on; --data fills its alarms,
-// events and archives for the last DAYS days with the project's SlaveDataCreator.
+// events and archives for the last DAYS days with the project's SlaveDataCreator. --iv sets the last
+// accepted IV (WPP_IV_IN) and turns the IV check on: an encrypted request whose IV is not above it
+// is refused (answered, unencrypted, with WPP_IV_IN).
 using System;
 using System.Globalization;
 using System.IO;
@@ -50,6 +52,10 @@ namespace SmartGasMeter
                     case "--sms": sms = value; break;
                     case "--serial": serial = uint.Parse(value); break;
                     case "--key": slave.PrivateKey = value; break;
+                    case "--iv":
+                        set.ProtocolParamsGroup.WPP_IV_IN.Value = uint.Parse(value);
+                        slave.CheckIV = true;
+                        break;
                     case "--pass":
                         string[] lp = value.Split(':');
                         ((ObjVal<uint>)set.ProtocolParamsGroup.WPP_ACCESS_PASS_TABLE.ObjSaved[int.Parse(lp[0]) - 1][0]).Value = uint.Parse(lp[1]);

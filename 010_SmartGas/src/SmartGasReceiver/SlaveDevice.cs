@@ -18,6 +18,11 @@ namespace SmartGasReceiver
         public AccLvl AccessLevel { get; private set; }
         public String PrivateKey { get; set; }
         public Boolean SendAlwaysSN { get; set; }
+        /// <summary>
+        /// An encrypted request is carried out only when its IV is above the last one accepted
+        /// (WPP_IV_IN); any other is answered, unencrypted, with WPP_IV_IN alone.
+        /// </summary>
+        public Boolean CheckIV { get; set; }
         public SlaveSmartGasStandardOBJs Slave { get; private set; }
 
         public event EventHandler BeforeAnswer;
@@ -72,12 +77,20 @@ namespace SmartGasReceiver
                 AccessLevel.Password = e.Data.AccessLevel.Pass;
             }
 
+            var ivIn = Device.ObjSet.ProtocolParamsGroup.WPP_IV_IN;
+            uint iv = BitConverter.ToUInt32(e.Data.Encryption.IV, 0);
+            bool ivRefused = CheckIV && e.Data.Encryption.IsOn && iv <= ivIn.Value;
+            if (CheckIV && e.Data.Encryption.IsOn && !ivRefused)
+            {
+                ivIn.Value = iv;
+            }
+
             Byte[] toSend = null;
             try
             {
                 // A failure while building the response is only logged; the packet is then echoed
                 // back.
-                using (MemoryStream mss = new MemoryStream(e.Data.Data))
+                using (MemoryStream mss = new MemoryStream(ivRefused ? ivIn.PreapareGetRequest().GetBinary() : e.Data.Data))
                 {
                     toSend = Slave.PreapareResponse(mss);
                 }
@@ -120,7 +133,7 @@ namespace SmartGasReceiver
 
             var item = Device.PacketFact.Create(toSend);
             // The reply uses a serial number when the request did, or always when SendAlwaysSN is
-            // set; encryption follows the request.
+            // set; encryption follows the request, unless its IV was refused.
             item.SerialNumber.IsOn = e.Data.SerialNumber.IsOn;
             if (this.SendAlwaysSN == true)
             {
@@ -128,7 +141,7 @@ namespace SmartGasReceiver
             }
 
             item.SerialNumber.SerialNumber = Device.ObjSet.InfoObjGroup.SERIAL_NBR.Value;
-            item.Encryption.IsOn = e.Data.Encryption.IsOn;
+            item.Encryption.IsOn = e.Data.Encryption.IsOn && !ivRefused;
             Device.PacketLayer.Send(item);
 
             Device.PacketFact.AutoincrementSesid = tempVar;

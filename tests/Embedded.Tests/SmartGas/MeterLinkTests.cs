@@ -82,7 +82,7 @@ namespace Embedded.Tests.SmartGasTests
             this.port = port;
         }
 
-        protected SmartGasBase Connect(bool encrypted = true, byte level = 0, uint pass = 0, ICommunication comm = null)
+        protected SmartGasBase Connect(bool encrypted = true, byte level = 0, uint pass = 0, ICommunication comm = null, Action<SmartGasBase> prepare = null)
         {
             // The channel's reading BackgroundWorker would otherwise register with xunit's
             // synchronization context, which then waits for it before the test may end.
@@ -97,6 +97,7 @@ namespace Embedded.Tests.SmartGasTests
             master.PacketFact.AccessLevel = level;
             master.PacketFact.AccessPass = pass;
             master.TimeoutRetriesCfg.AckTimeout = TimeSpan.FromSeconds(5);
+            prepare?.Invoke(master);
             comm = comm ?? CommunicationFactory.CreateCommunicationDebug(CommunicationFactory.CreateCommunication("127.0.0.1", port, InternetConnectionType.TCP, master.StopEvent));
             master.Connect(new DatagramsCommunication(comm, new DatagramReceiverStream(comm), new DatagramSenderStream(comm), DatagramCreationPolicy.Stream));
             Assert.True(master.IsConnected);
