@@ -60,7 +60,7 @@ namespace Embedded.Tests.SmartGasTests
     public class TcpMeterWithData : MeterProcess
     {
         public static readonly int MeterPort = FreePort();
-        public TcpMeterWithData() : base($"--tcp {MeterPort} --data 3") { }
+        public TcpMeterWithData() : base($"--tcp {MeterPort} --data 45") { }
     }
 
     /// <summary>
@@ -287,7 +287,7 @@ namespace Embedded.Tests.SmartGasTests
     }
 
     /// <summary>
-    /// The same link to a meter whose alarms, events and archives hold three days of data.
+    /// The same link to a meter whose alarms, events and archives hold 45 days of data (one or two monthly records).
     /// </summary>
     public class MeterDataTests : MeterFixture, IClassFixture<TcpMeterWithData>
     {
@@ -315,6 +315,29 @@ namespace Embedded.Tests.SmartGasTests
             Assert.Equal(archive.Length + 1, System.Text.Encoding.UTF8.GetString(csv.ToArray()).Trim().Split('\n').Length);
             Assert.All(archive, a => Assert.NotNull(a.Volume));
             Assert.True(archive.Zip(archive.Skip(1), (a, b) => a.Volume <= b.Volume).All(x => x));
+        }
+
+        [Fact]
+        public void MonthlyArchive_ReadThroughTheReceiver()
+        {
+            // One record a month (latched on the 1st at 6:00), the same through the common archive
+            // object and through the separate columns.
+            var sg = Connect();
+            int months = Enumerable.Range(0, 46).Select(i => DateTime.Today.AddDays(-i)).Count(d => d.Day == 1 && d.AddHours(6) <= DateTime.Now);
+            SmartGas.Archive.ArchiveData[] Read(bool common)
+            {
+                var vm = new SmartGas.WinForms.Client.ArchiveVM(new SmartGas.Archive.SmartGasMonthlyArchiveReceiver(sg), new SmartGas.Archive.ReadDataConfiguration { isCommonObjUsed = common }, false)
+                { StartTime = DateTime.Now.AddDays(-50), StopTime = DateTime.Now };
+                vm.Get();
+                return vm.ArchiveData;
+            }
+            var archive = Read(true);
+            Assert.Equal(months, archive.Length);
+            Assert.Equal(archive.Select(a => a.Volume), Read(false).Select(a => a.Volume));
+            // Each record's daily growths add up to the rise of its volume since the record before
+            // (the meter's counter started at 0).
+            for (int i = 0; i < archive.Length; i++)
+                Assert.InRange(archive[i].VolumeIncreases.Sum(x => x.Value) - (archive[i].Volume.Value - (i == 0 ? 0 : archive[i - 1].Volume.Value)), -0.05, 0.05);
         }
 
         [Fact]
