@@ -94,6 +94,10 @@ namespace SmartGasMeter
                 sensor.Value = new AK09970N_HandleStructOutput(raw);
             }, null, 0, 50);
 
+            // The upgrade object checks its frames with the meter's flash (a validator is set only
+            // where the object is made, so it is put in place here).
+            typeof(ObjVal<byte[]>).GetProperty("Validation").SetValue(((CRS04ObjSet)set).CRS04TempGroup.FirmwareUpgrade2, new FirmwareFlash());
+
             var stop = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
             if (pty != null)

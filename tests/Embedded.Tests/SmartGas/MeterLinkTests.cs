@@ -269,6 +269,43 @@ namespace Embedded.Tests.SmartGasTests
         }
 
         [Fact]
+        public void FirmwareUpgrade_CorruptedImageRefused()
+        {
+            var sg = Connect();
+            var info = sg.ObjSet.InfoObjGroup;
+            Assert.NotNull(sg.SmartGasSender.GetResponse(info.FIRMWARE_VERSION.PreapareGetRequest(), info.HARDWARE_VERSION.PreapareGetRequest()));
+            var pages = new[] { Enumerable.Range(0, 300).Select(i => (byte)i).ToArray() };
+            byte[] data = FirmwareFile(new byte[] { 1, 2, 3, 4 }, pages);
+
+            // A file whose image no longer gives its CRC is refused before the meter is asked.
+            data[100] ^= 0x10;
+            var file = new SmartGas.FirmwareUpgrade.CRS04FirmwareFile();
+            using (var br = new BinaryReader(new MemoryStream(data)))
+                Assert.True(file.Init(br));
+            SmartGas.FirmwareUpgrade.CRS04UpgradeResult result = null;
+            var upgrade = new SmartGas.FirmwareUpgrade.CRS04UpgradeService { Device = sg, Firmware = file, MaxPageSize = 128, StopEvent = new ManualResetEvent(false) };
+            upgrade.UpgradeCompleted += (s, e) => result = e;
+            upgrade.StartUpgradeSync();
+            Assert.False(result.OK);
+            Assert.Equal("błąd crc pliku", result.Exception.Message);
+
+            // An image that reaches the meter damaged fails the meter's check of the confirmed CRC
+            // until the page is sent again whole.
+            var firmware = ((CRS04ObjSet)sg.ObjSet).CRS04TempGroup.FirmwareUpgrade2;
+            var mode = new SmartGas.FirmwareUpgrade.FirmwareDef(SmartGas.FirmwareUpgrade.FirmwareMode.Firmware, TimeSpan.FromSeconds(2), TimeSpan.Zero, TimeSpan.FromSeconds(2), TimeSpan.Zero);
+            var meter = new SmartGas.FirmwareUpgrade.CRS04SmartUpgradeV2(sg.SmartGasSender, firmware, mode, sg.StopEvent);
+            ushort crc = EvmeLix.GazModem.GazModemHelpers.CalculateCRC16(pages[0].Select(b => (byte)(b ^ 0xA1)).ToArray());
+            var damaged = (byte[])pages[0].Clone();
+            damaged[7] ^= 1;
+            Assert.True(meter.ClearFlashForNewFirmware());
+            Assert.True(meter.SendFirmwareData(0x8000, damaged));
+            Assert.False(meter.ExecuteFirmwareUpgrade(crc));
+            Assert.Equal(ObjErrorCode.OBJD_ERR_WRONG_VALUE, firmware.LastOperation);
+            Assert.True(meter.SendFirmwareData(0x8000, pages[0]));
+            Assert.True(meter.ExecuteFirmwareUpgrade(crc));
+        }
+
+        [Fact]
         public void ConformanceTests_RunAgainstTheMeter()
         {
             var sg = Connect();
