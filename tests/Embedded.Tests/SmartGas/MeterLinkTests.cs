@@ -60,7 +60,7 @@ namespace Embedded.Tests.SmartGasTests
     public class TcpMeterWithData : MeterProcess
     {
         public static readonly int MeterPort = FreePort();
-        public TcpMeterWithData() : base($"--tcp {MeterPort} --data 3") { }
+        public TcpMeterWithData() : base($"--tcp {MeterPort} --data 45") { }
     }
 
     /// <summary>
@@ -82,7 +82,7 @@ namespace Embedded.Tests.SmartGasTests
             this.port = port;
         }
 
-        protected SmartGasBase Connect(bool encrypted = true, byte level = 0, uint pass = 0, ICommunication comm = null)
+        protected SmartGasBase Connect(bool encrypted = true, byte level = 0, uint pass = 0, ICommunication comm = null, Action<SmartGasBase> prepare = null)
         {
             // The channel's reading BackgroundWorker would otherwise register with xunit's
             // synchronization context, which then waits for it before the test may end.
@@ -97,6 +97,7 @@ namespace Embedded.Tests.SmartGasTests
             master.PacketFact.AccessLevel = level;
             master.PacketFact.AccessPass = pass;
             master.TimeoutRetriesCfg.AckTimeout = TimeSpan.FromSeconds(5);
+            prepare?.Invoke(master);
             comm = comm ?? CommunicationFactory.CreateCommunicationDebug(CommunicationFactory.CreateCommunication("127.0.0.1", port, InternetConnectionType.TCP, master.StopEvent));
             master.Connect(new DatagramsCommunication(comm, new DatagramReceiverStream(comm), new DatagramSenderStream(comm), DatagramCreationPolicy.Stream));
             Assert.True(master.IsConnected);
@@ -268,6 +269,43 @@ namespace Embedded.Tests.SmartGasTests
         }
 
         [Fact]
+        public void FirmwareUpgrade_CorruptedImageRefused()
+        {
+            var sg = Connect();
+            var info = sg.ObjSet.InfoObjGroup;
+            Assert.NotNull(sg.SmartGasSender.GetResponse(info.FIRMWARE_VERSION.PreapareGetRequest(), info.HARDWARE_VERSION.PreapareGetRequest()));
+            var pages = new[] { Enumerable.Range(0, 300).Select(i => (byte)i).ToArray() };
+            byte[] data = FirmwareFile(new byte[] { 1, 2, 3, 4 }, pages);
+
+            // A file whose image no longer gives its CRC is refused before the meter is asked.
+            data[100] ^= 0x10;
+            var file = new SmartGas.FirmwareUpgrade.CRS04FirmwareFile();
+            using (var br = new BinaryReader(new MemoryStream(data)))
+                Assert.True(file.Init(br));
+            SmartGas.FirmwareUpgrade.CRS04UpgradeResult result = null;
+            var upgrade = new SmartGas.FirmwareUpgrade.CRS04UpgradeService { Device = sg, Firmware = file, MaxPageSize = 128, StopEvent = new ManualResetEvent(false) };
+            upgrade.UpgradeCompleted += (s, e) => result = e;
+            upgrade.StartUpgradeSync();
+            Assert.False(result.OK);
+            Assert.Equal("błąd crc pliku", result.Exception.Message);
+
+            // An image that reaches the meter damaged fails the meter's check of the confirmed CRC
+            // until the page is sent again whole.
+            var firmware = ((CRS04ObjSet)sg.ObjSet).CRS04TempGroup.FirmwareUpgrade2;
+            var mode = new SmartGas.FirmwareUpgrade.FirmwareDef(SmartGas.FirmwareUpgrade.FirmwareMode.Firmware, TimeSpan.FromSeconds(2), TimeSpan.Zero, TimeSpan.FromSeconds(2), TimeSpan.Zero);
+            var meter = new SmartGas.FirmwareUpgrade.CRS04SmartUpgradeV2(sg.SmartGasSender, firmware, mode, sg.StopEvent);
+            ushort crc = EvmeLix.GazModem.GazModemHelpers.CalculateCRC16(pages[0].Select(b => (byte)(b ^ 0xA1)).ToArray());
+            var damaged = (byte[])pages[0].Clone();
+            damaged[7] ^= 1;
+            Assert.True(meter.ClearFlashForNewFirmware());
+            Assert.True(meter.SendFirmwareData(0x8000, damaged));
+            Assert.False(meter.ExecuteFirmwareUpgrade(crc));
+            Assert.Equal(ObjErrorCode.OBJD_ERR_WRONG_VALUE, firmware.LastOperation);
+            Assert.True(meter.SendFirmwareData(0x8000, pages[0]));
+            Assert.True(meter.ExecuteFirmwareUpgrade(crc));
+        }
+
+        [Fact]
         public void ConformanceTests_RunAgainstTheMeter()
         {
             var sg = Connect();
@@ -286,7 +324,7 @@ namespace Embedded.Tests.SmartGasTests
     }
 
     /// <summary>
-    /// The same link to a meter whose alarms, events and archives hold three days of data.
+    /// The same link to a meter whose alarms, events and archives hold 45 days of data (one or two monthly records).
     /// </summary>
     public class MeterDataTests : MeterFixture, IClassFixture<TcpMeterWithData>
     {
@@ -314,6 +352,29 @@ namespace Embedded.Tests.SmartGasTests
             Assert.Equal(archive.Length + 1, System.Text.Encoding.UTF8.GetString(csv.ToArray()).Trim().Split('\n').Length);
             Assert.All(archive, a => Assert.NotNull(a.Volume));
             Assert.True(archive.Zip(archive.Skip(1), (a, b) => a.Volume <= b.Volume).All(x => x));
+        }
+
+        [Fact]
+        public void MonthlyArchive_ReadThroughTheReceiver()
+        {
+            // One record a month (latched on the 1st at 6:00), the same through the common archive
+            // object and through the separate columns.
+            var sg = Connect();
+            int months = Enumerable.Range(0, 46).Select(i => DateTime.Today.AddDays(-i)).Count(d => d.Day == 1 && d.AddHours(6) <= DateTime.Now);
+            SmartGas.Archive.ArchiveData[] Read(bool common)
+            {
+                var vm = new SmartGas.WinForms.Client.ArchiveVM(new SmartGas.Archive.SmartGasMonthlyArchiveReceiver(sg), new SmartGas.Archive.ReadDataConfiguration { isCommonObjUsed = common }, false)
+                { StartTime = DateTime.Now.AddDays(-50), StopTime = DateTime.Now };
+                vm.Get();
+                return vm.ArchiveData;
+            }
+            var archive = Read(true);
+            Assert.Equal(months, archive.Length);
+            Assert.Equal(archive.Select(a => a.Volume), Read(false).Select(a => a.Volume));
+            // Each record's daily growths add up to the rise of its volume since the record before
+            // (the meter's counter started at 0).
+            for (int i = 0; i < archive.Length; i++)
+                Assert.InRange(archive[i].VolumeIncreases.Sum(x => x.Value) - (archive[i].Volume.Value - (i == 0 ? 0 : archive[i - 1].Volume.Value)), -0.05, 0.05);
         }
 
         [Fact]
