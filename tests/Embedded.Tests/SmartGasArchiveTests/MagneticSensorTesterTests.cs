@@ -1,9 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
 using OxyPlot;
 using OxyPlot.Axes;
@@ -20,47 +17,19 @@ namespace Embedded.Tests.SmartGasArchiveTests
     /// </summary>
     public sealed class MagneticSensorTesterTests : IDisposable
     {
-        const string Key = "000102030405060708090A0B0C0D0E0F";
-        Process meter;
-        readonly MainForm form;
-
-        public MagneticSensorTesterTests()
-        {
-            var l = new TcpListener(System.Net.IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SmartGasMeter/bin/Release/net48/SmartGasMeter.exe"));
-            meter = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --tcp {port} --serial 77 --key {Key}") { UseShellExecute = false, RedirectStandardOutput = true });
-            meter.StandardOutput.ReadLine();
-            Assert.True(Wait(() => System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(e => e.Port == port)));
-            SynchronizationContext.SetSynchronizationContext(null);
-            form = new MainForm();
-            form.Show();
-            Find<RadioButton>(form, "rbTcp").Checked = true;
-            Find<TextBox>(form, "txtAddress").Text = "127.0.0.1:" + port;
-            Find<TextBox>(form, "txtSerialNbr").Text = "77";
-            Find<TextBox>(form, "txtKey").Text = Key;
-            Find<Button>(form, "btnConnect").PerformClick();
-            Assert.True(Wait(() => Find<TextBox>(form, "txtSerial").Text == "77"));
-        }
+        readonly MeterWindow window = new MeterWindow(77);
 
         public void Dispose()
         {
-            if (!form.IsDisposed)
-                form.Close();
-            form.Dispose();
-            if (!meter.HasExited)
-                meter.Kill();
-            meter.Dispose();
+            window.Dispose();
         }
 
         [Fact]
         public void Start_PlotsArrivingSamplesAndTheirExtremes_SetAxisFixesTheRange_StopEndsReading()
         {
-            var sg = (SmartGas.SmartGasBase)typeof(MainForm).GetField("sg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+            var sg = window.Sg;
             var tester = new SmartGas.WinForms.MainModules.MagneticSensorTesterUC();
-            form.Controls.Add(tester);
+            window.Form.Controls.Add(tester);
             tester.Init(sg);
             var chart = Find<PulseDataAnalyzer.ChartUC>(tester, "chartUC1");
             var model = (PlotModel)typeof(PulseDataAnalyzer.ChartUC).GetField("pm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(chart);

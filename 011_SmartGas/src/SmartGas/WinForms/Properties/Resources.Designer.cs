@@ -2244,5 +2244,158 @@ namespace SmartGas.WinForms.Properties {
                 return ResourceManager.GetString("ŚcieżkaPliku", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Przedpłaty.
+        /// </summary>
+        public static string Przedpłaty {
+            get {
+                return ResourceManager.GetString("Przedpłaty", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Identyfikator doładowania.
+        /// </summary>
+        public static string IdentyfikatorDoładowania {
+            get {
+                return ResourceManager.GetString("IdentyfikatorDoładowania", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Stan zaworu.
+        /// </summary>
+        public static string StanZaworu {
+            get {
+                return ResourceManager.GetString("StanZaworu", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Zużycia.
+        /// </summary>
+        public static string Zużycia {
+            get {
+                return ResourceManager.GetString("Zużycia", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Energia.
+        /// </summary>
+        public static string Energia {
+            get {
+                return ResourceManager.GetString("Energia", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Maksymalne zużycie chwilowe.
+        /// </summary>
+        public static string MaksymalneZużycieChwilowe {
+            get {
+                return ResourceManager.GetString("MaksymalneZużycieChwilowe", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Maksymalny zużycie godzinowe.
+        /// </summary>
+        public static string MaksymalnyZużycieGodzinowe {
+            get {
+                return ResourceManager.GetString("MaksymalnyZużycieGodzinowe", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Objętość gazu.
+        /// </summary>
+        public static string ObjętośćGazu {
+            get {
+                return ResourceManager.GetString("ObjętośćGazu", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Diagnostyka.
+        /// </summary>
+        public static string Diagnostyka {
+            get {
+                return ResourceManager.GetString("Diagnostyka", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Poziom baterii.
+        /// </summary>
+        public static string PoziomBaterii {
+            get {
+                return ResourceManager.GetString("PoziomBaterii", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Temepratura.
+        /// </summary>
+        public static string Temepratura {
+            get {
+                return ResourceManager.GetString("Temepratura", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to SMSy wyslane.
+        /// </summary>
+        public static string SMSyWyslane {
+            get {
+                return ResourceManager.GetString("SMSyWyslane", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to SMSy odebrane.
+        /// </summary>
+        public static string SMSyOdebrane {
+            get {
+                return ResourceManager.GetString("SMSyOdebrane", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Wartość Kaloryczna.
+        /// </summary>
+        public static string WartośćKaloryczna {
+            get {
+                return ResourceManager.GetString("WartośćKaloryczna", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Oszczędność wysyłania danych.
+        /// </summary>
+        public static string OszczędnośćWysyłaniaDanych {
+            get {
+                return ResourceManager.GetString("OszczędnośćWysyłaniaDanych", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Pobieraj dane z trwającego okresu.
+        /// </summary>
+        public static string PobierajDaneZTrwającegoOkresu {
+            get {
+                return ResourceManager.GetString("PobierajDaneZTrwającegoOkresu", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Pobierz dane z czasem lokalnym.
+        /// </summary>
+        public static string PobierzDaneZCzasemLokalnym {
+            get {
+                return ResourceManager.GetString("PobierzDaneZCzasemLokalnym", resourceCulture);
+            }
+        }
     }
 }

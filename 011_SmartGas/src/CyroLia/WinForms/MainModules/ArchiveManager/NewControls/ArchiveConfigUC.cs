@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 using CyroLia;
-using CyroLia.Archive;
+using SmartGas.Archive;
 using EvmeLix;
-using CyroLia.WinForms.MainModules.Archive.UserControls;
+using Properties = SmartGas.WinForms.Properties;
 using NLog;
 
 namespace CyroLia.WinForms.MainModules.ArchiveManager.NewControls
