@@ -9,8 +9,9 @@ namespace EvmeLix
     {
         public static byte[] GetStringToBytes(this string value)
         {
-            // Strict parse: throws on an odd length or on non-hex characters.
-            var soap = SoapHexBinary.Parse(value);
+            // Strict parse: throws on an odd length or on non-hex characters. White space between
+            // the digits is dropped first, as .NET's parser does and Mono's does not.
+            var soap = SoapHexBinary.Parse(string.Concat(value.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)));
             return soap.Value;
         }
 

@@ -31,6 +31,8 @@ namespace SmartGas.Objects
         /// Bit 8 marks an object as optional, and it can be combined with the other bits.
         /// </summary>
         [Description("wskazuje na nieobligatoryjność obsługi obiektu")]
-        o = 0x0100
+        o = 0x0100,
+        [Description("obiekty systemowe")]
+        system = 0x0200
     }
 }

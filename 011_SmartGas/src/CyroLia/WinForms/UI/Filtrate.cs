@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using CyroLia.Objects;
+using SmartGas.Objects;
 
 using EvmeLix;
-using EvmeLix.Serial;
 using System.Globalization;
 using CyroLia.WinForms.HelpersUC;
 
@@ -53,7 +52,7 @@ namespace CyroLia.WinForms.UI
             InitializeComponent();
             
             lblNUM.Text = "0";
-            this.txtSearch.Cue = Properties.Resources.WyszukajPoIDLubNazwie;
+            this.txtSearch.Cue = SmartGas.WinForms.Properties.Resources.WyszukajPoIDLubNazwie;
         }
 
         /// <summary>
@@ -61,7 +60,7 @@ namespace CyroLia.WinForms.UI
         /// </summary>
         /// <param name="objGroup"></param>
         /// <param name="sg"></param>
-        public void Initialize(Obj[] objGroup, CyroLiaBase sg)
+        public void Initialize(Obj[] objGroup, SmartGas.SmartGasBase sg)
         {
             allObjs = objGroup;
             // Until the first ShowOBJ, the filtered set is the whole input.

@@ -2244,5 +2244,14 @@ namespace SmartGas.WinForms.Properties {
                 return ResourceManager.GetString("ŚcieżkaPliku", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Wyszukaj po ID lub nazwie.
+        /// </summary>
+        public static string WyszukajPoIDLubNazwie {
+            get {
+                return ResourceManager.GetString("WyszukajPoIDLubNazwie", resourceCulture);
+            }
+        }
     }
 }

@@ -10,7 +10,6 @@ using SmartGas.Objects;
 using SmartGas.Helpers;
 using SmartGas.Common;
 using SmartGas.Schedules;
-using SmartGas.Calebrations;
 
 namespace SmartGas.WinForms.UI
 {

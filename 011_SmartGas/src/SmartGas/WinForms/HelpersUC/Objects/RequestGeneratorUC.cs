@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using SmartGas;
 using SmartGas.Common;
 using SmartGas.Objects;
-using SmartGas.Serializers;
 using SmartGas.WinForms.Helpers;
 using SmartGasMaster;
 
@@ -46,7 +45,7 @@ namespace SmartGas.WinForms.HelpersUC.Objects
             // Puts the send button into its disabled state before Init runs.
             textBox1_TextChanged(null, null);
 
-            SmartGas.WinForms.CommonControls.dtgvHelper.DoubleBuffered(dataGridView1, true);
+            CyroLia.WinForms.HelpersUC.Others.ExtensionMethods.DoubleBuffered(dataGridView1, true);
 
         }
 
@@ -134,7 +133,7 @@ namespace SmartGas.WinForms.HelpersUC.Objects
                 if (obj != null)
                 {
                     // Rows whose last operation ended in an error are drawn pink.
-                    if (obj.LastOperation != ObjErrorCode.None)
+                    if (obj.LastOperation != ObjErrorCode.OBJD_OK)
                     {
                         e.CellStyle.BackColor = Color.LightPink;
                     }
