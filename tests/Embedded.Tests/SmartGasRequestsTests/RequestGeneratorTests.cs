@@ -66,5 +66,48 @@ namespace Embedded.Tests.SmartGasRequestsTests
             queue.Text = "2F";
             Assert.False(Find<Button>(page, "btnSendAll").Enabled);
         }
+
+        [Fact]
+        public void TableObject_GetsRowsByIndex_WritesEditedRowAndReadsItBack()
+        {
+            var page = (RequestGeneratorUC)Open("Lista obiektów");
+            var tab = (ObjTabList)Sg.ObjSet.GetAllObj().First(o => o.Name == "SCHEDULE_TABLE_NEW");
+            var status = Find<FlowLayoutPanel>(page, "statusWithLink1");
+            Func<bool> run = () =>
+            {
+                status.Controls.Clear();
+                Find<Button>(page, "btnExecute").PerformClick();
+                return Wait(() => status.Controls.Count == 1 && Find<Button>(page, "btnExecute").Enabled) && status.Controls[0].Text.EndsWith("OBJD_OK");
+            };
+            Select(page, "SCHEDULE_TABLE_NEW", tab);
+
+            // GET rows 1..2 chosen with TBL_ACC_IDX.
+            Find<RadioButton>(page, "rbTBL_ACC_IDX").Checked = true;
+            Find<NumericUpDown>(page, "StartIdx").Value = 1;
+            Find<NumericUpDown>(page, "StopIdx").Value = 2;
+            Assert.True(run());
+            Assert.Equal(2, tab.ObjSaved.Count);
+            Assert.Equal(1, ((TBL_ACC_IDX)tab.Selections[0]).StartIdx);
+
+            // PUT row 1 with its first column changed, then GET it back.
+            Find<RadioButton>(page, "rbPut").Checked = true;
+            var put = Find<SmartGas.WinForms.UI.PutTabUC>(page, "putTabUC1");
+            Find<NumericUpDown>(put, "nmFrom").Value = 1;
+            Find<NumericUpDown>(put, "nmTo").Value = 1;
+            Find<Button>(put, "btnShow").PerformClick();
+            var dtg = Find<DataGridView>(put, "dtg");
+            Assert.Equal(1, dtg.Rows.Count);
+            dtg[0, 0].Value = "25";
+            Assert.True(run());
+            Assert.StartsWith("PUT 610", status.Controls[0].Text);
+
+            Find<RadioButton>(page, "rbGet").Checked = true;
+            Find<RadioButton>(page, "rbTBL_ACC_IDX").Checked = true;
+            Find<NumericUpDown>(page, "StartIdx").Value = 1;
+            Find<NumericUpDown>(page, "StopIdx").Value = 1;
+            tab.ObjSaved[0][0].ValueStr = "0";
+            Assert.True(run());
+            Assert.Equal("25", tab.ObjSaved[0][0].ValueStr);
+        }
     }
 }

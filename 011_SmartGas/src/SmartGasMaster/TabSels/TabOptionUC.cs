@@ -24,7 +24,7 @@ namespace SmartGasMaster
         protected TabOptionUC(TableOption option, params string[] propertyAndLabel)
         {
             Option = option;
-            table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoSize = true };
+            table = new TableLayoutPanel { Dock = DockStyle.Top, ColumnCount = 2, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
             table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             Controls.Add(table);
@@ -179,7 +179,7 @@ namespace SmartGasMaster
         public TabCols(TBL_COLS option) : base(option)
         {
             table.Controls.Add(lstCols);
-            lstCols.ItemCheck += (s, e) => BeginInvoke((MethodInvoker)Push);
+            lstCols.ItemCheck += (s, e) => { if (!filling) BeginInvoke((MethodInvoker)Push); };
         }
 
         public SmartGas.Objects.Obj[] ColumnsAvailable

@@ -44,7 +44,7 @@ namespace SmartGasMaster
             rbNone = new RadioButton { Text = "brak", AutoSize = true, Checked = true };
             rbNone.CheckedChanged += Radio_CheckedChanged;
             flow.Controls.Add(rbNone);
-            radios = wrappers.Select(w => new RadioButton { Text = w.Name, AutoSize = true, Tag = w }).ToArray();
+            radios = wrappers.Select(w => new RadioButton { Text = w.Name, Name = "rb" + w.Name, AutoSize = true, Tag = w }).ToArray();
             foreach (var rb in radios)
             {
                 rb.CheckedChanged += Radio_CheckedChanged;
