@@ -2253,5 +2253,23 @@ namespace SmartGas.WinForms.Properties {
                 return ResourceManager.GetString("WyszukajPoIDLubNazwie", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Zestaw obiektów.
+        /// </summary>
+        public static string ZestawObiektów {
+            get {
+                return ResourceManager.GetString("ZestawObiektów", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Moduł odczytu, zapisu do pliku i wysyłania zestawu obiektów.
+        /// </summary>
+        public static string ModułOdczytuIZapisuZestawuObiektów {
+            get {
+                return ResourceManager.GetString("ModułOdczytuIZapisuZestawuObiektów", resourceCulture);
+            }
+        }
     }
 }

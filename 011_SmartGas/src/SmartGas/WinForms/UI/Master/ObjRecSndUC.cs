@@ -8,6 +8,7 @@ using SmartGasSender;
 
 namespace SmartGas.WinForms.UI.Master
 {
+    [SmartGas.WinForms.Helpers.SmartGasMainModule(typeof(Properties.Resources), "Konfiguracja1", null, false, "ZestawObiektów", "ModułOdczytuIZapisuZestawuObiektów", 70, false, "", ImageKey = "ID_10")]
     public partial class ObjRecSndUC : UserControl
     {
         private SmartGasBase _sG;
@@ -42,6 +43,8 @@ namespace SmartGas.WinForms.UI.Master
         {
             _sG = sG;
             _sG.PropertyChanged += ChangedSG;
+            // The module opens on a connected device, so the buttons take the present state.
+            ChangedSG(_sG, new System.ComponentModel.PropertyChangedEventArgs("IsConnected"));
 
             GetAllObjects();
 
