@@ -2397,5 +2397,32 @@ namespace SmartGas.WinForms.Properties {
                 return ResourceManager.GetString("PobierzDaneZCzasemLokalnym", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Wyszukaj po ID lub nazwie.
+        /// </summary>
+        public static string WyszukajPoIDLubNazwie {
+            get {
+                return ResourceManager.GetString("WyszukajPoIDLubNazwie", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Zestaw obiektów.
+        /// </summary>
+        public static string ZestawObiektów {
+            get {
+                return ResourceManager.GetString("ZestawObiektów", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Moduł odczytu, zapisu do pliku i wysyłania zestawu obiektów.
+        /// </summary>
+        public static string ModułOdczytuIZapisuZestawuObiektów {
+            get {
+                return ResourceManager.GetString("ModułOdczytuIZapisuZestawuObiektów", resourceCulture);
+            }
+        }
     }
 }
