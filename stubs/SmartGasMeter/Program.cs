@@ -2,12 +2,15 @@
 // (SmartGasReceiver.SlaveDevice) on TCP 127.0.0.1 and/or on a serial line (a pty), speaking the
 // SmartGas stream datagrams, and/or by SMS through a GSM modem on a serial line (--sms: the
 // project's own WavecommModem and ModemDatagramReceiver/Sender; it answers the number that wrote).
-//   SmartGasMeter [--tcp PORT] [--pty PATH] [--sms PATH] [--data DAYS] [--serial N] [--key HEX32] [--pass LEVEL:PASSWORD]...
+//   SmartGasMeter [--tcp PORT] [--pty PATH] [--sms PATH] [--data DAYS] [--bts FILE] [--serial N] [--key HEX32] [--pass LEVEL:PASSWORD]...
 // --pass fills the meter's password table and turns its access control on; --data fills its alarms,
-// events and archives for the last DAYS days with the project's SlaveDataCreator.
+// events and archives for the last DAYS days with the project's SlaveDataCreator. --bts gives the GSM
+// cells around the meter (a table as stubs/BTSLocator/cells.csv): its operator scan (up to 4
+// operators of up to 5 cells) and, from the first row, the serving cell.
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -49,6 +52,7 @@ namespace SmartGasMeter
                     case "--pty": pty = value; break;
                     case "--sms": sms = value; break;
                     case "--serial": serial = uint.Parse(value); break;
+                    case "--bts": SetCells((CRS04ObjSet)set, value); break;
                     case "--key": slave.PrivateKey = value; break;
                     case "--pass":
                         string[] lp = value.Split(':');
@@ -100,6 +104,26 @@ namespace SmartGasMeter
             stop.WaitOne();
             slave.Device.Disconnect();
             return 0;
+        }
+
+        static void SetCells(CRS04ObjSet set, string table)
+        {
+            var rows = File.ReadAllLines(table).Where(l => l.Trim() != "" && !l.StartsWith("#")).Select(l => l.Split(';')).ToArray();
+            var ops = rows.GroupBy(r => r[0]).Take(4).Select(g =>
+            {
+                var op = new ScanOperator { OperatorNbr = uint.Parse(g.Key), OperatorName = g.First()[1], Status = (OperatorStatus)ushort.Parse(g.First()[2]) };
+                int n = 0;
+                foreach (var r in g.Take(op.BTSInfo.Length))
+                {
+                    var v = r.Skip(3).Take(5).Select(ushort.Parse).ToArray();
+                    op.BTSInfo[n] = new BTSInfo((ushort)(++n), v[0], v[1], v[2], v[3], v[4]);
+                }
+                return op;
+            }).ToArray();
+            set.CRS04TempGroup.ScanOperators.Value = ops;
+            set.ModemObjGroup.GSM_NETWORK_CODE.Value = rows[0][0];
+            set.ModemObjGroup.GSM_BTS_LAC.Value = uint.Parse(rows[0][3]);
+            set.ModemObjGroup.GSM_BTS_CELL_ID.Value = uint.Parse(rows[0][4]);
         }
 
         static void Serve(SlaveDevice slave, ICommunication comm, ManualResetEvent stop)

@@ -13,7 +13,7 @@ namespace Embedded.Tests.SmartGasMasterTests
     /// <summary>
     /// The SmartGasMaster window as the user runs it, against the meter stand-in stubs/SmartGasMeter.
     /// </summary>
-    public sealed class SmartGasMasterTests : IDisposable
+    public sealed partial class SmartGasMasterTests : IDisposable
     {
         const string Key = "000102030405060708090A0B0C0D0E0F";
         const uint Serial = 4321;
@@ -36,11 +36,11 @@ namespace Embedded.Tests.SmartGasMasterTests
         /// <summary>
         /// The meter serves one link at a time: TCP, or the serial line (it holds that one open).
         /// </summary>
-        void StartMeter(bool serialLine)
+        void StartMeter(bool serialLine, string options = "")
         {
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SmartGasMeter/bin/Release/net48/SmartGasMeter.exe"));
             string link = serialLine ? "--pty " + line.A : "--tcp " + port;
-            meter = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {link} --serial {Serial} --key {Key}")
+            meter = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {link} --serial {Serial} --key {Key} {options}")
             { UseShellExecute = false, RedirectStandardOutput = true });
             meter.StandardOutput.ReadLine();
             // The meter announces itself before its listener is up.
@@ -76,9 +76,9 @@ namespace Embedded.Tests.SmartGasMasterTests
             return true;
         }
 
-        void Connect(bool serialLine = false)
+        void Connect(bool serialLine = false, string meterOptions = "")
         {
-            StartMeter(serialLine);
+            StartMeter(serialLine, meterOptions);
             Find<RadioButton>(form, serialLine ? "rbSerial" : "rbTcp").Checked = true;
             Find<TextBox>(form, "txtPort").Text = line.B;
             Find<TextBox>(form, "txtAddress").Text = "127.0.0.1:" + port;

@@ -67,7 +67,7 @@ namespace SmartGas.WinForms
                 return new Tuple<string, double, double>[0];
             }
 
-            Helpers.BTSFindServie findServ = new SmartGas.Helpers.BTSFindServie();
+            SmartGas.Helpers.BTSFindServie findServ = new SmartGas.Helpers.BTSFindServie();
             for (int i = 0; i < gsmOperator.BTSInfo.Length; i++)
             {
                 if (gsmOperator.BTSInfo[i].lac != 0)//tylko dane ktore sluz√°

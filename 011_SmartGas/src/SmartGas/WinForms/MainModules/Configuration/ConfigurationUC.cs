@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using SmartGas.WinForms.Helpers;
+using SmartGas.WinForms.MainModules.Configuration.Counters;
 using SmartGas.WinForms.MainModules.Configuration.Modem;
 using SmartGas.WinForms.MainModules.Configuration.Security;
 using SmartGas.WinForms.MainModules.Configuration.Time;
@@ -10,8 +11,9 @@ using SmartGas.WinForms.Properties;
 namespace SmartGas.WinForms.MainModules.Configuration
 {
     /// <summary>
-    /// The configuration screens (modem, FTP and gas meter, security, time zone) on one page, with
-    /// reading the device's configuration and writing what was changed (ConfigurationVM).
+    /// The configuration screens (modem, FTP and gas meter, status, diagnostics, security, time zone)
+    /// on one page, with reading the device's configuration and writing what was changed
+    /// (ConfigurationVM). The status and diagnostics objects are read and written by their labels.
     /// </summary>
     [SmartGasMainModule(typeof(Resources), "Konfiguracja1", null, false, "Konfiguracja1", "ModułKonfiguracjiUrządzenia", 10, false, "", ImageKey = "ID_11")]
     public class ConfigurationUC : UserControl
@@ -39,10 +41,16 @@ namespace SmartGas.WinForms.MainModules.Configuration
             ftp.Init(sg);
             var security = new SecurityUC();
             security.Init(sg);
+            var status = new StatusUC();
+            status.Init(sg);
+            var diagnostics = new DiagnisticsUC();
+            diagnostics.Init(sg);
             var timeZone = new TimeZoneUC();
             timeZone.Init(sg.ObjSet.ClockObjGroup, sg);
             AddPage("Modem", modem);
             AddPage(Resources.AdresFTP, ftp);
+            AddPage(sg.ObjSet.StatusObjGroup.Name, status);
+            AddPage(sg.ObjSet.DiagnosticsObjGroup.Name, diagnostics);
             AddPage(Resources.Szyfrowanie, security);
             AddPage(Resources.StrefaCzasowa, timeZone);
         }

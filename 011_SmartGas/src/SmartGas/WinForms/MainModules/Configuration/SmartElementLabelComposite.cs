@@ -104,7 +104,8 @@ namespace SmartGas.WinForms.MainModules.Configuration
             toolTip.SetToolTip(this, sb.ToString());
             bool failed = objs.Any(o => o.LastOperation != ObjErrorCode.OBJD_OK);
             ForeColor = failed ? Color.Red : SystemColors.ControlText;
-            bool changed = objs.Any(o => o.HasChanged);
+            // A value being typed that does not encode yet (half a hex byte) differs from the read one.
+            bool changed = objs.Any(o => { try { return o.HasChanged; } catch (Exception) { return true; } });
             if (Font.Bold != changed)
                 Font = new Font(Font, changed ? FontStyle.Bold : FontStyle.Regular);
         }
