@@ -273,14 +273,14 @@ namespace Embedded.Tests.CTS04ConfigTests
             try
             {
                 Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.Owner, "2222"));
-                var cfg = Form1.CreateConfiguration("16");
+                var detector = new DeviceDetector(new ManualResetEvent(false), null);
                 var done = new ManualResetEvent(false);
                 Exception error = null;
-                cfg.Detector1.Completed += (s, e) => { error = e.Exception; done.Set(); };
-                cfg.Detector1.Detect(AppConstants.DeviceNotification.ActiveDevice, meter.Address, 0);
+                detector.Completed += (s, e) => { error = e.Exception; done.Set(); };
+                detector.Detect(AppConstants.DeviceNotification.ActiveDevice, meter.Address, 0);
                 Assert.True(done.WaitOne(10000));
                 Assert.Null(error);
-                var dev = cfg.Detector1.Device;
+                var dev = detector.Device;
                 Assert.Equal("EMU-GM2", dev.DeviceType);
                 Assert.Equal(new[] { "Vb", "T", "P", "Nazwa", "Alarm" }, dev.DPDefinition.Select(d => d.Name));
                 Assert.Equal(-2, dev.DPDefinition[1].Exp);
@@ -288,9 +288,8 @@ namespace Embedded.Tests.CTS04ConfigTests
                 Assert.Equal(new[] { "Vb", "T" }, dev.DCHWGM3Oefinition.Select(d => d.Name));
 
                 // The profile's "Wybór" list for current data shows the meter's parameters; a tick sets the range
-                var model = (ConfigurationCTS04Modelv16)cfg.Model;
-                var item = model.Profile1.GazModem.CurrentDataGM2.CurrentDataDefinition;
-                var uc = new CTS04Config.NewConfiguration.ConfigControls.DataDefinitionBaseUC2(item, 1, () => cfg.Detector1.Device.DPDefinition, cfg.Detector1);
+                var item = new ConfigurationCTS04Modelv16().Profile1.GazModem.CurrentDataGM2.CurrentDataDefinition;
+                var uc = new CTS04Config.NewConfiguration.ConfigControls.DataDefinitionBaseUC2(item, 1, () => detector.Device.DPDefinition, detector);
                 var rows = (System.Collections.Generic.IEnumerable<EvmeLix.SerialPort.Gm.DataDefinition.DIdx>)Find<DataGridView>(uc).DataSource;
                 Assert.Equal(5, rows.Count());
                 rows.Single(r => r.Name == "T").IsChecked = true;
