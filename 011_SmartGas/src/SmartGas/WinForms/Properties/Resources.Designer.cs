@@ -1037,6 +1037,24 @@ namespace SmartGas.WinForms.Properties {
                 return ResourceManager.GetString("ModułTestowaniaCzujnikaMagnetycznego", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Moduł testów zgodności urządzenia z protokołem SMART-GAS.
+        /// </summary>
+        public static string ModułTestówZgodnościZProtokołem {
+            get {
+                return ResourceManager.GetString("ModułTestówZgodnościZProtokołem", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Testy protokołu.
+        /// </summary>
+        public static string TestyProtokołu {
+            get {
+                return ResourceManager.GetString("TestyProtokołu", resourceCulture);
+            }
+        }
 
         /// <summary>
         ///   Looks up a localized string similar to Moduł wysyłania poleceń z określonym interwałem czasowym.

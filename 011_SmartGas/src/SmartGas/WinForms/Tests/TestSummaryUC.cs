@@ -1,4 +1,3 @@
-using SmartGas.WinForms.Controls;
 using SmartGas.WinForms.HelpersUC.Base;
 using EvmeLix.WinForms.WinApi;
 using System;
@@ -138,12 +137,12 @@ namespace SmartGas.WinForms.Tests
                         // The bundle builds its entries with the same generators and arguments as
                         // the single-format branches, so changes to those branches belong here
                         // too.
-                        gen = new Raports.CompleteZipTestRaport(
+                        gen = new Raports.CompleteZipTestRaport(new[] {
                             new Tuple<string, Raports.IRaportGenerator>("Raport.docx", new Raports.DocTestRaport(Properties.Resources.ZNAK_C)),
                             new Tuple<string, Raports.IRaportGenerator>("Logs.txt", new Raports.LogTestRaport()),
                             new Tuple<string, Raports.IRaportGenerator>("LogsT.txt", new Raports.TransmissionTestRaport(TimeSpan.FromMilliseconds(700))),
                             new Tuple<string, Raports.IRaportGenerator>("AllData.sgt", new Raports.RawDataRaportSGT())
-                            );
+                            });
                     }
                     else if (s.FilterIndex == 5)
                     {
