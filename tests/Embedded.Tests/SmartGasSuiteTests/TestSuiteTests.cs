@@ -49,6 +49,9 @@ namespace Embedded.Tests.SmartGasSuiteTests
             Assert.Equal(TestResultCode.Failed, tests.Single(t => t.Id == 18).Result);
             Assert.Equal(tests.Count(t => t.Result == TestResultCode.Success), group.GroupTestResultsCount().Item1);
             Assert.Equal(tests.Count(t => t.Result == TestResultCode.Failed), group.GroupTestResultsCount().Item2);
+            // The connection's settings are put back after the run and the session goes on.
+            var serial = sg.SmartGasSender.GetResponse(sg.ObjSet.InfoObjGroup.SERIAL_NBR.PreapareGetRequest());
+            Assert.Equal(SmartGas.Objects.ObjErrorCode.OBJD_OK, serial.Single().LastOperation);
         }
 
         [Fact]

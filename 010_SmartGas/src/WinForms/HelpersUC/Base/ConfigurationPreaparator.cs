@@ -4,7 +4,7 @@ namespace SmartGas.WinForms.HelpersUC.Base
 {
     /// <summary>
     /// Reads the connection's layer settings into a TestConfiguration and applies one back;
-    /// members left null are not changed.
+    /// members left null are not changed. The IV is a running counter and is not taken back.
     /// </summary>
     public static class ConfigurationPreaparator
     {
@@ -24,7 +24,7 @@ namespace SmartGas.WinForms.HelpersUC.Base
                 PacketsCfg = new PacketLayerConfiguration
                 {
                     ALevel = pkt.AccessLevel, APass = pkt.AccessPass, AutoincrementIV = pkt.AutoincrementIV,
-                    AutoincrementSESID = pkt.AutoincrementSesid, IV = pkt.IV, PKey = pkt.PrivateKey,
+                    AutoincrementSESID = pkt.AutoincrementSesid, PKey = pkt.PrivateKey,
                     UseTimeUTCasIV = pkt.UseTimeUTCasIV, FakeCRC = pkt.FakeCRC16, FakeMAC = pkt.FakeMAC,
                     RoutingAddress = pkt.RoutingIPAddress, RoutingOn = pkt.RoutingON, RoutingPort = pkt.RoutingPort,
                     Serial = pkt.Serial, SESID = pkt.Sesid, EncryptionOn = pkt.EncryptionON, SerialOn = pkt.SerialON,
