@@ -17,9 +17,9 @@ namespace Embedded.Tests.SmartGasSuiteTests
     /// The conformance suite (SmartGas.Tests) run against the meter stand-in as the "Testy
     /// protokołu" module runs it, and its reports.
     /// </summary>
-    public class TestSuiteTests : Embedded.Tests.SmartGasTests.MeterFixture
+    public class TestSuiteTests : Embedded.Tests.SmartGasTests.MeterFixture, IClassFixture<Embedded.Tests.SmartGasTests.TcpMeter>
     {
-        public TestSuiteTests() : base("") { }
+        public TestSuiteTests(Embedded.Tests.SmartGasTests.TcpMeter meter) : base(Embedded.Tests.SmartGasTests.TcpMeter.MeterPort) { }
 
         TestGroup RunGroup(SmartGasBase sg, string name)
         {
