@@ -90,12 +90,13 @@ namespace Embedded.Tests.EvmeLixUI
             File.Delete(txtLog);
         }
 
-        [Fact(Skip = "Fails in the full run on a fresh clone (order-dependent; passes alone); to be found")]
+        [Fact]
         public void Logs_ListsNLogEventsFiltersByLevelAndClears()
         {
             var target = new RenbeRa.Logger.LimitedMemoryTarget { Name = "logsTest", Limit = 3 };
             var cfg = NLog.LogManager.Configuration ?? new NLog.Config.LoggingConfiguration();
-            cfg.AddRuleForAllLevels(target);
+            // Only this test's logger: a background thread of another test may still be logging.
+            cfg.AddRuleForAllLevels(target, "LogsTest");
             NLog.LogManager.Configuration = cfg;
             try
             {

@@ -128,7 +128,7 @@ namespace Embedded.Tests.SmartGasMasterTests
             Assert.True(Wait(() => form.IsDisposed));
         }
     
-        [Fact(Skip = "Fails in the full run now and then (passes alone); to be found")]
+        [Fact]
         public void CyclicSender_SendsTheRequestEveryIntervalAndCountsUntilStopped()
         {
             Connect();
@@ -143,8 +143,8 @@ namespace Embedded.Tests.SmartGasMasterTests
             Find<Button>(cyclic, "btnStartCyclic").PerformClick();
             Assert.True(Wait(() => int.Parse(Find<Label>(cyclic, "lblCount").Text) >= 3));
             Find<Button>(cyclic, "btnStopCycklic").PerformClick();
-            // Stopped, the count stays.
-            Wait(() => false, 500);
+            // Stopped (a request in flight is still answered and counted), Start comes back and the count stays.
+            Assert.True(Wait(() => Find<Button>(cyclic, "btnStartCyclic").Visible));
             var count = Find<Label>(cyclic, "lblCount").Text;
             Wait(() => false, 500);
             Assert.Equal(count, Find<Label>(cyclic, "lblCount").Text);
