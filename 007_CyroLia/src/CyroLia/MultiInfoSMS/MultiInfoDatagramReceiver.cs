@@ -84,17 +84,15 @@ namespace CyroLia.MultiInfoSMS
                                 logger.Error(e.Message);
                             }
                         }
-                        // Stop is seen only between reads, up to one read timeout (10000 by
-                        // default) late.
-                        if (stopEv.WaitOne(1))
-                            break;
                     }
                     catch (Exception e)
                     {
-                        // A failed read is logged and retried at once, and it skips the stop check
-                        // for that pass.
+                        // A failed read is logged and retried.
                         logger.Error(e.Message);
                     }
+                    // Stop is seen between reads, up to one read timeout (10000 by default) late.
+                    if (stopEv.WaitOne(1))
+                        break;
                 }
 
             });

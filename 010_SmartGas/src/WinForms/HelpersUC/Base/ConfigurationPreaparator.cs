@@ -6,7 +6,7 @@ namespace SmartGas.WinForms.HelpersUC.Base
 {
     /// <summary>
     /// Reads a connection's datagram, packet and object layer settings into a TestConfiguration and
-    /// applies one back; a setting left null is not changed.
+    /// applies one back; a setting left null is not changed. The IV is a running counter and is not taken back.
     /// </summary>
     public static class ConfigurationPreaparator
     {
@@ -27,7 +27,7 @@ namespace SmartGas.WinForms.HelpersUC.Base
                 PacketsCfg = new PacketLayerConfiguration
                 {
                     ALevel = pf.AccessLevel, APass = pf.AccessPass, AccessLevelON = pf.AccessLevelON,
-                    AutoincrementIV = pf.AutoincrementIV, AutoincrementSESID = pf.AutoincrementSesid, IV = pf.IV,
+                    AutoincrementIV = pf.AutoincrementIV, AutoincrementSESID = pf.AutoincrementSesid,
                     PKey = pf.PrivateKey, UseTimeUTCasIV = pf.UseTimeUTCasIV,
                     FakeCRC = pf.FakeCRC16, FakeCRC16ON = pf.FakeCRC16ON, FakeMAC = pf.FakeMAC, FakeMACON = pf.FakeMACON,
                     RetriesAck = (byte)sg.AckSettings.AckRetries, TimeoutAck = (int)sg.AckSettings.AckTimeout.TotalMilliseconds,
