@@ -1,4 +1,4 @@
-namespace CyroLia.WinForms.UI
+namespace SmartGas.WinForms.UI
 {
     partial class Filtrate
     {
@@ -98,8 +98,8 @@ namespace CyroLia.WinForms.UI
 
         #endregion
         private EvmeLix.UI.CueTextBox txtSearch;
-        private HelpersUC.ObjRequirementUC objRequirementUC1;
-        private HelpersUC.GroupObjectList groupObjectList1;
+        private CyroLia.WinForms.HelpersUC.ObjRequirementUC objRequirementUC1;
+        private CyroLia.WinForms.HelpersUC.GroupObjectList groupObjectList1;
         private System.Windows.Forms.Label lblNUM;
     }
 }

@@ -9,7 +9,7 @@ using EvmeLix;
 using System.Globalization;
 using CyroLia.WinForms.HelpersUC;
 
-namespace CyroLia.WinForms.UI
+namespace SmartGas.WinForms.UI
 {
     public partial class Filtrate : UserControl, INotifyPropertyChanged
     {
@@ -52,7 +52,7 @@ namespace CyroLia.WinForms.UI
             InitializeComponent();
             
             lblNUM.Text = "0";
-            this.txtSearch.Cue = SmartGas.WinForms.Properties.Resources.WyszukajPoIDLubNazwie;
+            this.txtSearch.Cue = Properties.Resources.WyszukajPoIDLubNazwie;
         }
 
         /// <summary>
@@ -110,9 +110,9 @@ namespace CyroLia.WinForms.UI
         private void HandleUserControlCheckBoxClicked(object sender, EventArgs data)
         {
             // Drawing is suspended so the control repaints once after the list is rebuilt.
-            Helpers.SuspendDrawing(this);
+            this.SuspendDrawing();
             ShowOBJ();
-            Helpers.ResumeDrawing(this);
+            this.ResumeDrawing();
         }
 
 

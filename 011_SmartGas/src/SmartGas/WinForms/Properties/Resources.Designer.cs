@@ -2271,5 +2271,14 @@ namespace SmartGas.WinForms.Properties {
                 return ResourceManager.GetString("ModułOdczytuIZapisuZestawuObiektów", resourceCulture);
             }
         }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Moduł odczytu i ustawiania poziomów dostępu do obiektów.
+        /// </summary>
+        public static string ModułTablicUprawnień {
+            get {
+                return ResourceManager.GetString("ModułTablicUprawnień", resourceCulture);
+            }
+        }
     }
 }

@@ -1,4 +1,3 @@
-using SmartGas.WinForms.CommonControls;
 
 namespace SmartGas.WinForms.UI
 {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using SmartGas.WinForms.Properties;
 using EvmeLix.WinForms;
 using SmartGas.Layers.Objects.StdList.Helpers;
-using SmartGas.WinForms.CommonControls;
 using NLog;
 using SmartGas.Objects;
 
@@ -113,7 +112,7 @@ namespace SmartGas.WinForms.UI
             colWr.ReadOnly = false;
 
             //usprawnienie renderowania DGV
-            dtgvHelper.DoubleBuffered(dataGridView1, true);
+            CyroLia.WinForms.HelpersUC.Others.ExtensionMethods.DoubleBuffered(dataGridView1, true);
             // In virtual mode the grid holds no values: each row index is an index into objList,
             // read through CellValueNeeded and written through CellValuePushed.
             dataGridView1.VirtualMode = true;

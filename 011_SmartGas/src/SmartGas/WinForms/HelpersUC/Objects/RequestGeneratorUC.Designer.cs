@@ -31,7 +31,7 @@ namespace SmartGas.WinForms.HelpersUC.Objects
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.requestCreatorUC1 = new SmartGasMaster.RequestCreatorUC();
             this.statusWithLink1 = new SmartGas.WinForms.HelpersUC.Others.StatusWithLink();
-            this.filtrate1 = new global::CyroLia.WinForms.UI.Filtrate();
+            this.filtrate1 = new SmartGas.WinForms.UI.Filtrate();
             this.textBox1 = new System.Windows.Forms.TextBox();
             this.btnSendAll = new System.Windows.Forms.Button();
             this.btnClearTasks = new System.Windows.Forms.Button();
@@ -222,7 +222,7 @@ namespace SmartGas.WinForms.HelpersUC.Objects
 
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem wykonajToolStripMenuItem;
-        private global::CyroLia.WinForms.UI.Filtrate filtrate1;
+        private UI.Filtrate filtrate1;
         private HelpersUC.Others.StatusWithLink statusWithLink1;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private System.Windows.Forms.ImageList imageList1;

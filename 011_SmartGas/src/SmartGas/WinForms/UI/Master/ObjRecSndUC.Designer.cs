@@ -24,7 +24,7 @@ namespace SmartGas.WinForms.UI.Master
             this.checkBox1 = new System.Windows.Forms.CheckBox();
             this.btnRead = new System.Windows.Forms.Button();
             this.btnSave = new System.Windows.Forms.Button();
-            this.filtrate1 = new global::CyroLia.WinForms.UI.Filtrate();
+            this.filtrate1 = new SmartGas.WinForms.UI.Filtrate();
             this.prepereObjectTablePresentation1 = new SmartGas.WinForms.UI.ObjectTablePresentation();
             ((System.ComponentModel.ISupportInitialize)(this.nrudResponse)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nrudTimeout)).BeginInit();
@@ -172,7 +172,7 @@ namespace SmartGas.WinForms.UI.Master
         private System.Windows.Forms.Button btnReceive;
         private SmartGas.WinForms.UI.ObjectTablePresentation prepereObjectTablePresentation1;
         private System.Windows.Forms.CheckBox checkBox1;
-        private global::CyroLia.WinForms.UI.Filtrate filtrate1;
+        private SmartGas.WinForms.UI.Filtrate filtrate1;
         private System.Windows.Forms.Button btnRead;
         private System.Windows.Forms.Button btnSave;
     }
