@@ -13,9 +13,9 @@ namespace SmartGas
     public class MasterSmartGasStandardOBJs : IMaster
     {
         readonly ObjectLayer responses;
-        readonly StdObjSet objSet;
+        readonly IStdObjList objSet;
 
-        public MasterSmartGasStandardOBJs(ObjectLayer respLayer, StdObjSet set)
+        public MasterSmartGasStandardOBJs(ObjectLayer respLayer, IStdObjList set)
         {
             responses = respLayer;
             objSet = set;
@@ -74,7 +74,7 @@ namespace SmartGas
     {
         readonly bool copyObjects;
 
-        public MasterSmartGas(ObjectLayer layer, StdObjSet set, bool isSlave, bool copyObjects)
+        public MasterSmartGas(ObjectLayer layer, IStdObjList set, bool isSlave, bool copyObjects)
             : base(layer, set)
         {
             IsSlave = isSlave;

@@ -1,6 +1,5 @@
 using SmartGas.Objects;
 using SmartGas.Schedules;
-using SmartGas.WinForms.CommonControls;
 using SmartGas.WinForms.MainModules.ArchiveManager.Client;
 using SmartGas.WinForms.UI.Schedules;
 using System;
@@ -42,7 +41,7 @@ namespace SmartGas.WinForms.UI
 
             dtg.RowHeaderMouseDoubleClick += Dtg_RowHeaderMouseDoubleClick;
             dtg.CellValueNeeded += Dtg_CellValueNeeded;
-            dtgvHelper.DoubleBuffered(dtg, true);
+            CyroLia.WinForms.HelpersUC.Others.ExtensionMethods.DoubleBuffered(dtg, true);
             dtg.MultiSelect = false;
 
             dtg.AddExportCSVToContextMenu();

@@ -316,8 +316,8 @@ namespace SmartGas.WinForms.UI
 
                     // A master is created only for packets whose direction is REQUEST. For those,
                     // isRequest is false and the label reads RESPONSE.
-                    ObjectLayer objrequest = (new ObjectLayerCreator(obj.ControlByte.DIR == PacketDir.REQUEST)).Create(null);
-                    if (obj.ControlByte.DIR == PacketDir.REQUEST)
+                    ObjectLayer objrequest = (new ObjectLayerCreator(obj.ControlByte.DIR == PacketDir.FromDevice)).Create(null);
+                    if (obj.ControlByte.DIR == PacketDir.FromDevice)
                     {
                         this.master = new MasterSmartGas(objrequest, stdObjSet, isSlave, true);
                     }

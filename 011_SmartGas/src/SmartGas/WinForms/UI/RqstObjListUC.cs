@@ -192,7 +192,7 @@ namespace SmartGas.WinForms.UI
             isSlave = isSlaveDev;
             // Drawing stays suspended until the end of the method. An exception in between skips
             // ResumeDrawing.
-            Helpers.SuspendDrawing(this);
+            this.SuspendDrawing();
             txtRawBytes.Text = "";
             txtDesc.Text = "";
             txtRqstDesc.Text = "";
@@ -220,10 +220,10 @@ namespace SmartGas.WinForms.UI
 
             if (objs != null)
             {
-                var objF = new ObjectLayerCreator(dir == PacketDir.REQ);
+                var objF = new ObjectLayerCreator(dir == PacketDir.FromDevice);
                 ObjectLayer ol = objF.Create(null);
 
-                if (dir == PacketDir.REQ)
+                if (dir == PacketDir.FromDevice)
                 {
                     master = new MasterSmartGas(ol, stdObjSet, isSlave, true);
                 }
@@ -234,7 +234,7 @@ namespace SmartGas.WinForms.UI
 
                 ShowView(objs);
             }
-            Helpers.ResumeDrawing(this);
+            this.ResumeDrawing();
         }
 
         /// <summary>
@@ -805,7 +805,7 @@ namespace SmartGas.WinForms.UI
                     // Failures from the dialog, the save or opening Explorer are logged and shown
                     // to the user instead of escaping the click handler.
                     logger.Error(ex.Message);
-                    Helpers.ShowExceptionMessage(this, ex);
+                    this.ShowExceptionMessage(ex);
                 }
             }
         }

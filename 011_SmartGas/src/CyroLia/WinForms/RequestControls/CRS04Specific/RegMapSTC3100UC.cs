@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using CyroLia.Objects;
+using SmartGas.Objects;
 using EvmeLix;
 
 namespace CyroLia.WinForms.RequestControls.CRS04Specific
