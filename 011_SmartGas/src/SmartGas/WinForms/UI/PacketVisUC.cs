@@ -468,7 +468,7 @@ namespace SmartGas.WinForms.UI
                     {
                         // An Id missing from the catalogue is wrapped in ObjTst so it can still be
                         // listed and viewed.
-                        itemOt = new ObjTst(item);
+                        itemOt = new ObjTst(item, null);
                     }
                     else if (item is IObjDataBase)
                     {
