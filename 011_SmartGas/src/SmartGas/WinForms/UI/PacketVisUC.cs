@@ -221,7 +221,8 @@ namespace SmartGas.WinForms.UI
             // The row count and cache are cleared before lastObj is replaced. Otherwise the list
             // could ask for rows from the new array while reusing items cached from the previous
             // packet.
-            this.listView1.Items.Clear();
+            // A virtual list holds no items of its own (Mono refuses to clear one); its size is reset below.
+            if (!this.listView1.VirtualMode) this.listView1.Items.Clear();
             this.listView1.VirtualListSize = 0;
             this.myCache = null;
             this.firstItem = 0;
@@ -289,7 +290,8 @@ namespace SmartGas.WinForms.UI
             this.txtRqstDesc.Text = "";
 
 
-            this.listView1.Items.Clear();
+            // A virtual list holds no items of its own (Mono refuses to clear one); its size is reset below.
+            if (!this.listView1.VirtualMode) this.listView1.Items.Clear();
             this.listView1.VirtualListSize = 0;
             this.myCache = null;
             this.firstItem = 0;

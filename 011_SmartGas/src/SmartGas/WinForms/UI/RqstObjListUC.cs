@@ -198,7 +198,8 @@ namespace SmartGas.WinForms.UI
             txtRqstDesc.Text = "";
             // The list size and cache are dropped before lastObj is replaced, so no row request
             // reads indexes of the old array.
-            listView1.Items.Clear();
+            // A virtual list holds no items of its own (Mono refuses to clear one); its size is reset below.
+            if (!listView1.VirtualMode) listView1.Items.Clear();
             listView1.VirtualListSize = 0;
             myCache = null;
             firstItem = 0;
