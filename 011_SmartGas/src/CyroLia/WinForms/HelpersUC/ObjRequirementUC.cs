@@ -23,7 +23,7 @@ namespace CyroLia.WinForms.HelpersUC
             {
                 if (req == ObjRequirement.none)
                     continue;
-                var chk = new CheckBox { Text = req.ToString(), Tag = req, AutoSize = true, Margin = new Padding(1) };
+                var chk = new CheckBox { Text = req.ToString(), Name = req.ToString(), Tag = req, AutoSize = true, Margin = new Padding(1) };
                 var desc = (DescriptionAttribute)typeof(ObjRequirement).GetField(req.ToString()).GetCustomAttributes(typeof(DescriptionAttribute), false).FirstOrDefault();
                 if (desc != null)
                     toolTip1.SetToolTip(chk, desc.Description);
