@@ -192,13 +192,14 @@ namespace SmartGas.WinForms.UI
             isSlave = isSlaveDev;
             // Drawing stays suspended until the end of the method. An exception in between skips
             // ResumeDrawing.
-            Helpers.SuspendDrawing(this);
+            this.SuspendDrawing();
             txtRawBytes.Text = "";
             txtDesc.Text = "";
             txtRqstDesc.Text = "";
             // The list size and cache are dropped before lastObj is replaced, so no row request
             // reads indexes of the old array.
-            listView1.Items.Clear();
+            // A virtual list holds no items of its own (Mono refuses to clear one); its size is reset below.
+            if (!listView1.VirtualMode) listView1.Items.Clear();
             listView1.VirtualListSize = 0;
             myCache = null;
             firstItem = 0;
@@ -220,10 +221,10 @@ namespace SmartGas.WinForms.UI
 
             if (objs != null)
             {
-                var objF = new ObjectLayerCreator(dir == PacketDir.REQ);
+                var objF = new ObjectLayerCreator(dir == PacketDir.FromDevice);
                 ObjectLayer ol = objF.Create(null);
 
-                if (dir == PacketDir.REQ)
+                if (dir == PacketDir.FromDevice)
                 {
                     master = new MasterSmartGas(ol, stdObjSet, isSlave, true);
                 }
@@ -234,7 +235,7 @@ namespace SmartGas.WinForms.UI
 
                 ShowView(objs);
             }
-            Helpers.ResumeDrawing(this);
+            this.ResumeDrawing();
         }
 
         /// <summary>
@@ -805,7 +806,7 @@ namespace SmartGas.WinForms.UI
                     // Failures from the dialog, the save or opening Explorer are logged and shown
                     // to the user instead of escaping the click handler.
                     logger.Error(ex.Message);
-                    Helpers.ShowExceptionMessage(this, ex);
+                    this.ShowExceptionMessage(ex);
                 }
             }
         }
