@@ -264,7 +264,6 @@ namespace Embedded.Tests.CTS04ConfigTests
         [Fact]
         public void Detect_MeterBehindTheTransparentChannel_FillsTheDefinitionsFromItsTables()
         {
-            AppConstants.Invoker = null;                            // a Form1 of an earlier test may be gone
             var meter = new GazModemEmulator.Emulator();
             meter.DP[2].Extra |= 0x80;                              // P is recorded daily
             meter.Start();
