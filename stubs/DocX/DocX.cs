@@ -15,7 +15,8 @@ namespace Novacode
 {
     public enum Orientation { Portrait, Landscape }
     public enum Alignment { left, center, right, both }
-    public enum TableDesign { TableGrid }
+    public enum TableDesign { TableGrid, ColorfulGridAccent1, ColorfulGridAccent2 }
+    public enum AutoFit { Contents, Window, ColumnWidth, Fixed }
 
     public class PageLayout { public Orientation Orientation { get; set; } }
 
@@ -139,6 +140,11 @@ namespace Novacode
         internal readonly byte[] Data;
         internal Image(byte[] data) { Data = data; }
         public Picture CreatePicture(int height, int width) => new Picture(Data, height, width);
+        public Picture CreatePicture()
+        {
+            using (var bmp = new System.Drawing.Bitmap(new MemoryStream(Data)))
+                return new Picture(Data, bmp.Height, bmp.Width);
+        }
     }
 
     public class Picture
@@ -198,6 +204,8 @@ namespace Novacode
             return new Paragraph(part, copy);
         }
 
+        public Paragraph AppendPicture(Picture pic) => InsertPicture(pic, int.MaxValue);
+
         public Paragraph InsertPicture(Picture pic, int index = 0)
         {
             ImagePart img = part is HeaderPart h ? h.AddImagePart(ImagePartType.Png) : part is FooterPart f ? f.AddImagePart(ImagePartType.Png) : ((MainDocumentPart)part).AddImagePart(ImagePartType.Png);
@@ -256,6 +264,9 @@ namespace Novacode
         internal readonly W.Table Element;
         public List<Row> Rows { get; } = new List<Row>();
         public TableDesign Design { get; set; }
+        W.TableProperties Props => Element.GetFirstChild<W.TableProperties>();
+        public AutoFit AutoFit { set { Props.TableLayout = new W.TableLayout { Type = value == AutoFit.Fixed ? W.TableLayoutValues.Fixed : W.TableLayoutValues.Autofit }; } }
+        public Alignment Alignment { set { Props.TableJustification = new W.TableJustification { Val = value == Alignment.center ? W.TableRowAlignmentValues.Center : value == Alignment.right ? W.TableRowAlignmentValues.Right : W.TableRowAlignmentValues.Left }; } }
 
         internal Table(OpenXmlPart part, int rows, int cols)
         {

@@ -118,6 +118,24 @@ namespace Embedded.Tests.SmartGasArchiveTests
             Assert.Equal(table.Columns.Cast<DataColumn>().Select(c => c.ColumnName), full[0].Split(';'));
             Assert.Equal(string.Join(";", table.Rows[0].ItemArray), full[1]);
             Assert.StartsWith(full[1].Split(';')[0] + ";", simple[1]);
+
+            // The Word report: the readings and diagnostics tables, a row a record, and the chart.
+            string doc = Path.GetTempFileName();
+            try
+            {
+                archive.ExportDoc(doc);
+                using (var word = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(doc, false))
+                {
+                    var tables = word.MainDocumentPart.Document.Body.Elements<DocumentFormat.OpenXml.Wordprocessing.Table>().ToArray();
+                    Assert.True(tables.Length >= 2);
+                    Assert.All(tables.Take(2), t => Assert.Equal(table.Rows.Count + 1, t.Elements<DocumentFormat.OpenXml.Wordprocessing.TableRow>().Count()));
+                    Assert.NotEmpty(word.MainDocumentPart.ImageParts);
+                }
+            }
+            finally
+            {
+                File.Delete(doc);
+            }
         }
 
         [Fact]

@@ -1,10 +1,7 @@
-using EvmeLix.Common;
 using Newtonsoft.Json;
 using SmartGas.Archive;
 using SmartGas.Helpers;
 using SmartGas.Objects;
-using SmartGas.WinForms.UserControls;
-using SmartGasControllerCode;
 using Novacode;
 using System;
 using System.CodeDom.Compiler;

@@ -37,6 +37,7 @@ namespace SmartGas.WinForms.Client
             this.btnConfig = new System.Windows.Forms.Button();
             this.btnCsvFull = new System.Windows.Forms.Button();
             this.btnCsvSimple = new System.Windows.Forms.Button();
+            this.btnDoc = new System.Windows.Forms.Button();
             this.lblInfo = new System.Windows.Forms.Label();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
@@ -60,6 +61,7 @@ namespace SmartGas.WinForms.Client
             this.flpTop.Controls.Add(this.btnConfig);
             this.flpTop.Controls.Add(this.btnCsvFull);
             this.flpTop.Controls.Add(this.btnCsvSimple);
+            this.flpTop.Controls.Add(this.btnDoc);
             this.flpTop.Controls.Add(this.lblInfo);
             this.flpTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.flpTop.Location = new System.Drawing.Point(0, 0);
@@ -137,12 +139,22 @@ namespace SmartGas.WinForms.Client
             this.btnCsvSimple.UseVisualStyleBackColor = true;
             this.btnCsvSimple.Click += new System.EventHandler(this.btnCsv_Click);
             // 
+            // btnDoc
+            // 
+            this.btnDoc.AutoSize = true;
+            this.btnDoc.Enabled = false;
+            this.btnDoc.Name = "btnDoc";
+            this.btnDoc.TabIndex = 8;
+            this.btnDoc.Text = "Raport (docx)";
+            this.btnDoc.UseVisualStyleBackColor = true;
+            this.btnDoc.Click += new System.EventHandler(this.btnDoc_Click);
+            // 
             // lblInfo
             // 
             this.lblInfo.Anchor = System.Windows.Forms.AnchorStyles.Left;
             this.lblInfo.AutoSize = true;
             this.lblInfo.Name = "lblInfo";
-            this.lblInfo.TabIndex = 8;
+            this.lblInfo.TabIndex = 9;
             // 
             // splitContainer1
             // 
@@ -209,6 +221,7 @@ namespace SmartGas.WinForms.Client
         private System.Windows.Forms.Button btnConfig;
         private System.Windows.Forms.Button btnCsvFull;
         private System.Windows.Forms.Button btnCsvSimple;
+        private System.Windows.Forms.Button btnDoc;
         private System.Windows.Forms.Label lblInfo;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.DataGridView dataGridView1;

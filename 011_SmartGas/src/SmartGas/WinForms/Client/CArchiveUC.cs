@@ -9,6 +9,7 @@ using SmartGas.Archive;
 using SmartGas.WinForms.Export;
 using SmartGas.WinForms.Extensions;
 using SmartGas.WinForms.Properties;
+using SmartGas.Tests.Raports;
 
 namespace SmartGas.WinForms.Client
 {
@@ -43,7 +44,7 @@ namespace SmartGas.WinForms.Client
         {
             vm.StartTime = dtpFrom.Value;
             vm.StopTime = dtpTo.Value;
-            btnGet.Enabled = btnConfig.Enabled = btnCsvFull.Enabled = btnCsvSimple.Enabled = false;
+            btnGet.Enabled = btnConfig.Enabled = btnCsvFull.Enabled = btnCsvSimple.Enabled = btnDoc.Enabled = false;
             lblInfo.Text = Resources.Trwa + "...";
             ThreadPool.QueueUserWorkItem(w =>
             {
@@ -66,7 +67,7 @@ namespace SmartGas.WinForms.Client
                             dataGridView1.DataSource = table;
                         lblInfo.Text = info;
                         btnGet.Enabled = btnConfig.Enabled = true;
-                        btnCsvFull.Enabled = btnCsvSimple.Enabled = vm.ArchiveData != null;
+                        btnCsvFull.Enabled = btnCsvSimple.Enabled = btnDoc.Enabled = vm.ArchiveData != null;
                     }));
             });
         }
@@ -90,13 +91,33 @@ namespace SmartGas.WinForms.Client
             }
         }
 
+        private string fileName(string extension)
+        {
+            return string.Format("{0}_{1}_{2:yyyyMMdd}.{3}", sg.ObjSet.InfoObjGroup.SERIAL_NBR.Value, vm.IsDaily ? "dobowe" : "miesieczne", DateTime.Now, extension);
+        }
+
         private void btnCsv_Click(object sender, EventArgs e)
         {
             var mode = sender == btnCsvFull ? ArchivesRaportMode.Full : ArchivesRaportMode.Simple;
-            string name = string.Format("{0}_{1}_{2:yyyyMMdd}.csv", sg.ObjSet.InfoObjGroup.SERIAL_NBR.Value, vm.IsDaily ? "dobowe" : "miesieczne", DateTime.Now);
-            string path = ArchiveExport.AskPath(this, Resources.PlikiCSV + "|*.csv", name);
+            string path = ArchiveExport.AskPath(this, Resources.PlikiCSV + "|*.csv", fileName("csv"));
             if (path != null)
                 ExportCsv(mode, path);
+        }
+
+        private void btnDoc_Click(object sender, EventArgs e)
+        {
+            string path = ArchiveExport.AskPath(this, "Word (*.docx)|*.docx", fileName("docx"));
+            if (path != null)
+                ExportDoc(path);
+        }
+
+        /// <summary>
+        /// The records read and the chart as shown, as a Word report with the company's sign.
+        /// </summary>
+        public void ExportDoc(string path)
+        {
+            using (var chart = growthArchiveUC1.GetImage())
+                ArchiveExport.Save(path, fs => new DocArchiveRaport(Resources.ZNAK_C, chart).Generate(vm.ArchiveData, fs));
         }
 
         /// <summary>

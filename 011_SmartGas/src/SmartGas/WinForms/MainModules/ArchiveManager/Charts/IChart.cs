@@ -12,5 +12,7 @@ namespace SmartGas.WinForms.MainModules.ArchiveManager.Charts
         void Init(Panel container);
 
         void SetupChart(ArchiveData[] archiveData, bool isDailyDataArchive, bool modifyLegendContainer);
+
+        System.Drawing.Image GetImage();
     }
 }

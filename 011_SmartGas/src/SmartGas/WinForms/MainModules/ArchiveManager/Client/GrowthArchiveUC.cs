@@ -25,6 +25,11 @@ namespace SmartGas.WinForms.MainModules.ArchiveManager.Client
             chart.SetupChart(data, isDailyDataArchive, modifyLegendContainer);
         }
 
+        public System.Drawing.Image GetImage()
+        {
+            return chart.GetImage();
+        }
+
         private void InitializeComponent()
         {
             this.chartCtrlUC1 = new SmartGas.WinForms.HelpersUC.Base.ChartCtrlUC();
