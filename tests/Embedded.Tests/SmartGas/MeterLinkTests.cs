@@ -393,5 +393,23 @@ namespace Embedded.Tests.SmartGasTests
             Assert.Equal(7, again.Schedules[0].Hour);
             Assert.Equal(30, again.Schedules[0].Minute);
         }
+
+        [Fact]
+        public void Schedule2023_OnlyTheChangedFieldsWrittenAndReadBack()
+        {
+            var sg = Connect();
+            var vm = new SmartGas.WinForms.MainModules.Schedules2023VM(sg) { From = 0, To = 3 };
+            Assert.NotNull(vm.Get());
+            Assert.Equal(4, vm.Schedules.Length);
+            vm.Schedules[1].Hour = 9;
+            vm.Schedules[1].Minute = 45;
+            Assert.All(vm.Send(), a => Assert.Equal(ObjErrorCode.OBJD_OK, a.LastOperation));
+            Assert.Throws<SmartGas.WinForms.MainModules.ExceptionNoDataToSend>(() => vm.Send());
+
+            var again = new SmartGas.WinForms.MainModules.Schedules2023VM(sg) { From = 1, To = 1 };
+            again.Get();
+            Assert.Equal(9, again.Schedules[0].Hour);
+            Assert.Equal(45, again.Schedules[0].Minute);
+        }
     }
 }
