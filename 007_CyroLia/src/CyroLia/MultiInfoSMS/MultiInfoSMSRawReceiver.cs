@@ -53,7 +53,8 @@ namespace CyroLia.MultiInfoSMS
                 stopEv.Reset();
                 ThreadPool.QueueUserWorkItem(w =>
                 {
-                    while (true)
+                    // Checked before every read, so a stop is seen after a failed read too (gateway gone).
+                    while (!stopEv.WaitOne(0))
                     {
                         try
                         {
