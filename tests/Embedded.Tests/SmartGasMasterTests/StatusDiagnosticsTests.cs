@@ -143,6 +143,8 @@ namespace Embedded.Tests.SmartGasMasterTests
             var p = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(Stubs, "BTSLocator", "bts_locator.py")}\" 8791 \"{Cells}\"")
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             p.StandardOutput.ReadLine();
+            // Its request log is read away (left in the pipe, it slows the stand-in down).
+            p.BeginErrorReadLine();
             return p;
         }
     }
