@@ -21,7 +21,7 @@ namespace SmartGasMaster
             this.cmbBaud = new System.Windows.Forms.ComboBox();
             this.rbTcp = new System.Windows.Forms.RadioButton();
             this.txtAddress = new System.Windows.Forms.TextBox();
-            this.lblBluetooth = new System.Windows.Forms.Label();
+            this.rbBluetooth = new System.Windows.Forms.RadioButton();
             this.txtBluetooth = new System.Windows.Forms.TextBox();
             this.lblSerialNbr = new System.Windows.Forms.Label();
             this.txtSerialNbr = new System.Windows.Forms.TextBox();
@@ -80,13 +80,14 @@ namespace SmartGasMaster
             this.txtAddress.TabIndex = 5;
             this.txtAddress.Text = "127.0.0.1:4059";
             // 
-            // lblBluetooth
+            // rbBluetooth
             // 
-            this.lblBluetooth.Location = new System.Drawing.Point(12, 102);
-            this.lblBluetooth.Name = "lblBluetooth";
-            this.lblBluetooth.Size = new System.Drawing.Size(150, 23);
-            this.lblBluetooth.TabIndex = 6;
-            this.lblBluetooth.Text = "Adres Bluetooth";
+            this.rbBluetooth.AutoSize = true;
+            this.rbBluetooth.Location = new System.Drawing.Point(12, 102);
+            this.rbBluetooth.Name = "rbBluetooth";
+            this.rbBluetooth.Size = new System.Drawing.Size(150, 23);
+            this.rbBluetooth.TabIndex = 6;
+            this.rbBluetooth.Text = "Bluetooth (adres)";
             // 
             // txtBluetooth
             // 
@@ -155,7 +156,7 @@ namespace SmartGasMaster
             this.Controls.Add(this.cmbBaud);
             this.Controls.Add(this.rbTcp);
             this.Controls.Add(this.txtAddress);
-            this.Controls.Add(this.lblBluetooth);
+            this.Controls.Add(this.rbBluetooth);
             this.Controls.Add(this.txtBluetooth);
             this.Controls.Add(this.lblSerialNbr);
             this.Controls.Add(this.txtSerialNbr);
@@ -177,7 +178,7 @@ namespace SmartGasMaster
         private System.Windows.Forms.ComboBox cmbBaud;
         private System.Windows.Forms.RadioButton rbTcp;
         private System.Windows.Forms.TextBox txtAddress;
-        private System.Windows.Forms.Label lblBluetooth;
+        private System.Windows.Forms.RadioButton rbBluetooth;
         private System.Windows.Forms.TextBox txtBluetooth;
         private System.Windows.Forms.Label lblSerialNbr;
         private System.Windows.Forms.TextBox txtSerialNbr;

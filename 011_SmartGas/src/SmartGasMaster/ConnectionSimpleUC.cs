@@ -14,7 +14,7 @@ using SmartGas.WinForms.Properties;
 namespace SmartGasMaster
 {
     /// <summary>
-    /// The first page: connects sg to the meter over a serial port or TCP and reads the meter's
+    /// The first page: connects sg to the meter over a serial port, TCP or Bluetooth (SPP) and reads the meter's
     /// name plate; the connection counts only when the meter answers.
     /// </summary>
     [SmartGasMainModule(typeof(SmartGas.WinForms.Properties.Resources), null, null, false, "Połączenie", "ModułNawiązywaniaPołączeniaZUrządzeniem", 0, false, "", ImageKey = "ID_8")]
@@ -81,6 +81,8 @@ namespace SmartGasMaster
                 var parts = txtAddress.Text.Split(':');
                 return CommunicationFactory.CreateCommunication(parts[0], int.Parse(parts[1]), InternetConnectionType.TCP, sg.StopEvent);
             }
+            if (rbBluetooth.Checked)
+                return new EvmeLix.BluetoothSP.BluetoothSP(BluetoothAddress.Trim(), null, sg.StopEvent);
             return CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = COMPort, Baud = BaudRate }, sg.StopEvent);
         }
 

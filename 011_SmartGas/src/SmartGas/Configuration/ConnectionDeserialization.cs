@@ -225,9 +225,8 @@ namespace SmartGas.Configuration
             foreach (string Actual in input)
             {
                 // Unlike the other sections, spaces and "\r\n" are not separators here. That keeps
-                // names with spaces intact, but leading whitespace stays on newString[0] if the
-                // text was indented. In that case no key matches and the defaults remain.
-                var newString = Actual.Split(new string[] { ":", ",", "\"" }, StringSplitOptions.RemoveEmptyEntries);
+                // names with spaces intact; the indentation before the key is trimmed.
+                var newString = Actual.Trim().Split(new string[] { ":", ",", "\"" }, StringSplitOptions.RemoveEmptyEntries);
                 if (newString.Length >= 2)
                 {
                     if (newString[0].Equals("PortName"))
