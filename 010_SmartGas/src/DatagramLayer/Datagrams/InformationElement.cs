@@ -22,6 +22,8 @@ namespace SmartGas.DatagramLayer.Datagrams
         }
 
         protected abstract byte[] Content { get; }
+        /// <summary>The element's content (IE_L bytes).</summary>
+        public byte[] IE_D { get { return Content; } }
         protected abstract bool InitContent(byte[] content);
 
         public virtual bool InitBinary(Stream inData)

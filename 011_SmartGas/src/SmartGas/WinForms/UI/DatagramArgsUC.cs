@@ -1,5 +1,4 @@
 using SmartGas.DatagramLayer.Datagrams;
-using SmartGas.DatagramLayer.Datagrams.Types.Standing;
 using SmartGas.WinForms.Properties;
 using System;
 using System.Collections.Generic;
@@ -40,7 +39,7 @@ namespace SmartGas.WinForms.UI
             {
                 // Outgoing rows are greyed and incoming ones white, so a reused cell style never
                 // keeps the other colour.
-                if ((src[e.RowIndex]).Direction == Dir.OUT)
+                if ((src[e.RowIndex]).Direction == Dir.Sent)
                 {
                     e.CellStyle.BackColor = Color.LightGray;
                 }
@@ -129,7 +128,7 @@ namespace SmartGas.WinForms.UI
                 if (e.ColumnIndex == 0)
                 {
                     // Column order here must match GetColumns: direction, time, ACK, DTG, details.
-                    e.Value = (ca.Direction == Dir.IN) ? "|->" : "|<-";
+                    e.Value = (ca.Direction == Dir.Received) ? "|->" : "|<-";
                 }
                 else if (e.ColumnIndex == 1)
                 {
