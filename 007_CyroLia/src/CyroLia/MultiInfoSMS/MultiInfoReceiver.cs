@@ -76,10 +76,6 @@ namespace CyroLia.MultiInfoSMS
                             // the gateway store.
                             multinfoService.ConfirmSms(login, pass, sMS.Id, deleteSMS);
                         }
-                        // Stop is seen only after a read returns, so the loop can run for up to
-                        // one read timeout after Stop.
-                        if (stopEv.WaitOne(1))
-                            break;
                     }
                     catch (System.Runtime.Remoting.RemotingException re)
                     {
@@ -90,6 +86,10 @@ namespace CyroLia.MultiInfoSMS
                         // Any failure is logged and polling goes on with the next read.
                         logger.Error(e.Message);
                     }
+                    // Stop is seen after each read, returned or failed, so the loop can run for
+                    // up to one read timeout after Stop.
+                    if (stopEv.WaitOne(1))
+                        break;
                 }
             });
         }

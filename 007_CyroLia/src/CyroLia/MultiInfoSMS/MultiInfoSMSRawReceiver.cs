@@ -67,13 +67,13 @@ namespace CyroLia.MultiInfoSMS
                                 OnSMSReceived(sMS);
                                 multinfoService.ConfirmSms(login, pass, sMS.Id, deleteSms);
                             }
-                            if (stopEv.WaitOne(1))
-                                break;
                         }
                         catch (Exception e)
                         {
                             logger.Error(e.Message);
                         }
+                        if (stopEv.WaitOne(1))
+                            break;
                     }
                 });
             }

@@ -1055,6 +1055,24 @@ namespace SmartGas.WinForms.Properties {
                 return ResourceManager.GetString("ModułTestowaniaCzujnikaMagnetycznego", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Moduł testów zgodności urządzenia z protokołem SMART-GAS.
+        /// </summary>
+        public static string ModułTestówZgodnościZProtokołem {
+            get {
+                return ResourceManager.GetString("ModułTestówZgodnościZProtokołem", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Testy protokołu.
+        /// </summary>
+        public static string TestyProtokołu {
+            get {
+                return ResourceManager.GetString("TestyProtokołu", resourceCulture);
+            }
+        }
 
         /// <summary>
         ///   Looks up a localized string similar to Moduł wysyłania poleceń z określonym interwałem czasowym.
@@ -2422,6 +2440,15 @@ namespace SmartGas.WinForms.Properties {
         public static string ModułOdczytuIZapisuZestawuObiektów {
             get {
                 return ResourceManager.GetString("ModułOdczytuIZapisuZestawuObiektów", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to Moduł odczytu i ustawiania poziomów dostępu do obiektów.
+        /// </summary>
+        public static string ModułTablicUprawnień {
+            get {
+                return ResourceManager.GetString("ModułTablicUprawnień", resourceCulture);
             }
         }
     }
