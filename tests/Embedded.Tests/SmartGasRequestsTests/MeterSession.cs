@@ -1,10 +1,7 @@
 using System;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
+using Embedded.Tests.SmartGasArchiveTests;
 using SmartGasMaster;
 using Xunit;
 using static Embedded.Tests.SmartGasMasterTests.SmartGasMasterTests;
@@ -16,35 +13,11 @@ namespace Embedded.Tests.SmartGasRequestsTests
     /// </summary>
     public abstract class MeterSession : IDisposable
     {
-        protected const string Key = "000102030405060708090A0B0C0D0E0F";
-        readonly Process meter;
-        protected readonly MainForm form;
+        readonly MeterWindow window = new MeterWindow(55);
 
-        protected MeterSession()
-        {
-            var l = new TcpListener(System.Net.IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/SmartGasMeter/bin/Release/net48/SmartGasMeter.exe"));
-            meter = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" --tcp {port} --serial 55 --key {Key}") { UseShellExecute = false, RedirectStandardOutput = true });
-            meter.StandardOutput.ReadLine();
-            Assert.True(Wait(() => System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(e => e.Port == port)));
-            SynchronizationContext.SetSynchronizationContext(null);
-            form = new MainForm();
-            form.Show();
-            Find<RadioButton>(form, "rbTcp").Checked = true;
-            Find<TextBox>(form, "txtAddress").Text = "127.0.0.1:" + port;
-            Find<TextBox>(form, "txtSerialNbr").Text = "55";
-            Find<TextBox>(form, "txtKey").Text = Key;
-            Find<Button>(form, "btnConnect").PerformClick();
-            Assert.True(Wait(() => Find<TextBox>(form, "txtSerial").Text == "55"));
-        }
+        protected MainForm form { get { return window.Form; } }
 
-        protected SmartGas.SmartGasBase Sg
-        {
-            get { return (SmartGas.SmartGasBase)typeof(MainForm).GetField("sg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form); }
-        }
+        protected SmartGas.SmartGasBase Sg { get { return window.Sg; } }
 
         /// <summary>
         /// Opens a module from the tree as the user does.
@@ -60,12 +33,7 @@ namespace Embedded.Tests.SmartGasRequestsTests
 
         public void Dispose()
         {
-            if (!form.IsDisposed)
-                form.Close();
-            form.Dispose();
-            if (!meter.HasExited)
-                meter.Kill();
-            meter.Dispose();
+            window.Dispose();
         }
     }
 }
