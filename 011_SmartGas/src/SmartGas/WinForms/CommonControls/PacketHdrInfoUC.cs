@@ -60,8 +60,8 @@ namespace SmartGas.WinForms.CommonControls
                 BackColor = Color.White;
                 lblID.Text = (packet as IPacket).SESID.ToString();
                 // Any SESO other than Reject is shown as the central system.
-                lblSESO.Text = (packet as IPacket).SESO == SESO.Reject ? Properties.Resources.Rejestrator : Properties.Resources.SystemCentralny;
-                lblSESO.BackColor = (packet as IPacket).SESO == SESO.Reject ? Color.Yellow : Color.LightSteelBlue;
+                lblSESO.Text = (packet as IPacket).SESO == SESO.DeviceOrEvent ? Properties.Resources.Rejestrator : Properties.Resources.SystemCentralny;
+                lblSESO.BackColor = (packet as IPacket).SESO == SESO.DeviceOrEvent ? Color.Yellow : Color.LightSteelBlue;
             }
             else
             {
@@ -76,8 +76,8 @@ namespace SmartGas.WinForms.CommonControls
             lblACLVL.Text = packet.ControlByte.ACC ? Properties.Resources.Aktywna : Properties.Resources.Nieaktywna;
             lblACLVL.BackColor = packet.ControlByte.ACC ? Color.Lime : Color.LightGray;
             // Any DIR other than ToReject is shown as coming from the recorder.
-            lblDIR.Text = packet.ControlByte.DIR == PacketDir.ToReject ? Properties.Resources.DoRejestratora : Properties.Resources.ZRejestratora;
-            lblDIR.BackColor = packet.ControlByte.DIR == PacketDir.ToReject ? Color.Orange : Color.Aqua;
+            lblDIR.Text = packet.ControlByte.DIR == PacketDir.ToDevice ? Properties.Resources.DoRejestratora : Properties.Resources.ZRejestratora;
+            lblDIR.BackColor = packet.ControlByte.DIR == PacketDir.ToDevice ? Color.Orange : Color.Aqua;
             lblEnc.Text = packet.ControlByte.ENC ? Properties.Resources.Włączone : Properties.Resources.Wyłączone;
             lblEnc.BackColor = packet.ControlByte.ENC ? Color.Lime : Color.LightGray;
             lblRAD.Text = packet.ControlByte.RAD ? Properties.Resources.Ustawiony : Properties.Resources.Brak;
