@@ -58,6 +58,19 @@ namespace Embedded.Tests.SmartGasMasterTests
             line.Dispose();
         }
 
+        /// <summary>
+        /// Posts to the form's thread, as the program's WindowsFormsSynchronizationContext does. Under
+        /// Mono that context posts to the thread of the first control it saw, in a test run the
+        /// thread of an earlier test, which pumps no messages any more: a worker's completion
+        /// would never arrive.
+        /// </summary>
+        sealed class FormContext : SynchronizationContext
+        {
+            readonly Control control;
+            public FormContext(Control control) { this.control = control; }
+            public override void Post(SendOrPostCallback d, object state) { control.BeginInvoke(d, new[] { state }); }
+        }
+
         internal static T Find<T>(Control root, string name) where T : Control
         {
             return root.Controls.Find(name, true).OfType<T>().First();
@@ -140,6 +153,7 @@ namespace Embedded.Tests.SmartGasMasterTests
             Find<NumericUpDown>(cyclic, "nmCyclic").Value = 50;
             Find<CheckBox>(cyclic, "chckWait4Ans").Checked = true;
             int before = sg.Packets.Count;
+            SynchronizationContext.SetSynchronizationContext(new FormContext(form));
             Find<Button>(cyclic, "btnStartCyclic").PerformClick();
             Assert.True(Wait(() => int.Parse(Find<Label>(cyclic, "lblCount").Text) >= 3));
             Find<Button>(cyclic, "btnStopCycklic").PerformClick();

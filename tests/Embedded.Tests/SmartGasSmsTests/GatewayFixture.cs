@@ -61,7 +61,7 @@ namespace Embedded.Tests.SmartGasSmsTests
 
         /// <summary>
         /// Stops a polling receiver while the stand-in still answers: its loop sees the stop only
-        /// after a read that returns, and retries a failed read at once.
+        /// after the read in progress ends.
         /// </summary>
         public static void Stop(CyroLia.MultiInfoSMS.ISMSReceiverDevice rx)
         {
