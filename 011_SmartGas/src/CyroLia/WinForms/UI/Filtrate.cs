@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using CyroLia.Objects;
+using SmartGas.Objects;
 
 using EvmeLix;
-using EvmeLix.Serial;
 using System.Globalization;
 using CyroLia.WinForms.HelpersUC;
 
-namespace CyroLia.WinForms.UI
+namespace SmartGas.WinForms.UI
 {
     public partial class Filtrate : UserControl, INotifyPropertyChanged
     {
@@ -61,7 +60,7 @@ namespace CyroLia.WinForms.UI
         /// </summary>
         /// <param name="objGroup"></param>
         /// <param name="sg"></param>
-        public void Initialize(Obj[] objGroup, CyroLiaBase sg)
+        public void Initialize(Obj[] objGroup, SmartGas.SmartGasBase sg)
         {
             allObjs = objGroup;
             // Until the first ShowOBJ, the filtered set is the whole input.
@@ -111,9 +110,9 @@ namespace CyroLia.WinForms.UI
         private void HandleUserControlCheckBoxClicked(object sender, EventArgs data)
         {
             // Drawing is suspended so the control repaints once after the list is rebuilt.
-            Helpers.SuspendDrawing(this);
+            this.SuspendDrawing();
             ShowOBJ();
-            Helpers.ResumeDrawing(this);
+            this.ResumeDrawing();
         }
 
 

@@ -221,7 +221,8 @@ namespace SmartGas.WinForms.UI
             // The row count and cache are cleared before lastObj is replaced. Otherwise the list
             // could ask for rows from the new array while reusing items cached from the previous
             // packet.
-            this.listView1.Items.Clear();
+            // A virtual list holds no items of its own (Mono refuses to clear one); its size is reset below.
+            if (!this.listView1.VirtualMode) this.listView1.Items.Clear();
             this.listView1.VirtualListSize = 0;
             this.myCache = null;
             this.firstItem = 0;
@@ -289,7 +290,8 @@ namespace SmartGas.WinForms.UI
             this.txtRqstDesc.Text = "";
 
 
-            this.listView1.Items.Clear();
+            // A virtual list holds no items of its own (Mono refuses to clear one); its size is reset below.
+            if (!this.listView1.VirtualMode) this.listView1.Items.Clear();
             this.listView1.VirtualListSize = 0;
             this.myCache = null;
             this.firstItem = 0;
@@ -316,8 +318,8 @@ namespace SmartGas.WinForms.UI
 
                     // A master is created only for packets whose direction is REQUEST. For those,
                     // isRequest is false and the label reads RESPONSE.
-                    ObjectLayer objrequest = (new ObjectLayerCreator(obj.ControlByte.DIR == PacketDir.REQUEST)).Create(null);
-                    if (obj.ControlByte.DIR == PacketDir.REQUEST)
+                    ObjectLayer objrequest = (new ObjectLayerCreator(obj.ControlByte.DIR == PacketDir.FromDevice)).Create(null);
+                    if (obj.ControlByte.DIR == PacketDir.FromDevice)
                     {
                         this.master = new MasterSmartGas(objrequest, stdObjSet, isSlave, true);
                     }
@@ -468,7 +470,7 @@ namespace SmartGas.WinForms.UI
                     {
                         // An Id missing from the catalogue is wrapped in ObjTst so it can still be
                         // listed and viewed.
-                        itemOt = new ObjTst(item);
+                        itemOt = new ObjTst(item, null);
                     }
                     else if (item is IObjDataBase)
                     {
