@@ -68,8 +68,8 @@ namespace EvmeLix
         {
             try
             {
-                this.Device = null;
                 stopDebug.Set();
+                this.Device = null;
                 activeConnectionInfo.PropertyChanged -= LastDeviceInfo_PropertyChanged;
                 Device = null;
             }
