@@ -42,10 +42,11 @@ namespace Embedded.Tests.SmartGasMasterTests
         /// </summary>
         void OnDialog(Action open, Action<Form> handle)
         {
+            var before = Application.OpenForms.Cast<Form>().ToList();   // a window an earlier test left open is not it
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
-                var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !before.Contains(f));
                 if (dlg == null)
                     return;
                 timer.Stop();
