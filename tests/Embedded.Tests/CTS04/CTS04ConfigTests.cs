@@ -99,12 +99,13 @@ namespace Embedded.Tests.CTS04Tests
         static string ClickAndReadBox(Button button)
         {
             string caption = null;
+            var before = Application.OpenForms.Cast<Form>().ToList();   // a box an earlier test left is not this one
             using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
                     foreach (Form f in Application.OpenForms)
-                        if (f.GetType().Name.Contains("MessageBox"))
+                        if (f.GetType().Name.Contains("MessageBox") && !before.Contains(f))
                         {
                             caption = f.Text;
                             f.Close();
