@@ -35,8 +35,9 @@ if [ "$name" = SMSReceiver ] && [ -z "$1" ]; then
   if ! (exec 3<>/dev/tcp/127.0.0.1/8781) 2>/dev/null; then
     fifo=/tmp/multiinfo-standin.in
     [ -p "$fifo" ] || mkfifo "$fifo"
-    (sleep infinity > "$fifo" &)
+    sleep infinity > "$fifo" &
     mono stubs/MultiInfoStandIn/bin/Release/net48/MultiInfoStandIn.exe 8781 < "$fifo" > /tmp/multiinfo-standin.log 2>&1 &
+    trap 'pkill -P $$' EXIT  # what was started here ends with SMSReceiver
     sleep 2
   fi
   cert=/tmp/smsreceiver-cert.p12
@@ -46,4 +47,5 @@ if [ "$name" = SMSReceiver ] && [ -z "$1" ]; then
   fi
   set -- smartgas smartgas 1 "$cert" smartgas
 fi
-exec mono --debug "$exe" "$@"
+[ -n "$(trap -p EXIT)" ] || exec mono --debug "$exe" "$@"
+mono --debug "$exe" "$@"
