@@ -55,6 +55,16 @@ namespace Embedded.Tests.SmartGasSuiteTests
         }
 
         [Fact]
+        public void DatagramGroup_FailsOnlyTheTestsTheMeterCannotPass()
+        {
+            var group = RunGroup(Connect(), "Warstwa datagramowa");
+            // The acknowledgements name the last datagram received in order (2, 3); 1 meets the
+            // simulator's code 4, 6 sends four of the five datagrams its second packet takes here,
+            // and 62 reads WPP_KEY, which the simulator lets be read.
+            Assert.Equal(new[] { 1, 6, 62 }, group.GetAll().Where(t => t.Result != TestResultCode.Success).Select(t => t.Id));
+        }
+
+        [Fact]
         public void Reports_DocxZipLogAndTransmission_HoldTheResults()
         {
             var sg = Connect();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using EvmeLix;
 using NLog;
@@ -7,9 +8,10 @@ using NLog;
 namespace SmartGas.DatagramLayer.Datagrams
 {
     /// <summary>
-    /// Acknowledges each received datagram that asks for it (AR), gathers the parts of
-    /// multi-datagram packets and reports each whole packet, in order, on a worker thread, so a
-    /// handler may send and wait for acknowledgements meanwhile.
+    /// Acknowledges each received datagram that asks for it (AR) or that comes after a missing one,
+    /// naming the last datagram received in order; gathers the parts of multi-datagram packets
+    /// and reports each whole packet, in order, on a worker thread, so a handler may send and wait
+    /// for acknowledgements meanwhile.
     /// </summary>
     public class ReceiveController : NotificationBase, IReceiveController
     {
@@ -35,9 +37,11 @@ namespace SmartGas.DatagramLayer.Datagrams
             IDatagram dtg = e.Datagram;
             if (dtg.IsAck)
                 return;
-            if (dtg.Header.DTG != null && dtg.Header.DTG.AR && sender != null)
+            bool opensGap = false;
+            byte inOrder = dtg.Header.DTG == null ? (byte)0 : InOrder(dtg.Header.DTG, out opensGap);
+            if (dtg.Header.DTG != null && (dtg.Header.DTG.AR || opensGap) && sender != null)
             {
-                var ackDtg = new DTG(dtg.Header.DTG.REF, true, dtg.Header.DTG.TC, dtg.Header.DTG.NR);
+                var ackDtg = new DTG(dtg.Header.DTG.REF, true, dtg.Header.DTG.TC, inOrder);
                 IDatagramHeader hdr = dtg.Header is DatagramHeaderStream
                     ? new DatagramHeaderStream(new InformationElement[] { ackDtg, new DatagramDetails(new byte[0]) })
                     : new DatagramHeader(new InformationElement[] { ackDtg });
@@ -68,6 +72,24 @@ namespace SmartGas.DatagramLayer.Datagrams
                     }, TaskScheduler.Default);
                 }
             }
+        }
+
+        /// <summary>
+        /// The number of the last datagram of the packet received in order, counting this one;
+        /// opensGap tells whether this one is the first to come after a missing one (when one came
+        /// in order before it, so that there is a datagram to name).
+        /// </summary>
+        byte InOrder(DTG d, out bool opensGap)
+        {
+            DatagramArgs[] parts;
+            lock (sync)
+                collected.TryGetValue(d.REF, out parts);
+            var got = Enumerable.Range(1, d.TC).Where(nr => parts != null && nr <= parts.Length && parts[nr - 1] != null).ToList();
+            byte n = 0;
+            while (n < d.TC && (got.Contains(n + 1) || n + 1 == d.NR))
+                n++;
+            opensGap = n > 0 && d.NR > n && !got.Any(nr => nr > n);
+            return n;
         }
 
         public void Dispose()
