@@ -8,7 +8,7 @@
 // accepted IV (WPP_IV_IN) and turns the IV check on: an encrypted request whose IV is not above it
 // is refused (answered, unencrypted, with WPP_IV_IN). --bts gives the GSM cells around the meter (a
 // table as stubs/BTSLocator/cells.csv): its operator scan (up to 4 operators of up to 5 cells) and,
-// from the first row, the serving cell.
+// from the first row, the serving cell. Its clock (CLOCK) runs on from whatever it was set to.
 using System;
 using System.Globalization;
 using System.IO;
@@ -41,7 +41,7 @@ namespace SmartGasMeter
             }
             int port = 0, days = 0;
             uint? serial = null;
-            string pty = null, sms = null;
+            string pty = null, sms = null, bts = null;
             var slave = new SlaveDevice(2000) { PrivateKey = "00000000000000000000000000000000" };
             var set = slave.Device.ObjSet;
             for (int i = 0; i + 1 < args.Length; i += 2)
@@ -54,7 +54,7 @@ namespace SmartGasMeter
                     case "--pty": pty = value; break;
                     case "--sms": sms = value; break;
                     case "--serial": serial = uint.Parse(value); break;
-                    case "--bts": SetCells((CRS04ObjSet)set, value); break;
+                    case "--bts": bts = value; break;
                     case "--key": slave.PrivateKey = value; break;
                     case "--iv":
                         set.ProtocolParamsGroup.WPP_IV_IN.Value = uint.Parse(value);
@@ -79,11 +79,19 @@ namespace SmartGasMeter
                 creator.GenerateFakeArchiveData(DateTime.Today.AddDays(-days), now, 6, 1, 60, null);
                 set.ClockObjGroup.CLOCK.Value = now;
             }
+            // After the data, whose general information holds a serving cell of its own.
+            if (bts != null)
+                SetCells((CRS04ObjSet)set, bts);
             if (serial.HasValue)
                 set.InfoObjGroup.SERIAL_NBR.Value = serial.Value;
             // The request is read with the meter's key and serial number before any answer.
             slave.Device.PacketFact.PrivateKey = SmartGasHelpers.GetPrivateKey(slave.PrivateKey);
             slave.Device.PacketFact.Serial = set.InfoObjGroup.SERIAL_NBR.Value;
+            // Each line has a simulator of its own over the one object set, so that they answer at
+            // the same time (made before the set takes the upgrade's validator below, which the
+            // simulator's copy of the set cannot copy).
+            var ptySlave = pty != null ? SameMeter(slave) : null;
+            var smsSlave = sms != null ? SameMeter(slave) : null;
 
             // The magnetic sensor (AK09970N) reads the field of a magnet turning beside it, so a GET
             // of its output gives a new sample each time (status, then Z, Y, X counts of 1.1 µT).
@@ -102,18 +110,37 @@ namespace SmartGasMeter
             // where the object is made, so it is put in place here).
             typeof(ObjVal<byte[]>).GetProperty("Validation").SetValue(((CRS04ObjSet)set).CRS04TempGroup.FirmwareUpgrade2, new FirmwareFlash());
 
+            // The meter's clock runs: each second it moves on by the time gone by, from whatever it
+            // was set to.
+            var clock = set.ClockObjGroup.CLOCK;
+            var ticked = DateTime.Now;
+            var clockTimer = new Timer(_ =>
+            {
+                var now = DateTime.Now;
+                clock.Value += now - ticked;
+                ticked = now;
+            }, null, 1000, 1000);
+
             var stop = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
             if (pty != null)
-                new Thread(() => ServeSerial(slave, pty, stop)) { IsBackground = true }.Start();
+                new Thread(() => ServeSerial(ptySlave, pty, stop)) { IsBackground = true }.Start();
             if (sms != null)
-                new Thread(() => ServeSms(slave, sms, stop)) { IsBackground = true }.Start();
+                new Thread(() => ServeSms(smsSlave, sms, stop)) { IsBackground = true }.Start();
             if (port > 0)
                 new Thread(() => ServeTcp(slave, port, stop)) { IsBackground = true }.Start();
             Console.WriteLine("SmartGasMeter: numer fabryczny {0}, TCP {1}, linia {2}", set.InfoObjGroup.SERIAL_NBR.Value, port, pty ?? "-");
             stop.WaitOne();
             slave.Device.Disconnect();
             return 0;
+        }
+
+        static SlaveDevice SameMeter(SlaveDevice slave)
+        {
+            var other = new SlaveDevice(2000, slave.Device.ObjSet) { PrivateKey = slave.PrivateKey, CheckIV = slave.CheckIV };
+            other.Device.PacketFact.PrivateKey = slave.Device.PacketFact.PrivateKey;
+            other.Device.PacketFact.Serial = slave.Device.PacketFact.Serial;
+            return other;
         }
 
         static void SetCells(CRS04ObjSet set, string table)
@@ -138,14 +165,11 @@ namespace SmartGasMeter
 
         static void Serve(SlaveDevice slave, ICommunication comm, ManualResetEvent stop)
         {
-            lock (slave)
+            slave.Device.Connect(new DatagramsCommunication(comm, new DatagramReceiverStream(comm), new DatagramSenderStream(comm), DatagramCreationPolicy.Stream));
+            while (comm.IsOpen && !stop.WaitOne(200))
             {
-                slave.Device.Connect(new DatagramsCommunication(comm, new DatagramReceiverStream(comm), new DatagramSenderStream(comm), DatagramCreationPolicy.Stream));
-                while (comm.IsOpen && !stop.WaitOne(200))
-                {
-                }
-                slave.Device.Disconnect();
             }
+            slave.Device.Disconnect();
         }
 
         static void ServeSms(SlaveDevice slave, string path, ManualResetEvent stop)
@@ -155,12 +179,9 @@ namespace SmartGasMeter
             var sender = new ModemDatagramSender(modem, "", TimeSpan.Zero);
             // Attached before the receiver's handler, so the answer goes to the number that wrote.
             modem.SMSReceived += (s, e) => sender.DestionationNumber = e.SMS.Sender;
-            lock (slave)
-            {
-                slave.Device.Connect(new DatagramsCommunication(comm, new ModemDatagramReceiver(modem), sender, DatagramCreationPolicy.SMS));
-                stop.WaitOne();
-                slave.Device.Disconnect();
-            }
+            slave.Device.Connect(new DatagramsCommunication(comm, new ModemDatagramReceiver(modem), sender, DatagramCreationPolicy.SMS));
+            stop.WaitOne();
+            slave.Device.Disconnect();
         }
 
         static void ServeTcp(SlaveDevice slave, int port, ManualResetEvent stop)

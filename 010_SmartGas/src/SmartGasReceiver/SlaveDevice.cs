@@ -4,6 +4,7 @@ using System.IO;
 using SmartGas.DatagramLayer.Datagrams;
 using SmartGas.PacketLayer;
 using SmartGas.Helpers;
+using SmartGas.Objects;
 using NLog;
 
 namespace SmartGasReceiver
@@ -27,9 +28,9 @@ namespace SmartGasReceiver
 
         public event EventHandler BeforeAnswer;
 
-        public SlaveDevice(UInt16 bufout)
+        public SlaveDevice(UInt16 bufout, StdObjSet objSet = null)
         {
-            Device = new SmartGasBase(false, null, null);
+            Device = new SmartGasBase(false, objSet, null);
             this.AccessLevel = new AccLvl((Device.ObjSet.ProtocolParamsGroup.WPP_ACCESS_PASS_TABLE));
             this.Slave = new SlaveSmartGasStandardOBJs(false, Device.FactoryDtg, AccessLevel, new AccessLevelService(Device.ObjSet.ProtocolParamsGroup.WPP_ACCESS_PERMISSIONS), Device.ObjSet, new AccessLevelActive(Device.ObjSet.ProtocolParamsGroup.WPP_ACCESS_CONTROL_OBLIGATORY), bufout);
             // Packet reception is subscribed whenever the packet layer is replaced, and dropped

@@ -148,6 +148,29 @@ namespace Embedded.Tests.SmartGasTests
         }
 
         [Fact]
+        public void Tcp_AnsweredBesideTheSerialLine()
+        {
+            pty = new Embedded.Tests.EvmeLixUI.PtyPair();
+            int port = MeterProcess.FreePort();
+            ptyMeter = new MeterProcess($"--tcp {port} --pty {pty.B}");
+            Assert.True(SpinWait.SpinUntil(() => System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(e => e.Port == port), 5000));
+            var sg = Connect(comm: CommunicationFactory.CreateCommunicationDebug(CommunicationFactory.CreateCommunication("127.0.0.1", port, InternetConnectionType.TCP, new ManualResetEvent(false))));
+            Assert.NotNull(sg.SmartGasSender.GetResponse(sg.ObjSet.InfoObjGroup.SERIAL_NBR.PreapareGetRequest()));
+        }
+
+        [Fact]
+        public void Clock_Runs()
+        {
+            var sg = Connect();
+            var clock = sg.ObjSet.ClockObjGroup.CLOCK;
+            Assert.NotNull(sg.SmartGasSender.GetResponse(clock.PreapareGetRequest()));
+            DateTime first = clock.Value;
+            Thread.Sleep(3000);
+            Assert.NotNull(sg.SmartGasSender.GetResponse(clock.PreapareGetRequest()));
+            Assert.InRange((clock.Value - first).TotalSeconds, 2, 4.5);
+        }
+
+        [Fact]
         public void LargeAnswer_ComesInAcknowledgedDatagrams()
         {
             var sg = Connect();

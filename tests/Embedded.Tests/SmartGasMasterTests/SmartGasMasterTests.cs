@@ -34,7 +34,7 @@ namespace Embedded.Tests.SmartGasMasterTests
         }
 
         /// <summary>
-        /// The meter serves one link at a time: TCP, or the serial line (it holds that one open).
+        /// The meter on one link: TCP, or the serial line (it holds that one open).
         /// </summary>
         void StartMeter(bool serialLine, string options = "")
         {

@@ -96,7 +96,7 @@ namespace Embedded.Tests.SmartGasMasterTests
         [Fact]
         public void Diagnostics_ReadsTheServingCellAndLocatesIt_WritesTheGpsPositionAndReadsItBack()
         {
-            Connect(false, "--bts \"" + Cells + "\"");
+            Connect(false, "--data 1 --bts \"" + Cells + "\"");
             var sg = Session();
             var page = Open("Konfiguracja");
             var diag = Find<DiagnisticsUC>(page, "DiagnisticsUC");
