@@ -51,8 +51,7 @@ namespace CTS04Emulator
             listener = new TcpListener(IPAddress.Loopback, port);
             for (int i = 0; i < 4; i++)
             {
-                Flash[i] = new byte[AreaSize];
-                for (int j = 0; j < AreaSize; j++) Flash[i][j] = (byte)(i * 16 + j);
+                Flash[i] = new byte[AreaSize];                  // a valid configuration: zeroed (schedules off, texts empty)
                 Ram[i] = (byte[])Flash[i].Clone();
                 Unsent[i] = new List<byte>();
             }

@@ -25,11 +25,6 @@ namespace Embedded.Tests.CTS04ConfigTests
 
         public ConfigurationTests()
         {
-            for (int i = 0; i < 4; i++)
-            {
-                emu.Flash[i] = new byte[Emulator.AreaSize];
-                emu.Ram[i] = new byte[Emulator.AreaSize];
-            }
             emu.Start();
             comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
             Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.Owner, "2222"));
@@ -146,11 +141,6 @@ namespace Embedded.Tests.CTS04ConfigTests
 
         public ConfigurationVersionTests()
         {
-            for (int i = 0; i < 4; i++)
-            {
-                emu.Flash[i] = new byte[Emulator.AreaSize];
-                emu.Ram[i] = new byte[Emulator.AreaSize];
-            }
             emu.Start();
             comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
         }
