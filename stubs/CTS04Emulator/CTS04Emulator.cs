@@ -3,7 +3,7 @@
 // the text commands CTS04_CONFIG / RESET / PROGRAM_STOP and GazModem frames of function 108
 // (reply 236 = 108|0x80, first data byte the sub-code; a refusal is function 127). Its state is
 // kept in memory: access level and passwords, clock, the four configuration areas (RAM and flash),
-// unsent RS-GAZ2 data per profile, alarms and events. After the RS-GAZ transparent mode is opened
+// unsent RS-GAZ2 data per profile (its paired meter's answers), alarms and events. After the RS-GAZ transparent mode is opened
 // every other byte goes to a gas-meter emulator (option --meter), until PROGRAM_STOP. In the
 // OPTO-GSM mode it answers as the GSM modem (AT commands: PIN, registration, cell scan and lock),
 // and in debug mode and after RESET (the bootloader) it prints key=value lines. Firmware pages are taken into a new image that
@@ -16,6 +16,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using EvmeLix.Factories;
 
 namespace CTS04Emulator
 {
@@ -55,9 +56,15 @@ namespace CTS04Emulator
                 Ram[i] = (byte[])Flash[i].Clone();
                 Unsent[i] = new List<byte>();
             }
+            // Each profile keeps the answers of its paired meter (the GazModem emulator) to what the
+            // profile reads: plate, KWDB, DP and ZD tables, momentary indexes, current data, time.
+            var meter = new GazModemEmulator.Emulator();
+            bool authorized = false;
+            Func<byte, int, byte[]> answer = (code, n) => meter.GazModem(FrameFactory.CreateFrame(meter.Address, code, n < 0 ? null : RawDataFactory.GetData((byte)n, 0)), ref authorized);
             for (byte p = 1; p <= 3; p++)
-                for (int k = 0; k < 3 * p; k++)
-                    Unsent[p].AddRange(Frame((ushort)(p * 10), 1, 137, Encoding.ASCII.GetBytes("PROFIL" + p + " REKORD " + k + "\0")));
+                foreach (var a in new[] { answer(0x09, -1), answer(0x05, meter.KWDB.Count), answer(0x01, meter.DP.Count), answer(0x03, meter.ZD.Count),
+                    answer(0x25, meter.Momentary.Count), answer(0x0D, meter.KWDB.Count), answer(0x48, -1) })
+                    Unsent[p].AddRange(a);
             for (uint i = 0; i < 5; i++)
             {
                 Alarms.Add(Record(i, (short)(100 + i)));

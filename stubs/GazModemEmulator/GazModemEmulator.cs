@@ -175,7 +175,7 @@ namespace GazModemEmulator
             });
         }
 
-        byte[] GazModem(IFrame req, ref bool authorized)
+        public byte[] GazModem(IFrame req, ref bool authorized)
         {
             if (req.ReceiverAddress != Address) return null;
             byte ok = (byte)(req.Code + 0x80);

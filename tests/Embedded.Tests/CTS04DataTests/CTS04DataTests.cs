@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
 using CTS04Config.ServiceFunctions;
@@ -15,46 +14,17 @@ using Xunit;
 namespace Embedded.Tests.CTS04DataTests
 {
     /// <summary>
-    /// The RS-GAZ2 dump analyzer (005) in its CTS04Config window, on dumps made of real GazModem
-    /// exchanges with the gas-meter emulator.
+    /// The RS-GAZ2 dump analyzer (005) in its CTS04Config window, on the unsent data downloaded from
+    /// the CTS04 emulator (its paired meter's answers) and on made-up dumps.
     /// </summary>
     public class CTS04DataTests
     {
         /// <summary>
-        /// Requests and replies of a reading session with the GazModem emulator, as the CTS04 logs
-        /// them, followed by the CTS04 replies with its plate and with the given alarm records.
+        /// The CTS04 replies with its plate and with the given alarm records.
         /// </summary>
-        static byte[] RecordSession(params byte[][] alarms)
+        static byte[] Cts04Replies(params byte[][] alarms)
         {
-            var meter = new GazModemEmulator.Emulator();
-            meter.Start();
             var dump = new List<byte>();
-            try
-            {
-                using (var tcp = new TcpClient("127.0.0.1", meter.Port))
-                {
-                    var s = tcp.GetStream();
-                    s.ReadTimeout = 3000;
-                    var requests = new[] { Tuple.Create((byte)0x09, new byte[0]), Tuple.Create((byte)0x01, RawDataFactory.GetData(5, 0)),
-                        Tuple.Create((byte)0x05, RawDataFactory.GetData(5, 0)), Tuple.Create((byte)0x03, RawDataFactory.GetData(3, 0)),
-                        Tuple.Create((byte)0x0D, RawDataFactory.GetData(5, 0)), Tuple.Create((byte)0x48, new byte[0]) };
-                    foreach (var r in requests)
-                    {
-                        var req = FrameFactory.CreateFrame(meter.Address, r.Item1, r.Item2, 0).RawFrame;
-                        s.Write(req, 0, req.Length);
-                        dump.AddRange(req);
-                        var buf = new List<byte>();
-                        var tmp = new byte[4096];
-                        while (GazModemHelpers.GetFramesWrapped(buf.ToArray(), new GazModemProtocolSettings(), 1).Length == 0)
-                            buf.AddRange(tmp.Take(s.Read(tmp, 0, tmp.Length)));
-                        dump.AddRange(buf);
-                    }
-                }
-            }
-            finally
-            {
-                meter.Stop();
-            }
             using (var w = GazModemReaderWriterFactory.CreateGazModemWriter())
             {
                 w.WriteByte((byte)CTS04SubCodes.GetInfoTab);
@@ -97,8 +67,6 @@ namespace Embedded.Tests.CTS04DataTests
             byte[] downloaded;
             try
             {
-                emu.Unsent[1].Clear();
-                emu.Unsent[1].AddRange(RecordSession(emu.Alarms[0], emu.Alarms[1]));
                 var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
                 var dev = CTS04Config.Form1.CreateDevice(comm, 0, "", 1000);
                 Assert.True(comm.Open());
@@ -112,12 +80,12 @@ namespace Embedded.Tests.CTS04DataTests
                 emu.Stop();
             }
 
-            using (var frm = Open(downloaded))
+            using (var frm = Open(downloaded.Concat(Cts04Replies(emu.Alarms[0], emu.Alarms[1])).ToArray()))
             {
                 var grid = Find<DataGridView>(frm, "dataGridView1");
-                Assert.Equal(14, grid.Rows.Count);
+                Assert.Equal(9, grid.Rows.Count);
                 var first = (FrameWrapper)grid.Rows[0].DataBoundItem;
-                Assert.Equal(new object[] { 1, "Zapytanie", "09" }, new object[] { first.Index, first.FrameMode, first.FrameCode });
+                Assert.Equal(new object[] { 1, "Odpowiedź", "89" }, new object[] { first.Index, first.FrameMode, first.FrameCode });
                 Assert.Equal("Nierozpoznane bajty: 0", Find<Label>(frm, "lblNotAnalyzedData").Text);
 
                 var gm = PagesText(Find<TabPage>(frm, "tpGMData"));
@@ -125,6 +93,7 @@ namespace Embedded.Tests.CTS04DataTests
                 Assert.Equal("5", gm["Tablica DP GM2 (F=0x01)"]);
                 Assert.Equal("5", gm["Tablica KWDB GM2 (F=0x05)"]);
                 Assert.Equal("3", gm["Tablica ZD GM2 (F=0x03)"]);
+                Assert.Equal("2", gm["Indeksy DP danych rejestrwanych chwilowo GM3 (F=0x25)"]);
                 // current values are decoded through the KWDB and DP tables of the same dump
                 Assert.Contains("Vb = 12345", gm["Dane bieżące GM2 (F=0x0D)"]);
                 Assert.Contains("Stacja 1", gm["Dane bieżące GM2 (F=0x0D)"]);
