@@ -466,12 +466,13 @@ namespace SmartGasSender
                     {
                         // A fresh handler is added on every connect. It rechecks ActiveConnection
                         // inside the UI callback because the connection can be cleared between the
-                        // event and the Invoke.
+                        // event and the callback. The event does not wait for the callback: closing,
+                        // the connection raises it under the lock that its Info getter takes.
                         sg.ActiveConnection.PropertyChanged += (object s, System.ComponentModel.PropertyChangedEventArgs e1) =>
                         {
                             if (e1.PropertyName == nameof(sg.ActiveConnection.Info))
                             {
-                                this.Invoke(new MethodInvoker(() =>
+                                this.BeginInvoke(new MethodInvoker(() =>
                                 {
 
                                     if (sg.ActiveConnection == null)

@@ -208,6 +208,9 @@ namespace SmartGas.WinForms.MainModules.Configuration.Schedules
                 tabPages[i].Tag = schedules[i];
             }
 
+            // The focus leaves the editor first: when the page that holds it goes, Mono moves the
+            // focus onto the tab control, whose Enter asks for a selected page that is gone.
+            this.tabControl1.Focus();
             this.tabControl1.TabPages.Clear();
             this.tabControl1.TabPages.AddRange(tabPages);
 
