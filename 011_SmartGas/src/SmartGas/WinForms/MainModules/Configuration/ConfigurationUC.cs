@@ -48,7 +48,7 @@ namespace SmartGas.WinForms.MainModules.Configuration
             var timeZone = new TimeZoneUC();
             timeZone.Init(sg.ObjSet.ClockObjGroup, sg);
             AddPage("Modem", modem);
-            AddPage(Resources.AdresFTP, ftp);
+            AddPage(Resources.Gazomierz, ftp);
             AddPage(sg.ObjSet.StatusObjGroup.Name, status);
             AddPage(sg.ObjSet.DiagnosticsObjGroup.Name, diagnostics);
             AddPage(Resources.Szyfrowanie, security);

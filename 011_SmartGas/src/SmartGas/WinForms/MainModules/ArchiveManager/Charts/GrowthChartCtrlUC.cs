@@ -142,7 +142,8 @@ namespace SmartGas.WinForms.MainModules.ArchiveManager.Charts
                         {
                             item.IsVisible = cb.Checked;
                             showAxes();
-                            model.InvalidatePlot(false);
+                            // With the data updated the axes are ranged again on the series now shown.
+                            model.InvalidatePlot(true);
                         };
                         _legendContainer.Controls.Add(cb);
                     }

@@ -33,9 +33,10 @@ namespace SmartGas.WinForms.MainModules.Configuration.Tamper
                 var lbl = new SmartElementLabel { AutoSize = true, Anchor = AnchorStyles.Left };
                 lbl.Init(o, sg, readOnly, true);
                 var txt = new TextBox { ReadOnly = true, Width = 140 };
-                txt.DataBindings.Add("Text", o, "Value", true, DataSourceUpdateMode.Never);
                 table.Controls.Add(lbl);
                 table.Controls.Add(txt);
+                // Bound once in the table: under Mono a box bound before it has a parent is never updated.
+                txt.DataBindings.Add("Text", o, "Value", true, DataSourceUpdateMode.Never);
             }
         }
 
