@@ -726,7 +726,7 @@ namespace SmartGasSender
             flowLayoutPanelNoFlick1.Name = "flowLayoutPanelNoFlick1";
             flowLayoutPanelNoFlick1.Size = new System.Drawing.Size(1304, 43);
             flowLayoutPanelNoFlick1.TabIndex = 79;
-            flowLayoutPanelNoFlick1.WrapContents = false;
+            flowLayoutPanelNoFlick1.AutoSize = true;
             // 
             // pbCommonLogo
             // 
@@ -740,6 +740,7 @@ namespace SmartGasSender
             // 
             // general2UC1
             // 
+            general2UC1.AutoSize = true;
             general2UC1.Location = new System.Drawing.Point(165, 3);
             general2UC1.Name = "general2UC1";
             general2UC1.Size = new System.Drawing.Size(1070, 38);
@@ -789,7 +790,7 @@ namespace SmartGasSender
             // toolStrip1
             // 
             toolStrip1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            toolStrip1.AutoSize = false;
+            toolStrip1.AutoSize = true;
             toolStrip1.Dock = DockStyle.None;
             toolStrip1.ImageScalingSize = new System.Drawing.Size(20, 20);
             toolStrip1.Items.AddRange(new ToolStripItem[] { tsTerminate, toolStripSeparator1, tslSGLayers, toolStripButton3 });
