@@ -107,6 +107,7 @@ namespace Embedded.Tests.SmartGasArchiveTests
             Assert.False(temperature.IsVisible || temperatureAxis.IsAxisVisible);
             legend.First(c => c.Text == "Temperatura").Checked = true;
             Assert.True(temperature.IsVisible && temperatureAxis.IsAxisVisible);
+            Assert.All(temperature.Points, p => Assert.InRange(p.Y, temperatureAxis.ActualMinimum, temperatureAxis.ActualMaximum));
             using (var image = chart.GetImage())
                 Assert.True(image.Width > 10);
 

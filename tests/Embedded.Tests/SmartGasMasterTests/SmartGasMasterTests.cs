@@ -211,10 +211,46 @@ namespace Embedded.Tests.SmartGasMasterTests
             model.Minute = 30;
             Assert.True(run("tsbSend"));
             Assert.Equal("", tools.Items["tslInfo"].Text);
+            // Read again with an edit unsent and the editor focused, as a click in it leaves it; an
+            // error of the window's thread would end the program.
             model.Hour = 0;
-            Assert.True(run("tsbGet"));
+            Find<SmartGas.WinForms.MainModules.Configuration.Schedules.SchedulesUC>(page, "SchedulesUC").ActiveControl = Find<PropertyGrid>(page, "pgSchedule");
+            Exception error = null;
+            ThreadExceptionEventHandler caught = (s, e) => error = e.Exception;
+            Application.ThreadException += caught;
+            try { Assert.True(run("tsbGet")); }
+            finally { Application.ThreadException -= caught; }
+            Assert.Null(error);
             Assert.True(Wait(() => ((SmartGas.Schedules.ScheduleModel)tabs.TabPages[2].Tag).Hour == 7));
             Assert.Equal(30, ((SmartGas.Schedules.ScheduleModel)tabs.TabPages[2].Tag).Minute);
+        }
+
+        [Fact]
+        public void FirmwareUpgrade_Succeeds_EndsTheSession_AndTheWindowGoesOn()
+        {
+            Connect();
+            var sg = Session();
+            var page = Open("Aktualizacja firmware");
+            // A firmware file as the meter link tests build it (version 1.2.3.4, newer than the meter's).
+            var file = (byte[])typeof(Embedded.Tests.SmartGasTests.MeterLinkTests).GetMethod("FirmwareFile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .Invoke(null, new object[] { new byte[] { 1, 2, 3, 4 }, new[] { new byte[200] } });
+            string path = Path.GetTempFileName();
+            File.WriteAllBytes(path, file);
+            // As the file chosen in the dialog of Wskaż.
+            page.GetType().GetMethod("firmwarePath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, new object[] { path });
+            // A window thread held by the session's lock is woken, so that the test ends and fails.
+            bool held = false;
+            var ui = Thread.CurrentThread;
+            using (new System.Threading.Timer(w => { held = true; ui.Interrupt(); }, null, 60000, Timeout.Infinite))
+                OnDialog(() =>
+                {
+                    Find<Button>(page, "btnStart").PerformClick();
+                    Assert.True(Wait(() => !sg.IsConnected, 60000));
+                }, dlg => dlg.Close());
+            File.Delete(path);
+            Assert.False(held);
+            // Back on the connection page.
+            Assert.True(Wait(() => Find<TreeView>(form, "treeView1").Nodes.Count == 1));
         }
     }
 }

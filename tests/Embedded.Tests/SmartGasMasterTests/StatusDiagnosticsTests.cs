@@ -101,6 +101,10 @@ namespace Embedded.Tests.SmartGasMasterTests
             var page = Open("Konfiguracja");
             var diag = Find<DiagnisticsUC>(page, "DiagnisticsUC");
             Find<TabControl>(page, "tabControl1").SelectedTab = (TabPage)diag.Parent;
+            // A tamper counter read shows in its box.
+            var tamper = Find<SmartGas.WinForms.MainModules.Configuration.Tamper.TamperUC>(diag, "tamperUC1").Controls[0].Controls[0];
+            LabelAction(tamper.Controls.OfType<SmartElementLabel>().First(), 0, sg.ObjSet.IngerentionObjGroup.TAMPER_OPEN_COUNT);
+            Assert.Equal("0", tamper.Controls.OfType<TextBox>().First().Text);
             var modem = sg.ObjSet.ModemObjGroup;
             LabelAction(Find<SmartElementLabel>(diag, "lblMCCMNC"), 0, modem.GSM_NETWORK_CODE);
             LabelAction(Find<SmartElementLabel>(diag, "lblGSM_BTS_LAC"), 0, modem.GSM_BTS_LAC);
