@@ -591,6 +591,13 @@ namespace CTS04Config.Configuration.ConfigControls
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // A disposed panel no longer follows the active device nor its channel.
+                AppConstants.DeviceNotification.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(DeviceNotification_PropertyChanged);
+                if (devCTS != null)
+                    devCTS.DataProtocol.CommunicationChannel.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(CommunicationChannel_PropertyChanged);
+            }
             base.Dispose(disposing);
         }
 
