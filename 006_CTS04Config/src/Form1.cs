@@ -181,12 +181,12 @@ namespace CTS04Config
                 }
                 catch (Exception) { }
             }
-            AppConstants.DeviceNotification.ActiveDevice = null;
             if (comm != null)
             {
                 comm.Close();
                 comm.Dispose();
             }
+            AppConstants.DeviceNotification.ActiveDevice = null;
             SetConnected(false);
         }
 
