@@ -61,10 +61,10 @@ namespace CTS04Config
 
             this.tabPage3.Text = Resources.UstawieniaFTP;
 
-            // The browse buttons are enabled only while their checkbox is ticked.
-            // OnPropertyChanged updates this as soon as the box changes.
-            this.btnChooseCFG.DataBindings.Add("Enabled", this.chckCFG, "Checked", false, DataSourceUpdateMode.OnPropertyChanged);
-            this.btnFirmware.DataBindings.Add("Enabled", this.chckFTP, "Checked", false, DataSourceUpdateMode.OnPropertyChanged);
+            // The browse buttons are enabled only while their checkbox is ticked. Never: a button
+            // disabled while a dialog or the upload runs is not written back into its box.
+            this.btnChooseCFG.DataBindings.Add("Enabled", this.chckCFG, "Checked", false, DataSourceUpdateMode.Never);
+            this.btnFirmware.DataBindings.Add("Enabled", this.chckFTP, "Checked", false, DataSourceUpdateMode.Never);
         }
 
         private void btnChooseCFG_Click(object sender, EventArgs e)
