@@ -126,7 +126,7 @@ namespace CTS04Config
                         var newest = checker.FindMostRecentVersion();
                         foreach (var name in FTPHelpers.ListFtpDir(updatePath, auth) ?? new string[0])
                         {
-                            if (!name.EndsWith(".zip", StringComparison.OrdinalIgnoreCase))
+                            if (!name.EndsWith(".bin", StringComparison.OrdinalIgnoreCase))
                                 continue;
                             var data = FTPHelpers.DownloadFTPFile(updatePath.TrimEnd('/') + "/" + Path.GetFileName(name), auth);
                             var tmp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zip");

@@ -74,7 +74,7 @@ namespace Embedded.Tests.CTS04Tests
                 var download = new FirmwareDownload(dev, new MemoryPageCreator(), 980, 0x8000, 0x26E00, 0xA1);
                 string asked = null; Exception error = null; bool sent = false; int last = 0;
                 ZipFile zip;
-                using (var s = Entry(Package("fw.zip", "2.3.4"), out zip))
+                using (var s = Entry(Package("fw.bin", "2.3.4"), out zip))
                     download.SendFirmware(s, v => { asked = v; return true; }, (ex, ok) => { error = ex; sent = ok; }, (t, p) => last = p, null, true);
                 zip.Close();
                 Assert.Null(error);
@@ -108,7 +108,7 @@ namespace Embedded.Tests.CTS04Tests
                 var dev = Form1.CreateDevice(comm, 0, "", 1000);
                 Assert.True(comm.Open());
                 Assert.True(dev.Login(CTS04AuthMode.Owner, "2222"));
-                var package = new CTS04Ftp().PreapareFirmwareFile(Package("fw.zip", "3.0.0"), Password);
+                var package = new CTS04Ftp().PreapareFirmwareFile(Package("fw.bin", "3.0.0"), Password);
                 var frames = GazModemHelpers.GetFramesWrapped(package, new GazModemProtocolSettings(), uint.MaxValue).Select(w => w.Frame).ToArray();
                 Assert.Equal((byte)CTS04SubCodes.ClearFlashForNewFirmware, frames.First().Data[0]);
                 Assert.Equal((byte)CTS04SubCodes.ExecuteFirmwareUpgrade, frames.Last().Data[0]);
@@ -139,13 +139,13 @@ namespace Embedded.Tests.CTS04Tests
         [Fact]
         public void FolderCheck_FindsTheNewestPackageAndFetchesNewerOnes()
         {
-            Package("a.zip", "1.9.0");
-            var path = Package("b.zip", "1.10.2");
-            File.WriteAllText(Path.Combine(dir, "c.zip"), "not a package");
+            Package("a.bin", "1.9.0");
+            var path = Package("b.bin", "1.10.2");
+            File.WriteAllText(Path.Combine(dir, "c.bin"), "not a package");
             var updates = Path.Combine(dir, "upd");
             Directory.CreateDirectory(updates);
-            File.Move(Package("d.zip", "2.0.0"), Path.Combine(updates, "d.zip"));
-            File.Move(Package("e.zip", "1.0.0"), Path.Combine(updates, "e.zip"));
+            File.Move(Package("d.bin", "2.0.0"), Path.Combine(updates, "d.bin"));
+            File.Move(Package("e.bin", "1.0.0"), Path.Combine(updates, "e.bin"));
 
             var checker = new FolderCTS04FirmwareChecker(dir, updates, Password);
             Assert.Equal("1.10.2", checker.FindMostRecentVersion());
@@ -155,7 +155,7 @@ namespace Embedded.Tests.CTS04Tests
             checker.CheckUpdates((ex, ok) => copied = ok);
             Assert.True(copied);
             Assert.Equal("2.0.0", checker.FindMostRecentVersion());
-            Assert.False(File.Exists(Path.Combine(dir, "e.zip")));
+            Assert.False(File.Exists(Path.Combine(dir, "e.bin")));
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace Embedded.Tests.CTS04Tests
         [Fact]
         public void FtpUpdateCheck_FetchesTheNewerPackageFromTheFirmwareFTPDir()
         {
-            Package("a.zip", "1.9.0");
+            Package("a.bin", "1.9.0");
             int port;
             var ftp = StartFtp(out port);
             var cfg = AppConstants.Configuration;
@@ -183,7 +183,7 @@ namespace Embedded.Tests.CTS04Tests
             try
             {
                 Directory.CreateDirectory(Path.Combine(dir, "ftp", "firmware"));
-                File.Move(Package("new.zip", "2.1.0"), Path.Combine(dir, "ftp", "firmware", "new.zip"));
+                File.Move(Package("new.bin", "2.1.0"), Path.Combine(dir, "ftp", "firmware", "new.bin"));
                 cfg.FirmwareFTPDir = $"ftp://127.0.0.1:{port}/firmware";
                 cfg.FTPUser = "cts";
                 cfg.FTPPass = "cts04";
@@ -282,7 +282,7 @@ namespace Embedded.Tests.CTS04Tests
             try
             {
                 var auth = new NetworkCredential("cts", "cts04");
-                var package = new CTS04Ftp().PreapareFirmwareFile(Package("fw.zip", "4.0.0"), Password);
+                var package = new CTS04Ftp().PreapareFirmwareFile(Package("fw.bin", "4.0.0"), Password);
                 foreach (var device in new[] { "12345678", "87654321" })
                     using (var ms = new MemoryStream(package))
                         FTPHelpers.UploadFTPFile("ftp://127.0.0.1:" + port, "/" + device, "/config.cts04", ms, auth);
