@@ -49,6 +49,10 @@ namespace CTS04Config.Firmware
             btnSendFTP.Image = Resources._1391712502_gnome_ftp;
             btnSendFTP.Text = Resources.WyślijNaFTP;
 
+            // The window is made here, on the UI thread: under Mono an Invoke on a control without
+            // one runs on the calling pool thread, and a window made there (by the automatic check's
+            // dialog) would take every later Invoke to that thread, where nothing answers.
+            CreateHandle();
             // The device active at construction is taken at once; later changes arrive through the
             // static notification subscribed below.
             Device = AppConstants.DeviceNotification.ActiveDevice;
