@@ -109,7 +109,8 @@ namespace CTS04Config
 
         /// <summary>
         /// The channel the connection panel describes: the serial port with its speed, or a TCP
-        /// (also CogWifi) or UDP client.
+        /// (also CogWifi) or UDP client; its debug wrapper reads it all the time, so what the device
+        /// sends unasked reaches DataChanged (the terminal, the bootloader service).
         /// </summary>
         private ICommunication CreateChannel()
         {
@@ -119,12 +120,12 @@ namespace CTS04Config
                 if (string.IsNullOrEmpty(port))
                     throw new Exception(Resources.BrakOtwartegoPołączeniaZUrządzeniem);
                 AppConstants.Configuration.Port = port;
-                return CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = port, Baud = serialConnection1.Baud });
+                return CommunicationFactory.CreateCommunicationDebug(CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = port, Baud = serialConnection1.Baud }));
             }
             if (!internetConnection1.IsValid)
                 throw new Exception(internetConnection1.IsValidFirmware(internetConnection1.IPAddress));
             var type = internetConnection1.IsTCP || internetConnection1.IsCogWifi ? InternetConnectionType.TCP : InternetConnectionType.UDP;
-            return CommunicationFactory.CreateCommunication(internetConnection1.IPAddress, internetConnection1.Port, type, null);
+            return CommunicationFactory.CreateCommunicationDebug(CommunicationFactory.CreateCommunication(internetConnection1.IPAddress, internetConnection1.Port, type, null));
         }
 
         /// <summary>
