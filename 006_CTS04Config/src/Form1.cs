@@ -129,17 +129,18 @@ namespace CTS04Config
         }
 
         /// <summary>
-        /// Builds the device on the channel and publishes it, opens the channel, enters the
-        /// configuration mode, logs in and reads the plate, the time and the active programs.
+        /// Builds the device on the channel, opens the channel and then publishes the device (the
+        /// pages and windows take it with its channel open), enters the configuration mode, logs in
+        /// and reads the plate, the time and the active programs.
         /// Returns null, or the message that tells why the session could not be opened.
         /// </summary>
         internal static string OpenSession(ICommunication comm, uint factoryNum, CTS04AuthMode mode, string password)
         {
             int timeout = 1000 * (AppConstants.Configuration.IsLocal ? AppConstants.Configuration.TimeoutLocal : AppConstants.Configuration.TimeoutRemote);
             var dev = CreateDevice(comm, factoryNum, password, timeout);
-            AppConstants.DeviceNotification.ActiveDevice = dev;
             if (!comm.Open())
                 return Resources.BrakPołączenia;
+            AppConstants.DeviceNotification.ActiveDevice = dev;
             var cm = dev.EnterConfigMode();
             if (cm == ConfigMode.NONE)
                 return Resources.BrakOdpowiedziUrządzenia;

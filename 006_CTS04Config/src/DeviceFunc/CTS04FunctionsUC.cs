@@ -94,6 +94,8 @@ namespace CTS04Config.DeviceFunc
                 {
                     this.m_Device.DataProtocol.CommunicationChannel.PropertyChanged += this.CommunicationChannel_PropertyChanged;
                     this.m_Device.PropertyChanged += this.m_Device_PropertyChanged;
+                    // The device comes with its channel already open: the controls follow it now.
+                    this.CommunicationChannel_PropertyChanged(this, new PropertyChangedEventArgs("IsOpen"));
                 }
             }
         }

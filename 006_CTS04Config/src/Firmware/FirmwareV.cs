@@ -90,6 +90,8 @@ namespace CTS04Config.Firmware
                 {
                     ((INotifyPropertyChanged)m_Device.DataProtocol.CommunicationChannel).PropertyChanged += CommunicationChannel_PropertyChanged;
                     ((INotifyPropertyChanged)m_Device).PropertyChanged += m_Device_PropertyChanged;
+                    // The device comes with its channel already open: the buttons follow it now.
+                    CommunicationChannel_PropertyChanged(this, new PropertyChangedEventArgs("IsOpen"));
                 }
                 wasInit = false;
             }

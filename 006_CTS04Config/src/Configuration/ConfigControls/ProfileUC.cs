@@ -224,6 +224,8 @@ namespace CTS04Config.Configuration.ConfigControls
                 if (devCTS != null)
                 {
                     devCTS.DataProtocol.CommunicationChannel.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(CommunicationChannel_PropertyChanged);
+                    // The device comes with its channel already open: the buttons follow it now.
+                    CommunicationChannel_PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs("IsOpen"));
                 }
             }
 
