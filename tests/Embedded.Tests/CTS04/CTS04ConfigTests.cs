@@ -96,7 +96,15 @@ namespace Embedded.Tests.CTS04Tests
         /// Clicks the button and returns the caption of the message box the command shows (closed
         /// from a timer, which the box's own loop runs).
         /// </summary>
-        static string ClickAndReadBox(Button button)
+        internal static string ClickAndReadBox(Button button)
+        {
+            return ReadBox(button.PerformClick);
+        }
+
+        /// <summary>
+        /// Runs the action and returns the caption of the message box shown meanwhile or after it.
+        /// </summary>
+        internal static string ReadBox(Action action)
         {
             string caption = null;
             var before = Application.OpenForms.Cast<Form>().ToList();   // a box an earlier test left is not this one
@@ -113,7 +121,7 @@ namespace Embedded.Tests.CTS04Tests
                         }
                 };
                 timer.Start();
-                button.PerformClick();
+                action();
                 var until = DateTime.Now.AddSeconds(10);
                 while (caption == null && DateTime.Now < until)
                 {
@@ -170,13 +178,66 @@ namespace Embedded.Tests.CTS04Tests
                     form.Show();
                     typeof(Form1).GetField("channel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, comm);
                     Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.User, "1111"));
+                    Assert.True(((Button)form.Controls.Find("btnModemUpgrade", true).Single()).Enabled);
                     form.CloseSession(true);
                     Assert.Null(AppConstants.DeviceNotification.ActiveDevice);
                     Assert.False(comm.IsOpen);
+                    // The pages heard the channel close before the device went: their buttons are off.
+                    Assert.False(((Button)form.Controls.Find("btnModemUpgrade", true).Single()).Enabled);
                     Assert.Contains((byte)CTS04SubCodes.Logout, emu.Commands);
                     Assert.Equal(0, emu.Auth);
                     // The firmware page checks for updates 3 s after the plate is read; the window
                     // stays until then.
+                    for (var until = DateTime.Now.AddSeconds(4); DateTime.Now < until; Thread.Sleep(20))
+                        Application.DoEvents();
+                }
+            }
+            finally
+            {
+                CTS04ConfigTests.EndSession();
+                emu.Stop();
+            }
+        }
+
+        /// <summary>
+        /// Opens a session on a pool thread, as Połącz does, pumping the window's messages meanwhile.
+        /// </summary>
+        static string OpenSessionAsConnect(ICommunication comm)
+        {
+            var open = System.Threading.Tasks.Task.Run(() => Form1.OpenSession(comm, 0, CTS04AuthMode.Owner, "2222"));
+            while (!open.IsCompleted)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return open.Result;
+        }
+
+        [Fact]
+        public void Connect_AfterTheConfigurationPageChangedVersion_Succeeds()
+        {
+            var emu = new Emulator(0);
+            emu.Start();
+            var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
+            try
+            {
+                using (var form = new Form1())
+                {
+                    form.Show();
+                    typeof(Form1).GetField("channel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, comm);
+                    Assert.Null(OpenSessionAsConnect(comm));
+                    var show = typeof(Form1).GetMethod("ShowConfiguration", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    Assert.True((bool)show.Invoke(form, new object[] { "14" }));
+                    var profile = (Control)typeof(ConfigurationV).GetField("prof1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form.ConfigurationView);
+                    ((TabControl)profile.Parent.Parent).SelectedTab = (TabPage)profile.Parent;   // the user looks at profile 1
+                    Application.DoEvents();
+                    Assert.True((bool)show.Invoke(form, new object[] { "16" }));   // the v14 page is disposed
+                    form.CloseSession(true);
+                    comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
+                    typeof(Form1).GetField("channel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, comm);
+                    Assert.Null(OpenSessionAsConnect(comm));
+                    form.CloseSession(true);
+                    // The firmware page's check, 3 s after the plate is read, finds the window.
                     for (var until = DateTime.Now.AddSeconds(4); DateTime.Now < until; Thread.Sleep(20))
                         Application.DoEvents();
                 }

@@ -173,6 +173,43 @@ namespace Embedded.Tests.CTS04Tests
         }
 
         [Fact]
+        public void UpdateCheck_AnswersAfterTheAutomaticOfferWasCancelled()
+        {
+            var package = Path.Combine(AppConstants.Configuration.FirmwareDownloadDir, "cts04-test.bin");
+            Directory.CreateDirectory(AppConstants.Configuration.FirmwareDownloadDir);
+            File.Copy(Package("new.bin", "9.0.0"), package, true);
+            var emu = new Emulator(0);
+            emu.Start();
+            var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
+            try
+            {
+                using (var form = new Form1())
+                {
+                    form.Show();
+                    typeof(Form1).GetField("channel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, comm);
+                    var offer = CTS04Config.Properties.Resources.WersjaFirmware2;
+                    // The automatic check offers the newer package at connect, the Firmware page not
+                    // shown yet; the offer is cancelled, then the page is opened and the check pressed.
+                    Assert.Equal(offer, CTS04ConfigTests.ReadBox(() => Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.Owner, "2222"))));
+                    var page = form.Controls.Find("firmwareV1", true).Single();
+                    ((System.Windows.Forms.TabControl)page.Parent.Parent).SelectedTab = (System.Windows.Forms.TabPage)page.Parent;
+                    var check = (System.Windows.Forms.Button)page.Controls.Find("btnCheckFirmwareUpdates", true).Single();
+                    Assert.Equal(offer, CTS04ConfigTests.ClickAndReadBox(check));
+                    form.CloseSession(false);
+                    for (var until = DateTime.Now.AddSeconds(1); DateTime.Now < until; Thread.Sleep(20))
+                        System.Windows.Forms.Application.DoEvents();
+                }
+            }
+            finally
+            {
+                File.Delete(package);
+                CTS04ConfigTests.EndSession();
+                comm.Close();
+                emu.Stop();
+            }
+        }
+
+        [Fact]
         public void FtpUpdateCheck_FetchesTheNewerPackageFromTheFirmwareFTPDir()
         {
             Package("a.bin", "1.9.0");

@@ -64,27 +64,33 @@ namespace Embedded.Tests.CTS04Tests
         public void DebugModeAndReset_KeyValuesReachTheBootloaderService()
         {
             var found = new System.Collections.Concurrent.ConcurrentQueue<string>();
-            using (var srv = new CTS04BootloaderInfoService(comm))
+            using (var form = new Form1())
             {
-                srv.KeyValueFound += (s, e) => found.Enqueue(e.Mnemonic);
-                srv.Start();
-                Assert.True(dev.TurnOnDebugMode());
-                var until = DateTime.Now.AddSeconds(5);
-                while (DateTime.Now < until && !found.Contains("VER"))
+                form.Show();
+                // The channel as Połącz makes it for the connection panel; nothing here reads it.
+                ((RadioButton)form.Controls.Find("rbRemote", true).Single()).Checked = true;
+                ((TextBox)form.Controls.Find("txtIPAddress", true).Single()).Text = "127.0.0.1";
+                ((NumericUpDown)form.Controls.Find("nmPort", true).Single()).Value = emu.Port;
+                ((RadioButton)form.Controls.Find("rbTCP", true).Single()).Checked = true;
+                var channel = (ICommunication)typeof(Form1).GetMethod("CreateChannel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, null);
+                Assert.Null(Form1.OpenSession(channel, 0, CTS04AuthMode.Owner, "2222"));
+                var device = AppConstants.DeviceNotification.ActiveDevice;
+                using (var srv = new CTS04BootloaderInfoService(channel))
                 {
-                    comm.Read();
-                    Thread.Sleep(20);
+                    srv.KeyValueFound += (s, e) => found.Enqueue(e.Mnemonic);
+                    srv.Start();
+                    Assert.True(device.TurnOnDebugMode());
+                    for (var until = DateTime.Now.AddSeconds(5); DateTime.Now < until && !found.Contains("VER"); Thread.Sleep(20)) { }
+                    Assert.Contains("VER", srv.Keys);
+                    // After a reset the bootloader prints its values.
+                    Assert.True(device.ResetDevice());
+                    for (var until = DateTime.Now.AddSeconds(5); DateTime.Now < until && !found.Contains("BOOT"); Thread.Sleep(20)) { }
+                    Assert.Contains("BOOT", srv.Keys);
                 }
-                Assert.Contains("VER", srv.Keys);
-                // After a reset the bootloader prints its values.
-                Assert.True(dev.ResetDevice());
-                until = DateTime.Now.AddSeconds(5);
-                while (DateTime.Now < until && !found.Contains("BOOT"))
-                {
-                    comm.Read();
-                    Thread.Sleep(20);
-                }
-                Assert.Contains("BOOT", srv.Keys);
+                form.CloseSession(false);
+                // The firmware page's check, 3 s after the plate is read, finds the window.
+                for (var until = DateTime.Now.AddSeconds(4); DateTime.Now < until; Thread.Sleep(20))
+                    Application.DoEvents();
             }
         }
 
