@@ -165,6 +165,22 @@ namespace Embedded.Tests.CTS04Tests
         }
     
 
+        /// <summary>
+        /// The main window, shown, with the channel as Połącz would have made it.
+        /// </summary>
+        internal static Form1 ShowForm(ICommunication comm)
+        {
+            var form = new Form1();
+            form.Show();
+            SetChannel(form, comm);
+            return form;
+        }
+
+        static void SetChannel(Form1 form, ICommunication comm)
+        {
+            typeof(Form1).GetField("channel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, comm);
+        }
+
         [Fact]
         public void Disconnect_LogsOutStopsTheProgramAndClosesTheChannel()
         {
@@ -173,10 +189,8 @@ namespace Embedded.Tests.CTS04Tests
             var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
             try
             {
-                using (var form = new Form1())
+                using (var form = ShowForm(comm))
                 {
-                    form.Show();
-                    typeof(Form1).GetField("channel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, comm);
                     Assert.Null(Form1.OpenSession(comm, 0, CTS04AuthMode.User, "1111"));
                     Assert.True(((Button)form.Controls.Find("btnModemUpgrade", true).Single()).Enabled);
                     form.CloseSession(true);
@@ -221,10 +235,8 @@ namespace Embedded.Tests.CTS04Tests
             var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
             try
             {
-                using (var form = new Form1())
+                using (var form = ShowForm(comm))
                 {
-                    form.Show();
-                    typeof(Form1).GetField("channel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, comm);
                     Assert.Null(OpenSessionAsConnect(comm));
                     var show = typeof(Form1).GetMethod("ShowConfiguration", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                     Assert.True((bool)show.Invoke(form, new object[] { "14" }));
@@ -234,7 +246,7 @@ namespace Embedded.Tests.CTS04Tests
                     Assert.True((bool)show.Invoke(form, new object[] { "16" }));   // the v14 page is disposed
                     form.CloseSession(true);
                     comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
-                    typeof(Form1).GetField("channel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, comm);
+                    SetChannel(form, comm);
                     Assert.Null(OpenSessionAsConnect(comm));
                     form.CloseSession(true);
                     // The firmware page's check, 3 s after the plate is read, finds the window.

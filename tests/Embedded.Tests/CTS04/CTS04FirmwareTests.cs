@@ -183,10 +183,8 @@ namespace Embedded.Tests.CTS04Tests
             var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
             try
             {
-                using (var form = new Form1())
+                using (var form = CTS04ConfigTests.ShowForm(comm))
                 {
-                    form.Show();
-                    typeof(Form1).GetField("channel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, comm);
                     var offer = CTS04Config.Properties.Resources.WersjaFirmware2;
                     // The automatic check offers the newer package at connect, the Firmware page not
                     // shown yet; the offer is cancelled, then the page is opened and the check pressed.
