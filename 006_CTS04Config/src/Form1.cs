@@ -109,7 +109,8 @@ namespace CTS04Config
 
         /// <summary>
         /// The channel the connection panel describes: the serial port with its speed, or a TCP
-        /// (also CogWifi) or UDP client.
+        /// (also CogWifi) or UDP client; its debug wrapper reads it all the time, so what the device
+        /// sends unasked reaches DataChanged (the terminal, the bootloader service).
         /// </summary>
         private ICommunication CreateChannel()
         {
@@ -119,26 +120,27 @@ namespace CTS04Config
                 if (string.IsNullOrEmpty(port))
                     throw new Exception(Resources.BrakOtwartegoPołączeniaZUrządzeniem);
                 AppConstants.Configuration.Port = port;
-                return CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = port, Baud = serialConnection1.Baud });
+                return CommunicationFactory.CreateCommunicationDebug(CommunicationFactorySerialPort.CreateCommunication(new SerialPortSettings { PortName = port, Baud = serialConnection1.Baud }));
             }
             if (!internetConnection1.IsValid)
                 throw new Exception(internetConnection1.IsValidFirmware(internetConnection1.IPAddress));
             var type = internetConnection1.IsTCP || internetConnection1.IsCogWifi ? InternetConnectionType.TCP : InternetConnectionType.UDP;
-            return CommunicationFactory.CreateCommunication(internetConnection1.IPAddress, internetConnection1.Port, type, null);
+            return CommunicationFactory.CreateCommunicationDebug(CommunicationFactory.CreateCommunication(internetConnection1.IPAddress, internetConnection1.Port, type, null));
         }
 
         /// <summary>
-        /// Builds the device on the channel and publishes it, opens the channel, enters the
-        /// configuration mode, logs in and reads the plate, the time and the active programs.
+        /// Builds the device on the channel, opens the channel and then publishes the device (the
+        /// pages and windows take it with its channel open), enters the configuration mode, logs in
+        /// and reads the plate, the time and the active programs.
         /// Returns null, or the message that tells why the session could not be opened.
         /// </summary>
         internal static string OpenSession(ICommunication comm, uint factoryNum, CTS04AuthMode mode, string password)
         {
             int timeout = 1000 * (AppConstants.Configuration.IsLocal ? AppConstants.Configuration.TimeoutLocal : AppConstants.Configuration.TimeoutRemote);
             var dev = CreateDevice(comm, factoryNum, password, timeout);
-            AppConstants.DeviceNotification.ActiveDevice = dev;
             if (!comm.Open())
                 return Resources.BrakPołączenia;
+            AppConstants.DeviceNotification.ActiveDevice = dev;
             var cm = dev.EnterConfigMode();
             if (cm == ConfigMode.NONE)
                 return Resources.BrakOdpowiedziUrządzenia;
@@ -181,12 +183,12 @@ namespace CTS04Config
                 }
                 catch (Exception) { }
             }
-            AppConstants.DeviceNotification.ActiveDevice = null;
             if (comm != null)
             {
                 comm.Close();
                 comm.Dispose();
             }
+            AppConstants.DeviceNotification.ActiveDevice = null;
             SetConnected(false);
         }
 

@@ -224,6 +224,8 @@ namespace CTS04Config.Configuration.ConfigControls
                 if (devCTS != null)
                 {
                     devCTS.DataProtocol.CommunicationChannel.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(CommunicationChannel_PropertyChanged);
+                    // The device comes with its channel already open: the buttons follow it now.
+                    CommunicationChannel_PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs("IsOpen"));
                 }
             }
 
@@ -590,6 +592,13 @@ namespace CTS04Config.Configuration.ConfigControls
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                // A disposed panel no longer follows the active device nor its channel.
+                AppConstants.DeviceNotification.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(DeviceNotification_PropertyChanged);
+                if (devCTS != null)
+                    devCTS.DataProtocol.CommunicationChannel.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(CommunicationChannel_PropertyChanged);
             }
             base.Dispose(disposing);
         }
