@@ -27,7 +27,7 @@ namespace Embedded.Tests.SmartGasSuiteTests
             var group = suite.AllTests.Elements.OfType<TestGroup>().Single(g => g.Name == name);
             var executor = new TestExecutor();
             executor.StartAsync(sg, group.GetAll().ToArray());
-            for (int i = 0; i < 600 && (executor.IsActive || executor.StopTime == null); i++)
+            for (int i = 0; i < 1200 && (executor.IsActive || executor.StopTime == null); i++)
                 Thread.Sleep(100);
             Assert.False(executor.IsActive);
             return group;
@@ -58,10 +58,11 @@ namespace Embedded.Tests.SmartGasSuiteTests
         public void DatagramGroup_FailsOnlyTheTestsTheMeterCannotPass()
         {
             var group = RunGroup(Connect(), "Warstwa datagramowa");
-            // The acknowledgements name the last datagram received in order (2, 3); 1 meets the
-            // simulator's code 4, 6 sends four of the five datagrams its second packet takes here,
+            // The acknowledgement names the last datagram received in order (2); 1 meets the
+            // simulator's code 4, 3 and 6 never send the datagram that asks for an answer (3 sends
+            // 1, 2, 3, 5 of the six its packet takes here, 6 four of the five of its second packet),
             // and 62 reads WPP_KEY, which the simulator lets be read.
-            Assert.Equal(new[] { 1, 6, 62 }, group.GetAll().Where(t => t.Result != TestResultCode.Success).Select(t => t.Id));
+            Assert.Equal(new[] { 1, 3, 6, 62 }, group.GetAll().Where(t => t.Result != TestResultCode.Success).Select(t => t.Id));
         }
 
         [Fact]

@@ -8,8 +8,8 @@ using NLog;
 namespace SmartGas.DatagramLayer.Datagrams
 {
     /// <summary>
-    /// Acknowledges each received datagram that asks for it (AR) or that comes after a missing one,
-    /// naming the last datagram received in order; gathers the parts of multi-datagram packets
+    /// Acknowledges each received datagram that asks for it (AR), naming the last datagram of its
+    /// packet received in order; gathers the parts of multi-datagram packets
     /// and reports each whole packet, in order, on a worker thread, so a handler may send and wait
     /// for acknowledgements meanwhile.
     /// </summary>
@@ -37,11 +37,9 @@ namespace SmartGas.DatagramLayer.Datagrams
             IDatagram dtg = e.Datagram;
             if (dtg.IsAck)
                 return;
-            bool opensGap = false;
-            byte inOrder = dtg.Header.DTG == null ? (byte)0 : InOrder(dtg.Header.DTG, out opensGap);
-            if (dtg.Header.DTG != null && (dtg.Header.DTG.AR || opensGap) && sender != null)
+            if (dtg.Header.DTG != null && dtg.Header.DTG.AR && sender != null)
             {
-                var ackDtg = new DTG(dtg.Header.DTG.REF, true, dtg.Header.DTG.TC, inOrder);
+                var ackDtg = new DTG(dtg.Header.DTG.REF, true, dtg.Header.DTG.TC, InOrder(dtg.Header.DTG));
                 IDatagramHeader hdr = dtg.Header is DatagramHeaderStream
                     ? new DatagramHeaderStream(new InformationElement[] { ackDtg, new DatagramDetails(new byte[0]) })
                     : new DatagramHeader(new InformationElement[] { ackDtg });
@@ -75,11 +73,9 @@ namespace SmartGas.DatagramLayer.Datagrams
         }
 
         /// <summary>
-        /// The number of the last datagram of the packet received in order, counting this one;
-        /// opensGap tells whether this one is the first to come after a missing one (when one came
-        /// in order before it, so that there is a datagram to name).
+        /// The number of the last datagram of the packet received in order, counting this one.
         /// </summary>
-        byte InOrder(DTG d, out bool opensGap)
+        byte InOrder(DTG d)
         {
             DatagramArgs[] parts;
             lock (sync)
@@ -88,7 +84,6 @@ namespace SmartGas.DatagramLayer.Datagrams
             byte n = 0;
             while (n < d.TC && (got.Contains(n + 1) || n + 1 == d.NR))
                 n++;
-            opensGap = n > 0 && d.NR > n && !got.Any(nr => nr > n);
             return n;
         }
 
