@@ -304,7 +304,7 @@ namespace CTS04Emulator
                 case 0x0F: return new[] { Auth };
                 case 0x09: return Time(DateTime.Now + ClockOffset);
             }
-            if (Auth == 0) return null;                                        // guest: no more
+            if (Auth == 0 && sub != 0x10) return null;                         // guest: no more but the unsent data (CTS04Config checks them at any level, before its login after RESET too)
             switch (sub)
             {
                 case 0x02: return BitConverter.GetBytes(ActivePrograms);
