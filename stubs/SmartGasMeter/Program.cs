@@ -131,6 +131,7 @@ namespace SmartGasMeter
                 new Thread(() => ServeTcp(slave, port, stop)) { IsBackground = true }.Start();
             Console.WriteLine("SmartGasMeter: numer fabryczny {0}, TCP {1}, linia {2}", set.InfoObjGroup.SERIAL_NBR.Value, port, pty ?? "-");
             stop.WaitOne();
+            clockTimer.Dispose();   // held to here: a timer nothing refers to may be collected, and the clock would stop
             slave.Device.Disconnect();
             return 0;
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
 using EvmeLix;
 using NLog;
@@ -80,9 +79,8 @@ namespace SmartGas.DatagramLayer.Datagrams
             DatagramArgs[] parts;
             lock (sync)
                 collected.TryGetValue(d.REF, out parts);
-            var got = Enumerable.Range(1, d.TC).Where(nr => parts != null && nr <= parts.Length && parts[nr - 1] != null).ToList();
             byte n = 0;
-            while (n < d.TC && (got.Contains(n + 1) || n + 1 == d.NR))
+            while (n < d.TC && (n + 1 == d.NR || parts != null && n < parts.Length && parts[n] != null))
                 n++;
             return n;
         }
