@@ -232,6 +232,7 @@ namespace CTS04Config
             rbLocal.Enabled = rbRemote.Enabled = !connected;
             serialConnection1.Enabled = internetConnection1.Enabled = !connected;
             cmbAuth.Enabled = !connected;
+            deviceInfoAdditional1.SetConnected(connected);
             txtPassword.Enabled = !connected && (CTS04AuthMode)cmbAuth.SelectedItem != CTS04AuthMode.Guest;
             if (!connected)
                 lblPlate.Text = lblTime.Text = lblAuth.Text = "";

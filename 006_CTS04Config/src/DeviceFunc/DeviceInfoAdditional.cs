@@ -140,6 +140,18 @@ namespace CTS04Config.DeviceFunc
         }
 
         /// <summary>
+        /// The device commands work only in a session: off while none is open (the unsent-data
+        /// buttons too; their next session's flags enable them again), on at Połącz. Diagnostyka
+        /// opens its window without one.
+        /// </summary>
+        internal void SetConnected(bool connected)
+        {
+            btnProgramStop.Enabled = btnReset.Enabled = btnRefresh.Enabled = btnRefreshActivity.Enabled = btnDebuger.Enabled = connected;
+            if (!connected)
+                btnGetUnsentData1.Enabled = btnGetUnsentData2.Enabled = btnGetUnsentData3.Enabled = btnRemData1.Enabled = btnRemData2.Enabled = btnRemData3.Enabled = false;
+        }
+
+        /// <summary>
         /// Only a change of the active device matters here; other notifications are ignored.
         /// </summary>
         private void DeviceNotification_PropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -6,7 +6,7 @@ using EvmeLix.GazModem;
 namespace CTS04Config.Firmware
 {
     /// <summary>
-    /// Firmware packages (*.bin: zip archives with the package password) in a local folder;
+    /// Firmware packages (*.BIN: zip archives with the package password) in a local folder;
     /// CheckUpdates copies into it the packages of the update folder that are newer than its newest.
     /// </summary>
     public class FolderCTS04FirmwareChecker : IFirmwareChecker
@@ -28,7 +28,7 @@ namespace CTS04Config.Firmware
 
         string[] Packages(string dir)
         {
-            return !string.IsNullOrEmpty(dir) && Directory.Exists(dir) ? Directory.GetFiles(dir, "*.bin") : new string[0];
+            return !string.IsNullOrEmpty(dir) && Directory.Exists(dir) ? Directory.GetFiles(dir, "*.BIN") : new string[0];
         }
 
         public string GetFirmwarePath(string version)

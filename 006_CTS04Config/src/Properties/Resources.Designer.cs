@@ -570,7 +570,7 @@ namespace CTS04Config.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Pakiet firmware CTS04 (*.bin)|*.bin|Wszystkie pliki (*.*)|*.*.
+        ///   Looks up a localized string similar to Pakiet firmware CTS04 (*.BIN)|*.BIN|Wszystkie pliki (*.*)|*.*.
         /// </summary>
         internal static string FiltrFirmwareCTS04Bin {
             get {

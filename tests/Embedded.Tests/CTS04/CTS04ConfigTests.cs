@@ -213,6 +213,50 @@ namespace Embedded.Tests.CTS04Tests
             }
         }
 
+        [Fact]
+        public void DeviceInfoPage_CommandsAreOffWithoutASession_OnAfterPołącz()
+        {
+            var emu = new Emulator(0);
+            emu.Start();
+            var cfg = AppConstants.Configuration;
+            bool local = cfg.IsLocal, tcp = cfg.IsTCP;
+            string ip = cfg.IPAddress;
+            int port = cfg.IPPort;
+            byte auth = cfg.AuthMode;
+            try
+            {
+                cfg.IsLocal = false; cfg.IsTCP = true; cfg.IPAddress = "127.0.0.1"; cfg.IPPort = emu.Port; cfg.AuthMode = (byte)CTS04AuthMode.Owner;
+                using (var form = new Form1())
+                {
+                    form.Show();
+                    Button btn(string name) => (Button)form.Controls.Find(name, true).Single();
+                    Assert.False(btn("btnReset").Enabled);
+                    Assert.False(btn("btnProgramStop").Enabled);
+                    Assert.True(btn("btnDiagnostics").Enabled);
+                    form.Controls.Find("txtPassword", true).Single().Text = "2222";
+                    btn("btnConnect").PerformClick();
+                    for (var until = DateTime.Now.AddSeconds(20); !btn("btnDisconnect").Enabled && DateTime.Now < until; Thread.Sleep(10))
+                        Application.DoEvents();
+                    Assert.True(btn("btnReset").Enabled);
+                    var info = (TabPage)form.Controls.Find("tabInfo", true).Single();
+                    ((TabControl)info.Parent).SelectedTab = info;   // a hidden button does not click
+                    Assert.Equal("OK", ClickAndReadBox(btn("btnProgramStop")));
+                    btn("btnDisconnect").PerformClick();
+                    Assert.False(btn("btnReset").Enabled);
+                    Assert.False(btn("btnProgramStop").Enabled);
+                    // The firmware page's check, 3 s after the plate is read, finds the window.
+                    for (var until = DateTime.Now.AddSeconds(4); DateTime.Now < until; Thread.Sleep(20))
+                        Application.DoEvents();
+                }
+            }
+            finally
+            {
+                cfg.IsLocal = local; cfg.IsTCP = tcp; cfg.IPAddress = ip; cfg.IPPort = port; cfg.AuthMode = auth;
+                CTS04ConfigTests.EndSession();
+                emu.Stop();
+            }
+        }
+
         /// <summary>
         /// Opens a session on a pool thread, as Połącz does, pumping the window's messages meanwhile.
         /// </summary>

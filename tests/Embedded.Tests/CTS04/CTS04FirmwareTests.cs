@@ -139,13 +139,13 @@ namespace Embedded.Tests.CTS04Tests
         [Fact]
         public void FolderCheck_FindsTheNewestPackageAndFetchesNewerOnes()
         {
-            Package("a.bin", "1.9.0");
-            var path = Package("b.bin", "1.10.2");
-            File.WriteAllText(Path.Combine(dir, "c.bin"), "not a package");
+            Package("a.BIN", "1.9.0");
+            var path = Package("b.BIN", "1.10.2");
+            File.WriteAllText(Path.Combine(dir, "c.BIN"), "not a package");
             var updates = Path.Combine(dir, "upd");
             Directory.CreateDirectory(updates);
-            File.Move(Package("d.bin", "2.0.0"), Path.Combine(updates, "d.bin"));
-            File.Move(Package("e.bin", "1.0.0"), Path.Combine(updates, "e.bin"));
+            File.Move(Package("d.BIN", "2.0.0"), Path.Combine(updates, "d.BIN"));
+            File.Move(Package("e.BIN", "1.0.0"), Path.Combine(updates, "e.BIN"));
 
             var checker = new FolderCTS04FirmwareChecker(dir, updates, Password);
             Assert.Equal("1.10.2", checker.FindMostRecentVersion());
@@ -155,7 +155,7 @@ namespace Embedded.Tests.CTS04Tests
             checker.CheckUpdates((ex, ok) => copied = ok);
             Assert.True(copied);
             Assert.Equal("2.0.0", checker.FindMostRecentVersion());
-            Assert.False(File.Exists(Path.Combine(dir, "e.bin")));
+            Assert.False(File.Exists(Path.Combine(dir, "e.BIN")));
         }
 
         /// <summary>
@@ -175,9 +175,9 @@ namespace Embedded.Tests.CTS04Tests
         [Fact]
         public void UpdateCheck_AnswersAfterTheAutomaticOfferWasCancelled()
         {
-            var package = Path.Combine(AppConstants.Configuration.FirmwareDownloadDir, "cts04-test.bin");
+            var package = Path.Combine(AppConstants.Configuration.FirmwareDownloadDir, "cts04-test.BIN");
             Directory.CreateDirectory(AppConstants.Configuration.FirmwareDownloadDir);
-            File.Copy(Package("new.bin", "9.0.0"), package, true);
+            File.Copy(Package("new.BIN", "9.0.0"), package, true);
             var emu = new Emulator(0);
             emu.Start();
             var comm = CommunicationFactory.CreateCommunication("127.0.0.1", emu.Port, InternetConnectionType.TCP, null);
@@ -210,7 +210,7 @@ namespace Embedded.Tests.CTS04Tests
         [Fact]
         public void FtpUpdateCheck_FetchesTheNewerPackageFromTheFirmwareFTPDir()
         {
-            Package("a.bin", "1.9.0");
+            Package("a.BIN", "1.9.0");
             int port;
             var ftp = StartFtp(out port);
             var cfg = AppConstants.Configuration;
@@ -218,7 +218,7 @@ namespace Embedded.Tests.CTS04Tests
             try
             {
                 Directory.CreateDirectory(Path.Combine(dir, "ftp", "firmware"));
-                File.Move(Package("new.bin", "2.1.0"), Path.Combine(dir, "ftp", "firmware", "new.bin"));
+                File.Move(Package("new.BIN", "2.1.0"), Path.Combine(dir, "ftp", "firmware", "new.BIN"));
                 cfg.FirmwareFTPDir = $"ftp://127.0.0.1:{port}/firmware";
                 cfg.FTPUser = "cts";
                 cfg.FTPPass = "cts04";
