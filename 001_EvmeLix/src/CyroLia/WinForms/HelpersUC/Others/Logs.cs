@@ -340,7 +340,10 @@ namespace CyroLia.WinForms.HelpersUC.Others
             // caller's collection too.
             ThreadPool.QueueUserWorkItem(w =>
             {
-                orgData.Clear();
+                lock (logsLock)
+                {
+                    orgData.Clear();
+                }
                 FilterData();
             });
         }
