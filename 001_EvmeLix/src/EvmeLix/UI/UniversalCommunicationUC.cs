@@ -60,6 +60,12 @@ namespace EvmeLix.UI
         bnd.Parse -= new ConvertEventHandler(Bnd_Parse);
       }
 
+      if (disposing && tcpList != null)
+      {
+        tcpList.Stop();
+        tcpList = null;
+      }
+
       if (disposing && (components != null))
       {
         components.Dispose();
