@@ -12,8 +12,12 @@ namespace GalmeBex
 
         public LogCollection(Log[] _logs)
         {
-            this.logs = _logs;
+            this.logs = new Log[_logs.Length];
             this.logsCounts = new uint[this.logs.Length];
+            foreach (Log log in _logs)
+            {
+                this.Add(log);
+            }
         }
         /// <summary>
         /// Capacity is the given count, with no minimum; a collection of length zero still grows on
@@ -123,9 +127,14 @@ namespace GalmeBex
             for (int x = 0; x < tmpCounters.Length; x++)
             {
                 uint index = this.maxCounterIndex(tmpCounters);
+                if (tmpLogs[index] == null)
+                {
+                    index = (uint)Array.FindIndex(tmpLogs, l => l != null);
+                }
                 tmpCounters[index] = 0;
                 // Re-adding goes through isWrited, which resets maxConterVal as the counters fall.
                 Add(tmpLogs[index]);
+                tmpLogs[index] = null;
             }
             return true;
         }
