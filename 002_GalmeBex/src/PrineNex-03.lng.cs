@@ -146,8 +146,9 @@ namespace GalmeBex
                 // With the default language loaded, a missing text is only reported in a message
                 // box, and the path string is returned in its place so the interface still gets a
                 // label. With any other language, the missing text becomes an exception for the
-                // caller. This branch reads LangName, so it goes through getText again.
-                if (lng.LangName == lng.defaultLang)
+                // caller. This branch reads the root NAME element directly, not through getText.
+                XmlElement nameElement = lng.xmlFile.DocumentElement != null ? lng.xmlFile.DocumentElement["NAME"] : null;
+                if ((nameElement != null ? nameElement.InnerXml : null) == lng.defaultLang)
                     MessageBoxEx.Show("Error load Text from XML file:\n" + str);
                 else
                     throw new Exception("Error load Text from XML file:\n" + str);
