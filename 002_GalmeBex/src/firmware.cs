@@ -125,6 +125,7 @@ namespace GalmeBex
                 StringReader samp = new StringReader(UpgradeDecodeString);
                 string Text = null;
                 uint maxPageAddress = 0;
+                bool skipData = false;
                 for (int i = 0; i < 256; i++)
                 {
                     for (int j = 0; j < 1024; j++)
@@ -138,12 +139,12 @@ namespace GalmeBex
                     switch (Text[0])
                     {
                         case '@':
-                            getAddrInMsp(Text);
+                            skipData = getAddrInMsp(Text) != 0;
                             break;
                         case 'q':
                             break;
                         default:
-                            writeMemory(Text);
+                            if (!skipData) writeMemory(Text);
                             break;
                     }
                     if (maxPageAddress < addr.page)
