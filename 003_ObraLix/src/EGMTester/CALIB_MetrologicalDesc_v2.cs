@@ -61,7 +61,10 @@ namespace EGMTester
             {
                 // Must decode to exactly 32 bytes. The writer emits the array as it is, while Init
                 // reads a fixed 32, so any other length misaligns every field after it.
-                cfgData.Key = EvmeLix.HexHelpers.GetStringToBytes(value);
+                var k = EvmeLix.HexHelpers.GetStringToBytes(value);
+                if (k == null || k.Length != 32)
+                    throw new ArgumentException("Key must decode to exactly 32 bytes.", "value");
+                cfgData.Key = k;
             }
         }
 
