@@ -46,7 +46,7 @@ namespace EGMTester
 
         public byte[] ReadFlash(uint address, ushort len)
         {
-            return prot.ReadFlash(address + 10u, len);
+            return prot.ReadFlash(address, len);
         }
 
         public bool EraseChipFlash()
