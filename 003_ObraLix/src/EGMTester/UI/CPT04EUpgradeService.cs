@@ -167,7 +167,6 @@ namespace EGMTester.UI
             }
 
             this.stopEvent.Reset();
-            this.IsActive = true;
 
             this.OnProgress(0, DORRENIX.Properties.Resources.OdczytTabliczkiUrządzenia);
             var info = this.GMDev.GetDeviceInfo09();
@@ -202,6 +201,7 @@ namespace EGMTester.UI
                 }
             }
 
+            this.IsActive = true;
             try
             {
                 DeviceInfo09 afterUpgInfo = null;
@@ -215,6 +215,14 @@ namespace EGMTester.UI
                         var state = WaitForDevice(this.DService);
 
                         afterUpgInfo = state;
+                        if (state == null)
+                        {
+                            throw new Exception(DORRENIX.Properties.Resources.BrakUrządzenia);
+                        }
+                    }
+                    else
+                    {
+                        return null;
                     }
                 }
 
@@ -228,6 +236,10 @@ namespace EGMTester.UI
                         var state = WaitForDevice(this.DService);
 
                         afterUpgInfo = state;
+                    }
+                    else
+                    {
+                        return null;
                     }
                 }
 
