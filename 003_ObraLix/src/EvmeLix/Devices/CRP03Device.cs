@@ -434,6 +434,7 @@ namespace EvmeLix.Devices
         public bool WriteLanguageFile(Stream lngStream)
         {
             bool retVal = false;
+            bool writeOk = true;
             // stopEvnt is used here without a null check, so this method needs it set even though
             // the later checks allow null.
             this.stopEvnt.Reset();
@@ -443,9 +444,10 @@ namespace EvmeLix.Devices
                 Tuple<uint, byte[]>[] pdt = this.GetDataSplittedAndPreapared(rdLines);
                 if (pdt.Length > 0)
                 {
-                    // If the erase fails nothing is written, but InitLanguageFlash below still
-                    // runs unless a stop was requested.
-                    if (this.ClearLanguageFlash())
+                    // If the erase fails nothing is written and InitLanguageFlash below is
+                    // skipped.
+                    writeOk = this.ClearLanguageFlash();
+                    if (writeOk)
                     {
                         foreach (var item in pdt)
                         {
@@ -459,22 +461,25 @@ namespace EvmeLix.Devices
                             if (!item.Item2.All(bt => bt == (byte)0xFF))
                             {
                                 if (!WriteLanguageFlash(item.Item1, item.Item2))
+                                {
+                                    writeOk = false;
                                     break;
+                                }
                             }
                         }
                     }
 
                 }
                 // Initialisation is skipped after a stop so a half-written image is not activated;
-                // a failed write with no stop still goes on to it.
+                // a failed erase or write skips it as well.
                 if (stopEvnt != null)
                 {
-                    if (!stopEvnt.WaitOne(0))
+                    if (writeOk && !stopEvnt.WaitOne(0))
                     {
                         retVal = this.InitLanguageFlash();
                     }
                 }
-                else
+                else if (writeOk)
                 {
                     retVal = this.InitLanguageFlash();
                 }
