@@ -31,7 +31,8 @@ namespace ObraLix
                     // The raw value is an index into the description table, and the matched item's
                     // name and description are shown.
                     var dpItem = fndTableDesc.DPItems.FirstOrDefault(w => w.Index == Convert.ToInt32(par.Value));
-                    extra = string.Format("{0} ({1})", dpItem.Name, dpItem.Description);
+                    if (dpItem != null)
+                        extra = string.Format("{0} ({1})", dpItem.Name, dpItem.Description);
                     // Written back through ref so that the caller carries this item into the
                     // following value parameters.
                     valLastPar = dpItem;
@@ -40,11 +41,13 @@ namespace ObraLix
                 {
                     // The value is decoded by the parameter named in the earlier "NrPar" entry,
                     // not by this one.
-                    GetExtraData(valLastPar, zdVer, par, ref valCalc, ref extra, ref unit, fndTableDesc);
+                    if (valLastPar != null)
+                        GetExtraData(valLastPar, zdVer, par, ref valCalc, ref extra, ref unit, fndTableDesc);
                 }
                 else if (par.DPParam.Name == "last v2")
                 {
-                    GetExtraData(valLastPar, zdVer, par, ref valCalc, ref extra, ref unit, fndTableDesc);
+                    if (valLastPar != null)
+                        GetExtraData(valLastPar, zdVer, par, ref valCalc, ref extra, ref unit, fndTableDesc);
                 }
                 else if (par.DPParam.Name == "StateIN")
                 {
@@ -150,7 +153,8 @@ namespace ObraLix
                 if (par.DPParam.Name == "Param")
                 {
                     var dpItem = fndTableDesc.DPItems.FirstOrDefault(w => w.Index == Convert.ToInt32(par.Value));
-                    extra = string.Format("{0} ({1})", dpItem.Name, dpItem.Description);
+                    if (dpItem != null)
+                        extra = string.Format("{0} ({1})", dpItem.Name, dpItem.Description);
                     valLastPar = dpItem;
 
                 }
