@@ -19,7 +19,7 @@ namespace ObraLix {
             if (idx != -1) {
                 return firmware.Substring(idx + 1);
             }
-            return firmware.Split(new[] { '-' })[1];
+            return String.Empty;
         }
 
         /// <summary>
