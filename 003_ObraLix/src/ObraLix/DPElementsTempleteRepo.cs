@@ -39,10 +39,8 @@ namespace ObraLix
                 // Parameters are keyed by name, not index, so a template can be loaded against
                 // another table version that keeps the same names.
                 el.SetAttribute("dp", item.DPParam.Name.ToString());
-                // Values are written with ToString under the current culture, while loading parses
-                // them as pl-PL; on a machine with another decimal separator, fractional values
-                // may not read back.
-                XmlText txt = doc.CreateTextNode(item.Value.ToString());
+                // Values are written with pl-PL formatting, matching how loading parses them.
+                XmlText txt = doc.CreateTextNode(Convert.ToString(item.Value, new CultureInfo("pl-PL")));
                 el.AppendChild(txt);
                 workPlace.AppendChild(el);
             }
@@ -67,7 +65,7 @@ namespace ObraLix
             {
                 XmlElement el = doc.CreateElement(string.Empty, "item", string.Empty);
                 el.SetAttribute("dp", item.DPParam.Name.ToString());
-                XmlText txt = doc.CreateTextNode(item.Value.ToString());
+                XmlText txt = doc.CreateTextNode(Convert.ToString(item.Value, new CultureInfo("pl-PL")));
                 el.AppendChild(txt);
                 workPlace.AppendChild(el);
             }
