@@ -72,7 +72,8 @@ namespace ObraLix
                         // The count line drives how many names are read, so it must stay first in
                         // the file.
                         int count = int.Parse(sw.ReadLine());
-                        var properTable = tablesService.GetProperTable(infoPlate.DeviceType, infoPlate.DPTableVersion).DPTable;
+                        var properVersion = tablesService.GetProperTable(infoPlate.DeviceType, infoPlate.DPTableVersion);
+                        var properTable = properVersion != null ? properVersion.DPTable : null;
                         if (properTable != null)
                         {
                             for (int i = 0; i < count; i++)
