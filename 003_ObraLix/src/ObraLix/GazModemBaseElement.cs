@@ -58,7 +58,14 @@ namespace ObraLix
                     {
                         decPlaces = strRir.Split('.')[1].Length;
                     }
-                    val = Math.Truncate(Convert.ToDouble(CalculatedValue) * Math.Pow(10, decPlaces)) / Math.Pow(10, decPlaces);
+                    try
+                    {
+                        val = Math.Truncate(Convert.ToDecimal(CalculatedValue) * (decimal)Math.Pow(10, decPlaces)) / (decimal)Math.Pow(10, decPlaces);
+                    }
+                    catch (OverflowException)
+                    {
+                        // NaN, infinity and values beyond decimal have no decimal places to cut.
+                    }
                     format = strRir;
                 }
                 // A null provider means the current culture decides the decimal separator.
