@@ -246,6 +246,7 @@ namespace ObraLix
             FillElement(K, readValues, oldVal);
             FillElement(pb, readValues, oldVal);
             FillElement(Tb, readValues, oldVal);
+            FillElement(T1, readValues, oldVal);
             FillElement(WobbeIdx, readValues, oldVal);
             FillElement(AlgStat, readValues, oldVal);
 
@@ -349,6 +350,15 @@ namespace ObraLix
                 RobCfg.InitValue(Convert.ToDouble(dpValElement.Value), dpValElement.Status , oldVal);
                 RobCfg.Initialized = true;
             }
+
+            FillElement(Hs, readValues, oldVal);
+            FillElement(d, readValues, oldVal);
+            FillElement(Rob, readValues, oldVal);
+            FillElement(Rom, readValues, oldVal);
+            FillElement(dlp1K1, readValues, oldVal);
+            FillElement(glp1K1, readValues, oldVal);
+            FillElement(dltK1, readValues, oldVal);
+            FillElement(gltK1, readValues, oldVal);
 
             // K1Sim is filled last, so its handler updates CanShowLimitsK once the algorithm is
             // known.
