@@ -274,6 +274,7 @@ namespace CTS04DataAnalyzer
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
