@@ -296,6 +296,9 @@ namespace CTS04Config
             {
                 IConfigurationGroup g = part.Groups[i];
 
+                g.PropertyChanged -= part_PropertyChanged;
+                g.PropertyChanged += part_PropertyChanged;
+
                 if (!g.CanSee)
                     continue;
 
@@ -334,12 +337,12 @@ namespace CTS04Config
                         break;
                     }
                 }
-                if (!fnd)
+                if (!fnd && Master.Nodes.Count > 0)
                 {
                     Master.SelectedNode = Master.Nodes[0];
                 }
             }
-            else
+            else if (Master.Nodes.Count > 0)
             {
                 Master.SelectedNode = Master.Nodes[0];
             }
@@ -427,6 +430,8 @@ namespace CTS04Config
                 for (int i = 0; i < zmGroup.Groups.Length; i++)
                 {
                     IConfigurationGroup subItem = zmGroup.Groups[i];
+                    subItem.PropertyChanged -= part_PropertyChanged;
+                    subItem.PropertyChanged += part_PropertyChanged;
                     if (!subItem.CanSee)
                         continue;
                     TreeNode sub1 = new TreeNode(subItem.Name);
