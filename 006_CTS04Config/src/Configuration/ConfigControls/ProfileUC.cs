@@ -181,8 +181,6 @@ namespace CTS04Config.Configuration.ConfigControls
             {
                 CmbBindings();
             }
-
-                CmbBindings();
         }
 
         private void CmbBindings()
