@@ -525,6 +525,8 @@ namespace CTS04Config.DeviceFunc
                 AppConstants.BusyService.StartBusy(new BusyCtrlv1(Resources.cts04, Resources.loader, null, Resources.PobieranieDanychZUrządzenia, ProgressBarStyle.Marquee));
                 ThreadPool.QueueUserWorkItem(w =>
                                              {
+                                                 try
+                                                 {
                                                  var data = dev.GetAllUnreadRsGazData(profileNum, 980);
                                                  if (data != null && data.Length > 0)
                                                  {
@@ -543,7 +545,7 @@ namespace CTS04Config.DeviceFunc
                                                                                     // confirmation.
                                                                                     if (AppConstants.Configuration.AuthMode > 1)
                                                                                     {
-                                                                                        RemoveUnsentData(profileNum);
+                                                                                        RemoveUnsentData(profileNum, dev);
                                                                                     }
                                                                                 }
                                                                             });
@@ -559,6 +561,12 @@ namespace CTS04Config.DeviceFunc
                                                  // finish. The busy indicator therefore stops only
                                                  // after the whole save is done, on either branch.
                                                  AppConstants.BusyService.StopBusy();
+                                                 }
+                                                 catch (Exception ex)
+                                                 {
+                                                     AppConstants.BusyService.StopBusy();
+                                                     Helpers.ShowExceptionMessage(this, ex);
+                                                 }
                                              });
             }
             catch (Exception ex)
@@ -568,14 +576,15 @@ namespace CTS04Config.DeviceFunc
             }
         }
 
-        private void RemoveUnsentData(byte profileNum)
+        private void RemoveUnsentData(byte profileNum, ICTS04Device target = null)
         {
             // Only Yes deletes. No and Cancel both leave the data on the device.
             if (MessageBox.Show(this, Resources.CzyChceszUsunąćZUrządzeniaOdczytaneDane,
                                 Resources.UsuwanieNiewysłanychDanychRSGAZ2, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation) == DialogResult.Yes)
             {
-                // Captured so the delete goes to the device that was active when it was confirmed.
-                var dev = Device;
+                // Captured so the delete goes to the given device, or else to the device that was
+                // active when it was confirmed.
+                var dev = target ?? Device;
                 ThreadPool.QueueUserWorkItem(w =>
                                              {
                                                  try
@@ -726,6 +735,8 @@ namespace CTS04Config.DeviceFunc
                 AppConstants.BusyService.StartBusy(new BusyCtrlv1(Resources.cts04, Resources.loader, AppConstants.StopEvent, "", ProgressBarStyle.Marquee));
                 ThreadPool.QueueUserWorkItem(w =>
                                              {
+                                                 try
+                                                 {
                                                  if (dev.ResetDevice())
                                                  {
                                                      var sw = new Stopwatch();
@@ -759,6 +770,12 @@ namespace CTS04Config.DeviceFunc
                                                  // Runs after both outcomes, so the busy indicator
                                                  // closes even when the reset is refused.
                                                  AppConstants.BusyService.StopBusy();
+                                                 }
+                                                 catch (Exception ex)
+                                                 {
+                                                     AppConstants.BusyService.StopBusy();
+                                                     Helpers.ShowExceptionMessage(this, ex);
+                                                 }
                                              }
                     );
             }
@@ -822,11 +839,14 @@ namespace CTS04Config.DeviceFunc
                                                  Device.GetDiagnosticInfo();
                                                  Device.GetTime();
                                                  Device.ReadActivePrograms();
-                                                 Invoke((MethodInvoker) delegate { btnRefresh.Enabled = true; });
                                              }
                                              catch (Exception ex)
                                              {
                                                  Helpers.ShowExceptionMessage(this, ex);
+                                             }
+                                             finally
+                                             {
+                                                 Invoke((MethodInvoker) delegate { btnRefresh.Enabled = Device != null; });
                                              }
                                          });
         }
@@ -894,6 +914,11 @@ namespace CTS04Config.DeviceFunc
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                AppConstants.DeviceNotification.PropertyChanged -= DeviceNotification_PropertyChanged;
+                Device = null;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
