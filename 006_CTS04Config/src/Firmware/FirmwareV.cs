@@ -100,7 +100,7 @@ namespace CTS04Config.Firmware
         private void m_Device_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // The automatic check runs once per device. wasInit is cleared whenever Device changes
-            // and is set only after the check has run on the UI thread.
+            // and is set on the UI thread just before the check runs, so later queued checks skip.
             if (e.PropertyName == "InfoTab" && !wasInit && AppConstants.Configuration.AutoUpdateDevice)
             {
                 ThreadPool.QueueUserWorkItem((w) => 
@@ -110,8 +110,10 @@ namespace CTS04Config.Firmware
                         Thread.Sleep(3000);
                         Invoke(new MethodInvoker(() =>
                         {
-                            CheckFirmwareDeviceLocal(true);
+                            if (wasInit)
+                                return;
                             wasInit = true;
+                            CheckFirmwareDeviceLocal(true);
                         }));
                     });
             }
