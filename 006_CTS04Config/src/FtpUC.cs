@@ -317,6 +317,10 @@ namespace CTS04Config
                                 if (!string.IsNullOrEmpty(item))
                                     countTasks++;
                             }
+                            if (countTasks == 0)
+                            {
+                                AppConstants.StopEvent.Set();
+                            }
                             var itemArray = AppConstants.Configuration.DeviceListStr;
                             foreach (var item in itemArray)
                             {
