@@ -221,9 +221,9 @@ namespace CTS04Config.NewConfiguration.ConfigControls
                 {
                     for (int j = 0; j < allSets[i].Count; j++)
                     {
-                        // The bound list may be a search-filtered list. It holds the same DIdx
-                        // objects as dataSource, so unticking here also changes dataSource.
-                        var v = dataGridView1.DataSource as SortableBindingList<DIdx>;
+                        // dataSource is searched rather than the bound list, which may be
+                        // search-filtered, so items hidden by the filter are unticked too.
+                        var v = dataSource;
                         foreach (var q in v)
                         {
                             if (q.Index == allSets[i][j])
@@ -271,6 +271,7 @@ namespace CTS04Config.NewConfiguration.ConfigControls
                     dataSource.Add(new DIdx(item.Name, item.Index, item.Unit, item.DataType, item.Exp,
                         tempModel.Value.ContainsIndex(item.Index, DefinitionData)));
                 }
+                txtSearch_TextChanged(this, EventArgs.Empty);
                 dataSourceSortable.RaiseListChangedEvents = true;
                 dataSourceSortable.ResetBindings();
             }
