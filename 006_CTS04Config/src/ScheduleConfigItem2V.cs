@@ -142,8 +142,8 @@ namespace CTS04Config
                     rbDaily.Checked = true;
                     chckOnce.Visible = true;
                     List<ValueName<byte>> mthList = new List<ValueName<byte>>(oneDayParts);
-                    // Find returns null when model.Day matches no entry.
-                    cmbPartDay.SelectedItem = mthList.Find(d => d.Value == model.Day);
+                    // Find returns null when model.Day matches no entry, so the first entry is used then.
+                    cmbPartDay.SelectedItem = mthList.Find(d => d.Value == model.Day) ?? mthList[0];
                 }
                 else if ((model.Mode & TimeScheduleMode.MonthDay) == TimeScheduleMode.MonthDay)
                 {
@@ -153,7 +153,7 @@ namespace CTS04Config
                     rbMonthDay.Checked = true;
                     chckOnce.Visible = true;
                     List<ValueName<byte>> mthList = new List<ValueName<byte>>(monthDays);
-                    cmbMth.SelectedItem = mthList.Find(d => d.Value == model.Day);
+                    cmbMth.SelectedItem = mthList.Find(d => d.Value == model.Day) ?? mthList[0];
                 }
                 else if ((model.Mode & TimeScheduleMode.WeekDay) == TimeScheduleMode.WeekDay)
                 {
@@ -163,7 +163,7 @@ namespace CTS04Config
                     rbWeekDay.Checked = true;
                     chckOnce.Visible = true;
                     List<ValueName<byte>> mthList = new List<ValueName<byte>>(weekDays);
-                    cmbDay.SelectedItem = mthList.Find(d => d.Value == model.Day);
+                    cmbDay.SelectedItem = mthList.Find(d => d.Value == model.Day) ?? mthList[0];
                 }
 
                 // The one-off bit is read apart from the mode bits, so it combines with any of
