@@ -59,7 +59,7 @@ namespace CTS04Config.ServiceFunctions
                 string currentBTS = atProtocol.GetAnswer("at+creg?");
                 if(currentBTS == null)
                 {
-                    this.Invoke((MethodInvoker)delegate()
+                    InvokeIfOpen(delegate()
                     {
                         MessageBox.Show(this,
                             "Polecenie nie zostało poprawnie obsłużone!",
@@ -73,7 +73,7 @@ namespace CTS04Config.ServiceFunctions
                 // it.
                 if (currentBTS.Contains("+CREG: 2,1,"))
                 {
-                    this.Invoke((MethodInvoker)delegate()
+                    InvokeIfOpen(delegate()
                     {
                         lblGSM.Text = "Active BTS: " +
                             currentBTS
@@ -86,7 +86,7 @@ namespace CTS04Config.ServiceFunctions
                 string answer = atProtocol.GetAnswer("at+cnetscan=1");
                 if (answer == null)
                 {
-                    this.Invoke((MethodInvoker)delegate()
+                    InvokeIfOpen(delegate()
                     {
                         MessageBox.Show(this,
                             "Polecenie nie zostało poprawnie obsłużone!",
@@ -127,7 +127,7 @@ namespace CTS04Config.ServiceFunctions
                     }
                 }
 
-                this.Invoke((MethodInvoker)delegate()
+                InvokeIfOpen(delegate()
                 {
                     checkBoxList1.DataSource = operators.ToList();
                     // Every item is unticked first, so only IDs in the current lock list end up
@@ -139,8 +139,9 @@ namespace CTS04Config.ServiceFunctions
                         {
                             // The cell ID is the last four characters of the line. Comparing as
                             // integers lets 0123 match 123. Both sides must be decimal digits.
-                            if (int.Parse(new string(checkBoxList1.Items[idx].ToString().Trim()
-                                .TakeLast(4).ToArray())) == int.Parse(ibs))
+                            int cellId;
+                            if (int.TryParse(new string(checkBoxList1.Items[idx].ToString().Trim()
+                                .TakeLast(4).ToArray()), out cellId) && cellId == int.Parse(ibs))
                             {
                                 checkBoxList1.SetItemChecked(idx, true);
                             }
@@ -164,7 +165,7 @@ namespace CTS04Config.ServiceFunctions
                     string answer = atProtocol.GetAnswer("at*celllock=0");
                     if (answer == null)
                     {
-                        this.Invoke((MethodInvoker)delegate()
+                        InvokeIfOpen(delegate()
                         {
                             MessageBox.Show(this,
                                 "Polecenie nie zostało poprawnie obsłużone!",
@@ -173,7 +174,7 @@ namespace CTS04Config.ServiceFunctions
                     }
                     else
                     {
-                        this.Invoke((MethodInvoker)delegate()
+                        InvokeIfOpen(delegate()
                         {
                             MessageBox.Show(this,
                                 "Wyłączono filtrowanie BTS",
@@ -181,7 +182,7 @@ namespace CTS04Config.ServiceFunctions
                         });
                     }
                 }
-                this.Invoke((MethodInvoker)delegate()
+                InvokeIfOpen(delegate()
                 {
                     button2.Enabled = true;
                 });
@@ -205,8 +206,9 @@ namespace CTS04Config.ServiceFunctions
                         List<string> ibss = new List<string>();
                         foreach (var z in cbb)
                         {
-                            int id = int.Parse(new string(z.Trim().TakeLast(4).ToArray()));
-                            ibss.Add(id.ToString());
+                            int id;
+                            if (int.TryParse(new string(z.Trim().TakeLast(4).ToArray()), out id))
+                                ibss.Add(id.ToString());
                         }
                         // This uses the same layout that btnScan_Click reads back. Items ending in
                         // 0123 and 0456 send at*celllock=1,2,123,456, because the int round trip
@@ -214,7 +216,7 @@ namespace CTS04Config.ServiceFunctions
                         string answer = atProtocol.GetAnswer("at*celllock=1," + ibss.Count() + "," + string.Join(",", ibss));
                         if (answer == null)
                         {
-                            this.Invoke((MethodInvoker)delegate()
+                            InvokeIfOpen(delegate()
                             {
                                 MessageBox.Show(this,
                                     "Polecenie nie zostało poprawnie obsłużone!",
@@ -223,7 +225,7 @@ namespace CTS04Config.ServiceFunctions
                         }
                         else
                         {
-                            this.Invoke((MethodInvoker)delegate()
+                            InvokeIfOpen(delegate()
                             {
                                 MessageBox.Show(this,
                                     "Ustawiono filtrowanie BTS",
@@ -232,7 +234,7 @@ namespace CTS04Config.ServiceFunctions
                         }
                     }
                 }
-                this.Invoke((MethodInvoker)delegate()
+                InvokeIfOpen(delegate()
                 {
                     button1.Enabled = true;
                 });
@@ -262,7 +264,7 @@ namespace CTS04Config.ServiceFunctions
                     string answer = atProtocol.GetAnswer("at+cpin?");
                     if (answer == null)
                     {
-                        this.Invoke((MethodInvoker)delegate()
+                        InvokeIfOpen(delegate()
                         {
                             MessageBox.Show(this,
                                 "Polecenie nie zostało poprawnie obsłużone!",
@@ -285,7 +287,7 @@ namespace CTS04Config.ServiceFunctions
                         answer = atProtocol.GetAnswer(ollanswer);
                         if (answer == null)
                         {
-                            this.Invoke((MethodInvoker)delegate()
+                            InvokeIfOpen(delegate()
                             {
                                 MessageBox.Show(this,
                                     "Polecenie nie zostało poprawnie obsłużone!",
@@ -312,7 +314,7 @@ namespace CTS04Config.ServiceFunctions
                         answer = atProtocol.GetAnswer(ollanswer);
                         if (answer == null)
                         {
-                            this.Invoke((MethodInvoker)delegate()
+                            InvokeIfOpen(delegate()
                             {
                                 MessageBox.Show(this,
                                     "Polecenie nie zostało poprawnie obsłużone!",
@@ -320,7 +322,7 @@ namespace CTS04Config.ServiceFunctions
                             });
                             return;
                         }
-                        this.Invoke((MethodInvoker)delegate()
+                        InvokeIfOpen(delegate()
                         {
                             MessageBox.Show(this,
                                 "Zmieniono PIN karty SIM na: " + answerPin,
@@ -329,7 +331,7 @@ namespace CTS04Config.ServiceFunctions
                     }
                     else if (!answer.Contains("READY"))
                     {
-                        this.Invoke((MethodInvoker)delegate()
+                        InvokeIfOpen(delegate()
                         {
                             MessageBox.Show(this,
                                 "Polecenie AT+CPIN? nie zostało poprawnie obsłużone!",
@@ -348,7 +350,7 @@ namespace CTS04Config.ServiceFunctions
                     isInitialized = true;
 
                     // Scan, save and reset stay disabled until this point.
-                    this.Invoke((MethodInvoker)delegate()
+                    InvokeIfOpen(delegate()
                     {
                         btnScan.Enabled = true;
                         button1.Enabled = true;
@@ -362,7 +364,7 @@ namespace CTS04Config.ServiceFunctions
                 }
                 finally
                 {
-                    this.Invoke((MethodInvoker)delegate()
+                    InvokeIfOpen(delegate()
                     {
                         btnInit.Enabled = true;
                     });
@@ -379,6 +381,22 @@ namespace CTS04Config.ServiceFunctions
             this.Close();
         }
 
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            stopEvent.Set();
+            base.OnFormClosed(e);
+        }
+
+        private void InvokeIfOpen(MethodInvoker action)
+        {
+            try
+            {
+                if (!IsDisposed) Invoke(action);
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) when (IsDisposed || Disposing || !IsHandleCreated) { }
+        }
+
         private void BTSCfgFrm_Load(object sender, EventArgs e)
         {
             ThreadPool.QueueUserWorkItem(w =>
@@ -386,7 +404,7 @@ namespace CTS04Config.ServiceFunctions
                 // btnInit becomes usable 4 s after load. btnInit_Click adds its own wait measured
                 // from construction time.
                 Thread.Sleep(4000);
-                this.Invoke((MethodInvoker)delegate()
+                InvokeIfOpen(delegate()
                 {
                     btnInit.Enabled = true; ;
                 });
