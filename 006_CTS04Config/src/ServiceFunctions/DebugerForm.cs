@@ -62,7 +62,7 @@ namespace CTS04Config.ServiceFunctions
                     CommunicationChannel_PropertyChanged(this, new PropertyChangedEventArgs("IsOpen"));
                     bootSrv = new CTS04BootloaderInfoService(m_Device.DataProtocol.CommunicationChannel);
                     bootSrv.KeyValueFound += new EventHandler<MnemonicValueArgs>(bootSrv_KeyValueFound);
-                    rchSimpleDebuger.Text = "";
+                    this.Invoke(new MethodInvoker(() => { rchSimpleDebuger.Text = ""; }));
                     // Started only after KeyValueFound is attached, so no start-up value can
                     // arrive without a listener.
                     bootSrv.Start();
@@ -749,11 +749,11 @@ namespace CTS04Config.ServiceFunctions
         /// </summary>
         private void DebugerForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            AppConstants.DeviceNotification.PropertyChanged -= new PropertyChangedEventHandler(DeviceNotification_PropertyChanged);
             if (Device != null)
             {
                 try
                 {
-                    AppConstants.DeviceNotification.PropertyChanged -= new PropertyChangedEventHandler(DeviceNotification_PropertyChanged);
                     Device = null;
                     stopDebug.Set(); // zakończ wyświetlanie danych
                     ThreadPool.QueueUserWorkItem((w) =>
@@ -789,10 +789,11 @@ namespace CTS04Config.ServiceFunctions
 
                     string command = "AT+CGMR\r\n";
                     dataToSend = Encoding.ASCII.GetBytes(command);
+                    ICTS04Device device = Device;
 
                     ThreadPool.QueueUserWorkItem((w) =>
                     {
-                        if (Device.SetOptoGsmMode()) // przełącz się w tryb OPTO GSM
+                        if (device.SetOptoGsmMode()) // przełącz się w tryb OPTO GSM
                         {
                             // Waits 3.8 s after a successful switch before writing the command.
                             Thread.Sleep(3800);
@@ -806,7 +807,7 @@ namespace CTS04Config.ServiceFunctions
                                 MessageBox.Show(this, Properties.Resources.NieudanaPróbaPrzełączeniaWTrybOPTOGSM, Properties.Resources.Błąd, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             }));
                         }
-                        Device.DataProtocol.CommunicationChannel.Write(dataToSend);
+                        device.DataProtocol.CommunicationChannel.Write(dataToSend);
                     });
                 }
             }
