@@ -62,6 +62,7 @@ namespace CTS04Config.ServiceFunctions
             {
                 // Unsubscribing stops the global notifier from updating a closed window.
                 AppConstants.DeviceNotification.PropertyChanged -= DeviceNotification_PropertyChanged;
+                Device = null;
                 diagnosticV1.Stop();
             }));
         }
