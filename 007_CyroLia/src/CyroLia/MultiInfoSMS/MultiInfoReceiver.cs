@@ -81,11 +81,15 @@ namespace CyroLia.MultiInfoSMS
                     catch (System.Runtime.Remoting.RemotingException re)
                     {
                         logger.Error($"Otrzymano nie poprawne Dane: {re.Message}\nStack Trace: {re.StackTrace}");
+                        if (stopEv.WaitOne(timeout))
+                            break;
                     }
                     catch (Exception e)
                     {
-                        // Any failure is logged and polling goes on with the next read.
+                        // Any failure is logged and polling goes on with the next read after a pause.
                         logger.Error(e.Message);
+                        if (stopEv.WaitOne(timeout))
+                            break;
                     }
                     // Stop is seen after each read, returned or failed, so the loop can run for
                     // up to one read timeout after Stop.
