@@ -88,8 +88,11 @@ namespace EvmeLix
                     {
                         //Return error
                         OnErrorOccured(i, ErrorCode.WrongValue);
-                        // On a mismatch both lists are kept, so later received bytes keep failing
-                        // at the same index until something clears them.
+                        // On a mismatch the compared bytes are dropped from both lists, so later
+                        // received bytes are compared against the following sent bytes.
+                        int errCount = m_DataReceived.Count;
+                        m_DataReceived.Clear();
+                        m_DataSended.RemoveRange(0, errCount);
                         return;
                     }
                 }
