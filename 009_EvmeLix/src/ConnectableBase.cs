@@ -18,10 +18,9 @@ namespace EvmeLix
 
         public virtual void Connect()
         {
-            // The result of Open is ignored, so the connected event reports true even when opening
-            // fails; IsConnected reads the real state.
+            // The connected event reports the state read after opening; IsConnected reads the real state.
             m_Connection.Open();
-            OnConnectedStateChanged(true);
+            OnConnectedStateChanged(m_Connection.IsOpen);
             OnPropertyChanged("IsConnected");
         }
 
