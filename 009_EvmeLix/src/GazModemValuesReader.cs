@@ -29,6 +29,7 @@ namespace EvmeLix
 
         private ManualResetEvent stopEvent;
         private BackgroundWorker bw;
+        private readonly object runLock = new object();
         private TimeSpan m_Frequency;
         /// <summary>
         /// Конструктор экземпляра класса-счиатывателя значений.
@@ -74,6 +75,7 @@ namespace EvmeLix
             // raises ReadingStopped through this instance.
             if (bw != null)
             {
+                bw.CancelAsync();
                 bw.DoWork -= bw_DoWork;
                 bw.RunWorkerCompleted -= bw_RunWorkerCompleted;
             }
@@ -142,6 +144,10 @@ namespace EvmeLix
         /// <remarks>2017-08-23 Создание.</remarks>
         private void bw_DoWork(object sender, DoWorkEventArgs e)
         {
+            // A worker cancelled by Start ends, and puts the order back, before the next one reads
+            // and reorders the table.
+            lock (runLock)
+            {
             var worker = sender as BackgroundWorker;
             // The table is refreshed first, so the order check below sees the device's current
             // order.
@@ -172,6 +178,8 @@ namespace EvmeLix
             // skipped and the worker ends without reading any values.
             if (reorderMatch || deviceToRead.OrderParametersLong(0, 255, idxsRead))
             {
+                try
+                {
                 do
                 {
                     // Stop and cancel are checked at the start of each pass as well as in the loop
@@ -219,6 +227,9 @@ namespace EvmeLix
                     }
                 }
                 while (!e.Cancel && !worker.CancellationPending && (stopEvent == null || !stopEvent.WaitOne(0)));
+                }
+                finally
+                {
                 // Positions come from the table snapshot taken before the reordering, so they
                 // describe the device's earlier order.
                 List<ushort> listIdx = new List<ushort>();
@@ -232,10 +243,12 @@ namespace EvmeLix
                     OnKWDBSetting();
                     deviceToRead.OrderParametersLong(0, 255, listIdx.ToArray());
                 }
+                }
 
                 // Marks the run as cancelled, so RunWorkerCompleted sees Cancelled whatever ended
                 // the loop.
                 e.Cancel = true;
+            }
             }
         }
         /// <summary>
