@@ -23,8 +23,8 @@ namespace EvmeLix
         public DataAllArg[] MergeData(DataAllArg[] dataToMerge)
         {
             // The group key is the timestamp of the first chunk. A later group starting at an
-            // identical timestamp replaces the earlier group.
-            Dictionary<DateTime, List<DataAllArg>> oldDataDict = new Dictionary<DateTime, List<DataAllArg>>();
+            // identical timestamp is kept as a separate group.
+            List<KeyValuePair<DateTime, List<DataAllArg>>> oldDataDict = new List<KeyValuePair<DateTime, List<DataAllArg>>>();
 
             DateTime oldTime = new DateTime();
 
@@ -46,13 +46,13 @@ namespace EvmeLix
                    (!MergeSentData && dataToMerge[i].Direction == DataDirection.Sended))
                 {
                     keyTime = dataToMerge[i].TimeStamp;
-                    oldDataDict[keyTime] = new List<DataAllArg>();
+                    oldDataDict.Add(new KeyValuePair<DateTime, List<DataAllArg>>(keyTime, new List<DataAllArg>()));
 
-                    oldDataDict[keyTime].Add(dataToMerge[i]);
+                    oldDataDict[oldDataDict.Count - 1].Value.Add(dataToMerge[i]);
                 }
                 else
                 {
-                    oldDataDict[keyTime].Add(dataToMerge[i]);
+                    oldDataDict[oldDataDict.Count - 1].Value.Add(dataToMerge[i]);
                 }
 
 
@@ -63,7 +63,7 @@ namespace EvmeLix
 
             var dataList = new List<DataAllArg>();
 
-            // Output order depends on the Dictionary enumeration order.
+            // Output order follows the order in which the groups were created.
             foreach (var data in oldDataDict)
             {
                 var key = data.Key;
