@@ -137,10 +137,10 @@ namespace SmartGas
                             if (item.InitObj != null && item.InitObj.Header.IsGet)
                             {
                                 var permit = ((item as ObjT).Selections[0] as TBL_ACC_IDX);
-                                // Enumerable.Range takes a start and a count, so StopIdx is used
-                                // as the number of ids; with StartIdx 5 and StopIdx 3 the ids are
-                                // 5, 6 and 7.
-                                var perm = Enumerable.Range(permit.StartIdx, permit.StopIdx).Select(z => (ushort)z).ToArray();
+                                // Enumerable.Range takes a start and a count, so the count is
+                                // taken from StartIdx to StopIdx inclusive; with StartIdx 5 and
+                                // StopIdx 7 the ids are 5, 6 and 7.
+                                var perm = Enumerable.Range(permit.StartIdx, permit.StopIdx - permit.StartIdx + 1).Select(z => (ushort)z).ToArray();
                                 foreach (var uncheck in AccessLvls)
                                 {
                                     if (perm.Contains(uncheck.Id))
