@@ -84,6 +84,10 @@ namespace SmartGas.Archive
                     {
                         // The device said the answer was too large, so the window is halved. For
                         // example, an 8 h window becomes 4 h, ending at the same StopTime.
+                        if (_step.Ticks == 0)
+                        {
+                            _step = StopTime - StartTime;
+                        }
                         _step = new TimeSpan(_step.Ticks / 2);
                         StartTime = StopTime - _step;
                         SendRequest();
