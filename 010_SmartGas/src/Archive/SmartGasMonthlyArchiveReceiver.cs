@@ -112,7 +112,9 @@ namespace SmartGas.Archive
             if (config.isDataCurrentchkd && stopTime > DateTime.Now - TimeSpan.FromDays(1))
             {
                 PrepareCurrentData pC = new PrepareCurrentData(_sG, false, config.isCommonObjUsed);
-                response.Objects.Add((pC.GetResponse().FirstOrDefault() as IObjDataComposite).Value);
+                IObjDataComposite current = pC.GetResponse()?.FirstOrDefault() as IObjDataComposite;
+                if (current != null)
+                    response.Objects.Add(current.Value);
             }
 
             // The response is dereferenced on the line above only when current data is added, so
