@@ -158,10 +158,10 @@ namespace SmartGas.DatagramLayer
                             idx = επGs+startIdx + stopDatagram.Length - 1;
                             try
                             {
-                                // Only object-stream datagrams are reported; a null result also
-                                // ends the search loop in Find.
+                                // Only object-stream datagrams are reported; an empty result lets
+                                // Find move past the skipped bytes.
                                 if (newBuffer.Length == 0 || newBuffer[0] != (byte)DatagramID.ObjStream)
-                                    return null;
+                                    return new DatagramArgs[0];
                                 IDatagram dtgrm = new Datagram(new DatagramHeaderStream(null));
                                 using (MemoryStream mst = new MemoryStream(newBuffer))
                                     if (dtgrm.InitBinary(mst))
@@ -173,6 +173,7 @@ namespace SmartGas.DatagramLayer
                             {
                                logger.Error(ee.Message);
                             }
+                            return new DatagramArgs[0];
                         }
                     }
                 }
@@ -244,7 +245,7 @@ namespace SmartGas.DatagramLayer
                                             try
                                             {
                                                 if (newBuffer.Length == 0 || newBuffer[0] != (byte)DatagramID.ObjStream)
-                                                    return null;
+                                                    return new DatagramArgs[0];
                                                 IDatagram dtgrm = new Datagram(new DatagramHeaderStream(null));
                                                 using (MemoryStream mst = new MemoryStream(newBuffer))
                                                     if (dtgrm.InitBinary(mst))
@@ -256,6 +257,7 @@ namespace SmartGas.DatagramLayer
                                             {
                                                 logger.Error(ee.Message);
                                             }
+                                            return new DatagramArgs[0];
                                         }
                                     }
                                 }
@@ -395,6 +397,7 @@ namespace SmartGas.DatagramLayer
                                 {
                                     logger.Error(ee.Message);
                                 }
+                                return new DatagramArgs[0];
                             }
                         }
                     }
@@ -497,6 +500,7 @@ namespace SmartGas.DatagramLayer
                             {
                                 logger.Error(ee.Message);
                             }   
+                            return new DatagramArgs[0];
                         }
                     }
                 }
@@ -569,6 +573,7 @@ namespace SmartGas.DatagramLayer
                             {
                                 logger.Error(ee.Message);
                             }
+                            return new DatagramArgs[0];
                         }
                         else
                         { idx = -1; return null;}
