@@ -74,34 +74,43 @@ namespace SmartGas.DatagramLayer
         /// </summary>
         private void tm_Elapsed(object sender, ElapsedEventArgs e)
         {
-            // Stopped before locking so a restart from DataReceived cannot be undone after the
-            // lock is taken.
-            tm.Stop();
             lock (lockObj)
             {
-                if (buffer.Count > 0)
+                // Restarted by DataReceived while this tick waited for the lock: the datagram this
+                // tick ended was already passed on there.
+                if (tm.Enabled)
+                    return;
+                ParseBuffer();
+            }
+        }
+
+        /// <summary>
+        /// Passes the buffer on as one datagram and clears it; called with lockObj held.
+        /// </summary>
+        private void ParseBuffer()
+        {
+            if (buffer.Count > 0)
+            {
+                try
                 {
-                    try
+                    IDatagram dtg = new Datagram();
+                    using (MemoryStream memStr = new MemoryStream(buffer.ToArray()))
                     {
-                        IDatagram dtg = new Datagram();
-                        using (MemoryStream memStr = new MemoryStream(buffer.ToArray()))
-                        {
-                            dtg.InitBinary(memStr);
+                        if (dtg.InitBinary(memStr))
                             OnDatagramReceived(dtg, DateTime.Now);
-                        }
                     }
-                    catch(Exception ex)
-                    {
-                        // A failed parse or an exception from a subscriber is logged and swallowed
-                        // so the timer thread does not crash.
-                        logger.Error(ex.Message);
-                    }
-                    finally
-                    {
-                        // The buffer is cleared even on failure, so a corrupt datagram never mixes
-                        // with the next one.
-                        buffer.Clear();
-                    }
+                }
+                catch(Exception ex)
+                {
+                    // A failed parse or an exception from a subscriber is logged and swallowed
+                    // so the timer thread does not crash.
+                    logger.Error(ex.Message);
+                }
+                finally
+                {
+                    // The buffer is cleared even on failure, so a corrupt datagram never mixes
+                    // with the next one.
+                    buffer.Clear();
                 }
             }
         }
@@ -114,14 +123,17 @@ namespace SmartGas.DatagramLayer
         /// <param name="e">received data</param>
         private void commChannel_DataReceived(object sender, DataArg e)
         {
-            // Stopping before appending and restarting afterwards restarts the silence window from
-            // this chunk.
-            tm.Stop();
             lock (lockObj)
             {
+                // The silent time already ran out but its tick is not handled yet: the buffer is a
+                // whole datagram, passed on before this chunk starts the next one.
+                if (!tm.Enabled)
+                    ParseBuffer();
+                // Stopping and restarting restarts the silence window from this chunk.
+                tm.Stop();
                 buffer.AddRange(e.Data);
+                tm.Start();
             }
-            tm.Start();
 
         }
 
