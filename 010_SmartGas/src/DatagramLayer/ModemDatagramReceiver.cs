@@ -52,11 +52,12 @@ namespace SmartGas.DatagramLayer
                     // never reach the datagram parser.
                     using (MemoryStream memStr = new MemoryStream(e.SMS.UserDataWithoutHdr))
                 {
-                    // The return value of InitBinary is ignored, so a datagram that failed to
-                    // parse is still passed on to subscribers.
-                    dtg.InitBinary(memStr);
-                    // The event carries the SMS timestamp rather than the local receive time.
-                    OnDatagramReceived(dtg, e.SMS.TimeStamp);
+                    // Only a datagram that parses successfully is passed on to subscribers.
+                    if (dtg.InitBinary(memStr))
+                    {
+                        // The event carries the SMS timestamp rather than the local receive time.
+                        OnDatagramReceived(dtg, e.SMS.TimeStamp);
+                    }
                 }
             }
         }
