@@ -69,12 +69,16 @@ namespace SmartGas.DatagramLayer
             }
             else
             {
-                // Exactly one retry is made. If it also fails, no event fires and no exception is
-                // raised, so the caller cannot tell the send failed.
+                // Exactly one retry is made. If it also fails, no event fires and an exception is
+                // raised, so the caller can tell the send failed.
                 if (comm.SendSMS(new SmsMessage(DestionationNumber, datagram.GetBinary())))//try to resend
                 {
                     lastSentDataTime = DateTime.Now;
                     OnDatagramSent(datagram, lastSentDataTime);
+                }
+                else
+                {
+                    throw new InvalidOperationException("Datagram could not be sent to " + DestionationNumber);
                 }
             }
         }
