@@ -280,8 +280,9 @@ namespace SmartGas.DatagramLayer.ModemSenderReceiver.SMS
         {
             var data = new List<byte>();
 
-            // No timeout: this loops until a +CMGR: header and OK both arrive. It returns the line
-            // after the header, which is the PDU, and throws if that header is the last part.
+            // No timeout: this loops until a +CMGR: header and OK both arrive, or an ERROR reply,
+            // which gives null. It returns the line after the header, which is the PDU, and throws
+            // if that header is the last part.
             while (true)
             {
                 System.Threading.Thread.Sleep(5);
@@ -292,6 +293,10 @@ namespace SmartGas.DatagramLayer.ModemSenderReceiver.SMS
                 // field.
                 string ans = Encoding.Default.GetString(data.ToArray());
                 ans = ans.Trim();
+                if (ans.Contains("ERROR"))
+                {
+                    return null;
+                }
                 if (ans.Contains("+CMGR:"))
                 {
                     if (ans.Contains("OK"))
@@ -324,7 +329,8 @@ namespace SmartGas.DatagramLayer.ModemSenderReceiver.SMS
                     comm.Write(encoding.GetBytes("AT+CMGR=" + idx.ToString() + "\r"));
 
                     string ret = ReadCMGRAnsw();
-                    onCompleted(ret);
+                    if (ret != null)
+                        onCompleted(ret);
                 }
             });
         }
