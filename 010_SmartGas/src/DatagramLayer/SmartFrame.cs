@@ -42,15 +42,15 @@ namespace SmartGas.DatagramLayer
                 {
                     UInt16 len = BitConverter.ToUInt16(buffer, i + 1);
                     // Whether a frame is complete is judged by its length field alone. The CRC is
-                    // not checked here and is not consumed by idx.
-                    if (buffer.Length >= i + 2 + len + 2)
+                    // not checked here, but idx moves past it.
+                    if (buffer.Length >= i + 1 + 2 + len + 2)
                     {
                         Datagram dtg = new Datagram();
                         dtg.InitBinary(new MemoryStream(new List<byte>(buffer).GetRange(i + 1 + 2, len).ToArray()));
-                        // lastIdx points at the first CRC byte. The loop's i++ then skips one
-                        // byte, so the scan resumes at the second CRC byte.
-                        lastIdx = (i + 1 + 2 + len);
-                        i = lastIdx; 
+                        // lastIdx points just past the CRC. The loop's i++ then resumes the
+                        // scan at lastIdx.
+                        lastIdx = (i + 1 + 2 + len + 2);
+                        i = lastIdx - 1; 
                         datagrams.Add(dtg);
                     }
                 }
