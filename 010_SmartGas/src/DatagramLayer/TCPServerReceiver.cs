@@ -60,18 +60,28 @@ namespace SmartGas.DatagramLayer
 
         public void Start()
         {
+            stopEv = new ManualResetEvent(false);
+            var ev = stopEv;
             ThreadPool.QueueUserWorkItem((w) =>
             {
                 Server = new TcpListener(IPAddress.Any, Port);
-                Server.Start(10);
-                while (!stopEv.WaitOne(0,false))
+                try
+                {
+                    Server.Start(10);
+                }
+                catch (Exception ex)
+                {
+                    logger.Log(LogLevel.Error, ex);
+                    return;
+                }
+                while (!ev.WaitOne(0,false))
                 {
                     try
                     {
                         Socket client = Server.AcceptSocket();
                         if (client != null)
                         {
-                            var comm = CommunicationFactory.CreateCommunication(client, stopEv);
+                            var comm = CommunicationFactory.CreateCommunication(client, ev);
                             var cdbg = CommunicationFactory.CreateCommunicationDebug(comm, 1, false);
                             cdbg.Open();
                             DatagramReceiverStream dtl = new DatagramReceiverStream(cdbg);
