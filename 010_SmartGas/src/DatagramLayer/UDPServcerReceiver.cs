@@ -29,12 +29,14 @@ namespace SmartGas.DatagramLayer
 
         public void Start()
         {
+            stopEv = new ManualResetEvent(false);
+            var ev = stopEv;
             Server = new UdpClient(Port);
             IPEndPoint aClient = new IPEndPoint(IPAddress.Any, 0);
 
             ThreadPool.QueueUserWorkItem((w) =>
             {
-                while (!stopEv.WaitOne(0, false))
+                while (!ev.WaitOne(0, false))
                 {
                     try
                     {
