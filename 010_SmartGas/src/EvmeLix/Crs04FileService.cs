@@ -76,6 +76,7 @@ namespace EvmeLix
         {
             using (var fs = ZipFile.Create(stream))
             {
+                fs.IsStreamOwner = false;
                 fs.BeginUpdate();
                 for (int i = 0; i < toSave.Length; i++)
                 {
