@@ -93,7 +93,7 @@ namespace SmartGas.FirmwareUpgrade
             Obj[] rsp = smartGasSender.GetResponse(new IObjBase[]
                 { firmwareUpgrObj.PreaparePutRequest() });
 
-            if ((rsp != null) && ((rsp.Length == 0) || (rsp[0].Id == firmwareUpgrObj.Id)))
+            if ((rsp != null) && (rsp.Length > 0) && (rsp[0].Id == firmwareUpgrObj.Id))
             {
                 if (((UInt16)rsp[0].LastOperation) == 0)
                 {
@@ -125,7 +125,7 @@ namespace SmartGas.FirmwareUpgrade
                 Obj[] rsp = smartGasSender.GetResponse(new IObjBase[]
                     { firmwareUpgrObj.PreaparePutRequest() });
 
-                if ((rsp != null) && ((rsp.Length == 0) || (rsp[0].Id == firmwareUpgrObj.Id)))
+                if ((rsp != null) && (rsp.Length > 0) && (rsp[0].Id == firmwareUpgrObj.Id))
                 {
                     if (((UInt16)rsp[0].LastOperation) == 0)
                     {
@@ -184,7 +184,7 @@ namespace SmartGas.FirmwareUpgrade
                 Obj[] rsp = smartGasSender.GetResponse(new IObjBase[]
                     { firmwareUpgrObj.PreaparePutRequest() });
 
-                if ((rsp != null) && ((rsp.Length == 0) || (rsp[0].Id == firmwareUpgrObj.Id)))
+                if ((rsp != null) && (rsp.Length > 0) && (rsp[0].Id == firmwareUpgrObj.Id))
                 {
                     if (((UInt16)rsp[0].LastOperation) == 0)
                     {
