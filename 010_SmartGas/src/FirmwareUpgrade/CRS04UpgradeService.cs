@@ -253,15 +253,15 @@ namespace SmartGas.FirmwareUpgrade
                             }
                             else
                             {
-                                // Nothing was sent, so the old version is also reported as the new
-                                // one.
-                                OnUpgradeCompleted(null, oldInfo, oldInfo, true);
+                                // If nothing was sent, the old version is also reported as the new
+                                // one. A failed upload reports no new version.
+                                OnUpgradeCompleted(null, oldInfo, upgradeResult ? oldInfo : null, upgradeResult);
                                 return;
                             }
                         }
                         else
                         {
-                            OnUpgradeCompleted(null, oldInfo, null, true);
+                            OnUpgradeCompleted(null, oldInfo, null, upgradeResult);
                             return;
                         }
                     }
