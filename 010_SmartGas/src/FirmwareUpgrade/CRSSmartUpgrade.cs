@@ -288,6 +288,7 @@ namespace SmartGas.FirmwareUpgrade
                     if (stopEv != null && stopEv.WaitOne(0))
                     {
                         onCompleted(new Exception("Przerwano operację wgrywania firmware"), false);
+                        return;
                     }
                     throw new Exception("Błąd czyszczenia pamięci");
                 }
