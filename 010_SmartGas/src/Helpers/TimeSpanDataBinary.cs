@@ -31,7 +31,14 @@ namespace SmartGas.Helpers
       TimeSpan re = new TimeSpan();
 
       // Unparseable text leaves re at TimeSpan.Zero.
-      TimeSpan.TryParseExact(val, new string[] { @"d\d\ hh\h\:mm\m\:ss\s", "%s" }, null, out re);
+      if (!TimeSpan.TryParseExact(val, new string[] { @"d\d\ hh\h\:mm\m\:ss\s", "%s" }, null, out re))
+      {
+        uint seconds;
+        if (uint.TryParse(val, out seconds))
+        {
+          re = TimeSpan.FromSeconds(seconds);
+        }
+      }
       return re;
     }
 
@@ -44,7 +51,7 @@ namespace SmartGas.Helpers
       }
       else
       {
-        return val.ToString("%s");
+        return ((long)val.TotalSeconds).ToString();
       }
     }
   }
