@@ -113,7 +113,7 @@ namespace SmartGas
                     {
                         // Keeps making rows while bytes remain. A row is exactly as long as its
                         // columns parse.
-                        while (br.BaseStream.Position < br.BaseStream.Length)
+                        while (prototypes.Length > 0 && br.BaseStream.Position < br.BaseStream.Length)
                         {
                             var thisRow = new List<byte>();
                             foreach (var p in prototypes)
