@@ -326,10 +326,10 @@ namespace SmartGas.Objects
         private ObjVal<DeviceFeaturesReadoutOptions> opts;
 
         /// <summary>
-        /// This field is static, so every instance resolves ids against the list passed to the most
-        /// recent constructor.
+        /// Each instance resolves ids against the list passed to its own constructor; a copy made
+        /// by serialization resolves against the copied list.
         /// </summary>
-        private static IStdObjList std;
+        private IStdObjList std;
 
 
         public ObjDefinitionReadout(ObjVal<DeviceFeaturesReadoutOptions> options, Func<CRS04ObjSet, ushort[]> getVals, IStdObjList objList, ushort[] val, IObjDefinitions definitions, ushort id, SmartGas.Objects.Validators.IValidator<ushort[]> valid = null)
@@ -350,14 +350,14 @@ namespace SmartGas.Objects
             // notifications are ignored.
             if (e.PropertyName == "Value")
             {
-                // When the shared list is not a CRS04ObjSet, getIds receives null.
+                // When the object list is not a CRS04ObjSet, getIds receives null.
                 Value = getIds(std as CRS04ObjSet);
             }
         }
 
 
         /// <summary>
-        /// Maps stored ids to objects from the shared list, keeping the order of Value. Ids equal
+        /// Maps stored ids to objects from the object list, keeping the order of Value. Ids equal
         /// to 65535 and ids with no matching object are dropped, and duplicate ids give repeated
         /// entries. The result is never null; with no matches it is an empty array.
         /// </summary>
