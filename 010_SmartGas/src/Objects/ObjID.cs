@@ -30,7 +30,7 @@ namespace SmartGas.Objects
             {
                 // A leading zero marks hex input, which is passed on in decimal, e.g. "021c"
                 // becomes "540". Other input is passed on unchanged.
-                if (value.StartsWith("0"))
+                if (value.StartsWith("0") && value.Length > 1)
                 {
                     var newVal = Convert.ToUInt16(value.Substring(1), 16);
                     base.ValueStr = newVal.ToString();
