@@ -77,7 +77,8 @@ namespace SmartGas.Objects
             }
             if (tabOptions.TimeBackRel != null)
             {
-                result.Add(new TBL_ACC_TIME_BACK_REL_Response(nowTime.Value.AddSeconds(-1 * tabOptions.TimeBackRel.StartTime.TotalSeconds), nowTime.Value.AddSeconds(-1 * tabOptions.TimeBackRel.StopTime.TotalSeconds)));
+                var now = nowTime ?? DateTime.Now;
+                result.Add(new TBL_ACC_TIME_BACK_REL_Response(now.AddSeconds(-1 * tabOptions.TimeBackRel.StartTime.TotalSeconds), now.AddSeconds(-1 * tabOptions.TimeBackRel.StopTime.TotalSeconds)));
             }
             if (tabOptions.TimeBack != null)
             {
@@ -87,7 +88,7 @@ namespace SmartGas.Objects
             {
                 result.Add(tabOptions.Columns);
             }
-            if (tabOptions.TotalIndex != null)
+            if (tabOptions.TotalIndex != null && fndIdx != null)
             {
                 // The requested start is kept and the count is set to the rows actually found,
                 // e.g. found 10..14 gives 5.
