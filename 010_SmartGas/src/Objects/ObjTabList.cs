@@ -386,9 +386,11 @@ namespace SmartGas.Objects
                         break;
                     }
 
-                    // stopIdx is also set for rows before the first match; rows below uniqIdx then
-                    // count toward the span start check only through startIdx.
-                    stopIdx = i;
+                    // stopIdx is only set once the first matching row has been found.
+                    if (startIdx != -1)
+                    {
+                        stopIdx = i;
+                    }
                 }
 
                 if (startIdx != -1 && stopIdx != -1)
@@ -509,9 +511,8 @@ namespace SmartGas.Objects
 
                 if (stopIdx != -1)
                 {
-                    // When stopIdx equals rowNum - 1 exactly this check fails although the span
-                    // fits, so that case falls to the boundary branch.
-                    if (stopIdx - rowNum >= 0)
+                    // The span fits when it ends at or above row 0.
+                    if (stopIdx - rowNum + 1 >= 0)
                     {
                         return new FoundIdxs((ushort)stopIdx, (ushort)(stopIdx - rowNum + 1));
                     }
