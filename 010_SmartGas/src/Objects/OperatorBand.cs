@@ -37,9 +37,9 @@ namespace SmartGas.Objects
             }
             set
             {
-                if (value)
+                if (value && !IsActive)
                 {
-                    byte[] zeroNibles = new byte[] { 0xFF, 0xFF, 0xFF, 0xFF };
+                    byte[] zeroNibles = new byte[] { 0x00, 0x00, 0x00, 0x00 };
                     InitBinary(new MemoryStream(zeroNibles));
                 }
             }
