@@ -154,11 +154,11 @@ namespace SmartGas.PacketLayer
         {
             if (Mode.Equals(RLK.SMS))
             {
-                return String.Format("{0} {1} ", IsOn.ToString(), Mode.ToString(), Phone.ToString());
+                return String.Format("{0} {1} ", IsOn.ToString(), Mode.ToString(), Phone);
             }
             if (Mode.Equals(RLK.GPRS_TCP))
             {
-                return String.Format("{0} {1} ", IP.ToString(), IsOn.ToString(), Mode.ToString(), Port.ToString());
+                return String.Format("{0} {1} ", IP, IsOn.ToString(), Mode.ToString(), Port.ToString());
             }
             if (Mode.Equals(RLK.GPRS_UDP) && IP != null)
             {
