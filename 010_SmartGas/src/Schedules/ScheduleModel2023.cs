@@ -34,11 +34,10 @@ namespace SmartGas.Schedules
             to.Month = this.Month;
             to.WeekDay = this.WeekDay;
             to.Year = this.Year;
-            // These three assign the underlying objects themselves, not their values through the
-            // setters.
-            to.active = this.active;
-            to.maxDelay = this.maxDelay;
-            to.closeConnection = this.closeConnection;
+            // These three are also copied through their setters.
+            to.Active = this.Active;
+            to.MaxDelay = this.MaxDelay;
+            to.CloseConnection = this.CloseConnection;
         }
 
         /// <summary>
