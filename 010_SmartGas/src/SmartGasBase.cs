@@ -199,6 +199,26 @@ namespace SmartGas
           if (comm != null) {
             comm.Close();
           }
+          SmartGasSender.WrongIV -= WrongIV;
+          SmartGasSenderIsolated.WrongIV -= WrongIV;
+          DatagramSender.DatagramSent -= datagramSender_DatagramSent;
+          if (DatagramReceiver != null) {
+            DatagramReceiver.DatagramReceived -= datagramReceiver_DatagramReceived;
+          }
+          PacketLayer.Dispose();
+          SendCtrl.PacketSent -= SendCtrl_PacketSent;
+          SendCtrl.Dispose();
+          RcvCtrl.Dispose();
+          SgMaster.ResponseArrived -= SgMaster_ResponseArrived;
+          SgMaster.Dispose();
+          SgMaster = null;
+          SmartGasSender.Dispose();
+          SmartGasSender = null;
+          SmartGasSenderIsolated.Dispose();
+          SmartGasSenderIsolated = null;
+          PacketLayer = null;
+          RcvCtrl = null;
+          SendCtrl = null;
           return;
         }
         IsConnected = true;
