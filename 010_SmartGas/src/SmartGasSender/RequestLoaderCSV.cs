@@ -278,7 +278,7 @@ namespace SmartGasSender
 			{
 				// The first line holds only the composite's ID.
 				lines = lines.Skip(1).ToArray();
-				if (objF.Id >= 0x517 || objF.Id <= 0x51A)
+				if (objF.Id >= 0x517 && objF.Id <= 0x51A)
 				{
 					// Two passes over the same lines. The first pass builds the definition from
 					// the IDs, and the second sets the values. lineIdx must be reset before each
@@ -306,6 +306,7 @@ namespace SmartGasSender
 						}
 					}
 				}
+				retList.Add(objF.PreaparePutRequest());
 				
 
 			}
