@@ -100,6 +100,8 @@ namespace SmartGas
             // tick already running may still finish.
             m_Timer.Stop();
             m_Timer.Elapsed -= M_Timer_Elapsed;
+            m_Timer.Dispose();
+            clckGrp.CLOCK.PropertyChanged -= CLOCK_PropertyChanged;
         }
 
         private void M_Timer_Elapsed(object sender, ElapsedEventArgs e)
