@@ -72,9 +72,12 @@ namespace SmartGas.Tests.ObjectTests
 
         public TestResultCode NavVerifyTest(SmartGasBase sG)
         {
-            // The result of the get is ignored; the check relies on the get having refreshed
+            // A failed get fails the check; otherwise the check relies on the get having refreshed
             // LATITUDE and LONGITUDE values.
-            NavGetTest(sG);
+            if (NavGetTest(sG) != TestResultCode.Success)
+            {
+                return TestResultCode.Failed;
+            }
             if (sG.ObjSet.InfoObjGroup.LATITUDE.Value == 0 && sG.ObjSet.InfoObjGroup.LONGITUDE.Value == 0)
             {
                 return TestResultCode.Success;
