@@ -48,6 +48,8 @@ namespace SmartGas.WinForms.HelpersUC.Base
                 logger.Log(NLog.LogLevel.Info, string.Format("Wysyłanie zleceń GET odczytujących wartości obiektów: {0}", string.Join(";", objValsToTest.Select(w => w.Item1.Id.ToString("x3") + " " + w.Item1.Name).ToArray())));
                 // The readback runs only when the PUT got a response.
                 var ret2 = _sg.SmartGasSender.GetResponse(getObjs.ToArray());
+                if (ret2 == null)
+                    return TestResultCode.Failed;
                 logger.Log(NLog.LogLevel.Info, string.Format("Otrzymana odpowiedź: {0}", string.Join(";", ret2.Select(w => w.Id.ToString("x3") + " " + w.Name + "=" + w.LastOperation + " " + w.ValueStr).ToArray())));
                 foreach (var item in ret2)
                 {
