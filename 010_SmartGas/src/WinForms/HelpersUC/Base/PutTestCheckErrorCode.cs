@@ -48,7 +48,7 @@ namespace SmartGas.WinForms.HelpersUC.Base
                     if (_sg.StopEvent.WaitOne(0, false))
                     {
                         logger.Log(NLog.LogLevel.Error, "Operacja przerwana przez użytkownika");
-                        break;
+                        return TestResultCode.Aborted;
                     }
                     var value = objValsToTest[i++];
                     if (value != null && value.Item3 != item.LastOperation)
