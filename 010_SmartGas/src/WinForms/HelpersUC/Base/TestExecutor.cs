@@ -168,6 +168,7 @@ namespace SmartGas.WinForms.HelpersUC.Base
                         }
                         else
                         {
+                            IsPaused = false;
                             logger.Log(NLog.LogLevel.Error, "Użytkownik zakończył testy");                            
                             break;
                         }
