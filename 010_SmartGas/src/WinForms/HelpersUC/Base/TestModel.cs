@@ -383,6 +383,9 @@ namespace SmartGas.WinForms.HelpersUC.Base
             if (!CanExecute())
             {
                 logger.Log(LogLevel.Error, "Test od Id=" + Id + " nie może być wykonany");
+                Result = TestResultCode.None;
+                StopTime = DateTime.Now;
+                IsActive = false;
                 return TestResultCode.None;
             }
             try
