@@ -93,9 +93,8 @@ namespace SmartGas.WinForms.MainModules.Alarms
                     }
                     ushort stopIdxTmp = ((item[0] as ObjTabRing).Selections[0] as TBL_ACC_IDX).StopIdx;
                     ushort startIdxTmp = ((item[0] as ObjTabRing).Selections[0] as TBL_ACC_IDX).StartIdx;
-                    // Computed as stop minus start, e.g. indexes 10..19 give 9, one less than the
-                    // number of rows.
-                    _step = (ushort)(stopIdxTmp - startIdxTmp);
+                    // Computed as the number of rows returned, e.g. indexes 10..19 give 10.
+                    _step = (ushort)(stopIdxTmp - startIdxTmp + 1);
                     tmpAlarms.AddRange(objToList(item[0] as ObjTabRing));
                     alarmList.AddRange(tmpAlarms);
                     GetAlarm((ushort)(stopIdxTmp + 1), stopIdx, alarmList, ref _step);
