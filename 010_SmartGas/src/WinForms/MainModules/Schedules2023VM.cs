@@ -352,9 +352,9 @@ namespace SmartGas.WinForms.MainModules
 
                             for (int i = startIdxW; i <= stopIdxW; i++)
                             {
-                                // Stops at the first file index outside the loaded rows, so a file
-                                // running past the range is cut off and not appended.
-                                if (stopIdxRo - i < 0 || i - startIdxRo < 0 ||  schedulesTab.ObjSaved.Count <= i - startIdxRo) break;
+                                // Skips file indexes outside the loaded rows, so a file running
+                                // past the range is cut off and not appended.
+                                if (stopIdxRo - i < 0 || i - startIdxRo < 0 ||  schedulesTab.ObjSaved.Count <= i - startIdxRo) continue;
 
                                 for (int j = 0; j < schedulesTab.ObjToSave.Length; j++)
                                 {
