@@ -180,9 +180,8 @@ namespace SmartGas.WinForms.MainModules
      
                 result = new ScheduleModel[((ObjTabFixed)objs[0]).ObjSaved.Count];
 
-                // A byte counter and a byte start index mean that more than 255 rows, or a start
-                // index above 255, wrap around.
-                for (byte i = 0; i < result.Length; i++)
+                // A byte start index means that a row index above 255 wraps around.
+                for (int i = 0; i < result.Length; i++)
                 {
                     result[i] = new ScheduleModel((byte)startIdx, ((ObjTabFixed)objs[0]).ObjSaved[i]);
                     startIdx++;
