@@ -182,9 +182,9 @@ namespace SmartGas.WinForms.MainModules
                 }
 
                 schedsarr = new ScheduleModel2023[(rv[0] as ObjTabFixed).ObjSaved.Count];
-                // A byte counter and byte index, so more than 255 rows or a start index over 255
-                // would wrap.
-                for (byte i = 0; i < schedsarr.Length; i++)
+                // The row counter is an int; the index handed to each model is a byte, as its
+                // constructor takes it.
+                for (int i = 0; i < schedsarr.Length; i++)
                 {
                     // Indexes are numbered from the reply's selection start, or 0 with no
                     // selection.
