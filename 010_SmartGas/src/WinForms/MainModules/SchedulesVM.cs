@@ -345,11 +345,11 @@ namespace SmartGas.WinForms.MainModules
                             for (int i = range1_from; i <= range1_to; i++)
                             {
 
-                                // Stops at the first file index that falls outside the loaded
+                                // Skips each file index that falls outside the loaded
                                 // range or past the loaded rows.
                                 if (range2_to - i < 0 || i - range2_from < 0 || schedulesTab.ObjSaved.Count <= i-range2_from)
                                 {
-                                    break;
+                                    continue;
                                 }
 
                                 // The column count comes from ObjToSave, so the file table is
@@ -433,9 +433,9 @@ namespace SmartGas.WinForms.MainModules
                             startIdx = options.Index.StartIdx;
                     }
 
-                    // A byte counter and start index wrap above 255, as in
+                    // The start index passed to each model wraps above 255, as in
                     // SchedulesService.GetSchedules.
-                    for (byte i = 0; i < m_Schedules.Length; i++)
+                    for (int i = 0; i < m_Schedules.Length; i++)
                     {
                         m_Schedules[i] = new ScheduleModel((byte)startIdx, value.ObjSaved[i]);
                         startIdx++;
