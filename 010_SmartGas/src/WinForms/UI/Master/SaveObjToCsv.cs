@@ -106,7 +106,8 @@ namespace SmartGas.WinForms.UI.Master
                                     sb.Append(table.ObjSaved[0][j - 1].Id.ToString("X2").ToLower() + ";");
                             }
                         }
-                        sb.Remove(sb.Length - 1, 1);
+                        if (sb[sb.Length - 1] == ';')
+                            sb.Remove(sb.Length - 1, 1);
                         sb.AppendLine();
                     }
 
@@ -203,9 +204,10 @@ namespace SmartGas.WinForms.UI.Master
 									sb.Append(table.ObjSaved[0][j - 1].Id.ToString("X2") + ";");
 							}
 						}
-						// Removes the trailing separator; every header line holds at least one
-						// field, so something is always there to remove.
-						sb.Remove(sb.Length - 1, 1);
+						// Removes the trailing separator when the header line holds at least one
+						// field.
+						if (sb[sb.Length - 1] == ';')
+							sb.Remove(sb.Length - 1, 1);
 						sb.AppendLine();
 					}
 
