@@ -59,9 +59,9 @@ namespace CustomControls
         protected override void OnKeyDown(KeyEventArgs e)
         {
             bool break1 = true;
-            // Once the text reaches MaxIntNum characters, only digit keys are blocked. Delete,
-            // Backspace and the navigation keys still pass.
-            if(this.Text.Length >= MaxIntNum)
+            // Once the text outside the selection reaches MaxIntNum characters, only digit keys
+            // are blocked. Delete, Backspace and the navigation keys still pass.
+            if(this.Text.Length - this.SelectionLength >= MaxIntNum)
             {
                 break1 = false;
             }
