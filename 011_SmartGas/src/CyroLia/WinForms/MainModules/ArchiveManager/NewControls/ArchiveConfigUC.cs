@@ -98,7 +98,8 @@ namespace CyroLia.WinForms.MainModules.ArchiveManager.NewControls
             // Runs whenever the window handle is destroyed, not only when the panel closes, so a
             // recreated handle also writes the file. The object is saved before the base call.
             // Each save overwrites archiveConfig.bin in the application folder.
-            SerializerHelpers.Serialize(archiveFactory, AppDomain.CurrentDomain.BaseDirectory + "archiveConfig.bin");
+            if (archiveFactory != null)
+                SerializerHelpers.Serialize(archiveFactory, AppDomain.CurrentDomain.BaseDirectory + "archiveConfig.bin");
             base.OnHandleDestroyed(e);
         }
 
