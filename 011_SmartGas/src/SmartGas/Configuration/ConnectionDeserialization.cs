@@ -26,7 +26,8 @@ namespace SmartGas.Configuration
             {
                 // Splitting on ':' as well means any value that holds a colon, such as a path or
                 // an IPv6 address, is cut into parts. Only the last part is stored, through
-                // Last(). Quotes and spaces are also dropped, so string values lose any inner
+                // Last(), except for TxtInit and GCertPath, which are read whole by FieldValue.
+                // Quotes and spaces are also dropped, so other string values lose any inner
                 // spaces.
                 var newString = Actual.Split(new string[] { ":", ",", "\"", "\r\n", " " }, StringSplitOptions.RemoveEmptyEntries);
                 // A field needs at least a key and a value token. A key with an empty string value
@@ -40,7 +41,7 @@ namespace SmartGas.Configuration
                     if (newString[0].Equals("SelectedTabPage"))
                         ConnectionConfigNew.SelectedTabPage = int.Parse(newString.Last());
                     else if (newString[0].Equals("TxtInit"))
-                        ConnectionConfigNew.TxtInit = newString.Last();
+                        ConnectionConfigNew.TxtInit = FieldValue(Actual);
                     else if (newString[0].Equals("Phone"))
                         ConnectionConfigNew.Phone = newString.Last();
                     else if (newString[0].Equals("Pin"))
@@ -52,7 +53,7 @@ namespace SmartGas.Configuration
                     else if (newString[0].Equals("GCertPass"))
                         ConnectionConfigNew.GCertPass = newString.Last();
                     else if (newString[0].Equals("GCertPath"))
-                        ConnectionConfigNew.GCertPath = newString.Last();
+                        ConnectionConfigNew.GCertPath = FieldValue(Actual);
                     else if (newString[0].Equals("GPass"))
                         ConnectionConfigNew.GPass = newString.Last();
                     else if (newString[0].Equals("GPhone"))
@@ -275,9 +276,9 @@ namespace SmartGas.Configuration
             // i+1 holds its body. Input with no '{' yields a ConfigFile with nothing set.
             for (int i = 0; i < newPart.Length - 1; i++)
             {
-                // Splitting on ',' here means a value that itself contains a comma is cut in two,
-                // and only the part before the comma is seen as a field.
-                string[] input2 = newPart[i + 1].Split(new string[] { ",", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                // Splitting on ',' and "\r\n" happens only outside quoted strings, so a quoted
+                // value that contains a comma stays in one field.
+                string[] input2 = SplitFields(newPart[i + 1]);
                 // Matching uses Contains on the whole preceding piece, so every quoted key that
                 // piece holds is tested. The checks are separate ifs, not else-ifs, so one piece
                 // can match more than one section.
@@ -318,6 +319,58 @@ namespace SmartGas.Configuration
                 }
             }
             return ConfigNew;
+        }
+
+        /// <summary>
+        /// Returns the whole value after the first ':' of a field, without its surrounding quotes.
+        /// </summary>
+        private static string FieldValue(string actual)
+        {
+            string value = actual.Substring(actual.IndexOf(':') + 1).Trim();
+            if (value.Length >= 2 && value[0] == '"' && value[value.Length - 1] == '"')
+                value = value.Substring(1, value.Length - 2);
+            var result = new System.Text.StringBuilder();
+            for (int i = 0; i < value.Length; i++)
+            {
+                if (value[i] == '\\' && i + 1 < value.Length)
+                    i++;
+                result.Append(value[i]);
+            }
+            return result.ToString();
+        }
+
+        /// <summary>
+        /// Splits an object body on ',' and "\r\n", but not inside a quoted string.
+        /// </summary>
+        private static string[] SplitFields(string body)
+        {
+            var parts = new System.Collections.Generic.List<string>();
+            var current = new System.Text.StringBuilder();
+            bool quoted = false;
+            for (int i = 0; i < body.Length; i++)
+            {
+                char c = body[i];
+                if (quoted && c == '\\' && i + 1 < body.Length)
+                {
+                    current.Append(c).Append(body[++i]);
+                    continue;
+                }
+                if (c == '"')
+                    quoted = !quoted;
+                if (!quoted && (c == ',' || (c == '\r' && i + 1 < body.Length && body[i + 1] == '\n')))
+                {
+                    if (current.Length > 0)
+                        parts.Add(current.ToString());
+                    current.Length = 0;
+                    if (c == '\r')
+                        i++;
+                    continue;
+                }
+                current.Append(c);
+            }
+            if (current.Length > 0)
+                parts.Add(current.ToString());
+            return parts.ToArray();
         }
 
         /// <summary>
