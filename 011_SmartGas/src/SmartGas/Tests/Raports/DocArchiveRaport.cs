@@ -154,18 +154,17 @@ namespace SmartGas.Tests.Raports
 
         void latchedTable(ArchiveData[] data, DocX document)
         {
-            // Throws on a null data array, though Page tolerates null.
-            IEnumerable<Increase[]> mergeDataVol = data.Select(v => v.VolumeIncreases);
+            // A null data array yields no growth table, as Page also tolerates null.
+            IEnumerable<Increase[]> mergeDataVol = data?.Select(v => v.VolumeIncreases);
             Increase[] tmpIncVol = null;
-            // The merge runs only for two or more archive entries, so a single entry yields no
-            // growth table at all, even when it carries increases.
-            if (mergeDataVol != null && mergeDataVol.Count() > 1)
+            // The merge runs for one or more archive entries.
+            if (mergeDataVol != null && mergeDataVol.Count() > 0)
             {
                 tmpIncVol = ArrayMerger<Increase>.swapToDimensionArrayInOne(mergeDataVol);
             }
-            IEnumerable<Increase[]> mergeDataEnergy = data.Select(v => v.EnergyIncreases);
+            IEnumerable<Increase[]> mergeDataEnergy = data?.Select(v => v.EnergyIncreases);
             Increase[] tmpIncEnergy = null;
-            if (mergeDataEnergy != null && mergeDataEnergy.Count() > 1)
+            if (mergeDataEnergy != null && mergeDataEnergy.Count() > 0)
             {
                 tmpIncEnergy = ArrayMerger<Increase>.swapToDimensionArrayInOne(mergeDataEnergy);
             }
@@ -181,7 +180,7 @@ namespace SmartGas.Tests.Raports
                     // one entry here.
                     incVol.Rows[i + 1].Cells[1].Paragraphs.First().Append(inc.Value.ToString(data[0].Format)).FontSize(6);
                     // The energy column is filled only while rows remain in the energy list; if
-                    // tmpIncEnergy is null here (one archive entry or none), this line throws.
+                    // tmpIncEnergy is null here (no archive entries), this line throws.
                     if (i < tmpIncEnergy.Length)
                         incVol.Rows[i + 1].Cells[2].Paragraphs.First().Append(tmpIncEnergy[i].Value.ToString(data[0].Format)).FontSize(6);
                 }
