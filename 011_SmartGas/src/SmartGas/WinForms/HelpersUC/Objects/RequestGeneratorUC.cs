@@ -331,12 +331,18 @@ namespace SmartGas.WinForms.HelpersUC.Objects
                 // F2 sends the queue and then clears it; F3 sends it and keeps it. The send runs
                 // in the background, so the text is cleared once the data has been captured, not
                 // after the device has answered.
-                btnSendAll_Click(null, null);
-                textBox1.Text = "";
+                if (btnSendAll.Enabled && btnSendAll.Visible)
+                {
+                    btnSendAll_Click(null, null);
+                    textBox1.Text = "";
+                }
             }
             else if (keyData == Keys.F3)
             {
-                btnSendAll_Click(null, null);
+                if (btnSendAll.Enabled && btnSendAll.Visible)
+                {
+                    btnSendAll_Click(null, null);
+                }
 
             }
             else if (keyData == Keys.F4)
@@ -366,9 +372,12 @@ namespace SmartGas.WinForms.HelpersUC.Objects
                     }
                     catch (NullReferenceException)
                     {
-                        // MessageBox.Show is called from the pool thread, with this control given
-                        // as the owner.
-                        MessageBox.Show(this, Properties.Resources.WystąpiłBłądSprawdźPołączenieZUrządzeniem, Properties.Resources.Błąd, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        this.Invoke((MethodInvoker)(() => MessageBox.Show(this, Properties.Resources.WystąpiłBłądSprawdźPołączenieZUrządzeniem, Properties.Resources.Błąd, MessageBoxButtons.OK, MessageBoxIcon.Error)));
+                        sgb.BusyService.StopBusy();
+                    }
+                    catch (Exception ex)
+                    {
+                        logger.Error(ex.Message + "\nStack Trace: " + ex.StackTrace);
                         sgb.BusyService.StopBusy();
                     }
                     finally
@@ -463,9 +472,7 @@ namespace SmartGas.WinForms.HelpersUC.Objects
                                 }
 
                                 // The buttons are restored, and the queue re-checked, only after
-                                // the send finishes or InitBinary rejects the data. Other
-                                // exceptions besides NullReferenceException skip this, leaving
-                                // Execute disabled and STOP visible.
+                                // the send finishes or InitBinary rejects the data.
                                 this.Invoke((MethodInvoker)(() =>
                                 {
                                     btnStop.Visible = false;
@@ -476,7 +483,18 @@ namespace SmartGas.WinForms.HelpersUC.Objects
                         }
                         catch (NullReferenceException)
                         {
-                            MessageBox.Show(this, Properties.Resources.WystąpiłBłądSprawdźPołączenieZUrządzeniem, Properties.Resources.Błąd, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            this.Invoke((MethodInvoker)(() => MessageBox.Show(this, Properties.Resources.WystąpiłBłądSprawdźPołączenieZUrządzeniem, Properties.Resources.Błąd, MessageBoxButtons.OK, MessageBoxIcon.Error)));
+                            sgb.BusyService.StopBusy();
+                            this.Invoke((MethodInvoker)(() =>
+                            {
+                                btnStop.Visible = false;
+                                btnExecute.Enabled = true;
+                                textBox1_TextChanged(null, null);
+                            }));
+                        }
+                        catch (Exception ex)
+                        {
+                            logger.Error(ex.Message + "\nStack Trace: " + ex.StackTrace);
                             sgb.BusyService.StopBusy();
                             this.Invoke((MethodInvoker)(() =>
                             {
