@@ -97,7 +97,14 @@ namespace SmartGas.WinForms.HelpersUC.Others {
                 bw.RunWorkerCompleted += Bw_RunWorkerCompleted;
                 bw.RunWorkerAsync();
             }
-            catch (RemotingException) { return; }
+            catch (RemotingException ex) {
+                logger.Error(ex.Message);
+                btnStartCyclic.Visible = true;
+                btnStopCycklic.Visible = false;
+                txtCyclic.Enabled = true;
+                nmCyclic.Enabled = true;
+                return;
+            }
         }
 
         private void Bw_DoWork(object sender, DoWorkEventArgs e) {
