@@ -456,11 +456,14 @@ namespace SmartGas.WinForms.MainModules.Configuration.Counters
                         sg.BusyService.StopBusy();
                     }));
                 }
-                catch (NullReferenceException)
+                catch (Exception)
                 {
-                    MessageBox.Show(this, Resources.WystąpiłBłądSprawdźPołączenieZUrządzeniem, Resources.Błąd, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    resetujToolStripMenuItem.Enabled = true;
-                    sg.BusyService.StopBusy();
+                    Invoke(new MethodInvoker(() =>
+                    {
+                        MessageBox.Show(this, Resources.WystąpiłBłądSprawdźPołączenieZUrządzeniem, Resources.Błąd, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        resetujToolStripMenuItem.Enabled = true;
+                        sg.BusyService.StopBusy();
+                    }));
                 }
             });
         }
