@@ -165,11 +165,12 @@ namespace SmartGas.WinForms.MainModules.Configuration.Modem
 
         private void addChecBoxesToCheckedList(CheckedListBox ctrl, string[] avaiableCmds)
         {
+            // The current text is parsed as requests. An entry starts ticked when one of them has
+            // its four-character header; text that does not parse ticks nothing.
+            bool parsed = ValidateInput(txtCommands);
             foreach (string cmd in avaiableCmds)
             {
-                // An entry starts ticked when its four-character code appears anywhere in the
-                // current text.
-                bool ischecked = txtCommands.Text.Contains(cmd.Substring(0, 4));
+                bool ischecked = parsed && ol.ObjActions.Any(a => a.Header.GetBinary().GetBytesToString() == cmd.Substring(0, 4));
                 ctrl.Items.Add(cmd, ischecked);
             }
         }
