@@ -168,12 +168,17 @@ namespace SmartGas.WinForms.MainModules.Configuration.Time
 
 
         /// <summary>
-        /// This handler may run off the UI thread, which is why the checkbox and group box changes
-        /// are marshalled through Invoke. It reacts only to responses that contain one of the three
+        /// This handler may run off the UI thread, which is why its control updates are marshalled
+        /// through Invoke. It reacts only to responses that contain one of the three
         /// offset objects.
         /// </summary>
         void Sender_ResponseArrived(object sender, EventArgs<Obj[]> e)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(() => Sender_ResponseArrived(sender, e)));
+                return;
+            }
             if (e.Data!=null&&e.Data.Any(z => z.Id == ClockObjGroup.TIME_ZONE_OFFSET.Id || 
                 z.Id == ClockObjGroup.TIME_ZONE_OFFSET_WINTER.Id || z.Id == ClockObjGroup.TIME_ZONE_OFFSET_SUMMER.Id))
             {
