@@ -182,9 +182,8 @@ namespace SmartGas.WinForms.MainModules
                 {
                     lblReceivedPackets.Text = receivedPackets.ToString("N0");
                     chartUC1.AddPulseData(e.Data);
+                    dataTemp.Add(e.Data);
                 }));
-
-            dataTemp.Add(e.Data);
         }
 
         private void btnStart_Click(object sender, EventArgs e)
@@ -197,6 +196,7 @@ namespace SmartGas.WinForms.MainModules
                 // not line up with the plotted field. For example, raw 1000 becomes 1.1.
                 double scale = 0.0011;
                 lblError.Visible = false;
+                receivedPackets = 0;
                 lblReceivedPackets.Text = receivedPackets.ToString("N0");
                 chartUC1.ClearData();
                 chartUC1.Reset();
