@@ -23,6 +23,7 @@ namespace SmartGas.WinForms.MainModules.SmartGasHelpers
             List<byte> concatList = new List<byte>();
             concatList.AddRange(SerialBytes);
             concatList.AddRange(KEK_IVBytes);
+            concatList.AddRange(new byte[16 - concatList.Count]);
 
             byte[] block = new byte[16];
             if(msg.Length > 16)
