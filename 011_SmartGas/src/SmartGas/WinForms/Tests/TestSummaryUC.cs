@@ -160,7 +160,7 @@ namespace SmartGas.WinForms.Tests
         private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // Double-click does nothing until SetTestTracker has been called.
-            if (trackerService != null)
+            if (trackerService != null && e.RowIndex >= 0)
             {
                 DataGridView grid = sender as DataGridView;
                 trackerService.ActiveElement = grid.Rows[e.RowIndex].DataBoundItem as SmartGas.WinForms.HelpersUC.Base.TestModel;
