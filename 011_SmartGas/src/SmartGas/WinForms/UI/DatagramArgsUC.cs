@@ -90,8 +90,10 @@ namespace SmartGas.WinForms.UI
                     // one.
                     if (InvokeRequired && IsHandleCreated)
                     {
-                        Invoke(new MethodInvoker(delegate
+                        BeginInvoke(new MethodInvoker(delegate
                         {
+                            try
+                            {
                             // In virtual mode the grid only holds a row count, so it must track
                             // src.Count or CellValueNeeded gets stale indexes.
                             dataGridView1.RowCount = src.Count;
@@ -102,6 +104,8 @@ namespace SmartGas.WinForms.UI
                                 dataGridView1.FirstDisplayedScrollingRowIndex = dataGridView1.RowCount - 1;
                             }
                             dataGridView1.Invalidate(true);
+                            }
+                            catch (Exception) { }
                         }));
                     }
                     else if (IsHandleCreated)
