@@ -196,8 +196,10 @@ namespace SmartGas.WinForms.UI.Master
                 }
                 catch (Exception ex)
                 {
-                    // Only the message is logged; the user is not told the request failed.
                     logger.Error(ex.Message);
+                    this.Invoke((MethodInvoker) (() => {
+                        MessageBox.Show(this, ex.Message, Properties.Resources.Pobierz, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }));
                 }
                 finally
                 {
@@ -238,6 +240,9 @@ namespace SmartGas.WinForms.UI.Master
                 catch (Exception ex)
                 {
                     logger.Error(ex.Message);
+                    this.Invoke((MethodInvoker) (() => {
+                        MessageBox.Show(this, ex.Message, Properties.Resources.Wyślij, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }));
                 }
                 finally
                 {
