@@ -209,6 +209,8 @@ namespace SmartGas.WinForms.UI
             // Every reset and rebuild below runs between SuspendDrawing and ResumeDrawing, so the
             // panel repaints once.
             this.SuspendDrawing();
+            try
+            {
 
             this.packetDescriptionUC1.Init(null);
             this.rch_PacketRaw.Text = "";
@@ -263,7 +265,11 @@ namespace SmartGas.WinForms.UI
                 }
             }
 
-            this.ResumeDrawing();
+            }
+            finally
+            {
+                this.ResumeDrawing();
+            }
         }
 
         /// <summary>
