@@ -167,8 +167,8 @@ namespace SmartGas.WinForms.UI
                 // layout.
                 dtg.Columns.AddRange(PreapareColumns(tabObj.ObjSaved[0]).ToArray());
             }
-            dtg.RowCount = tabObj.ObjSaved.Count;
-            for (int rIdx = 0; rIdx < tabObj.ObjSaved.Count; rIdx++)
+            dtg.RowCount = tabObj.ObjSaved == null ? 0 : tabObj.ObjSaved.Count;
+            for (int rIdx = 0; tabObj.ObjSaved != null && rIdx < tabObj.ObjSaved.Count; rIdx++)
             {
                 for (int colIdx = 0; colIdx < tabObj.ObjSaved[rIdx].Length; colIdx++)
                 {
