@@ -170,6 +170,7 @@ namespace SmartGasObjCreator
             catch (Exception ex)
             {
                 logger.Error(ex.Message + "\nStack Trace: " + ex.StackTrace);
+                this.button4.Enabled = true;
             }
         }
 
@@ -196,15 +197,18 @@ namespace SmartGasObjCreator
         {
             btnStart.Visible = false;
 
+            var portConfig = spMODEM.GetPortConfig();
+            var pin = txtPIN.Text;
+
             // Start is hidden before the background work begins, so a second click can't open a
             // second connection while the first is still opening.
             ThreadPool.QueueUserWorkItem((w) =>
             {
                 comm  = CommunicationFactory.CreateCommunicationDebug(CommunicationFactorySerialPort.CreateCommunication(
-                    spMODEM.GetPortConfig()),1,true);
+                    portConfig),1,true);
 
 
-                modem = new WavecommModem(comm, txtPIN.Text, null);
+                modem = new WavecommModem(comm, pin, null);
 
                 if (comm.Open())
                 {
