@@ -56,9 +56,7 @@ namespace UpdateProcess
                     var appPath = Path.GetDirectoryName(updPath);
 
                     var di = new DirectoryInfo(updPath);
-                    // The folder copy has no try of its own, so one failed folder skips the
-                    // remaining items and the restart; a failed file copy is logged and the loop
-                    // goes on.
+                    // A failed folder or file copy is logged and the loop goes on.
                     foreach (var item in di.GetFileSystemInfos())
                     {
                         if (item is FileInfo)
@@ -79,8 +77,15 @@ namespace UpdateProcess
                         }
                         else
                         {
-                            DirectoryCopy(item.FullName, Path.Combine(appPath, item.Name), true);
-                            Log($"Skopiowano folder: z {item.FullName} do {Path.Combine(appPath, item.Name)}");
+                            try
+                            {
+                                DirectoryCopy(item.FullName, Path.Combine(appPath, item.Name), true);
+                                Log($"Skopiowano folder: z {item.FullName} do {Path.Combine(appPath, item.Name)}");
+                            }
+                            catch (Exception ex)
+                            {
+                                Log("Kopiowanie folderu", ex);
+                            }
                         }
                     }
 
