@@ -66,7 +66,10 @@ namespace EGMTester
                 // The serializer writes whatever length comes back, with no padding. The record is
                 // read back as 32 bytes, so the hex text must encode exactly 32 bytes or every
                 // later field shifts.
-                cfgData.Key = EvmeLix.HexHelpers.GetStringToBytes(value);
+                var k = EvmeLix.HexHelpers.GetStringToBytes(value);
+                if (k == null || k.Length != 32)
+                    throw new ArgumentException("Key must decode to exactly 32 bytes.", "value");
+                cfgData.Key = k;
             }
         }
 
