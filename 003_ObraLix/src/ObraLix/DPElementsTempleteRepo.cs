@@ -104,7 +104,8 @@ namespace ObraLix
             // Any XML with a root holding a name attribute is accepted; the root element's own
             // name is not checked.
             var name = xdoc.DocumentElement.Attributes["name"].Value;
-            var properTabPath = ds.GetProperTable(devType, dpVer).DPTable;
+            var properVersion = ds.GetProperTable(devType, dpVer);
+            var properTabPath = properVersion != null ? properVersion.DPTable : null;
             if (properTabPath != null)
             {
                 var node = xdoc.DocumentElement.ChildNodes;
@@ -147,7 +148,8 @@ namespace ObraLix
             xdoc.XmlResolver = null;
             xdoc.Load(path);
             var name = xdoc.DocumentElement.Attributes["name"].Value;
-            var properTabPath = ds.GetProperTable(devType, dpVer).DPTable;
+            var properVersion = ds.GetProperTable(devType, dpVer);
+            var properTabPath = properVersion != null ? properVersion.DPTable : null;
             if (properTabPath != null)
             {
                 var node = xdoc.DocumentElement.ChildNodes;
