@@ -131,8 +131,8 @@ namespace CTS04Config
 
                     this.chckOnce.Visible = true;
                     List<ValueName<byte>> monthDaysL = new List<ValueName<byte>>(this.monthDays);
-                    // When no entry matches Day, Find yields null and no day is selected.
-                    this.cmbMth.SelectedItem = monthDaysL.Find((ValueName<byte> d) => { return d.Value == model.Day; });
+                    // When no entry matches Day, the first day is selected.
+                    this.cmbMth.SelectedItem = monthDaysL.Find((ValueName<byte> d) => { return d.Value == model.Day; }) ?? monthDaysL[0];
                 }
                 else if ((model.Mode & TimeScheduleMode.WeekDay) == TimeScheduleMode.WeekDay)
                 {
@@ -142,7 +142,7 @@ namespace CTS04Config
 
                     this.chckOnce.Visible = true;
                     List<ValueName<byte>> weekDaysL = new List<ValueName<byte>>(this.weekDays);
-                    this.cmbDay.SelectedItem = weekDaysL.Find((ValueName<byte> d) => { return d.Value == model.Day; });
+                    this.cmbDay.SelectedItem = weekDaysL.Find((ValueName<byte> d) => { return d.Value == model.Day; }) ?? weekDaysL[0];
                 }
 
                 if ((model.Mode & TimeScheduleMode.Once) == TimeScheduleMode.Once)
