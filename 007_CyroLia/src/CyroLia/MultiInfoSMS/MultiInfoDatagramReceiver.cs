@@ -88,8 +88,10 @@ namespace CyroLia.MultiInfoSMS
                     }
                     catch (Exception e)
                     {
-                        // A failed read is logged and retried.
+                        // A failed read is logged and retried after a pause.
                         logger.Error(e.Message);
+                        if (stopEv.WaitOne(timeout))
+                            break;
                     }
                     // Stop is seen between reads, up to one read timeout (10000 by default) late.
                     if (stopEv.WaitOne(1))

@@ -72,6 +72,8 @@ namespace CyroLia.MultiInfoSMS
                         catch (Exception e)
                         {
                             logger.Error(e.Message);
+                            if (stopEv.WaitOne(timeout))
+                                break;
                         }
                         if (stopEv.WaitOne(1))
                             break;
