@@ -13,6 +13,11 @@ namespace CTS04Config.DeviceFunc
         /// <param name="disposing">prawda, jeżeli zarządzane zasoby powinny zostać zlikwidowane; Fałsz w przeciwnym wypadku.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                AppConstants.DeviceNotification.PropertyChanged -= this.DeviceNotification_PropertyChanged;
+                this.Device = null;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

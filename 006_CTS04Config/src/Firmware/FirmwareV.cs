@@ -571,6 +571,11 @@ namespace CTS04Config.Firmware
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                AppConstants.DeviceNotification.PropertyChanged -= DeviceNotification_PropertyChanged;
+                Device = null;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
