@@ -54,10 +54,10 @@ namespace CyroLia.MultiInfoSMS
                     IDatagram datagram = new Datagram();
                     using (var stream = new MemoryStream(e.Data.GetStringToBytes()))
                     {
-                        datagram.InitBinary(stream);
                         // The event carries the device's TimeStamp for the message, not the local
-                        // time of receipt.
-                        OnDatagramReceived(datagram, e.TimeStamp);
+                        // time of receipt. Only a datagram that parses is passed on.
+                        if (datagram.InitBinary(stream))
+                            OnDatagramReceived(datagram, e.TimeStamp);
                     }
                 }
             }
