@@ -66,7 +66,9 @@ namespace SmartGas.Archive
             if (config.isDataCurrentchkd && stopTime > DateTime.Now - TimeSpan.FromDays(1))
             {
                 PrepareCurrentData currentData = new PrepareCurrentData(_sG, true, config.isCommonObjUsed);
-                db.prepareDataCurrent(currentData.GetResponse());
+                var current = currentData.GetResponse();
+                if (current != null)
+                    db.prepareDataCurrent(current);
             }
 
             // When the archive read returns nothing, rows already in the archive table, for
