@@ -47,7 +47,7 @@ namespace SmartGas.WinForms.MainModules
                         }
                     }
 
-                    for (byte i = 0; i < m_Schedules.Length; i++)
+                    for (int i = 0; i < m_Schedules.Length; i++)
                     {
                         m_Schedules[i] = new ScheduleModel2023((byte)startIdx, value.ObjSaved[i]);
                         startIdx++;

@@ -106,7 +106,7 @@ namespace SmartGas.WinForms.HelpersUC.Base
 
                     // The byte counter limits this loop to 255 rows; a larger table would make it
                     // wrap and never end.
-                    for (byte i = 0; i < data.ObjSaved.Count; i++)
+                    for (int i = 0; i < data.ObjSaved.Count; i++)
                     {
 
                         // Row numbers start at the stored start index, so row i maps to StartIdx +
@@ -166,7 +166,7 @@ namespace SmartGas.WinForms.HelpersUC.Base
                     // hour goes up and the minute restarts at 0, e.g. the 51st row gets 10:00.
                     byte hour = 9;
                     byte minute = 10;
-                    for (byte i = 0; i < data.ObjSaved.Count; i++)
+                    for (int i = 0; i < data.ObjSaved.Count; i++)
                     {
 
                         var n = new ScheduleModel((byte)(tbl_s.Index.StartIdx + i), data.ObjSaved[i])

@@ -201,7 +201,7 @@ namespace SmartGas.WinForms.MainModules.Configuration.Schedules
             // into a half-built set.
             this.tabControl1.SelectedIndexChanged -= listView1_SelectedIndexChanged;
             TabPage[] tabPages = new TabPage[scheduleTab.Length];
-            for (byte i = 0; i < scheduleTab.Length; i++)
+            for (int i = 0; i < scheduleTab.Length; i++)
             {
                 tabPages[i] = new System.Windows.Forms.TabPage(schedules[i].Index.ToString());
                 tabPages[i].Tag = schedules[i];
