@@ -30,6 +30,15 @@ namespace Embedded.Tests.EvmeLixTests
             Assert.Equal("TX: 12:00:00.000 (+00:00:00)" + nl + "6801" + nl +
                          "RX: 12:00:00.100 (+00:00:00.1000000)" + nl + "680216" + nl +
                          "RX: 12:00:00.900 (+00:00:00.8000000)" + nl + "10" + nl, report);
+
+            // An answer stamped with the very time of the request keeps its own group.
+            report = TransmisionLogHelpers.GenerateRaport(new[]
+            {
+                new DataAllArg(new byte[] { 0x01 }, t0, DataDirection.Sended),
+                new DataAllArg(new byte[] { 0x02 }, t0, DataDirection.Received),
+            }, TimeSpan.FromMilliseconds(50));
+            Assert.Equal("TX: 12:00:00.000 (+00:00:00)" + nl + "01" + nl +
+                         "RX: 12:00:00.000 (+00:00:00)" + nl + "02" + nl, report);
         }
 
         [Fact]

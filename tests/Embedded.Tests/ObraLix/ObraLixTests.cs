@@ -366,6 +366,10 @@ namespace Embedded.Tests.ObraLixTests
             Assert.Equal("5;\"Brak zasilania\" (Ciągły);1;" + start + ";Trwa", lines[1]);
             Assert.Equal(";;;;;1;\"p\";\"p opis\";0;\"" + 101.5.ToString("F1") + "\";\"kPa\";\"\"", lines[2]);
             Assert.Equal(";;;;;2;\"Vb\";\"Vb opis\";1;\"1200\";\"m3\";\"\"", lines[3]);
+
+            // A truncating format cuts after the digits the float holds: 0.29 stays 0.29.
+            var q = Host.Dp(2, "Q", GMDataType.FLOAT, format: "Tf2");
+            Assert.Equal(0.29.ToString("f2"), new GazModemBaseElement(new ValueItemGM2(StatusVal.OK, Host.Raw(GMDataType.FLOAT, 0.29f), q.DPParam), q).FormattedValue);
         }
 
         [Fact]

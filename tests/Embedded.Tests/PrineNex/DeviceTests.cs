@@ -49,6 +49,18 @@ namespace Embedded.Tests.PrineNex
         }
 
         [Fact]
+        public void AlarmLog_SortKeepsAnEntryWithoutCounter()
+        {
+            // A record whose counter text does not parse has counter 0.
+            var logs = new LogCollection();
+            foreach (uint n in new uint[] { 5, 0, 9 })
+                logs.Add(new Log { Counter = n });
+            Assert.True(logs.Sorted());
+            Assert.Equal(new uint[] { 9, 5, 0 }, new[] { logs[0].Counter, logs[1].Counter, logs[2].Counter });
+            Assert.Equal(2u, new LogCollection(new[] { new Log { Counter = 3 }, new Log { Counter = 7 } }).Count);
+        }
+
+        [Fact]
         public void Diagnostic_ValuesShown_AtTerminalAnswers()
         {
             using (var f = connected())

@@ -48,6 +48,22 @@ namespace Embedded.Tests.SmartGasTests
         }
 
         [Fact]
+        public void ArchiveTable_AnswersTimeBackToItsFirstRow_AndRefusesATotalIndexItHasNot()
+        {
+            var table = ((StdObjSet)ObjSetFactory.GetCRS04Set(null)).CountersUsageObjGroup.COUNTERS_ARCHIVE;
+            var t0 = new DateTime(2024, 1, 1);
+            for (int i = 0; i < 3; i++)
+            {
+                table.Latch();
+                ((ObjVal<DateTime>)table.ObjSaved[i][0]).Value = t0.AddHours(i);
+            }
+            var rows = Assert.IsType<ObjTabData>(table.PreapareResponse(new ObjTab(table.Id, true, new TableOption[] { new TBL_ACC_TIME_BACK(t0.AddHours(2), 3) }, false)));
+            Assert.Equal(3, rows.DataRows.Length);
+            var error = Assert.IsType<ObjTabResponseError>(table.PreapareResponse(new ObjTab(table.Id, true, new TableOption[] { new TBL_ACC_TOTAL_IDX(5, 2) }, false)));
+            Assert.Equal(ObjErrorCode.OBJD_ERR_TBL_OUT_OF_RANGE, error.Error);
+        }
+
+        [Fact]
         public void PlainFixedAndVariableObjects_RequestsAndResponsesParseBack()
         {
             var set = (StdObjSet)ObjSetFactory.GetCRS04Set(null);

@@ -44,6 +44,13 @@ namespace Embedded.Tests.SmartGasTests
                 Assert.True(requests.ObjActions[0].Header.IsGet);
                 Assert.True(put.GetBinary().SequenceEqual(requests.ObjActions[1].GetBinary()), obj.ToString() + " " + BitConverter.ToString(obj.RawValue));
             }
+
+            // A readout definition names the objects of its own set, not those of a set built
+            // after it, also in a copy of the set.
+            ObjSetFactory.GetCRS04Set(null);
+            var crs = (CRS04ObjSet)set;
+            Assert.All(crs.CRS04Temp2Group.PERIODIC_DATA_DEF.Definition, o => Assert.Same(all.First(x => x.Id == o.Id), o));
+            Assert.NotNull(crs.DeepClone().CRS04Temp2Group.PERIODIC_DATA_DEF.Definition);
         }
 
         [Fact]

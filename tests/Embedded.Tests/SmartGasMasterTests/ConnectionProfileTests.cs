@@ -19,6 +19,7 @@ namespace Embedded.Tests.SmartGasMasterTests
                 ConfigConnection = new SmartGasMaster.ConnectionConfig
                 {
                     SelectedTabPage = 2, TcpChecked = true, IP = "127.0.0.1", Port = "4059", Phone = "+48500000002",
+                    TxtInit = "AT+CGDCONT=1,\"IP\",\"internet\"", GCertPath = @"C:\certs\my cert.pfx",
                     BT = new SmartGasMaster.BTDevP { Address = "001122334455", Name = "CRS04" },
                     SerialPortSettings1 = new SmartGas.PortSettings("/tmp/ttyV0", 115200, System.IO.Ports.Parity.Even, 8, System.IO.Ports.StopBits.One, true, false, 1000, 2000, false, System.IO.Ports.Handshake.None),
                 },
@@ -37,6 +38,8 @@ namespace Embedded.Tests.SmartGasMasterTests
             Assert.Equal("127.0.0.1", read.ConfigConnection.IP);
             Assert.Equal("4059", read.ConfigConnection.Port);
             Assert.Equal("+48500000002", read.ConfigConnection.Phone);
+            Assert.Equal("AT+CGDCONT=1,\"IP\",\"internet\"", read.ConfigConnection.TxtInit);
+            Assert.Equal(@"C:\certs\my cert.pfx", read.ConfigConnection.GCertPath);
             Assert.Equal("001122334455", read.ConfigConnection.BT.Address);
             Assert.Equal("CRS04", read.ConfigConnection.BT.Name);
             Assert.Equal("/tmp/ttyV0", read.ConfigConnection.SerialPortSettings1.PortName);

@@ -54,6 +54,11 @@ namespace Embedded.Tests.SmartGasRequestsTests
             idle.Value = 0;
             Find<Button>(page, "btnReceive").PerformClick();
             Assert.True(Wait(() => idle.Value == 321 && Find<Button>(page, "btnReceive").Enabled));
+
+            // A composite is saved in its own layout and loads back as one request.
+            var composite = set.DataStructuresGroup.PERIODIC_VOLUME_DATA_CURRENT;
+            save.SaveComplexObj(composite, file);
+            Assert.Equal(new[] { composite.Id }, new RequestLoaderCSV(set).LoadRequests(file).Select(r => r.Header.Id));
             File.Delete(file);
         }
     }
