@@ -147,15 +147,15 @@ namespace SmartGas.DatagramLayer
                     // plus stop marker, so a partial capture waits for more bytes.
                     if (sGs != -1 && (bufforText.Length - (sGs + startDatagram.Length) > 1) && ((bufforText.Length - (sGs + 1 + startDatagram.Length + 1 + stopDatagram.Length + 1 + 2)) >= 0))
                     {
-                        int επGs = bufforText.IndexOf(stopDatagram, sGs + startDatagram.Length + 1);
-                        if (επGs != -1)
+                        int eGs = bufforText.IndexOf(stopDatagram, sGs + startDatagram.Length + 1);
+                        if (eGs != -1)
                         {
                             int start = (sGs + startDatagram.Length);
-                            byte[] newBuffer = new byte[επGs - start];
+                            byte[] newBuffer = new byte[eGs - start];
                             Array.Copy(buffer, start + startIdx, newBuffer, 0, newBuffer.Length);
                             // Points at the last character of the stop marker, so the caller
                             // removes the marker too.
-                            idx = επGs+startIdx + stopDatagram.Length - 1;
+                            idx = eGs+startIdx + stopDatagram.Length - 1;
                             try
                             {
                                 // Only object-stream datagrams are reported; an empty result lets
@@ -220,11 +220,11 @@ namespace SmartGas.DatagramLayer
                 int sGs = bufforText.IndexOf(startDatagram);
                 if (sGs != -1 && (bufforText.Length - (sGs + startDatagram.Length) > 1) && ((bufforText.Length - (sGs + 1 + startDatagram.Length + 1 + 1 + 2)) >= 0))
                 {
-                    int επLen = bufforText.IndexOf(separator, sGs + startDatagram.Length);
-                    if (επLen != -1)
+                    int eLen = bufforText.IndexOf(separator, sGs + startDatagram.Length);
+                    if (eLen != -1)
                     {
                                     // Pobranie wartości długości datagramu.
-                                    string[] lenText = bufforText.Substring(sGs, επLen - sGs).Split(new char[]{','});
+                                    string[] lenText = bufforText.Substring(sGs, eLen - sGs).Split(new char[]{','});
                                     if (lenText.Length > 0)
                                     {
                                         int lenght;
@@ -232,7 +232,7 @@ namespace SmartGas.DatagramLayer
                                         // 0,12" the payload is the next 12 bytes.
                                         if (int.TryParse(lenText.Last(), out lenght))
                                         {
-                                            int start=επLen + separator.Length;
+                                            int start=eLen + separator.Length;
                                             byte[] newBuffer = new byte[lenght];
                                             // If fewer than lenght bytes have arrived, Array.Copy
                                             // throws, the exception is logged in Find and the
@@ -342,14 +342,14 @@ namespace SmartGas.DatagramLayer
                     int sGs = bufforText.IndexOf(startSMS, indTok + detector.Length);
                     if (sGs != -1 && (bufforText.Length - (sGs + startSMS.Length) > 1) && ((bufforText.Length - (sGs + 1 + startSMS.Length + 1 + debugStart.Length + 1 + 2)) >= 0))
                     {
-                        int επGs = bufforText.IndexOf(debugStart, sGs + startSMS.Length);
-                        if (επGs != -1)
+                        int eGs = bufforText.IndexOf(debugStart, sGs + startSMS.Length);
+                        if (eGs != -1)
                         {
                             // Character 26 ends the PDU typed after the send prompt.
-                            int endSMS = bufforText.IndexOf((char)26, επGs + debugStart.Length);
+                            int endSMS = bufforText.IndexOf((char)26, eGs + debugStart.Length);
                             if (endSMS != -1)
                             {
-                                int start = επGs + debugStart.Length;
+                                int start = eGs + debugStart.Length;
                                 string newSMS = bufforText.Substring(start, endSMS - start);
                                 newSMS = AnalyzeSms(newSMS);
                                 idx = endSMS+startIdx;
@@ -547,17 +547,17 @@ namespace SmartGas.DatagramLayer
                 int sGs = bufforText.IndexOf(startDatagram);
                 if (sGs != -1 && (bufforText.Length - (sGs + startDatagram.Length) > 1) && ((bufforText.Length - (sGs + 1 + startDatagram.Length + 1 + stopDatagram.Length + 1 + 2)) >= 0))
                 {
-                    int επLen = bufforText.IndexOf(separator, sGs + startDatagram.Length);
-                    if (επLen != -1)
+                    int eLen = bufforText.IndexOf(separator, sGs + startDatagram.Length);
+                    if (eLen != -1)
                     {
                         // The payload runs from after the read line's break to the OK marker.
-                        int επGs = bufforText.IndexOf(stopDatagram, επLen + separator.Length);
-                        if (επGs != -1)
+                        int eGs = bufforText.IndexOf(stopDatagram, eLen + separator.Length);
+                        if (eGs != -1)
                         {
-                            int start = επLen + separator.Length;
-                            byte[] newBuffer = new byte[επGs - start];
+                            int start = eLen + separator.Length;
+                            byte[] newBuffer = new byte[eGs - start];
                             Array.Copy(buffer, start + startIdx, newBuffer, 0, newBuffer.Length);
-                            idx = επGs+startIdx + stopDatagram.Length - 1;
+                            idx = eGs+startIdx + stopDatagram.Length - 1;
                             try
                             {
                                 if (newBuffer.Length == 0 || newBuffer[0] != (byte)DatagramID.ObjStream)
