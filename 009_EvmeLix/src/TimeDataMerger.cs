@@ -24,7 +24,7 @@ namespace EvmeLix
         {
             // The group key is the timestamp of the first chunk. A later group starting at an
             // identical timestamp is kept as a separate group.
-            List<KeyValuePair<DateTime, List<DataAllArg>>> oldDataDict = new List<KeyValuePair<DateTime, List<DataAllArg>>>();
+            List<KeyValuePair<DateTime, List<DataAllArg>>> groups = new List<KeyValuePair<DateTime, List<DataAllArg>>>();
 
             DateTime oldTime = new DateTime();
 
@@ -46,13 +46,13 @@ namespace EvmeLix
                    (!MergeSentData && dataToMerge[i].Direction == DataDirection.Sended))
                 {
                     keyTime = dataToMerge[i].TimeStamp;
-                    oldDataDict.Add(new KeyValuePair<DateTime, List<DataAllArg>>(keyTime, new List<DataAllArg>()));
+                    groups.Add(new KeyValuePair<DateTime, List<DataAllArg>>(keyTime, new List<DataAllArg>()));
 
-                    oldDataDict[oldDataDict.Count - 1].Value.Add(dataToMerge[i]);
+                    groups[groups.Count - 1].Value.Add(dataToMerge[i]);
                 }
                 else
                 {
-                    oldDataDict[oldDataDict.Count - 1].Value.Add(dataToMerge[i]);
+                    groups[groups.Count - 1].Value.Add(dataToMerge[i]);
                 }
 
 
@@ -64,7 +64,7 @@ namespace EvmeLix
             var dataList = new List<DataAllArg>();
 
             // Output order follows the order in which the groups were created.
-            foreach (var data in oldDataDict)
+            foreach (var data in groups)
             {
                 var key = data.Key;
 

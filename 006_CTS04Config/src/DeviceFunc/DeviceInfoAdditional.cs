@@ -356,11 +356,11 @@ namespace CTS04Config.DeviceFunc
                 var prof3 = Device.IsRsGazDataExists(3);
                 if (InvokeRequired)
                 {
-                    Invoke((Action<bool, bool, bool>) (test1), prof1, prof2, prof3);
+                    Invoke((Action<bool, bool, bool>) (ShowUnsentDataFlags), prof1, prof2, prof3);
                 }
                 else
                 {
-                    test1(prof1, prof2, prof3);
+                    ShowUnsentDataFlags(prof1, prof2, prof3);
                 }
             }
             if (e.PropertyName == "Authorization")
@@ -384,7 +384,7 @@ namespace CTS04Config.DeviceFunc
         /// Mirrors the unsent-data flags of profiles 1 to 3. Each flag sets its checkbox, the
         /// highlight, and the Enabled state of that profile's download and delete buttons.
         /// </summary>
-        private void test1(bool prof1, bool prof2, bool prof3)
+        private void ShowUnsentDataFlags(bool prof1, bool prof2, bool prof3)
         {
             chckUnsendData1.Checked = prof1;
             btnGetUnsentData1.Enabled = chckUnsendData1.Checked;
@@ -449,7 +449,7 @@ namespace CTS04Config.DeviceFunc
         /// While the channel is open, visibility follows the login level. Guest sees no data
         /// buttons, User sees download only, and Owner and Producer see download and delete.
         /// Only Owner and Producer see the transmission viewer. A closed channel hides all of
-        /// them. Enabled state is set separately in test1, so a button is usable only when both
+        /// them. Enabled state is set separately in ShowUnsentDataFlags, so a button is usable only when both
         /// allow it.
         /// </summary>
         private void ShowProperButtons(bool commOpen, CTS04AuthMode auth)

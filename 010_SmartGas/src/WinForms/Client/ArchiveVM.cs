@@ -116,9 +116,9 @@ namespace SmartGas.WinForms.Client
             {
                 // OrderBy is a stable sort, so the second sort keeps Time order among rows with
                 // equal RegistrationTime; the final order is by RegistrationTime, then Time.
-                var aaa = ArchiveData.OrderBy(o => o.Time).ToArray();
-                aaa = aaa.OrderBy(o => o.RegistrationTime).ToArray();
-                raport.Generate(aaa, fs);
+                var sorted = ArchiveData.OrderBy(o => o.Time).ToArray();
+                sorted = sorted.OrderBy(o => o.RegistrationTime).ToArray();
+                raport.Generate(sorted, fs);
             }
         }
 
