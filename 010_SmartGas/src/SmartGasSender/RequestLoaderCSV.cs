@@ -2,6 +2,7 @@ using EvmeLix;
 using ICSharpCode.SharpZipLib.Zip;
 using NLog;
 using SmartGas;
+using SmartGas.Common;
 using SmartGas.Objects;
 using System;
 using System.Collections.Generic;
@@ -278,7 +279,7 @@ namespace SmartGasSender
 			{
 				// The first line holds only the composite's ID.
 				lines = lines.Skip(1).ToArray();
-				if (objF.Id >= 0x517 && objF.Id <= 0x51A)
+				if (objF.Id >= SmartGasDic.USER_STRUCTURE_1 && objF.Id <= SmartGasDic.USER_STRUCTURE_4)
 				{
 					// Two passes over the same lines. The first pass builds the definition from
 					// the IDs, and the second sets the values. lineIdx must be reset before each
