@@ -470,32 +470,22 @@ namespace SmartGas.WinForms.HelpersUC.Objects
                                         }
                                     }
                                 }
-
-                                // The buttons are restored, and the queue re-checked, only after
-                                // the send finishes or InitBinary rejects the data.
-                                this.Invoke((MethodInvoker)(() =>
-                                {
-                                    btnStop.Visible = false;
-                                    btnExecute.Enabled = true;
-                                    textBox1_TextChanged(null, null);
-                                }));
                             }
                         }
                         catch (NullReferenceException)
                         {
                             this.Invoke((MethodInvoker)(() => MessageBox.Show(this, Properties.Resources.WystąpiłBłądSprawdźPołączenieZUrządzeniem, Properties.Resources.Błąd, MessageBoxButtons.OK, MessageBoxIcon.Error)));
                             sgb.BusyService.StopBusy();
-                            this.Invoke((MethodInvoker)(() =>
-                            {
-                                btnStop.Visible = false;
-                                btnExecute.Enabled = true;
-                                textBox1_TextChanged(null, null);
-                            }));
                         }
                         catch (Exception ex)
                         {
                             logger.Error(ex.Message + "\nStack Trace: " + ex.StackTrace);
                             sgb.BusyService.StopBusy();
+                        }
+                        finally
+                        {
+                            // The buttons are restored, and the queue re-checked, once the send
+                            // has finished, InitBinary has rejected the data or the send failed.
                             this.Invoke((MethodInvoker)(() =>
                             {
                                 btnStop.Visible = false;
