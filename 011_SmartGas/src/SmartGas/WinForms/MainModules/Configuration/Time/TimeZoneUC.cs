@@ -191,19 +191,8 @@ namespace SmartGas.WinForms.MainModules.Configuration.Time
                 if (ClockObjGroup.TIME_ZONE_OFFSET.Value.Equals((sbyte)127)
                 || ClockObjGroup.TIME_ZONE_OFFSET.Value.Equals((sbyte)(-128)))
                 {
-                    if (InvokeRequired)
-                    {
-                        Invoke(new MethodInvoker(() =>
-                        {
-                            chckSezons.Checked = true;
-                            groupBox1.Enabled = true;
-                        }));
-                    }
-                    else
-                    {
-                        chckSezons.Checked = true;
-                        groupBox1.Enabled = true;
-                    }
+                    chckSezons.Checked = true;
+                    groupBox1.Enabled = true;
 
                     if (ClockObjGroup.TIME_ZONE_OFFSET.Value == 127)
                     {
@@ -231,20 +220,8 @@ namespace SmartGas.WinForms.MainModules.Configuration.Time
                 }
                 else
                 {
-                    if (InvokeRequired)
-                    {
-                        Invoke(new MethodInvoker(() =>
-                        {
-                            chckSezons.Checked = false;
-                            groupBox1.Enabled = false;
-                        }));
-
-                    }
-                    else
-                    {
-                        chckSezons.Checked = false;
-                        groupBox1.Enabled = false;
-                    }
+                    chckSezons.Checked = false;
+                    groupBox1.Enabled = false;
                     var baseOffset = TimeSpan.FromMinutes(15 * ClockObjGroup.TIME_ZONE_OFFSET.Value);
                     //если зона времени компьютера совпадает с зоной времени прибора, то выводим ее
                     if (TimeZoneInfo.Local.BaseUtcOffset == baseOffset)
