@@ -78,6 +78,7 @@ namespace Embedded.Tests.CTS04Tests
             // A table the device refuses leaves the flash as it was.
             done = null;
             dev.SendConfiguration(new[] { new EEPROMData(ConfigurationType.Device, 999, new byte[] { 9, 9 }) }, (ok, ex) => done = ok);
+            Assert.False(done);
             Assert.NotEqual(9, emu.Flash[0][999]);
         }
 

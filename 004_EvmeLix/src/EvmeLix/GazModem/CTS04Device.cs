@@ -98,12 +98,12 @@ namespace EvmeLix.GazModem
                         break;
                     }
                 }
-                // Flash is written only after every table was accepted. On failure the reported
-                // result is that of the reset, not false, so a successful reset reports true.
+                // Flash is written only after every table was accepted. On failure the RAM copy is
+                // reset and false is reported, whatever the reset gives.
                 if (res)
                     res = CopyConfigToFlash();
                 else
-                    res = ResetConfigInRAM();
+                    ResetConfigInRAM();
 
                 if (completed != null)
                     completed(res, null);
