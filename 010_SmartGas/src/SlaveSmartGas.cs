@@ -76,14 +76,14 @@ namespace SmartGas {
                                         TableOptions opt = new TableOptions(objTabLarge.Selections);
 										if (opt.Time != null) {
 											List<byte []> rws = new List<byte[]>();
-											// Rows are taken from the front while the length
-											// without the rows counted so far still fits, so early
-											// rows are often rejected and a later run is kept.
+											// Rows are dropped from the front until the length
+											// with the rows left fits, so the latest run of rows is
+											// kept.
 											int totalLength = respObj.GetBinary().Length;
 											foreach(byte [] row in objTabLarge.DataRows){
-												totalLength-=row.Length;
 												if(totalLength<=leftBufferSize)
 													rws.Add(row);
+												totalLength-=row.Length;
 											}
 											if (rws.Count > 0) {
 												bool isTimeArrayUpdated = false;
@@ -139,14 +139,14 @@ namespace SmartGas {
 											if (opt.TimeBack != null) {
 											List<byte []> rws = new List<byte[]>();
 											// The header-only length is the starting point, and
-											// rows are added until the running total passes the
-											// budget.
+											// rows are added while the running total stays within
+											// the budget.
 											int totalLength = respObj.GetBinary().Length - objTabLarge.DataRows.Sum(x=>x.Length);
 											foreach(byte [] row in objTabLarge.DataRows){
+                                                totalLength += row.Length;
                                                 if (totalLength > leftBufferSize)
                                                     break;
 												rws.Add(row);
-                                                totalLength += row.Length;
 											}
 											if (rws.Count > 0) {
 												// The returned row count is updated so the selection
@@ -165,10 +165,10 @@ namespace SmartGas {
 											List<byte []> rws = new List<byte[]>();
                                             int totalLength = respObj.GetBinary().Length - objTabLarge.DataRows.Sum(x=>x.Length);
 											foreach(byte [] row in objTabLarge.DataRows){
+                                                totalLength += row.Length; 
                                                 if (totalLength > leftBufferSize)
                                                     break;
 												rws.Add(row);
-                                                totalLength += row.Length; 
 											}
 											if (rws.Count > 0) {
 												// Example: StartIdx 10 with 3 rows kept gives

@@ -64,6 +64,35 @@ namespace Embedded.Tests.SmartGasTests
         }
 
         [Fact]
+        public void SimulatedMeter_TrimsATableAnswerToItsBuffer()
+        {
+            var set = (StdObjSet)ObjSetFactory.GetCRS04Set(null);
+            var table = set.CountersUsageObjGroup.COUNTERS_ARCHIVE;
+            var t0 = new DateTime(2024, 1, 1);
+            for (int i = 0; i < 10; i++)
+            {
+                table.Latch();
+                ((ObjVal<DateTime>)table.ObjSaved[i][0]).Value = t0.AddHours(i);
+            }
+            var meter = new SlaveSmartGasStandardOBJs(false, new DatagramFactoryBase(DatagramCreationPolicy.Stream), new AccLvl(set.ProtocolParamsGroup.WPP_ACCESS_PASS_TABLE),
+                new AccessLevelService(set.ProtocolParamsGroup.WPP_ACCESS_PERMISSIONS), set, new AccessLevelActive(set.ProtocolParamsGroup.WPP_ACCESS_CONTROL_OBLIGATORY), 60000);
+            Func<TableOption, byte[]> ask = option =>
+            {
+                using (var ms = new MemoryStream(new ObjTab(table.Id, true, new[] { option }, false).GetBinary()))
+                    return meter.PreapareResponse(ms);
+            };
+            var rowLength = ask(new TBL_ACC_IDX(0, 9)).Length - ask(new TBL_ACC_IDX(0, 8)).Length;
+            foreach (var option in new Func<TableOption>[] { () => new TBL_ACC_TIME_BACK(t0.AddHours(9), 10), () => new TBL_ACC_IDX(0, 9), () => new TBL_ACC_TIME(t0, t0.AddHours(9)) })
+            {
+                meter.MaxBufferOut = 60000;
+                var full = ask(option());
+                meter.MaxBufferOut = (ushort)(full.Length - rowLength * 5 / 2);
+                var trimmed = ask(option());
+                Assert.Equal(full.Length - rowLength * 3, trimmed.Length);
+            }
+        }
+
+        [Fact]
         public void PlainFixedAndVariableObjects_RequestsAndResponsesParseBack()
         {
             var set = (StdObjSet)ObjSetFactory.GetCRS04Set(null);
