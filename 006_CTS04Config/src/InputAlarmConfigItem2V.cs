@@ -60,9 +60,9 @@ namespace CTS04Config
         }
 
         /// <summary>
-        /// This only sets controls to checked and never clears one whose flag is absent. Each
-        /// Checked change fires a CheckedChanged handler, which writes tempModel.Value back and can
-        /// raise PropertyChanged again.
+        /// The edge radios are only set, a checked one clears its siblings; each action box is set
+        /// or cleared by its flag. Each Checked change fires a CheckedChanged handler, which writes
+        /// tempModel.Value back and can raise PropertyChanged again.
         /// </summary>
         public void InitializeViewWithModel(InputAlarmMode model)
         {
@@ -80,33 +80,12 @@ namespace CTS04Config
             {
                 rbOpad.Checked = true;
             }
-            if ((model & InputAlarmMode.Profile1) == InputAlarmMode.Profile1)
-            {
-                rbProf1.Checked = true;
-            }
-            if ((model & InputAlarmMode.Profile2) == InputAlarmMode.Profile2)
-            {
-                rbProf2.Checked = true;
-            }
-
-            if ((model & InputAlarmMode.Profile3) == InputAlarmMode.Profile3)
-            {
-                rbProf3.Checked = true;
-            }
-
-            if ((model & InputAlarmMode.Server) == InputAlarmMode.Server)
-            {
-                rbServer.Checked = true;
-            }
-
-            if ((model & InputAlarmMode.SMS) == InputAlarmMode.SMS)
-            {
-                chckSMS.Checked = true;
-            }
-            if ((model & InputAlarmMode.SMSOwnInfo) == InputAlarmMode.SMSOwnInfo)
-            {
-                chckOwnText.Checked = true;
-            }
+            rbProf1.Checked = (model & InputAlarmMode.Profile1) == InputAlarmMode.Profile1;
+            rbProf2.Checked = (model & InputAlarmMode.Profile2) == InputAlarmMode.Profile2;
+            rbProf3.Checked = (model & InputAlarmMode.Profile3) == InputAlarmMode.Profile3;
+            rbServer.Checked = (model & InputAlarmMode.Server) == InputAlarmMode.Server;
+            chckSMS.Checked = (model & InputAlarmMode.SMS) == InputAlarmMode.SMS;
+            chckOwnText.Checked = (model & InputAlarmMode.SMSOwnInfo) == InputAlarmMode.SMSOwnInfo;
         }
 
         /// <summary>

@@ -48,8 +48,9 @@ namespace CTS04Config
 
         /// <summary>
         /// Setting a radio button clears its siblings in the same container, so only set calls are
-        /// needed for the edge and target choices. Each change fires the CheckedChanged handlers,
-        /// which write the view state back into tempModel.Value.
+        /// needed for the edge choice; the targets and SMS boxes are set or cleared by their flags.
+        /// Each change fires the CheckedChanged handlers, which write the view state back into
+        /// tempModel.Value.
         /// </summary>
         public void InitializeViewWithModel(InputAlarmMode model)
         {
@@ -60,20 +61,13 @@ namespace CTS04Config
                 rbNarast.Checked = true;
             if (((int)model & 2) == 2)
                 rbOpad.Checked = true;
-            if ((model & InputAlarmMode.Profile1) == InputAlarmMode.Profile1)
-                rbProf1.Checked = true;
-            if ((model & Model.InputAlarmMode.Profile2) == Model.InputAlarmMode.Profile2)
-                rbProf2.Checked = true;
-            if ((model & Model.InputAlarmMode.Profile3) == Model.InputAlarmMode.Profile3)
-                rbProf3.Checked = true;
-            if ((model & Model.InputAlarmMode.Server) == Model.InputAlarmMode.Server)
-                rbServer.Checked = true;
-            if ((model & Model.InputAlarmMode.SMS) == Model.InputAlarmMode.SMS)
-                chckSMS.Checked = true;
-            if ((model & InputAlarmMode.SMSDevInfo) == InputAlarmMode.SMSDevInfo)
-                chckDevInfo.Checked = true;
-            if ((model & Model.InputAlarmMode.SMSOwnInfo) == Model.InputAlarmMode.SMSOwnInfo)
-                chckOwnText.Checked = true;
+            rbProf1.Checked = (model & InputAlarmMode.Profile1) == InputAlarmMode.Profile1;
+            rbProf2.Checked = (model & Model.InputAlarmMode.Profile2) == Model.InputAlarmMode.Profile2;
+            rbProf3.Checked = (model & Model.InputAlarmMode.Profile3) == Model.InputAlarmMode.Profile3;
+            rbServer.Checked = (model & Model.InputAlarmMode.Server) == Model.InputAlarmMode.Server;
+            chckSMS.Checked = (model & Model.InputAlarmMode.SMS) == Model.InputAlarmMode.SMS;
+            chckDevInfo.Checked = (model & InputAlarmMode.SMSDevInfo) == InputAlarmMode.SMSDevInfo;
+            chckOwnText.Checked = (model & Model.InputAlarmMode.SMSOwnInfo) == Model.InputAlarmMode.SMSOwnInfo;
         }
 
         /// <summary>

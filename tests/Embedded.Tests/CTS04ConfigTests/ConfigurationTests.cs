@@ -126,6 +126,19 @@ namespace Embedded.Tests.CTS04ConfigTests
             Assert.True(Wrapper(page.Configuration, model.Profile3.General.DeviceAddress).IsChecked);
             Assert.Equal(0, model.Profile2.General.DeviceAddress.Value);
         }
+
+        [Fact]
+        public void InputAlarmViews_FollowAValueSetOutsideThem()
+        {
+            foreach (var version in new[] { "16", "13" })
+            {
+                var view = Form1.CreateConfiguration(version).Configuration.Select(w => w.ControlView).First(v => v is InputAlarmConfigItem2V || v is InputAlarmConfigItemV);
+                var mode = (BytesValueConfigItem<InputAlarmMode>)view.Config;
+                mode.Value = InputAlarmMode.RisingEdge | InputAlarmMode.Profile1 | InputAlarmMode.SMS | InputAlarmMode.SMSOwnInfo;
+                mode.Value = InputAlarmMode.RisingEdge | InputAlarmMode.Profile2;
+                Assert.Equal(InputAlarmMode.RisingEdge | InputAlarmMode.Profile2, mode.Value);
+            }
+        }
     }
 }
 
