@@ -41,6 +41,13 @@ namespace EvmeLix.BluetoothSP
         /// </summary>
         ManualResetEvent stopEv;
 
+        /// <summary>
+        /// odczyt przerwany zatrzymaniem, przejmowany przez następny Read, oraz jego bufor
+        /// </summary>
+        IAsyncResult pendingRead;
+        byte[] readBuffer;
+        int readOffset, readCount;
+
         public BluetoothSP(string bluetoothDevAddress, string pin, ManualResetEvent stopEvent)
         {        
             // A malformed address makes Parse throw here, so the object is never built with an
@@ -184,9 +191,8 @@ namespace EvmeLix.BluetoothSP
         /// </summary>
         public void ClearInBuffer()
         {
-            // On a network stream Flush has no effect on incoming data, so pending received bytes
-            // stay readable afterwards.
-            inOutStream.Flush();
+            // Pending received bytes are read and dropped, as the socket channels do.
+            Read();
         }
         /// <summary>
         /// Zamyka medium
@@ -211,6 +217,7 @@ namespace EvmeLix.BluetoothSP
         public void Dispose()
         {
             if (inOutStream != null) { inOutStream.Dispose(); }
+            pendingRead = null;
             if (bClient != null && bClient.Connected) 
             { 
                 bClient.Close(); 
@@ -314,6 +321,7 @@ namespace EvmeLix.BluetoothSP
                     // WriteTimeout, Flush, Read and Write all dereference it and throw if Open has
                     // not succeeded.
                     inOutStream = bClient.GetStream();
+                    pendingRead = null;
                     logger.Info("Otwarto polaczenie bluetooth");
                 }
 
@@ -340,12 +348,12 @@ namespace EvmeLix.BluetoothSP
         public byte[] Read()
         {
             // With no data pending this returns an empty array at once instead of blocking.
-            if (inOutStream.DataAvailable)
+            if ((pendingRead != null && pendingRead.IsCompleted) || inOutStream.DataAvailable)
             {
-                // The buffer is sized from the bytes the client reports as available, and the
-                // result is trimmed to what was actually read, e.g. 10 available but 6 read gives
-                // a 6-byte array.
-                byte[] buf = new byte[bClient.Available];
+                // The buffer is sized from the bytes the client reports as available (or asked by
+                // a read taken up), and the result is trimmed to what was actually read, e.g. 10
+                // available but 6 read gives a 6-byte array.
+                byte[] buf = new byte[pendingRead != null ? readCount : bClient.Available];
                 int bytesRead = Read(buf, 0, buf.Length);
                 return new List<byte>(buf).GetRange(0, bytesRead).ToArray();
             }
@@ -363,15 +371,23 @@ namespace EvmeLix.BluetoothSP
         /// <returns></returns>
         public int Read(byte[] buffer, int offset, int count)
         {
-            //rozpoczecie operacji asynchronicznej
-            IAsyncResult result = inOutStream.BeginRead(buffer, offset, count, null, null);
+            //rozpoczecie operacji asynchronicznej albo przejęcie odczytu przerwanego zatrzymaniem
+            IAsyncResult result = pendingRead;
+            pendingRead = null;
+            if (result == null)
+            {
+                result = inOutStream.BeginRead(buffer, offset, count, null, null);
+                readBuffer = buffer; readOffset = offset; readCount = count;
+            }
 
             while (!result.IsCompleted)
             {
-                // If stop is signalled mid-read, 0 is returned and the begun read is left without
-                // EndRead, so a caller cannot tell this apart from an empty read.
+                // If stop is signalled mid-read, 0 is returned and the begun read is kept, so the
+                // next Read takes up the bytes it gets; a caller cannot tell this apart from an
+                // empty read.
                 if (stopEv != null && stopEv.WaitOne(0, false))
                 {
+                    pendingRead = result;
                     return 0;
                 }
 
@@ -380,10 +396,16 @@ namespace EvmeLix.BluetoothSP
 
             int n = 0;
 
-            // EndRead is skipped once stop is set, so n stays 0 and no events are raised.
+            // EndRead is skipped once stop is set, so n stays 0, no events are raised and the read
+            // is kept for the next Read.
             if (stopEv == null || !stopEv.WaitOne(0, false))
             {
-                n = inOutStream.EndRead(result);
+                n = Math.Min(inOutStream.EndRead(result), count);
+                Array.Copy(readBuffer, readOffset, buffer, offset, n);
+            }
+            else
+            {
+                pendingRead = result;
             }
 
             if (n > 0)
