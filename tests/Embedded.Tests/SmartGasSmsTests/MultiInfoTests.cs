@@ -38,6 +38,21 @@ namespace Embedded.Tests.SmartGasSmsTests
         }
 
         [Fact]
+        public void DatagramReceiver_LeavesTheMessagesAtTheGatewayUntilAHandlerIsThere()
+        {
+            using (var gw = new GatewayFixture())
+            {
+                gw.Gateway.Enqueue("+48500000002", "48600000000", "0102FF", true);
+                var rx = new MultiInfoDatagramReceiver(new HttpSoapApi50WebService(), GatewayFixture.Login, GatewayFixture.Password, 7, true, 200);
+                System.Threading.Thread.Sleep(600);
+                Assert.False(gw.Gateway.Incoming.Single().HandedOut);
+                rx.DatagramReceived += (s, e) => { };
+                Assert.True(GatewayFixture.WaitFor(() => gw.Gateway.Incoming.All(m => m.HandedOut)));
+                rx.Dispose();
+            }
+        }
+
+        [Fact]
         public void Client_SendsRawSmsAndRejectsWrongPassword()
         {
             using (var gw = new GatewayFixture())

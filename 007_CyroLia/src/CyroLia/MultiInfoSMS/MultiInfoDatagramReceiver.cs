@@ -37,7 +37,7 @@ namespace CyroLia.MultiInfoSMS
             serviceID = servID;
             timeout = smsReadingTimeout;
 
-            // Handlers attached after construction miss any datagram raised before they subscribe.
+            // Nothing is fetched before a handler subscribes, so no message is confirmed unseen.
             Work();
         }
 
@@ -52,7 +52,7 @@ namespace CyroLia.MultiInfoSMS
                 {
                     try
                     {
-                        ApiSmsIn sMS = multinfoService.GetSms(login, pass, serviceID, timeout, true, false);
+                        ApiSmsIn sMS = DatagramReceived == null ? null : multinfoService.GetSms(login, pass, serviceID, timeout, true, false);
                         if (sMS != null)
                         {
                             // The inner catch handles decode, date and handler failures for one
