@@ -388,7 +388,7 @@ namespace SmartGas.DatagramLayer
                                         // the datagram is parsed.
                                         using (MemoryStream mst = new MemoryStream(HexHelpers.GetStringToBytes(sms.UserData)))
                                             if (dtgrm.InitBinary(mst))
-                                                return new DatagramArgs[] { new DatagramArgs(Dir.Sent, 
+                                                return new DatagramArgs[] { new DatagramArgs(Dir.Received, 
                                                     dtgrm, 
                                                     DateTime.Now) } ;
                                     }
@@ -490,7 +490,7 @@ namespace SmartGas.DatagramLayer
                                             if (sms.ServiceCenterTimeStamp != default(DateTime)) {
                                                 time = sms.ServiceCenterTimeStamp;
                                             }
-                                            return new DatagramArgs[] { new DatagramArgs(Dir.Received, 
+                                            return new DatagramArgs[] { new DatagramArgs(Dir.Sent, 
                                                 dtgrm, 
                                                 time) };
                                         }

@@ -116,9 +116,10 @@ namespace Embedded.Tests.SmartGasSmsTests
                 var received = master.Datagrams.Where(d => d.Direction == Dir.Received).Select(d => d.Datagram.GetBinary()).ToArray();
                 Assert.True(SpinWait.SpinUntil(() => found.Count >= sent.Length + received.Length, 5000));
                 comm.Close();
-                // What the meter read is what the master sent, and the other way round.
-                Assert.Equal(sent, found.Where(f => f.Direction == Dir.Received).Select(f => f.Datagram.GetBinary()));
-                Assert.Equal(received, found.Where(f => f.Direction == Dir.Sent).Select(f => f.Datagram.GetBinary()));
+                // What the meter read is what the master sent, and the other way round; each keeps
+                // the master's direction, as the mobile data and Bluetooth sniffers give it.
+                Assert.Equal(sent, found.Where(f => f.Direction == Dir.Sent).Select(f => f.Datagram.GetBinary()));
+                Assert.Equal(received, found.Where(f => f.Direction == Dir.Received).Select(f => f.Datagram.GetBinary()));
             }
         }
 
