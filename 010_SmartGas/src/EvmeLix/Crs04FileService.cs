@@ -115,9 +115,9 @@ namespace EvmeLix
                 using (MemoryStream ms = new MemoryStream())
                 {
                     Generate(filesOpened.ToArray(), ms);
-                    // Length is cut to 16 bits, so a zip over 65535 bytes gets a wrong length and
-                    // no longer reads back.
-                    dataLength = BitConverter.GetBytes((UInt16)ms.Length);
+                    // The length field has 16 bits: a zip over 65535 bytes throws OverflowException
+                    // instead of writing a file that does not read back.
+                    dataLength = BitConverter.GetBytes(checked((UInt16)ms.Length));
                     file.Write(dataLength, 0, 2);
                     byte[] crc = new byte[4];
                     Crc32 checksum = new Crc32();

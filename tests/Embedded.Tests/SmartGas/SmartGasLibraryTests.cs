@@ -136,6 +136,12 @@ namespace Embedded.Tests.SmartGasTests
             var bytes = File.ReadAllBytes(crs04);
             bytes[bytes.Length - 1] ^= 0xFF;
             Assert.Null(new Crs04FileService().Read(bytes));
+
+            // Its length field has 16 bits: a larger packed file is refused, not written cut.
+            var noise = new byte[90000];
+            new Random(1).NextBytes(noise);
+            var large = TempFile("1.csv", Convert.ToBase64String(noise));
+            Assert.Throws<OverflowException>(() => new Crs04FileService().Write(new[] { large }, crs04));
         }
     }
 }
