@@ -95,7 +95,7 @@ namespace SmartGas.Objects
 
         /// <summary>
         /// Builds empty prototype rows for indexes from..to inclusive, e.g. from 2 to 4 gives 3
-        /// rows; to less than from makes the row count zero or negative.
+        /// rows; to less than from gives no rows.
         /// </summary>
         public bool PreaparePrototypeTabObjects(ushort from = 0, ushort to = 0, ushort[] columns = null)
         {
@@ -123,8 +123,8 @@ namespace SmartGas.Objects
                 }
             }
 
-            Obj[][] objToFill = new Obj[to - from + 1][];
-            for (int i = 0; i < to - from + 1; i++)
+            Obj[][] objToFill = new Obj[Math.Max(0, to - from + 1)][];
+            for (int i = 0; i < objToFill.Length; i++)
             {
                 objToFill[i] = new Obj[columns.Length];
 

@@ -108,6 +108,9 @@ namespace Embedded.Tests.SmartGasRequestsTests
             tab.ObjSaved[0][0].ValueStr = "0";
             Assert.True(run());
             Assert.Equal("25", tab.ObjSaved[0][0].ValueStr);
+
+            // A range given backwards (From 5, To 2 on the PUT page) is taken as no rows.
+            Assert.Empty(SmartGas.Helpers.SmartGasHelpers.CreatePrototypeTabObjects(tab, 5, 2).Item1);
         }
     }
 }
