@@ -75,10 +75,10 @@ namespace CTS04Config
                 }
 
                 // Replay both events so button state and shown data match the new device without
-                // waiting for it to raise them.
+                // waiting for it to raise them; with no device the buttons are turned off.
+                CommunicationChannel_PropertyChanged(this, new PropertyChangedEventArgs("IsOpen"));
                 if (m_Device != null)
                 {
-                    CommunicationChannel_PropertyChanged(this, new PropertyChangedEventArgs("IsOpen"));
                     m_Device_PropertyChanged(this, new PropertyChangedEventArgs("DiagnosticInfo"));
                 }
             }

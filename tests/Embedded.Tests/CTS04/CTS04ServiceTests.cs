@@ -57,6 +57,9 @@ namespace Embedded.Tests.CTS04Tests
                 }
                 view.Stop();
                 Assert.True(emu.Commands.Count(c => c == (byte)CTS04SubCodes.GetDiagnosticInfo) >= before + 2);
+                // With no device left the commands are off, though the channel is still open.
+                AppConstants.DeviceNotification.ActiveDevice = null;
+                Assert.False(((Button)view.Controls.Find("btnGetDiagnostic", true).Single()).Enabled);
             }
         }
 
