@@ -125,6 +125,13 @@ namespace Embedded.Tests.EvmeLixUI
                     clear.PerformClick();
                     Assert.True(Wait(() => grid.RowCount == 0));
                 }
+
+                // A disposed list no longer follows the caller's collection.
+                var items = new System.Collections.ObjectModel.ObservableCollection<NLog.LogEventInfo>();
+                var gone = new Logs();
+                gone.InitData(items);
+                gone.Dispose();
+                items.Add(NLog.LogEventInfo.CreateNullEvent());
             }
             finally
             {

@@ -32,6 +32,10 @@ namespace CyroLia.WinForms.HelpersUC.Others
             {
                 logService.LogWritten -= LogService_LogWritten;
             }
+            if (orgData != null)
+            {
+                orgData.CollectionChanged -= OrgData_CollectionChanged;
+            }
 
             if (disposing && (components != null))
             {
