@@ -38,8 +38,6 @@ namespace ObraLix
         public TemperatureTranscAModel(GMDeviceID devID, DPItem[] dp)
             : base(devID, dp)
         {
-            this.tamb = new ConfigElement<float>(this.GetDPByName("tamb"), DORRENIX.Properties.Resources.tt3, Single.NaN, null, null);
-
             // NORTEDOR-03 devices with data-point version 3 or lower name the ambient format "tovcfg";
             // a non-numeric version keeps "tambvcfg".
             var toVariableName = "tambvcfg";
@@ -50,10 +48,10 @@ namespace ObraLix
                 toVariableName = "tovcfg";
             }
 
-            // Created after tamb and not passed to its lookup, so tamb doesn't follow this
-            // format's units.
+            // Built before tamb, whose lookup ties its units to this format.
             this.FormatTo = new ConfigItemCRP03FormatCfg<Formats, TemperatureUnits>(
                 GetDPByName(toVariableName), DORRENIX.Properties.Resources.tt4, 0);
+            this.tamb = new ConfigElement<float>(this.GetDPByName("tamb", this.FormatTo), DORRENIX.Properties.Resources.tt3, Single.NaN, null, null);
 
         }
     }

@@ -307,6 +307,10 @@ namespace Embedded.Tests.ObraLixTests
             page.FormatT.UnitIdx = CRP03Configurator.TemperatureUnits.Celsius;
             Assert.Equal("'C", page.t.Unit);
             Assert.Equal(CRP03Configurator.Formats.Format2, page.FormatT.FormatIdx);
+
+            var ambient = new TemperatureTranscAModel(id, LearnTable(dp => new TemperatureTranscAModel(id, dp)));
+            ambient.FormatTo.UnitIdx = CRP03Configurator.TemperatureUnits.Farenheit;
+            Assert.Equal("F", ambient.tamb.Unit);
         }
 
         [Fact]
