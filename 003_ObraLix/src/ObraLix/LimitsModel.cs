@@ -120,8 +120,8 @@ namespace ObraLix
         }
 
         /// <summary>
-        /// Returns true only when ValueB of the lower limit is zero and both calculated values
-        /// match to seven decimals.
+        /// Returns false only when ValueB of the lower limit is zero and both calculated values
+        /// match to seven decimals, the switched-off state.
         /// </summary>
         public bool IsOn
         {
@@ -129,18 +129,18 @@ namespace ObraLix
             {
                 if (Convert.ToDouble(this.FromLimit.ValueB).ToString("F7") != 0.ToString("F7"))
                 {
-                    return false;
+                    return true;
                 }
                 else
                 {
                     if (Convert.ToDouble(this.FromLimit.ValueCalc).ToString("F7") !=
                         Convert.ToDouble(this.ToLimit.ValueCalc).ToString("F7"))
                     {
-                        return false;
+                        return true;
                     }
                     else
                     {
-                        return true;
+                        return false;
                     }
                 }            
             }
