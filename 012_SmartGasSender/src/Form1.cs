@@ -38,6 +38,11 @@ namespace SmartGasSender
         private DebugerUC transmissionSpy;
         private bool isInit = false;
         Form frm = null;
+        /// <summary>
+        /// The connection whose Info the label follows, so its handler is dropped at the next
+        /// connect and at Dispose.
+        /// </summary>
+        private ICommunication infoConnection;
         private static NLog.Logger logger = LogManager.GetCurrentClassLogger();
 
         private System.ComponentModel.IContainer components = null;
@@ -263,6 +268,10 @@ namespace SmartGasSender
                     transmissionSpy.Load -= TransmissionSpy_Load;
                 }
                 sg.PropertyChanged -= _sG_PropertyChanged;
+                if (infoConnection != null)
+                {
+                    infoConnection.PropertyChanged -= ActiveConnection_PropertyChanged;
+                }
                 sg.BusyService.Started -= BusyService_Started;
                 sg.BusyService.Stopped -= BusyService_Stopped;
                 sg.BusyService.PropertyChanged -= BusyService_PropertyChanged;
@@ -464,28 +473,13 @@ namespace SmartGasSender
                 {
                     if (sg.ActiveConnection != null)
                     {
-                        // A fresh handler is added on every connect. It rechecks ActiveConnection
-                        // inside the UI callback because the connection can be cleared between the
-                        // event and the callback. The event does not wait for the callback: closing,
-                        // the connection raises it under the lock that its Info getter takes.
-                        sg.ActiveConnection.PropertyChanged += (object s, System.ComponentModel.PropertyChangedEventArgs e1) =>
+                        // The handler moves from the previous connection to this one.
+                        if (infoConnection != null)
                         {
-                            if (e1.PropertyName == nameof(sg.ActiveConnection.Info))
-                            {
-                                this.BeginInvoke(new MethodInvoker(() =>
-                                {
-
-                                    if (sg.ActiveConnection == null)
-                                    {
-                                        lblComm.Text = "";
-                                    }
-                                    else
-                                    {
-                                        lblComm.Text = sg.ActiveConnection.Info.ToString();
-                                    }
-                                }));
-                            }
-                        };
+                            infoConnection.PropertyChanged -= ActiveConnection_PropertyChanged;
+                        }
+                        infoConnection = sg.ActiveConnection;
+                        infoConnection.PropertyChanged += ActiveConnection_PropertyChanged;
                         this.Invoke(new MethodInvoker(() =>
                         {
                             if (sg.ActiveConnection != null)
@@ -550,6 +544,30 @@ namespace SmartGasSender
                         ShowPages(pages);
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Rechecks ActiveConnection inside the UI callback because the connection can be cleared
+        /// between the event and the callback. The event does not wait for the callback: closing,
+        /// the connection raises it under the lock that its Info getter takes.
+        /// </summary>
+        private void ActiveConnection_PropertyChanged(object s, System.ComponentModel.PropertyChangedEventArgs e1)
+        {
+            if (e1.PropertyName == nameof(sg.ActiveConnection.Info))
+            {
+                this.BeginInvoke(new MethodInvoker(() =>
+                {
+
+                    if (sg.ActiveConnection == null)
+                    {
+                        lblComm.Text = "";
+                    }
+                    else
+                    {
+                        lblComm.Text = sg.ActiveConnection.Info.ToString();
+                    }
+                }));
             }
         }
 
