@@ -457,11 +457,19 @@ namespace EvmeLix
                     if (dataToSend != null)
                     {
                         // The write runs on a pool thread so a slow device does not block the UI.
-                        // m_Device is read when the work item runs, not when the button is
-                        // clicked.
+                        // The device is taken when the button is clicked; a failed write is shown
+                        // as the other errors here are.
+                        var device = m_Device;
                         ThreadPool.QueueUserWorkItem(delegate
                         {
-                            m_Device.Write(dataToSend);
+                            try
+                            {
+                                device.Write(dataToSend);
+                            }
+                            catch (Exception ex)
+                            {
+                                Helpers.ShowExceptionMessage(this, ex);
+                            }
                         });
                     }
                 }
